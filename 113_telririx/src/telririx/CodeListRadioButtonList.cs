@@ -1,0 +1,138 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Data.SqlClient;
+using System.Drawing;
+
+namespace telririx
+{
+    /// <summary>
+    /// Custom control extends RadioButtonList
+    /// with direct collection from database.
+    /// </summary>
+    [DefaultProperty("Text"),
+     ToolboxData("<{0}:CodeListRadioButtonList runat=server></{0}:CodeListRadioButtonList>")]
+    public class CodeListRadioButtonList : RadioButtonList
+    {
+        private string samCategoryValue;
+        private string samConnectionString = PhoenixUtils.MyConnectionString;
+        private string samExtraCondition;
+
+        [Category("Data"),
+        DefaultValue(""),
+        Bindable(true)]
+        public string CategoryValue
+        {
+            get { return samCategoryValue; }
+            set { samCategoryValue = value; }
+        }
+
+        [Category("Data"),
+        Bindable(true),
+        DefaultValue("")]
+        public string ConnectionString
+        {
+            get { return samConnectionString; }
+            set { samConnectionString = value; }
+        }
+
+        [Category("Data"),
+        Bindable(true),
+        DefaultValue("")]
+        public string ExtraCondition
+        {
+            get { return samExtraCondition; }
+            set { samExtraCondition = value; }
+        }
+
+        protected override void Render(HtmlTextWriter output)
+        {         
+            // The colour is forced on every render, overriding any ForeColor set in markup or
+            // code.
+            this.ForeColor = Color.Blue; 
+
+            base.Render(output);
+        }
+
+        protected override void EnsureDataBound()
+        {
+            try
+            {
+                if (RequiresDataBinding) DataBind();
+            }
+            catch (Exception exc)
+            {
+                throw exc;
+            }
+        }
+
+        public override void DataBind()
+        {
+            string SQL = "";
+            try
+            {
+                Check();
+
+
+                // The text and value field names and ExtraCondition are pasted into the SQL text,
+                // so ExtraCondition must begin with a connective such as "and ..."; only the
+                // category is a parameter.
+                SQL = string.Format("SELECT {0}, {1} FROM [smart].[Sam_System_CodeList] where LookUpCategory = @CategoryValue and Status = 1 {2} ", DataTextField, DataValueField, samExtraCondition);
+                // Unlike the check box version, this uses the ConnectionString property, which
+                // defaults to the shared application string.
+                DataSource = GetDataSet(SQL, samConnectionString, samCategoryValue);
+                base.DataBind();
+            }
+            catch (Exception exc)
+            {
+                throw exc;
+            }
+        }
+
+        /// <summary>
+        /// Query the database and return the System.Data.DataSet
+        /// </summary>
+        /// <param name="SQL"></param>
+        /// <param name="ConnectionString"></param>
+        /// <param name="categoryValue"></param>
+        /// <returns></returns>
+        private DataSet GetDataSet(string SQL, string ConnectionString, string categoryValue)
+        {
+            try
+            {
+                DataSet ds = new DataSet();
+                SqlDataAdapter da = new SqlDataAdapter(SQL, ConnectionString);
+                da.SelectCommand.Parameters.AddWithValue("@CategoryValue", (object)categoryValue ?? "");
+                da.Fill(ds);
+                return ds;
+            }
+            catch (Exception exc)
+            {
+                throw exc;
+            }
+        }
+        /// <summary>
+        /// Ensure that the required properties are entered
+        /// </summary>
+        private void Check()
+        {
+            string ERR = "";
+            if (DataTextField.Trim() == "") ERR += "DataTextField";
+            if (DataValueField.Trim() == "") ERR += ", DataValueField";
+            // A null CategoryValue throws here rather than being listed in the message, because
+            // Trim is called on it.
+            if (samCategoryValue.Trim() == "") ERR += ", CategoryValue";
+            if (ERR != "")
+            {
+                ERR = "These properties are required: " + ERR;
+                throw new System.ApplicationException(ERR);
+            }
+        }
+    }
+}
