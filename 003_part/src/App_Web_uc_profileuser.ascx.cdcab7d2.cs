@@ -8,9 +8,9 @@ public class uc_ProfileUser : System.Web.UI.UserControl {
             return (System.Web.Profile.DefaultProfile)(object)this.Context.Profile;
         }
     }
-    protected ASP.global_asax ApplicationInstance {
+    protected ASP.app_global_asax ApplicationInstance {
         get {
-            return (ASP.global_asax)(object)this.Context.ApplicationInstance;
+            return (ASP.app_global_asax)(object)this.Context.ApplicationInstance;
         }
     }
     protected void Page_Load(object sender, System.EventArgs e) {

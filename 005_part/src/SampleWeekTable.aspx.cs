@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using telririx;
-using dalnotor;
 
 public partial class SampleWeekTable : System.Web.UI.Page
 {

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Sam3_Security;
 using System.Web.Security;
 
 using System.Data.SqlClient;
@@ -115,7 +114,7 @@ public partial class FindAClaim : System.Web.UI.Page
 
     protected void clrbl_ClaimType_OnInit(object sender, EventArgs e)
     {
-        Sam3_Controls.CodeListDropDown cldd = (Sam3_Controls.CodeListDropDown)sender;
+        telririx.CodeListDropDown cldd = (telririx.CodeListDropDown)sender;
 
         // Quotes are doubled so the group number stays one string literal inside the SQL fragment
         // added to the list's query; this only works while a claim row is selected in the list.

@@ -17,9 +17,9 @@ public class uc_ProfileSample : System.Web.UI.UserControl
         get { return (DefaultProfile)this.Context.Profile; } 
 
     }
-    protected ASP.global_asax ApplicationInstance   
+    protected ASP.app_global_asax ApplicationInstance   
     {
-        get { return (ASP.global_asax)this.Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)this.Context.ApplicationInstance; }
     }
     protected void Page_Load(object sender, EventArgs e)
     {

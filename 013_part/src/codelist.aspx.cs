@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Sam3_Controls;
+using telririx;
 public partial class sam_System_CodeList : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)

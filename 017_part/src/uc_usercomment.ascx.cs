@@ -20,11 +20,11 @@ public class uc_UserComment : System.Web.UI.UserControl
         }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
         get
         {
-            return ((ASP.global_asax)Context.ApplicationInstance);
+            return ((ASP.app_global_asax)Context.ApplicationInstance);
         }
     }
 

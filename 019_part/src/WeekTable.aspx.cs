@@ -24,9 +24,9 @@ public class Sample_WeekTable : System.Web.UI.Page
         get { return (System.Web.Profile.DefaultProfile)(this.Context.Profile); }
     }
 
-    protected new ASP.global_asax ApplicationInstance
+    protected new ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)(this.Context.ApplicationInstance); }
+        get { return (ASP.app_global_asax)(this.Context.ApplicationInstance); }
     }
     
     

@@ -17,9 +17,9 @@ public class uc_RetroSample : System.Web.UI.UserControl
     {
         get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)Context.ApplicationInstance; }
     }
 
     protected void Page_Load(object sender, EventArgs e)

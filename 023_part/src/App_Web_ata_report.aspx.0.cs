@@ -46,9 +46,9 @@ public class ATA_Report : global::System.Web.UI.Page, System.Web.SessionState.IR
         }
     }
     
-    protected ASP.global_asax ApplicationInstance {
+    protected ASP.app_global_asax ApplicationInstance {
         get {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
     

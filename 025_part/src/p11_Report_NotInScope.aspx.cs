@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
-using SrcServiceSupport.DataSets.ds_WorkOrderExtensionTableAdapters;
 using System.Security.Cryptography;
 
 public partial class p11_Report_NotInScope : System.Web.UI.Page

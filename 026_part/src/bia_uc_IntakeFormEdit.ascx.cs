@@ -1,4 +1,3 @@
-using Microsoft.Security.Application;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -51,9 +51,9 @@ public class UserSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         }
     }
     
-    protected global::ASP.global_asax ApplicationInstance {
+    protected global::ASP.app_global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
     
@@ -715,9 +715,9 @@ public class UserSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
     /// bool isSelectedIndexChanged
     /// </param>
     protected void sub_SetVendor(bool isSelectedIndexChanged) {
-        Sam3_Controls.CodeListDropDown clcbl_Location = ((Sam3_Controls.CodeListDropDown)(dv_UserDetail.FindControl("clcbl_Location")));
-        Sam3_Controls.CodeListDropDown clcbl_Vendor = ((Sam3_Controls.CodeListDropDown)(dv_UserDetail.FindControl("clcbl_Vendor")));
-        Sam3_Controls.CodeListDropDown clcbl_VendorSite = ((Sam3_Controls.CodeListDropDown)(dv_UserDetail.FindControl("clcbl_VendorSite")));
+        telririx.CodeListDropDown clcbl_Location = ((telririx.CodeListDropDown)(dv_UserDetail.FindControl("clcbl_Location")));
+        telririx.CodeListDropDown clcbl_Vendor = ((telririx.CodeListDropDown)(dv_UserDetail.FindControl("clcbl_Vendor")));
+        telririx.CodeListDropDown clcbl_VendorSite = ((telririx.CodeListDropDown)(dv_UserDetail.FindControl("clcbl_VendorSite")));
         System.Web.UI.WebControls.CompareValidator cv_Vendor = ((System.Web.UI.WebControls.CompareValidator)(dv_UserDetail.FindControl("cv_Vendor")));
         System.Web.UI.WebControls.CompareValidator cv_VendorSite = ((System.Web.UI.WebControls.CompareValidator)(dv_UserDetail.FindControl("cv_VendorSite")));
         // Rows 11 and 12 are addressed by position, so they have to stay the vendor and

@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Sam3_Controls;
+using telririx;
 using System.Data.SqlClient;
 using telririx;
 

@@ -21,11 +21,11 @@ public partial class bia_uc_ReviewPage : System.Web.UI.UserControl
         }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
         get
         {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
     protected void Page_Load(object sender, System.EventArgs e)

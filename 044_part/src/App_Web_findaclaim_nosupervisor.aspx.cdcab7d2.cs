@@ -12,7 +12,7 @@ public class FindAClaim_NoSupervisor : global::System.Web.UI.Page, global::Syste
     
     protected global::telririx.PhoenixSqlDataSource sql_ddMonth;
     
-    protected global::Sam3_Controls.CodeListDropDown cldd_SampleGroup;
+    protected global::telririx.CodeListDropDown cldd_SampleGroup;
     
     protected global::System.Web.UI.WebControls.DropDownList dd_Month;
     
@@ -38,9 +38,9 @@ public class FindAClaim_NoSupervisor : global::System.Web.UI.Page, global::Syste
         }
     }
     
-    protected global::ASP.global_asax ApplicationInstance {
+    protected global::ASP.app_global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
     

@@ -12,7 +12,7 @@ public partial class p11_Report_BenefitResultBO : System.Web.UI.Page
 	protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)(object)this.Context.Profile; } }
 
 
-	protected ASP.global_asax ApplicationInstance { get { return (ASP.global_asax)(object)this.Context.ApplicationInstance; } }
+	protected ASP.app_global_asax ApplicationInstance { get { return (ASP.app_global_asax)(object)this.Context.ApplicationInstance; } }
 	public new Site Master { get { return (Site)(object)base.Master; } }
 
 

@@ -12,9 +12,9 @@ public partial class p11_SME_QA_Journal : System.Web.UI.Page
     {
         get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
     }
-    protected new ASP.global_asax ApplicationInstance
+    protected new ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)this.Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)this.Context.ApplicationInstance; }
     }
     public new Site Master
     {

@@ -65,7 +65,7 @@ public class p11_Setup_SampleRouting : System.Web.UI.Page, IRequiresSessionState
   protected HiddenField hf_SampleGroupNo;
   protected HiddenField hf_UserNo;
   protected DefaultProfile Profile { get { return (DefaultProfile)Context.Profile; } }
-  protected ASP.global_asax ApplicationInstance { get { return (ASP.global_asax)Context.ApplicationInstance; } }
+  protected ASP.app_global_asax ApplicationInstance { get { return (ASP.app_global_asax)Context.ApplicationInstance; } }
   #region PhoenixMethods
   public new Site Master { get { return (Site)base.Master; } }
   #endregion

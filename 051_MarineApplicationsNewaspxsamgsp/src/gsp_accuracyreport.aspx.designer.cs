@@ -8,7 +8,7 @@ namespace MarineApplications_New.aspx.sam.gsp
         protected global::System.Web.UI.WebControls.DropDownList ddl_Vendor;
         protected global::System.Web.UI.WebControls.DropDownList ddl_Stream;
         protected global::System.Web.UI.WebControls.Button btn_Go;
-        protected global::Sam3_Controls.CodeListRadioButtonList clrbl_ReportType;
+        protected global::telririx.CodeListRadioButtonList clrbl_ReportType;
         protected global::System.Web.UI.WebControls.ImageButton ibt_Partner;
         protected global::System.Web.UI.WebControls.Label lbl_Partner;
         protected global::System.Web.UI.WebControls.GridView dgv_Partner;

@@ -60,9 +60,9 @@ public class p11_QR_Review_PopUp : global::System.Web.UI.Page, global::System.We
         }
     }
     
-    protected global::ASP.global_asax ApplicationInstance {
+    protected global::ASP.app_global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
     

@@ -21,11 +21,11 @@ public partial class SampleSetup : System.Web.UI.Page
             return (System.Web.Profile.DefaultProfile)this.Context.Profile;
         }
     }
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)this.Context.ApplicationInstance;
+            return (ASP.app_global_asax)this.Context.ApplicationInstance;
         }
     }
     #endregion

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Security.Principal;
-using Sam3_Controls;
+using telririx;
 
 public partial class RTSampleSetup : System.Web.UI.Page
 {
@@ -172,7 +172,7 @@ public partial class RTSampleSetup : System.Web.UI.Page
         // throw on Rows[i].
         for (int i = 0; i < 7; i++) 
         {
-            if (((Sam3_Controls.CodeListDropDown)gv_Schedule.Rows[i].FindControl("ddl_Time")).SelectedValue.ToString() != "-1")
+            if (((telririx.CodeListDropDown)gv_Schedule.Rows[i].FindControl("ddl_Time")).SelectedValue.ToString() != "-1")
             {
                 ddl_TimeCount++;
             }
@@ -185,8 +185,8 @@ public partial class RTSampleSetup : System.Web.UI.Page
 
             for (int i = 0; i < 7; i++)
             {
-                TimeBackUp = ((Sam3_Controls.CodeListDropDown)gv_Schedule.Rows[i].FindControl("ddl_TimeBackUp")).SelectedValue.ToString();
-                Time = ((Sam3_Controls.CodeListDropDown)gv_Schedule.Rows[i].FindControl("ddl_Time")).SelectedValue.ToString();
+                TimeBackUp = ((telririx.CodeListDropDown)gv_Schedule.Rows[i].FindControl("ddl_TimeBackUp")).SelectedValue.ToString();
+                Time = ((telririx.CodeListDropDown)gv_Schedule.Rows[i].FindControl("ddl_Time")).SelectedValue.ToString();
 
                 //Compare back up time field with new time field
                 if (TimeBackUp != Time)
@@ -194,7 +194,7 @@ public partial class RTSampleSetup : System.Web.UI.Page
                 sql_clcblWeekDay.UpdateParameters["UniqueNo"].DefaultValue = gv_Schedule.DataKeys[i].Value.ToString();
                 sql_clcblWeekDay.UpdateParameters["AssignmentNo"].DefaultValue = dgv_SampleAdvocates.SelectedValue.ToString();
                 sql_clcblWeekDay.UpdateParameters["WeekdayNo"].DefaultValue = gv_Schedule.DataKeys[i].Values["WeekdayNo"].ToString();
-                sql_clcblWeekDay.UpdateParameters["TimeNo"].DefaultValue = ((Sam3_Controls.CodeListDropDown)gv_Schedule.Rows[i].FindControl("ddl_Time")).SelectedValue.ToString();
+                sql_clcblWeekDay.UpdateParameters["TimeNo"].DefaultValue = ((telririx.CodeListDropDown)gv_Schedule.Rows[i].FindControl("ddl_Time")).SelectedValue.ToString();
 
                     // A time of "-1" means no time was picked, so the existing day entry is
                     // deleted instead of updated.

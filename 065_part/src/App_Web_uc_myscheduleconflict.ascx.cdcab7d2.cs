@@ -53,11 +53,11 @@ public class uc_MyScheduleConflict : System.Web.UI.UserControl
         }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
         get
         {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
 

@@ -11,9 +11,9 @@ public class p11_CopySampleMetadata : Page, System.Web.SessionState.IRequiresSes
     }
     #endregion
     #region ApplicationInstance Properties
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
-        get { return ((ASP.global_asax)(Context.ApplicationInstance)); }
+        get { return ((ASP.app_global_asax)(Context.ApplicationInstance)); }
     }
     #endregion
     #region Control Declarations

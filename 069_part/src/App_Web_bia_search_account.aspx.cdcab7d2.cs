@@ -26,7 +26,7 @@ public class bia_Search_Account : System.Web.UI.Page, System.Web.SessionState.IR
     protected global::System.Web.UI.WebControls.HiddenField hf_AccountNo;
     protected global::System.Web.UI.WebControls.HiddenField hf_AccountName;
     protected new DefaultProfile Profile { get { return (DefaultProfile)this.Context.Profile; } }
-    protected new ASP.global_asax ApplicationInstance { get { return (ASP.global_asax)this.Context.ApplicationInstance; } }
+    protected new ASP.app_global_asax ApplicationInstance { get { return (ASP.app_global_asax)this.Context.ApplicationInstance; } }
     public new Site Master { get { return (Site)base.Master; } }
     
     protected void Page_Load(object sender, EventArgs e)

@@ -16,9 +16,9 @@ public partial class p11_QM_Review : System.Web.UI.Page
         get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)Context.ApplicationInstance; }
     }
 
     public new Site Master

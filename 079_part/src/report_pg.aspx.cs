@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Sam3_Controls;
+using telririx;
 
 public class Report_PG : System.Web.UI.Page
 {

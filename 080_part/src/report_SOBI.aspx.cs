@@ -4,7 +4,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using Sam3_Controls;
+using telririx;
 
 public partial class Report_SOBI : System.Web.UI.Page
 {

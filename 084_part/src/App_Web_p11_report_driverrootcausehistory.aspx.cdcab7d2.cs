@@ -88,9 +88,9 @@ public class p11_Report_DriverRootCauseHistory : System.Web.UI.Page, System.Web.
         }
     }
     
-    protected new global::ASP.global_asax ApplicationInstance {
+    protected new global::ASP.app_global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
     

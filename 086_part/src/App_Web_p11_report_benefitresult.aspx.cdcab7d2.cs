@@ -21,9 +21,9 @@ public class p11_Report_BenefitResult : global::System.Web.UI.Page, System.Web.S
     /// <summary>
     /// ApplicationInstance property.
     /// </summary>
-    protected global::ASP.global_asax ApplicationInstance {
+    protected global::ASP.app_global_asax ApplicationInstance {
         get {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
     

@@ -60,9 +60,9 @@ public class p11_Report_PendReport : System.Web.UI.Page
         get { return (DefaultProfile)Context.Profile; }
     }
 
-    protected new ASP.global_asax ApplicationInstance
+    protected new ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)Context.ApplicationInstance; }
     }
 
     protected void Page_Load(object sender, EventArgs e)

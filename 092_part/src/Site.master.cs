@@ -25,11 +25,11 @@ public class Site : System.Web.UI.MasterPage
             return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
         }
     }
-    protected global::ASP.global_asax ApplicationInstance
+    protected global::ASP.app_global_asax ApplicationInstance
     {
         get
         {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
 #endregion DECLARATION

@@ -36,11 +36,11 @@ public partial class p11_Report_Rebuttal : System.Web.UI.Page, System.Web.Sessio
     {
         get { return ((DefaultProfile)(base.Context.Profile)); }
     }
-    protected global::ASP.global_asax ApplicationInstance
+    protected global::ASP.app_global_asax ApplicationInstance
     {
         get
         {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
     protected void Page_Load(object sender, EventArgs e)

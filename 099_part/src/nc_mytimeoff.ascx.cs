@@ -30,11 +30,11 @@ public class uc_MyTimeOff : System.Web.UI.UserControl
         }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)Context.ApplicationInstance;
+            return (ASP.app_global_asax)Context.ApplicationInstance;
         }
     }
 

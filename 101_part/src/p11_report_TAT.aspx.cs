@@ -71,9 +71,9 @@ public class p11_Report_TAT : System.Web.UI.Page
     /// <summary>
     /// Typed access to the application instance of the current request.
     /// </summary>
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)this.Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)this.Context.ApplicationInstance; }
     }
 
     #endregion Methods

@@ -17,9 +17,9 @@ public class SupervisorSampleSetup : System.Web.UI.Page, System.Web.SessionState
         }
     }
     
-    protected ASP.global_asax ApplicationInstance {
+    protected ASP.app_global_asax ApplicationInstance {
         get {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
 

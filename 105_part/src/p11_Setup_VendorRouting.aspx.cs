@@ -17,9 +17,9 @@ using System.Web.UI.HtmlControls;
 			get { return Context.Profile as System.Web.Profile.DefaultProfile; }
 		}
 		//
-		protected new ASP.global_asax ApplicationInstance //new-the base class doesn't have an implementation of the aspnet_Role provider
+		protected new ASP.app_global_asax ApplicationInstance //new-the base class doesn't have an implementation of the aspnet_Role provider
 		{
-			get { return this.Context.ApplicationInstance as ASP.global_asax; }
+			get { return this.Context.ApplicationInstance as ASP.app_global_asax; }
 		}
 
 		//get the Master and MasterName from the layout control..

@@ -32,11 +32,11 @@ public partial class p11_Report_SMEQuestion : System.Web.UI.Page
     {
         get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
     }
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)this.Context.ApplicationInstance;
+            return (ASP.app_global_asax)this.Context.ApplicationInstance;
         }
     }
     protected void Page_Load(object sender, EventArgs e)

@@ -124,15 +124,15 @@ public class UtilsForPages
                     control.Controls.Remove(current);
                 }
 
-                else if (current is Sam3_Controls.CodeListDropDown)
+                else if (current is telririx.CodeListDropDown)
                 {
                     control.Controls.Remove(current);
-                    control.Controls.AddAt(i, new LiteralControl(HttpUtility.HtmlEncode(((Sam3_Controls.CodeListDropDown)current).SelectedItem.Text)));
+                    control.Controls.AddAt(i, new LiteralControl(HttpUtility.HtmlEncode(((telririx.CodeListDropDown)current).SelectedItem.Text)));
                 }
-                else if (current is Sam3_Controls.CodeListRadioButtonList)
+                else if (current is telririx.CodeListRadioButtonList)
                 {
                     control.Controls.Remove(current);
-                    control.Controls.AddAt(i, new LiteralControl(HttpUtility.HtmlEncode(((Sam3_Controls.CodeListRadioButtonList)current).SelectedItem.Text)));
+                    control.Controls.AddAt(i, new LiteralControl(HttpUtility.HtmlEncode(((telririx.CodeListRadioButtonList)current).SelectedItem.Text)));
                 }
 
                 else if (current is TextBox)

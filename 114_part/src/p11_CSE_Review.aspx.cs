@@ -9,7 +9,7 @@ public partial class p11_CSE_Review : System.Web.UI.Page
 {
     protected DefaultProfile Profile => (DefaultProfile)Context.Profile;
 
-    protected new ASP.global_asax ApplicationInstance => (ASP.global_asax)Context.ApplicationInstance;
+    protected new ASP.app_global_asax ApplicationInstance => (ASP.app_global_asax)Context.ApplicationInstance;
 
     public new Site Master => (Site)base.Master;
 

@@ -41,9 +41,9 @@ public class p11_Report_BO_OpenIntake_BO : System.Web.UI.Page, IRequiresSessionS
     {
         get { return (DefaultProfile)Context.Profile; }
     }
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)Context.ApplicationInstance; }
     }
 
     protected void Page_Load(object sender, EventArgs e)

@@ -11,7 +11,7 @@ public class AdvocateSampleSetup : System.Web.UI.Page, System.Web.SessionState.I
 {
     protected Label lbl_MenuTitle;
     protected Panel pn_MenuTitle;
-    protected Sam3_Controls.CodeListDropDown ddl_SampleType;
+    protected telririx.CodeListDropDown ddl_SampleType;
     protected telririx.PhoenixSqlDataSource sql_ddl_Sample;
     protected DropDownList ddl_Sample;
     protected RadioButtonList rbt_SelectStatus;
@@ -36,9 +36,9 @@ public class AdvocateSampleSetup : System.Web.UI.Page, System.Web.SessionState.I
         }
     }
     
-    protected ASP.global_asax ApplicationInstance {
+    protected ASP.app_global_asax ApplicationInstance {
         get {
-            return ((ASP.global_asax)(Context.ApplicationInstance));
+            return ((ASP.app_global_asax)(Context.ApplicationInstance));
         }
     }
 

@@ -70,9 +70,9 @@ public class EvaluationFormSetup : System.Web.UI.Page, System.Web.SessionState.I
     {
         get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)Context.ApplicationInstance; }
     }
 
     /// <summary>

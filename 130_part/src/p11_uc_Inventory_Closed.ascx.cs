@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Globalization;
-using RKLib.ExportData;
 using telririx;
 
 public partial class p11_uc_Inventory_Closed : System.Web.UI.UserControl

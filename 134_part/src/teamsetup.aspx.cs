@@ -64,7 +64,7 @@ public class TeamSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
     protected HtmlForm form1;
 
     protected System.Web.Profile.DefaultProfile Profile { get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; } }
-    protected ASP.global_asax ApplicationInstance { get { return (ASP.global_asax)this.Context.ApplicationInstance; } }
+    protected ASP.app_global_asax ApplicationInstance { get { return (ASP.app_global_asax)this.Context.ApplicationInstance; } }
 
     protected void Page_Load(object sender, EventArgs e)
     {

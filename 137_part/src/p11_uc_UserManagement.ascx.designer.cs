@@ -18,9 +18,9 @@ public partial class p11_uc_UserManagement {
         }
     }
     
-    protected ASP.global_asax ApplicationInstance {
+    protected ASP.app_global_asax ApplicationInstance {
         get {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
 }

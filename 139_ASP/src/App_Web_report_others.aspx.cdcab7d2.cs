@@ -28,7 +28,7 @@ namespace ASP
         protected global::System.Web.UI.WebControls.Button btn_YTD;
         protected global::System.Web.UI.WebControls.ImageButton ibt_Excel;
         protected global::System.Web.UI.WebControls.Label lbl_ViewExcel;
-        protected global::Sam3_Controls.CodeListRadioButtonList clrbl_ReportType;
+        protected global::telririx.CodeListRadioButtonList clrbl_ReportType;
         protected global::System.Web.UI.WebControls.Label lbl_ReportName;
         protected global::System.Web.UI.WebControls.GridView dgv_Primary;
         protected global::System.Web.UI.WebControls.Label lbl_SampleTitle;
@@ -62,9 +62,9 @@ namespace ASP
         /// <remarks>
         /// Auto-generated property.
         /// </remarks>
-        protected global::ASP.global_asax ApplicationInstance {
+        protected global::ASP.app_global_asax ApplicationInstance {
             get {
-                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.app_global_asax)(this.Context.ApplicationInstance));
             }
         }
 

@@ -31,10 +31,10 @@ public class p11_uc_Activity : System.Web.UI.UserControl
 	// PROPERTY: ApplicationInstance
 	// Returns the HttpApplication instance for this context
 	//---------------------------------------
-	new protected ASP.global_asax ApplicationInstance
+	new protected ASP.app_global_asax ApplicationInstance
 	{
 		get { 
-			return (ASP.global_asax)this.Context.ApplicationInstance; 
+			return (ASP.app_global_asax)this.Context.ApplicationInstance; 
 		}
 	}
 	#endregion

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using telririx;
-using Sam3_Controls;
+using telririx;
 
 public class p11_UserProfile_GroupManagement : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {

@@ -44,9 +44,9 @@ public class p11_Report_E2EAccuracy : System.Web.UI.Page
         get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)Context.ApplicationInstance; }
     }
 
     // Page loading

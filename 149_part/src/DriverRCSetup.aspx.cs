@@ -1,5 +1,5 @@
 using telririx;
-using Sam3_Controls;
+using telririx;
 using System;
 using System.Data;
 using System.Linq;

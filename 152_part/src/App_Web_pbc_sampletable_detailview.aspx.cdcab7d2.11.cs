@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using telririx;
-using Sam3_Controls;
+using telririx;
 
 
 public partial class pbc_SampleTable_DetailView : System.Web.UI.Page

@@ -31,9 +31,9 @@ public class Advocate_Supervisor : System.Web.UI.Page, IRequiresSessionState
     {
         get { return (DefaultProfile)Context.Profile; }
     }
-    new protected ASP.global_asax ApplicationInstance
+    new protected ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)Context.ApplicationInstance; }
     }
     #endregion
 

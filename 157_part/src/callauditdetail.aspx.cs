@@ -1,5 +1,4 @@
 using System;
-using Auditing;
 using System.Data;
 using System.Web;
 using System.Web.Security;

@@ -49,11 +49,11 @@ public class DynamicCEMRules : System.Web.UI.Page, System.Web.SessionState.IRequ
         }
     }
     
-    protected global::ASP.global_asax ApplicationInstance
+    protected global::ASP.app_global_asax ApplicationInstance
     {
         get
         {
-            return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((global::ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
     

@@ -18,9 +18,9 @@ public partial class p11_MyChecklist_PopUp : System.Web.UI.Page
         get { return (DefaultProfile)Context.Profile; }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)Context.ApplicationInstance; }
     }
 
     new public Site Master

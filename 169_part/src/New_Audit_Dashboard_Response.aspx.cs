@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
-using System.Web.UI.WebControls.Expressions;
 using telririx;
 
 public partial class New_Audit_Dashboard_Response : System.Web.UI.Page

@@ -19,11 +19,11 @@ namespace ptw
             }
         }
 
-        protected ASP.global_asax ApplicationInstance
+        protected ASP.app_global_asax ApplicationInstance
         {
             get
             {
-                return (ASP.global_asax)this.Context.ApplicationInstance;
+                return (ASP.app_global_asax)this.Context.ApplicationInstance;
             }
         }
         #endregion

@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using DataManager;
 using System.Web;
 using System.Data.SqlClient;
 
@@ -104,11 +103,11 @@ public class p11_SME_Confirmation_PopUp : System.Web.UI.Page
             return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
         }
     }
-    protected ASP.global_asax ApplicationInstance
+    protected ASP.app_global_asax ApplicationInstance
     {
         get
         {
-            return ((ASP.global_asax)(this.Context.ApplicationInstance));
+            return ((ASP.app_global_asax)(this.Context.ApplicationInstance));
         }
     }
     public new Site Master

@@ -32,9 +32,9 @@ public class p11_Setup_Checklist_Template_Popup : System.Web.UI.Page
         get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
 
-    protected new ASP.global_asax ApplicationInstance
+    protected new ASP.app_global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (ASP.app_global_asax)Context.ApplicationInstance; }
     }
 
     public new Site Master

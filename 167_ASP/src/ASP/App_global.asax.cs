@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 
 namespace ASP
 {
-	public class global_asax : System.Web.HttpApplication
+	public class app_global_asax : System.Web.HttpApplication
 	{
 		private static bool __initialized;
 
@@ -50,11 +50,11 @@ namespace ASP
 		
 
 		[System.Diagnostics.DebuggerNonUserCode()]
-		public global_asax()
+		public app_global_asax()
 		{
-			if ((global_asax.__initialized == false))
+			if ((app_global_asax.__initialized == false))
 			{
-				global_asax.__initialized = true;
+				app_global_asax.__initialized = true;
 			}
 		}
 	}

@@ -16,7 +16,7 @@ namespace __ASP {
         }
         
         private static object Create_ASP_global_asax() {
-            return new ASP.global_asax();
+            return new ASP.app_global_asax();
         }
     }
 }

@@ -1,0 +1,4 @@
+public partial class CollapsibleMenuPage
+{
+    protected global::AjaxControlToolkit.CollapsiblePanelExtender cpe_Menu;
+}

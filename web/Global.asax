@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Inherits="ASP.app_global_asax" %>
