@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # ./run.sh start | stop | test
-#   start: install what is missing, build, start MariaDB on a fresh database from db/, the SQL
+#   start: install what is missing, build, start MariaDB on a fresh database from db/ (every
+#          db/**/*.sql, in the order of their paths), the SQL
 #          Server stand-in, fastcgi-mono-server4 and nginx on 127.0.0.1, and print the address.
 #   stop:  stop what start started.
 #   test:  start, run the tests in tests/, stop; the last line is "N passed, N failed".
@@ -47,8 +48,8 @@ start() {
     --bind-address=127.0.0.1 --port=$MYSQL_PORT --lower-case-table-names=1 --log-error="$RUN/mysql.log" \
     --skip-name-resolve >/dev/null 2>&1 &
   wait_port $MYSQL_PORT MariaDB
-  for f in "$ROOT"/db/*.sql; do
-    mysql_run < "$f" || { echo "db: $f failed" >&2; exit 1; }
+  for f in $(cd "$ROOT" && find db -name '*.sql' | LC_ALL=C sort); do
+    mysql_run < "$ROOT/$f" || { echo "db: $f failed" >&2; exit 1; }
   done
   # The SQL Server stand-in.
   nohup dotnet "$RUN/sqlserver/SqlServer.dll" --port $TDS_PORT \
@@ -56,7 +57,7 @@ start() {
   echo $! >"$RUN/sqlserver.pid"
   wait_port $TDS_PORT "SQL Server stand-in"
   # The site: fastcgi-mono-server4 behind nginx, which stands in for Windows sign-in.
-  nohup fastcgi-mono-server4 /applications=/:"$ROOT/web/" /socket=tcp:127.0.0.1:$FCGI_PORT \
+  TMPDIR="$RUN/tmp" nohup fastcgi-mono-server4 /applications=/:"$ROOT/web/" /socket=tcp:127.0.0.1:$FCGI_PORT \
     /logfile="$RUN/fastcgi.log" /loglevels=Standard >"$RUN/fastcgi.out" 2>&1 &
   echo $! >"$RUN/fastcgi.pid"
   wait_port $FCGI_PORT fastcgi-mono-server4

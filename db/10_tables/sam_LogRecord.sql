@@ -1,0 +1,8 @@
+USE smart;
+
+CREATE TABLE sam_LogRecord (
+  LogNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  UserNo INT NOT NULL,
+  DateLogin DATETIME NULL,
+  DateLogout DATETIME NULL
+);

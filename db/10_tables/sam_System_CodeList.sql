@@ -1,0 +1,12 @@
+USE smart;
+
+CREATE TABLE sam_System_CodeList (
+  LookUpNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  LookUpCategory VARCHAR(100) NOT NULL,
+  LookupTitle VARCHAR(255) NOT NULL,
+  LookupValue VARCHAR(255) NULL,
+  SortOrder INT NOT NULL DEFAULT 0,
+  Status TINYINT(1) NOT NULL DEFAULT 1,
+  Deleted TINYINT(1) NOT NULL DEFAULT 0,
+  KEY (LookUpCategory)
+);

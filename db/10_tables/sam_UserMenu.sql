@@ -1,0 +1,9 @@
+USE smart;
+
+CREATE TABLE sam_UserMenu (
+  UserNo INT NOT NULL,
+  MenuNo INT NOT NULL,
+  AdminNo INT NULL,
+  DateAssigned DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  PRIMARY KEY (UserNo, MenuNo)
+);
