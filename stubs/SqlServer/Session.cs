@@ -306,7 +306,37 @@ sealed class Session
             else { pre.Append($"SET @__o{i} = {(has ? "@__p" + i : "NULL")}; "); call.Append("@__o" + i); }
         }
         call.Append(')');
-        await ExecuteAsync(o, pre + call.ToString(), ps, true, proc, rewrite: false);
+        if (!await ExecuteAsync(o, pre + call.ToString(), ps, true, proc, rewrite: false)) return;
+        // Output parameters the caller asked for come back as RETURNVALUE tokens.
+        var outs = new List<(int Ordinal, string Name, int Index)>();
+        for (int a = 0; a < args.Count; a++)
+        {
+            if ((args[a].Status & 0x01) == 0) continue;
+            int k = pps.FindIndex(pp => pp.Mode != "IN" && pp.Name.Equals(args[a].Name.TrimStart('@'), StringComparison.OrdinalIgnoreCase));
+            if (k >= 0) outs.Add((a, args[a].Name, k));
+        }
+        if (outs.Count == 0) return;
+        using var sel = new MySqlCommand("SELECT " + string.Join(", ", outs.Select(x => "@__o" + x.Index)), my);
+        using var rd = await sel.ExecuteReaderAsync();
+        await rd.ReadAsync();
+        for (int j = 0; j < outs.Count; j++)
+        {
+            object v = rd.IsDBNull(j) ? DBNull.Value : rd.GetValue(j);
+            var c = new Col { Name = outs[j].Name };
+            if (v is long l) { c.Kind = l >= int.MinValue && l <= int.MaxValue ? K.Int : K.BigInt; }
+            else if (v is int || v is short || v is sbyte || v is byte) c.Kind = K.Int;
+            else if (v is ulong u) { c.Kind = K.BigInt; v = (long)u; }
+            else if (v is decimal d) { c.Kind = K.Decimal; c.Scale = (byte)Math.Min(28, (decimal.GetBits(d)[3] >> 16) & 0xFF); }
+            else if (v is double || v is float) c.Kind = K.Float;
+            else if (v is DateTime) c.Kind = K.DateTime;
+            else if (v is bool) c.Kind = K.Bit;
+            else if (v is byte[] b) c.Kind = b.Length > 8000 ? K.VarBinaryMax : K.VarBinary;
+            else { if (v is not DBNull) v = Tds.AsString(v); c.Kind = v is string str && str.Length > 4000 ? K.NVarCharMax : K.NVarChar; }
+            o.B(0xAC); o.U16(outs[j].Ordinal); o.BVarChar(outs[j].Name.StartsWith('@') ? outs[j].Name : "@" + outs[j].Name);
+            o.B(0x01); o.U32(0); o.U16(0);
+            Tds.WriteTypeInfo(o, c);
+            Tds.WriteValue(o, c, v);
+        }
     }
 
     async Task<List<ProcParam>> ProcParamsAsync(string db, string proc)
@@ -352,7 +382,8 @@ sealed class Session
     }
 
     /// <summary>Runs SQL on MariaDB and writes every result set; for RPCs (inProc) ends with RETURNSTATUS, the caller adds DONEPROC.</summary>
-    async Task ExecuteAsync(TdsBuf o, string sql, List<(string Name, object Value)> ps, bool inProc, string proc, bool rewrite = true)
+    /// <summary>Runs the SQL and sends its results; false where MariaDB refused it.</summary>
+    async Task<bool> ExecuteAsync(TdsBuf o, string sql, List<(string Name, object Value)> ps, bool inProc, string proc, bool rewrite = true)
     {
         string text = rewrite ? TSql.Rewrite(sql) : sql;
         Log((inProc ? "rpc: " : "batch: ") + text.Trim() + (ps.Count > 0 ? "  -- " + string.Join(", ", ps.Select(p => p.Name + "=" + (p.Value is DBNull ? "NULL" : p.Value))) : ""));
@@ -364,7 +395,7 @@ sealed class Session
         if (string.IsNullOrWhiteSpace(text) || text.Trim() == ";")
         {
             if (inProc) { o.B(0x79); o.I32(0); } else Tds.Done(o, DONE, 0, 0, 0);
-            return;
+            return true;
         }
         bool failed = false;
         try
@@ -433,6 +464,7 @@ sealed class Session
             if (pending == null) pending = (0, 0, 0);
             Flush(false);
         }
+        return !failed;
     }
 
     /// <summary>Reads one MariaDB result set fully and chooses the TDS type of each column.</summary>
