@@ -152,6 +152,7 @@ public class UserSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         this.pn_Team.Visible = false;
         this.pn_Menu.Visible = false;
         
+        this.dgv_UserList.DataSourceID = "sql_dgv_UserList";
         this.dgv_UserList.DataBind();
     }
     
@@ -234,8 +235,10 @@ public class UserSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         System.Data.DataTable source = PhoenixUtils.sub_StoredProcedure_DataTable("sam7_User_Transaction", parameterName, parameterValue);
 
         // The sort is applied to a fresh DataTable. Because the expression is not stored anywhere,
-        // the next rebind through sql_dgv_UserList loses it.
+        // the next rebind through sql_dgv_UserList loses it. The grid is bound to sql_dgv_UserList by
+        // DataSourceID, which must be let go before a DataSource is given (UserListRefresh takes it back).
         source.DefaultView.Sort = e.SortExpression;
+        this.dgv_UserList.DataSourceID = null;
         this.dgv_UserList.DataSource = source;
         this.dgv_UserList.DataBind();
     }
