@@ -1,0 +1,12 @@
+public partial class SampleWeekTable
+{
+    protected global::System.Web.UI.WebControls.Label lbl_MenuTitle;
+    protected global::System.Web.UI.WebControls.Panel pn_MenuTitle;
+    protected global::System.Web.UI.WebControls.Button btn_Add;
+    protected global::System.Web.UI.WebControls.GridView dgv_Primary;
+    protected global::telririx.PhoenixSqlDataSource sql_Primary;
+    protected global::System.Web.UI.WebControls.DetailsView ddv_Update;
+    protected global::telririx.PhoenixSqlDataSource sql_Update;
+    protected global::System.Web.UI.WebControls.HiddenField hf_UniqueNo;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

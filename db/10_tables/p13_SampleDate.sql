@@ -1,0 +1,10 @@
+USE smart;
+
+CREATE TABLE p13_SampleDate (
+  UniqueNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ReportMonth DATE NOT NULL,
+  SampleDate DATE NOT NULL,
+  WeekNo INT NOT NULL DEFAULT 0,
+  WeekDay INT NOT NULL DEFAULT 0,
+  UNIQUE KEY (SampleDate)
+);

@@ -1,0 +1,12 @@
+USE smart;
+
+CREATE TABLE sam_ReallocationSchedule (
+  UniqueNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ReallocatedActionNo INT NOT NULL,
+  SampleGroupNo INT NOT NULL DEFAULT 0,
+  ScheduleTime INT NOT NULL DEFAULT 0,
+  SampleNo INT NOT NULL DEFAULT 0,
+  ReportMonth DATE NOT NULL,
+  SampleSize INT NULL,
+  CreatedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);

@@ -1,0 +1,10 @@
+USE smart;
+
+CREATE TABLE sam_SampleWeekTable (
+  UniqueNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  SampleNo INT NOT NULL,
+  WeekNo INT NOT NULL DEFAULT 0,
+  StartDate DATE NULL,
+  EndDate DATE NULL,
+  SampleSize INT NOT NULL DEFAULT 0
+);

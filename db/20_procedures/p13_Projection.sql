@@ -1,0 +1,28 @@
+USE smart;
+DELIMITER //
+
+-- p13_AdjustProjection.aspx. Options: Search projected samples by number or name (empty: all);
+-- Select a sample's daily projection for ReportMonth; Update one day's projected sample size.
+CREATE PROCEDURE p13_Projection(IN `Option` VARCHAR(20), IN Search VARCHAR(150), IN SampleNo INT, IN ReportMonth VARCHAR(30),
+  IN UniqueNo INT, IN DayNo INT, IN SampleSize INT)
+BEGIN
+  DECLARE vMonth DATE;
+  SET vMonth = COALESCE(STR_TO_DATE(CONCAT(LEFT(NULLIF(TRIM(ReportMonth), ''), 7), '-01'), '%Y-%m-%d'),
+                        DATE_FORMAT(STR_TO_DATE(NULLIF(TRIM(ReportMonth), ''), '%m/%d/%Y'), '%Y-%m-01'));
+  IF `Option` = 'Search' THEN
+    SELECT s.SampleNo, s.SampleName, s.MonthlySampleSize
+      FROM p13_Sample s
+     WHERE s.Status = 1 AND (IFNULL(TRIM(Search), '') = '' OR CAST(s.SampleNo AS CHAR) = TRIM(Search)
+                             OR s.SampleName LIKE CONCAT('%', TRIM(Search), '%'))
+     ORDER BY s.SampleNo;
+  ELSEIF `Option` = 'Select' THEN
+    SELECT p.UniqueNo, p.DayNo, p.SampleDate, d.WeekNo, d.WeekDay, p.SampleSize
+      FROM p13_Projection p LEFT JOIN p13_SampleDate d ON d.SampleDate = p.SampleDate
+     WHERE p.SampleNo = SampleNo AND p.ReportMonth = vMonth
+     ORDER BY p.SampleDate;
+  ELSEIF `Option` = 'Update' THEN
+    UPDATE p13_Projection p SET p.SampleSize = IFNULL(SampleSize, 0) WHERE p.UniqueNo = UniqueNo AND p.DayNo = DayNo;
+  END IF;
+END //
+
+DELIMITER ;

@@ -1,0 +1,86 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Phoenix.Tests
+{
+    static class I9
+    {
+        /// <summary>The __doPostBack (target, argument) of the link with this text in the grid row holding this cell text.</summary>
+        public static (string, string) RowLink(string html, string grid, string cell, string text)
+        {
+            var table = Regex.Match(html, "<table[^>]*id=\"" + grid + "\".*?</table>", RegexOptions.Singleline).Value;
+            foreach (Match row in Regex.Matches(table, "<tr>.*?</tr>", RegexOptions.Singleline))
+                if (row.Value.Contains("<td>" + cell + "</td>")) return Link(row.Value, text);
+            throw new InvalidOperationException("no row " + cell + " in " + grid);
+        }
+
+        public static (string, string) Link(string html, string text)
+        {
+            var m = Regex.Match(html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\"[^>]*>" + Regex.Escape(text) + "</a>");
+            if (!m.Success) throw new InvalidOperationException("no link " + text);
+            return (m.Groups[1].Value, m.Groups[2].Value);
+        }
+
+        public static string Go(this Browser b, (string Target, string Arg) link, Dictionary<string, string> fields = null)
+            => b.PostBack(link.Target, link.Arg, fields);
+
+        public static string Sql(string sql) => Db.Scalar(sql);
+    }
+
+    public class Issue09_WeekTableTests
+    {
+        [Fact]
+        public void WeekTableEditsTheChosenWeekAndCloses()
+        {
+            I9.Sql("INSERT INTO sam_SampleWeekTable VALUES (9101, 9001, 3, '2026-12-14', '2026-12-20', 20)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("WeekTable.aspx", "Week Table");
+            Assert.Equal("Week Table", b.Text("lbl_MenuTitle"));
+            b.Go(I9.RowLink(b.Html, "dgv_Primary", "9101", "Select"));
+            Assert.Contains("2026-12-20", b.Text("ddv_Primary"));
+            b.Go(I9.Link(b.Html, "Edit"));
+            b.Go(I9.Link(b.Html, "Update"), new() { ["ddv_Primary$ctl04"] = "2026-12-19", ["ddv_Primary$ctl05"] = "33" });
+            Assert.Equal("33", I9.Sql("SELECT SampleSize FROM sam_SampleWeekTable WHERE UniqueNo = 9101"));
+            Assert.Equal("2026-12-19", I9.Sql("SELECT EndDate FROM sam_SampleWeekTable WHERE UniqueNo = 9101"));
+            Assert.Contains("<td>33</td>", b.Html);
+            b.Go(I9.Link(b.Html, "Close"));
+            Assert.DoesNotContain("id=\"ddv_Primary\"", b.Html);
+        }
+
+        [Fact]
+        public void SampleWeekTableAddsAWeekAfterNumberingTheChosenSample()
+        {
+            I9.Sql("INSERT INTO sam_SampleWeekTable VALUES (9111, 9901, 0, '2026-12-14', '2026-12-20', 5), (9112, 9901, 0, '2026-12-07', '2026-12-13', 5)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("SampleWeekTable.aspx", "Sample Week Table");
+            Assert.Matches("^\\d+ Records$", b.Text("dgv_Primary").Split('\n').Last().Trim().Split("&nbsp;")[0].Trim());
+            b.Go(I9.RowLink(b.Html, "dgv_Primary", "9111", "View"));
+            Assert.Equal("9111", b.Value("hf_UniqueNo"));
+            b.Click("btn_Add");
+            // Opening the add form numbers the chosen sample's weeks by start date.
+            Assert.Equal("2", I9.Sql("SELECT WeekNo FROM sam_SampleWeekTable WHERE UniqueNo = 9111"));
+            Assert.Equal("1", I9.Sql("SELECT WeekNo FROM sam_SampleWeekTable WHERE UniqueNo = 9112"));
+            b.Go(I9.Link(b.Html, "Insert"), new() { ["ddv_Update$ctl01"] = "9901", ["ddv_Update$ctl02"] = "3",
+                ["ddv_Update$ctl03"] = "2026-12-21", ["ddv_Update$ctl04"] = "2026-12-27", ["ddv_Update$ctl05"] = "8" });
+            Assert.Equal("1", I9.Sql("SELECT COUNT(*) FROM sam_SampleWeekTable WHERE SampleNo = 9901 AND StartDate = '2026-12-21' AND SampleSize = 8"));
+            Assert.Contains("<td>2026-12-27</td>", b.Html);
+        }
+
+        [Fact]
+        public void SampleWeekTableSavesAnEditAndAddWithoutAChoiceChangesNothing()
+        {
+            I9.Sql("INSERT INTO sam_SampleWeekTable VALUES (9121, 9902, 0, '2026-12-14', '2026-12-20', 5)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("SampleWeekTable.aspx", "Sample Week Table");
+            b.Click("btn_Add");
+            Assert.Equal("0", I9.Sql("SELECT WeekNo FROM sam_SampleWeekTable WHERE UniqueNo = 9121"));
+            b.Go(I9.RowLink(b.Html, "dgv_Primary", "9121", "View"));
+            b.Go(I9.Link(b.Html, "Edit"));
+            b.Go(I9.Link(b.Html, "Update"), new() { ["ddv_Update$ctl05"] = "17" });
+            Assert.Equal("17", I9.Sql("SELECT SampleSize FROM sam_SampleWeekTable WHERE UniqueNo = 9121"));
+        }
+    }
+}
