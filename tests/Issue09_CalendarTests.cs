@@ -82,5 +82,74 @@ namespace Phoenix.Tests
             b.Go(I9.Link(b.Html, "Update"), new() { ["ddv_Update$ctl05"] = "17" });
             Assert.Equal("17", I9.Sql("SELECT SampleSize FROM sam_SampleWeekTable WHERE UniqueNo = 9121"));
         }
+    
+        [Fact]
+        public void CloseDateRangeIsAddedListedAsCloseDatesEditedAndDeleted()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("ScheduleCloseDateRange.aspx", "Schedule Close Dates");
+            b.Click("btn_Add");
+            b.Go(I9.Link(b.Html, "Insert"), new() { ["ddv_UpdateHoliday$ctl01"] = "I9 Plant Shutdown",
+                ["ddv_UpdateHoliday$ctl02"] = "2027-03-01", ["ddv_UpdateHoliday$ctl03"] = "2027-03-03" });
+            var no = I9.Sql("SELECT UniqueNo FROM sam_ScheduleCloseDateRange WHERE Description = 'I9 Plant Shutdown'");
+            Assert.NotNull(no);
+            // Viewing the range lists each of its days as a close date.
+            b.Go(I9.RowLink(b.Html, "dgv_Primary", "I9 Plant Shutdown", "View"));
+            Assert.Equal("3", I9.Sql("SELECT COUNT(*) FROM sam_ScheduleCloseDate WHERE UniqueNo = " + no));
+            b.Go(I9.Link(b.Html, "Edit"));
+            b.Go(I9.Link(b.Html, "Update"), new() { ["ddv_UpdateHoliday$ctl03"] = "2027-03-02" });
+            Assert.Equal("2027-03-02", I9.Sql("SELECT ToDate FROM sam_ScheduleCloseDateRange WHERE UniqueNo = " + no));
+            Assert.Equal("2027-03-02", I9.Sql("SELECT MAX(CloseDate) FROM sam_ScheduleCloseDate WHERE UniqueNo = " + no));
+            Assert.Contains("<td>2</td>", b.Html);
+            b.Go(I9.RowLink(b.Html, "dgv_Primary", "I9 Plant Shutdown", "Delete"));
+            Assert.Equal("0", I9.Sql("SELECT COUNT(*) FROM sam_ScheduleCloseDateRange WHERE UniqueNo = " + no));
+            Assert.Equal("0", I9.Sql("SELECT COUNT(*) FROM sam_ScheduleCloseDate WHERE UniqueNo = " + no));
+            Assert.DoesNotContain("id=\"ddv_UpdateHoliday\"", b.Html);
+        }
+    }
+}
+
+namespace Phoenix.Tests
+{
+    public class Issue09_SampleDateTests
+    {
+        [Fact]
+        public void MonthDaysAreEditedAndAnInvalidDateIsRefused()
+        {
+            I9.Sql("INSERT INTO p13_SampleDate (UniqueNo, ReportMonth, SampleDate, WeekNo, WeekDay) VALUES " +
+                   "(9201, '2031-05-01', '2031-05-01', 1, 4), (9202, '2031-05-01', '2031-05-02', 1, 5)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p13_Update_Sample_Date.aspx", "Sample Date Calendar");
+            Assert.Contains("<option value=\"2031-05-01\">2031-05</option>", b.Html);
+            b.PostBack("ddl_ReportMonth", "", new Dictionary<string, string> { ["ddl_ReportMonth"] = "2031-05-01" });
+            Assert.Contains("2031-05-02", b.Text("dgv_Primary"));
+            b.Go(I9.Link(b.Html, "Edit"));
+            var update = I9.Link(b.Html, "Update");
+            var row = update.Item1.Replace("$ctl00", "$");
+            b.Go(update, new() { [row + "txt_SampleDate"] = "2031-05-45", [row + "ctl03"] = "7" });
+            Assert.Contains("Invalid date", b.Html);
+            Assert.Equal("1", I9.Sql("SELECT WeekNo FROM p13_SampleDate WHERE UniqueNo = 9201"));
+            b.Go(I9.Link(b.Html, "Update"), new() { [row + "txt_SampleDate"] = "2031-05-01", [row + "ctl03"] = "7", [row + "ctl04"] = "0" });
+            Assert.Equal("7 0", I9.Sql("SELECT CONCAT(WeekNo, ' ', WeekDay) FROM p13_SampleDate WHERE UniqueNo = 9201"));
+        }
+
+        [Fact]
+        public void NewMonthFollowsTheLastWithWeekendsAndCloseDatesOff()
+        {
+            var last = I9.Sql("SELECT MAX(ReportMonth) FROM p13_SampleDate");
+            var next = I9.Sql("SELECT DATE_FORMAT(MAX(ReportMonth) + INTERVAL 1 MONTH, '%Y-%m-%d') FROM p13_SampleDate");
+            I9.Sql("INSERT INTO sam_ScheduleCloseDate VALUES ('" + next + "' + INTERVAL 2 DAY, 9299)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p13_Update_Sample_Date.aspx", "Sample Date Calendar");
+            b.Click("btn_NewMonth");
+            Assert.Contains(">" + next.Substring(0, 7) + "</option>", b.Html);
+            Assert.Equal(I9.Sql("SELECT DAY(LAST_DAY('" + next + "'))"), I9.Sql("SELECT COUNT(*) FROM p13_SampleDate WHERE ReportMonth = '" + next + "'"));
+            Assert.Equal("0", I9.Sql("SELECT WeekDay FROM p13_SampleDate WHERE SampleDate = '" + next + "' + INTERVAL 2 DAY"));
+            Assert.Equal("0", I9.Sql("SELECT COUNT(*) FROM p13_SampleDate WHERE ReportMonth = '" + next + "' AND WEEKDAY(SampleDate) > 4 AND WeekDay > 0"));
+            Assert.Equal("1", I9.Sql("SELECT MIN(WeekDay) FROM p13_SampleDate WHERE ReportMonth = '" + next + "' AND WEEKDAY(SampleDate) = 0 AND SampleDate <> '" + next + "' + INTERVAL 2 DAY"));
+        }
     }
 }
