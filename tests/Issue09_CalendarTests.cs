@@ -153,3 +153,56 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue09_ProjectionTests
+    {
+        [Fact]
+        public void OneMatchShowsItsMonthAndTomorrowsSizeIsChangedThenRecalculated()
+        {
+            I9.Sql("INSERT INTO p13_Sample (SampleNo, SampleName, SampleGroupNo, MonthlySampleSize) VALUES (9951, 'I9 Projection Only', 9002, 310)");
+            I9.Sql("CALL p13_Calculate_Projection('9951', DATE_FORMAT(CURDATE(), '%Y-%m-01'))");
+            var tomorrow = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p13_AdjustProjection.aspx", "Adjust Projection");
+            Assert.Equal("Not found in the projected sample list!", b.Text("lbl_Warning"));
+            b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "Projection Only" });
+            Assert.Equal("9951 : I9 Projection Only", b.Text("lbl_Warning"));
+            Assert.Contains("name=\"btn_Reset\"", b.Html);
+            var link = System.Text.RegularExpressions.Regex.Match(b.Html, "<td>" + tomorrow + "</td>.*?__doPostBack\\(&#39;([^&]*lbt_Select)&#39;",
+                System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value;
+            b.PostBack(link);
+            b.Click("btn_Save", new Dictionary<string, string> { ["txt_Projection"] = "77" });
+            Assert.Equal("77", I9.Sql("SELECT SampleSize FROM p13_Projection WHERE SampleNo = 9951 AND SampleDate = '" + tomorrow + "'"));
+            Assert.Contains("<td>77</td>", b.Html);
+            b.Click("btn_Reset");
+            Assert.Equal("310", I9.Sql("SELECT SUM(SampleSize) FROM p13_Projection WHERE SampleNo = 9951"));
+            Assert.NotEqual("77", I9.Sql("SELECT SampleSize FROM p13_Projection WHERE SampleNo = 9951 AND SampleDate = '" + tomorrow + "'"));
+        }
+
+        [Fact]
+        public void ReleaseFromBankReleasesOnlyMatchingRecordsUpToTheCount()
+        {
+            I9.Sql("INSERT INTO p13_BankTable (UniqueNo, SampleNo, RecordDate, StageNo, Duration, AdvocateNo, Status) VALUES " +
+                   "(9301, 9961, '2026-10-01', 3, 20, 7, 'Banked'), (9302, 9961, '2026-10-02', 3, 20, 7, 'Skipped'), " +
+                   "(9303, 9961, '2026-10-03', 3, 20, 7, 'Banked'), (9304, 9961, '2026-10-04', 4, 20, 7, 'Banked'), " +
+                   "(9305, 9961, '2026-10-05', 3, 99, 7, 'Banked'), (9306, 9961, '2026-09-01', 3, 20, 7, 'Banked')");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p13_ReleaseFromBankTable.aspx", "Release From Bank");
+            var filters = new Dictionary<string, string> { ["txt_SampleNo"] = "9961", ["txt_FromDate"] = "2026-10-01",
+                ["txt_ToDate"] = "10/31/2026", ["txt_StageNo"] = "3", ["txt_InDuration"] = "30", ["txt_AdvocateNo"] = "7" };
+            // A count of 0 (the form's start) releases nothing.
+            b.Click("btn_Go", filters);
+            Assert.Equal("0", I9.Sql("SELECT COUNT(*) FROM p13_BankTable WHERE SampleNo = 9961 AND Status = 'Released'"));
+            b.Click("btn_Go", new Dictionary<string, string>(filters) { ["txt_HowMany"] = "2" });
+            Assert.Equal("9301,9302", I9.Sql("SELECT GROUP_CONCAT(UniqueNo ORDER BY UniqueNo) FROM p13_BankTable WHERE SampleNo = 9961 AND Status = 'Released'"));
+            Assert.Equal("0", b.Value("txt_HowMany"));
+            Assert.Equal("9961", b.Value("txt_SampleNo"));
+            b.Click("btn_Go", new Dictionary<string, string> { ["txt_HowMany"] = "10" });
+            Assert.Equal("9301,9302,9303", I9.Sql("SELECT GROUP_CONCAT(UniqueNo ORDER BY UniqueNo) FROM p13_BankTable WHERE SampleNo = 9961 AND Status = 'Released'"));
+        }
+    }
+}

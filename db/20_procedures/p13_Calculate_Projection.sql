@@ -8,8 +8,8 @@ CREATE PROCEDURE p13_Calculate_Projection(IN SampleNo VARCHAR(20), IN ReportMont
 BEGIN
   DECLARE vMonth DATE;
   DECLARE vSample, vTotal, vDays INT;
-  SET vMonth = COALESCE(STR_TO_DATE(CONCAT(LEFT(NULLIF(TRIM(ReportMonth), ''), 7), '-01'), '%Y-%m-%d'),
-                        DATE_FORMAT(STR_TO_DATE(NULLIF(TRIM(ReportMonth), ''), '%m/%d/%Y'), '%Y-%m-01'));
+  SET vMonth = CASE WHEN ReportMonth REGEXP '^[0-9]{4}-[0-9]{2}' THEN STR_TO_DATE(CONCAT(LEFT(ReportMonth, 7), '-01'), '%Y-%m-%d')
+                    WHEN ReportMonth REGEXP '^[0-9]{1,2}/[0-9]{1,2}/[0-9]{4}$' THEN DATE_FORMAT(STR_TO_DATE(ReportMonth, '%m/%d/%Y'), '%Y-%m-01') END;
   SELECT s.SampleNo, s.MonthlySampleSize INTO vSample, vTotal FROM p13_Sample s WHERE s.SampleNo = NULLIF(TRIM(SampleNo), '');
   IF vSample IS NOT NULL AND vMonth IS NOT NULL THEN
     SELECT COUNT(*) INTO vDays FROM p13_SampleDate d WHERE d.ReportMonth = vMonth AND d.WeekDay > 0;

@@ -7,8 +7,8 @@ CREATE PROCEDURE p13_Projection(IN `Option` VARCHAR(20), IN Search VARCHAR(150),
   IN UniqueNo INT, IN DayNo INT, IN SampleSize INT)
 BEGIN
   DECLARE vMonth DATE;
-  SET vMonth = COALESCE(STR_TO_DATE(CONCAT(LEFT(NULLIF(TRIM(ReportMonth), ''), 7), '-01'), '%Y-%m-%d'),
-                        DATE_FORMAT(STR_TO_DATE(NULLIF(TRIM(ReportMonth), ''), '%m/%d/%Y'), '%Y-%m-01'));
+  SET vMonth = CASE WHEN ReportMonth REGEXP '^[0-9]{4}-[0-9]{2}' THEN STR_TO_DATE(CONCAT(LEFT(ReportMonth, 7), '-01'), '%Y-%m-%d')
+                    WHEN ReportMonth REGEXP '^[0-9]{1,2}/[0-9]{1,2}/[0-9]{4}$' THEN DATE_FORMAT(STR_TO_DATE(ReportMonth, '%m/%d/%Y'), '%Y-%m-01') END;
   IF `Option` = 'Search' THEN
     SELECT s.SampleNo, s.SampleName, s.MonthlySampleSize
       FROM p13_Sample s

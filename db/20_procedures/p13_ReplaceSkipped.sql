@@ -8,8 +8,10 @@ CREATE PROCEDURE p13_ReplaceSkipped(IN HowMany VARCHAR(20), IN SampleNo VARCHAR(
   IN ToDate VARCHAR(30), IN StageNo VARCHAR(20), IN InDuration VARCHAR(20), IN AdvocateNo VARCHAR(20))
 BEGIN
   DECLARE vHowMany INT DEFAULT IFNULL(CAST(NULLIF(TRIM(HowMany), '') AS SIGNED), 0);
-  DECLARE vFrom DATE DEFAULT COALESCE(STR_TO_DATE(NULLIF(TRIM(FromDate), ''), '%Y-%m-%d'), STR_TO_DATE(NULLIF(TRIM(FromDate), ''), '%m/%d/%Y'));
-  DECLARE vTo DATE DEFAULT COALESCE(STR_TO_DATE(NULLIF(TRIM(ToDate), ''), '%Y-%m-%d'), STR_TO_DATE(NULLIF(TRIM(ToDate), ''), '%m/%d/%Y'));
+  DECLARE vFrom DATE DEFAULT CASE WHEN FromDate REGEXP '^[0-9]{4}-[0-9]{1,2}-[0-9]{1,2}$' THEN STR_TO_DATE(FromDate, '%Y-%m-%d')
+                    WHEN FromDate REGEXP '^[0-9]{1,2}/[0-9]{1,2}/[0-9]{4}$' THEN STR_TO_DATE(FromDate, '%m/%d/%Y') END;
+  DECLARE vTo DATE DEFAULT CASE WHEN ToDate REGEXP '^[0-9]{4}-[0-9]{1,2}-[0-9]{1,2}$' THEN STR_TO_DATE(ToDate, '%Y-%m-%d')
+                    WHEN ToDate REGEXP '^[0-9]{1,2}/[0-9]{1,2}/[0-9]{4}$' THEN STR_TO_DATE(ToDate, '%m/%d/%Y') END;
   UPDATE p13_BankTable b SET b.Status = 'Released', b.ReleasedDate = NOW()
    WHERE b.Status IN ('Skipped', 'Banked')
      AND (NULLIF(TRIM(SampleNo), '') IS NULL OR b.SampleNo = TRIM(SampleNo))

@@ -10,10 +10,11 @@ CREATE PROCEDURE p13_Update_WeekNo_WeekDay(IN `Option` VARCHAR(20), IN ReportMon
 BEGIN
   DECLARE vMonth, vDay DATE;
   DECLARE vDate DATE;
-  SET vMonth = COALESCE(STR_TO_DATE(CONCAT(LEFT(NULLIF(TRIM(ReportMonth), ''), 7), '-01'), '%Y-%m-%d'),
-                        DATE_FORMAT(STR_TO_DATE(NULLIF(TRIM(ReportMonth), ''), '%m/%d/%Y'), '%Y-%m-01'));
+  SET vMonth = CASE WHEN ReportMonth REGEXP '^[0-9]{4}-[0-9]{2}' THEN STR_TO_DATE(CONCAT(LEFT(ReportMonth, 7), '-01'), '%Y-%m-%d')
+                    WHEN ReportMonth REGEXP '^[0-9]{1,2}/[0-9]{1,2}/[0-9]{4}$' THEN DATE_FORMAT(STR_TO_DATE(ReportMonth, '%m/%d/%Y'), '%Y-%m-01') END;
   IF `Option` = 'Update' THEN
-    SET vDate = COALESCE(STR_TO_DATE(NULLIF(TRIM(SampleDate), ''), '%Y-%m-%d'), STR_TO_DATE(NULLIF(TRIM(SampleDate), ''), '%m/%d/%Y'));
+    SET vDate = CASE WHEN SampleDate REGEXP '^[0-9]{4}-[0-9]{1,2}-[0-9]{1,2}$' THEN STR_TO_DATE(SampleDate, '%Y-%m-%d')
+                    WHEN SampleDate REGEXP '^[0-9]{1,2}/[0-9]{1,2}/[0-9]{4}$' THEN STR_TO_DATE(SampleDate, '%m/%d/%Y') END;
     UPDATE p13_SampleDate d SET d.SampleDate = IFNULL(vDate, d.SampleDate), d.WeekNo = IFNULL(WeekNo, d.WeekNo),
            d.WeekDay = IFNULL(WeekDay, d.WeekDay)
      WHERE d.UniqueNo = UniqueNo;

@@ -11,8 +11,8 @@ CREATE PROCEDURE sam6_ReallocationSchedule(IN `Option` VARCHAR(20), IN UniqueNo 
 BEGIN
   DECLARE vMonth DATE;
   DECLARE vSize INT;
-  SET vMonth = COALESCE(STR_TO_DATE(CONCAT(LEFT(NULLIF(TRIM(ReportMonth), ''), 7), '-01'), '%Y-%m-%d'),
-                        DATE_FORMAT(STR_TO_DATE(NULLIF(TRIM(ReportMonth), ''), '%m/%d/%Y'), '%Y-%m-01'));
+  SET vMonth = CASE WHEN ReportMonth REGEXP '^[0-9]{4}-[0-9]{2}' THEN STR_TO_DATE(CONCAT(LEFT(ReportMonth, 7), '-01'), '%Y-%m-%d')
+                    WHEN ReportMonth REGEXP '^[0-9]{1,2}/[0-9]{1,2}/[0-9]{4}$' THEN DATE_FORMAT(STR_TO_DATE(ReportMonth, '%m/%d/%Y'), '%Y-%m-01') END;
   IF `Option` IN ('List', 'History', 'Detail') THEN
     SELECT r.UniqueNo, DATE_FORMAT(r.ReportMonth, '%Y-%m') AS ReportMonth, g.LookupTitle AS SampleGroup, r.SampleNo,
            s.SampleName, t.LookupTitle AS ScheduleTime, r.ReallocatedActionNo,
