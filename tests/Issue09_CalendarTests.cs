@@ -206,3 +206,84 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue09_ReallocationTests
+    {
+        private static Dictionary<string, string> F(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        private static string Schedules(string where) =>
+            I9.Sql("SELECT GROUP_CONCAT(CONCAT_WS('/', ReallocatedActionNo, SampleGroupNo, ScheduleTime, SampleNo, ReportMonth, IFNULL(SampleSize, '-')) ORDER BY UniqueNo) FROM sam_ReallocationSchedule WHERE " + where);
+
+        [Fact]
+        public void ReallocationRetroFeedAndAdjustedSchedulesAreSaved()
+        {
+            var month = I9.Sql("SELECT DATE_FORMAT(CURDATE(), '%Y-%m-01')");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("ReallocationAdjustment.aspx", "Reallocation Adjustment");
+            b.Click("bt_New");
+            Assert.Equal("New Reallocation Schedule", b.Text("lbl_Title"));
+            // Another sample group lists its own samples.
+            b.PostBack("dv_NewSchedule$cldd_SampleGroup", "", F("dv_NewSchedule$cldd_SampleGroup", "9002"));
+            Assert.Equal("9003", b.Value("dv_NewSchedule$dd_SampleList"));
+            b.Click("dv_NewSchedule$bt_Insert", F("dv_NewSchedule$cldd_ScheduleTime", "9012", "dv_NewSchedule$dd_ReportMonth", month));
+            Assert.DoesNotContain("id=\"dv_NewSchedule\"", b.Html);
+            b.Click("bt_RetroFeed");
+            Assert.Equal("New Retro Feed Schedule", b.Text("lbl_Title"));
+            b.Click("dv_NewSchedule$bt_Insert", F("dv_NewSchedule$dd_ReportMonth", month));
+            b.Click("bt_AdjNew");
+            b.PostBack("dv_NewAdjSchedule$dd_SampleList", "", F("dv_NewAdjSchedule$dd_SampleList", "9002"));
+            // One layer per strata of the sample (2 to 5), each starting at 0.
+            Assert.Matches("<td>2</td><td>0</td>.*<td>5</td><td>0</td>", System.Text.RegularExpressions.Regex.Replace(b.Html, "\\s", ""));
+            b.Click("dv_NewAdjSchedule$bt_InsertAdj", F("dv_NewAdjSchedule$tb_SampleSize", "25", "dv_NewAdjSchedule$dd_ReportMonth", month));
+            Assert.Equal("1/9002/9012/9003/" + month + "/-,3/9001/9011/9001/" + month + "/-,2/9001/9011/9002/" + month + "/25",
+                Schedules("SampleNo IN (9001, 9002, 9003)"));
+            Assert.Contains("<td>Claims Timeliness</td>", b.Html);
+            // Only the adjusted schedule has a detail button; it opens the schedule's detail.
+            var detail = System.Text.RegularExpressions.Regex.Matches(b.Html, "name=\"(gv_ScheduleList\\$ctl\\d+\\$ibt_Detail)\"");
+            Assert.Single(detail);
+            var name = detail[0].Groups[1].Value;
+            b.PostBack("", "", F(name + ".x", "1", name + ".y", "1"));
+            Assert.Contains("25", b.Text("dv_AdjustedDetail"));
+            b.Click("dv_AdjustedDetail$bt_CloseAdjustedDetail");
+            Assert.True(string.IsNullOrEmpty(b.Text("dv_AdjustedDetail")));
+        }
+
+        [Fact]
+        public void RemoveModeDeletesAndCancelRestoresAndHistoryShowsAMonth()
+        {
+            I9.Sql("INSERT INTO sam_ReallocationSchedule (UniqueNo, ReallocatedActionNo, SampleGroupNo, ScheduleTime, SampleNo, ReportMonth) VALUES " +
+                   "(9401, 1, 9001, 9011, 9001, '2030-02-01'), (9402, 3, 9001, 9011, 9001, '2030-02-01')");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("ReallocationAdjustment.aspx", "Reallocation Adjustment");
+            b.Click("bt_Remove");
+            Assert.Contains("bt_Delete", b.Html);
+            b.Click("bt_Cancel");
+            Assert.DoesNotContain("bt_Delete", b.Html);
+            Assert.Contains("name=\"bt_New\"", b.Html);
+            b.Click("bt_Remove");
+            var row = System.Text.RegularExpressions.Regex.Match(b.Html, "<td>9401</td>.*?name=\"([^\"]*bt_Delete)\"",
+                System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value;
+            b.Click(row);
+            Assert.Equal("0", I9.Sql("SELECT COUNT(*) FROM sam_ReallocationSchedule WHERE UniqueNo = 9401"));
+            Assert.Equal("1", I9.Sql("SELECT COUNT(*) FROM sam_ReallocationSchedule WHERE UniqueNo = 9402"));
+            Assert.DoesNotContain("bt_Delete", b.Html);
+            b.PostBack("mn_Schedule", "1");
+            b.PostBack("dd_ReportMonth_History", "", F("dd_ReportMonth_History", "2030-02-01"));
+            Assert.Contains("<td>9402</td>", b.Html);
+            Assert.DoesNotContain("<td>9401</td>", b.Html);
+            b.Go(I9.RowLink(b.Html, "gv_ScheduledList_History", "9402", "Select"));
+            Assert.Contains("Retro Feed", b.Text("gv_ScheduleHistoryDetail"));
+            b.Click("bt_CloseHistoryDetail");
+            Assert.True(string.IsNullOrEmpty(b.Text("gv_ScheduleHistoryDetail")));
+        }
+    }
+}

@@ -93,8 +93,7 @@ public partial class ReallocationAdjustment : System.Web.UI.Page, System.Web.Ses
                     gv_ScheduleList.SelectedIndex = -1;
                     pn_NewSchedule.Visible = false;
                     pn_NewAdjSchedule.Visible = false;
-                    // Remove mode hides column 10 and shows column 11. Refresh does not change
-                    // either column.
+                    // Remove mode hides column 10 and shows column 11; Refresh swaps them back.
                     gv_ScheduleList.Columns[10].Visible = false;
                     gv_ScheduleList.Columns[11].Visible = true;
                     bt_RetroFeed.Visible = false;
@@ -179,15 +178,15 @@ public partial class ReallocationAdjustment : System.Web.UI.Page, System.Web.Ses
             SqlDataSource sql_gv_SampleSize = (SqlDataSource)dv_NewAdjSchedule.FindControl("sql_gv_SampleSize");
             DataView dv_SampleSize = (DataView) sql_gv_SampleSize.Select(DataSourceSelectArguments.Empty);
             // The default has to be set before the rows are added so each new row starts with a
-            // SampleSize of "0". StrataNo stays empty in every row.
+            // SampleSize of "0".
             dt.Columns["SampleSize"].DefaultValue = "0";
-            // One empty row is added per strata number from MinStrataNo to MaxStrataNo inclusive,
+            // One row is added per strata number from MinStrataNo to MaxStrataNo inclusive,
             // so a range of 3 to 6 gives 4 rows. Only the first row of the select result is read.
             // If it returns no rows, the index throws, the catch swallows it and gv_Layers keeps
             // its old binding.
             for (int i = Convert.ToInt32( dv_SampleSize[0]["MinStrataNo"].ToString()); i <= Convert.ToInt32(dv_SampleSize[0]["MaxStrataNo"].ToString()); i++)
             {
-                dt.Rows.Add();
+                dt.Rows.Add(i);
             }
             gv_Layers.DataSource = dt;
             gv_Layers.DataBind();
@@ -247,6 +246,8 @@ public partial class ReallocationAdjustment : System.Web.UI.Page, System.Web.Ses
         bt_AdjNew.Visible = true;
         bt_Remove.Visible = true;
         bt_Cancel.Visible = false;
+        gv_ScheduleList.Columns[10].Visible = true;
+        gv_ScheduleList.Columns[11].Visible = false;
         pn_NewSchedule.Visible = false;
         pn_NewAdjSchedule.Visible = false;       
     }
