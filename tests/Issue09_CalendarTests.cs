@@ -177,6 +177,9 @@ namespace Phoenix.Tests
             b.Click("btn_Save", new Dictionary<string, string> { ["txt_Projection"] = "77" });
             Assert.Equal("77", I9.Sql("SELECT SampleSize FROM p13_Projection WHERE SampleNo = 9951 AND SampleDate = '" + tomorrow + "'"));
             Assert.Contains("<td>77</td>", b.Html);
+            b.PostBack(link);
+            b.Click("btn_Save", new Dictionary<string, string> { ["txt_Projection"] = "many" });
+            Assert.Equal("77", I9.Sql("SELECT SampleSize FROM p13_Projection WHERE SampleNo = 9951 AND SampleDate = '" + tomorrow + "'"));
             b.Click("btn_Reset");
             Assert.Equal("310", I9.Sql("SELECT SUM(SampleSize) FROM p13_Projection WHERE SampleNo = 9951"));
             Assert.NotEqual("77", I9.Sql("SELECT SampleSize FROM p13_Projection WHERE SampleNo = 9951 AND SampleDate = '" + tomorrow + "'"));

@@ -2,9 +2,9 @@ USE smart;
 DELIMITER //
 
 -- p13_AdjustProjection.aspx. Options: Search projected samples by number or name (empty: all);
--- Select a sample's daily projection for ReportMonth; Update one day's projected sample size.
+-- Select a sample's daily projection for ReportMonth; Update one day's projected sample size (not a number: unchanged).
 CREATE PROCEDURE p13_Projection(IN `Option` VARCHAR(20), IN Search VARCHAR(150), IN SampleNo INT, IN ReportMonth VARCHAR(30),
-  IN UniqueNo INT, IN DayNo INT, IN SampleSize INT)
+  IN UniqueNo INT, IN DayNo INT, IN SampleSize VARCHAR(20))
 BEGIN
   DECLARE vMonth DATE;
   SET vMonth = CASE WHEN ReportMonth REGEXP '^[0-9]{4}-[0-9]{2}' THEN STR_TO_DATE(CONCAT(LEFT(ReportMonth, 7), '-01'), '%Y-%m-%d')
@@ -21,7 +21,7 @@ BEGIN
      WHERE p.SampleNo = SampleNo AND p.ReportMonth = vMonth
      ORDER BY p.SampleDate;
   ELSEIF `Option` = 'Update' THEN
-    UPDATE p13_Projection p SET p.SampleSize = IFNULL(SampleSize, 0) WHERE p.UniqueNo = UniqueNo AND p.DayNo = DayNo;
+    UPDATE p13_Projection p SET p.SampleSize = IF(TRIM(SampleSize) REGEXP '^[0-9]+$', TRIM(SampleSize), p.SampleSize) WHERE p.UniqueNo = UniqueNo AND p.DayNo = DayNo;
   END IF;
 END //
 

@@ -2,11 +2,12 @@ USE smart;
 DELIMITER //
 
 -- The sample-date calendar (p13_Update_Sample_Date.aspx). Options: Select (and any other) the days of
--- ReportMonth ('yyyy-MM' or a date in it); Update a day's date, week number and working-day number; Insert the
+-- ReportMonth ('yyyy-MM' or a date in it); Update a day's date, week number and working-day number
+-- (a value that is not a date or number leaves that one as it is); Insert the
 -- month after the last one (or this month when there is none): week numbers from 1 (weeks start
 -- on Monday), WeekDay 1-5 for Monday-Friday and 0 for weekends and schedule close dates.
 CREATE PROCEDURE p13_Update_WeekNo_WeekDay(IN `Option` VARCHAR(20), IN ReportMonth VARCHAR(30), IN UniqueNo INT,
-  IN SampleDate VARCHAR(30), IN WeekNo INT, IN WeekDay INT)
+  IN SampleDate VARCHAR(30), IN WeekNo VARCHAR(20), IN WeekDay VARCHAR(20))
 BEGIN
   DECLARE vMonth, vDay DATE;
   DECLARE vDate DATE;
@@ -15,8 +16,8 @@ BEGIN
   IF `Option` = 'Update' THEN
     SET vDate = CASE WHEN SampleDate REGEXP '^[0-9]{4}-[0-9]{1,2}-[0-9]{1,2}$' THEN STR_TO_DATE(SampleDate, '%Y-%m-%d')
                     WHEN SampleDate REGEXP '^[0-9]{1,2}/[0-9]{1,2}/[0-9]{4}$' THEN STR_TO_DATE(SampleDate, '%m/%d/%Y') END;
-    UPDATE p13_SampleDate d SET d.SampleDate = IFNULL(vDate, d.SampleDate), d.WeekNo = IFNULL(WeekNo, d.WeekNo),
-           d.WeekDay = IFNULL(WeekDay, d.WeekDay)
+    UPDATE p13_SampleDate d SET d.SampleDate = IFNULL(vDate, d.SampleDate), d.WeekNo = IF(TRIM(WeekNo) REGEXP '^[0-9]+$', TRIM(WeekNo), d.WeekNo),
+           d.WeekDay = IF(TRIM(WeekDay) REGEXP '^[0-9]+$', TRIM(WeekDay), d.WeekDay)
      WHERE d.UniqueNo = UniqueNo;
   ELSEIF `Option` = 'Insert' THEN
     SELECT IFNULL(MAX(d.ReportMonth) + INTERVAL 1 MONTH, DATE_FORMAT(CURDATE(), '%Y-%m-01')) INTO vMonth FROM p13_SampleDate d;

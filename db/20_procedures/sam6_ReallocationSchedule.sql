@@ -2,7 +2,7 @@ USE smart;
 DELIMITER //
 
 -- ReallocationAdjustment.aspx. ReallocatedActionNo: 1 reallocation, 2 adjusted (with a sample
--- size), 3 retro feed. Options: List the schedules of this month on; Insert; Delete; Months with
+-- size), 3 retro feed. Options: List the schedules of this month on; Insert (a sample size that is not a number is stored as none); Delete; Months with
 -- schedules (history list); CalendarMonths, this month on; History of ReportMonth; Detail of schedule UniqueNo; Samples of a
 -- sample group; Strata, the strata range of SampleNo.
 CREATE PROCEDURE sam6_ReallocationSchedule(IN `Option` VARCHAR(20), IN UniqueNo INT, IN ReallocatedActionNo VARCHAR(20),
@@ -27,7 +27,7 @@ BEGIN
         OR (`Option` = 'Detail' AND r.UniqueNo = UniqueNo)
      ORDER BY r.ReportMonth, r.UniqueNo;
   ELSEIF `Option` = 'Insert' THEN
-    SET vSize = CAST(NULLIF(TRIM(SampleSize), '') AS SIGNED);
+    SET vSize = IF(TRIM(SampleSize) REGEXP '^[0-9]+$', CAST(TRIM(SampleSize) AS SIGNED), NULL);
     INSERT INTO sam_ReallocationSchedule (ReallocatedActionNo, SampleGroupNo, ScheduleTime, SampleNo, ReportMonth, SampleSize)
     VALUES (IFNULL(NULLIF(ReallocatedActionNo, ''), 2), IFNULL(NULLIF(SampleGroupNo, ''), 0), IFNULL(NULLIF(ScheduleTime, ''), 0),
             IFNULL(NULLIF(SampleNo, ''), 0), vMonth, vSize);
