@@ -88,7 +88,7 @@ public class SampleRuleHeader : System.Web.UI.Page
 		// FooterRow is only touched when rows exist; with zero rows no count is written.
 		if (dgv_Primary.Rows.Count > 0)
 		{
-			dgv_Primary.FooterRow.Cells[0].Text = dgv_Primary.Rows.Count.ToString() + RecordsText;
+			dgv_Primary.FooterRow.Cells[0].Text = dgv_Primary.Rows.Count.ToString() + " " + RecordsText;
 		}
 	}
 

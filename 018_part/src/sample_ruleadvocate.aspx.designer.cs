@@ -1,0 +1,11 @@
+public partial class sample_RuleAdvocate
+{
+    protected global::System.Web.UI.WebControls.Label lbl_MenuTitle;
+    protected global::System.Web.UI.WebControls.Panel pn_MenuTitle;
+    protected global::System.Web.UI.WebControls.GridView dgv_Primary;
+    protected global::telririx.PhoenixSqlDataSource sql_GridView;
+    protected global::System.Web.UI.WebControls.DetailsView ddv_Primary;
+    protected global::telririx.PhoenixSqlDataSource sql_DetailsView;
+    protected global::System.Web.UI.WebControls.Table tbl_Top;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
