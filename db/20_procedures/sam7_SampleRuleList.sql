@@ -6,8 +6,8 @@ CREATE PROCEDURE sam7_SampleRuleList()
 BEGIN
   SELECT 0 AS LookupNo, '-- Select --' AS LookupTitle
   UNION ALL
-  SELECT LookupNo, LookupTitle FROM (SELECT s.SampleNo AS LookupNo, s.SampleName AS LookupTitle FROM sam_Sample s
-                                      WHERE s.Status = 1 ORDER BY s.SampleName LIMIT 100000) x;
+  SELECT s.SampleNo, s.SampleName FROM sam_Sample s WHERE s.Status = 1
+  ORDER BY LookupNo <> 0, LookupTitle;
 END //
 
 DELIMITER ;

@@ -8,9 +8,10 @@ BEGIN
   IF OptionNo = 3 THEN
     SELECT 0 AS LookupNo, '-- Select --' AS LookupTitle
     UNION ALL
-    SELECT LookupNo, LookupTitle FROM (SELECT DISTINCT s.SampleNo AS LookupNo, s.SampleName AS LookupTitle
-        FROM sam_Sample s JOIN sam_Sample_RuleAdvocate a ON a.SampleNo = s.SampleNo AND a.UserNo = UserNo AND a.Status = 1
-       WHERE s.Status = 1 ORDER BY s.SampleName LIMIT 100000) x;
+    SELECT DISTINCT s.SampleNo, s.SampleName
+      FROM sam_Sample s JOIN sam_Sample_RuleAdvocate a ON a.SampleNo = s.SampleNo AND a.UserNo = UserNo AND a.Status = 1
+     WHERE s.Status = 1
+    ORDER BY LookupNo <> 0, LookupTitle;
   END IF;
 END //
 
