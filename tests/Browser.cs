@@ -104,11 +104,14 @@ namespace Phoenix.Tests
             return Html;
         }
 
+        // The rest of a tag, where attribute values may hold '>'.
+        private const string Tag = "(?:[^>\"']|\"[^\"]*\"|'[^']*')*>";
+
         /// <summary>The fields a browser would send with the page's form (buttons as __submit:name).</summary>
         public static Dictionary<string, string> Inputs(string html)
         {
             var fields = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(html, "<input\\b[^>]*>", RegexOptions.IgnoreCase))
+            foreach (Match m in Regex.Matches(html, "<input\\b" + Tag, RegexOptions.IgnoreCase))
             {
                 string name = Attr(m.Value, "name"), type = (Attr(m.Value, "type") ?? "text").ToLowerInvariant();
                 if (name == null) continue;
@@ -117,11 +120,11 @@ namespace Phoenix.Tests
                 if (type == "submit" || type == "image" || type == "button") fields["__submit:" + name] = value;
                 else if ((type != "checkbox" && type != "radio") || isChecked) fields[name] = value;
             }
-            foreach (Match m in Regex.Matches(html, "<select\\b([^>]*)>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+            foreach (Match m in Regex.Matches(html, "<select\\b(" + Tag.TrimEnd('>') + ")>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
             {
                 var name = Attr(m.Groups[1].Value, "name");
                 if (name == null) continue;
-                var options = Regex.Matches(m.Groups[2].Value, "<option\\b[^>]*>", RegexOptions.IgnoreCase).Cast<Match>().ToList();
+                var options = Regex.Matches(m.Groups[2].Value, "<option\\b" + Tag, RegexOptions.IgnoreCase).Cast<Match>().ToList();
                 var chosen = options.FirstOrDefault(o => Regex.IsMatch(o.Value, "\\sselected\\b", RegexOptions.IgnoreCase)) ?? options.FirstOrDefault();
                 if (chosen != null) fields[name] = Attr(chosen.Value, "value") ?? "";
             }
