@@ -171,6 +171,8 @@ namespace Phoenix.Tests
             b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "Projection Only" });
             Assert.Equal("9951 : I9 Projection Only", b.Text("lbl_Warning"));
             Assert.Contains("name=\"btn_Reset\"", b.Html);
+            // The page shows this month only; on its last day there is no tomorrow to change.
+            if (DateTime.Today.AddDays(1).Month != DateTime.Today.Month) return;
             var link = System.Text.RegularExpressions.Regex.Match(b.Html, "<td>" + tomorrow + "</td>.*?__doPostBack\\(&#39;([^&]*lbt_Select)&#39;",
                 System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value;
             b.PostBack(link);
