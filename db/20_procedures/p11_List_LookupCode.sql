@@ -1,0 +1,48 @@
+USE smart;
+DELIMITER //
+
+-- p11 lists for dropdowns (LookupTitle, LookupNo). Options:
+--   LookupWithSelect (LookupCategory): "-- Select --" (0), then the category's active titles.
+--   Sample (SampleGroupNo, FunctionTypeNo): "-- Select --" (0), then the active samples (0 = any).
+--   SampleListBox (SampleGroupNo, FunctionTypeNo): the same samples without the select row.
+--   SampleByGatekeeper (+ UserNo): those of the samples in the gate keeper's SampleList.
+--   SampleByRole (+ UserNo, Role): those of the samples with a team the user is an active member
+--     of in that role (RoleType title or value).
+CREATE PROCEDURE p11_List_LookupCode(
+  IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
+  IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
+  IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20))
+BEGIN
+  DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
+  DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
+  DECLARE vUser INT DEFAULT IFNULL(NULLIF(UserNo, ''), 0);
+
+  IF `Option` = 'LookupWithSelect' THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('Sample', 'SampleListBox', 'SampleByGatekeeper', 'SampleByRole') THEN
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo, 0 AS Seq
+      FROM DUAL WHERE `Option` <> 'SampleListBox'
+      UNION ALL
+      SELECT s.SampleTitle, s.SampleNo, 1 FROM p11_Sample s
+      WHERE s.CurrentStatus = 1 AND s.Deleted = 0
+        AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
+        AND (vFunction = 0 OR s.FunctionTypeNo = vFunction)
+        AND (`Option` <> 'SampleByGatekeeper' OR EXISTS (SELECT 1 FROM p11_GateKeeper g
+              WHERE g.UserNo = vUser AND FIND_IN_SET(s.SampleNo, REPLACE(g.SampleList, ' ', '')) > 0))
+        AND (`Option` <> 'SampleByRole' OR EXISTS (SELECT 1 FROM p11_Team t
+              JOIN p11_TeamMember m ON m.TeamNo = t.TeamNo
+              JOIN p11_Codelist r ON r.LookupNo = m.RoleTypeNo
+              WHERE t.SampleNo = s.SampleNo AND t.Deleted = 0 AND m.UserNo = vUser
+                AND m.CurrentStatus = 1 AND m.Deleted = 0 AND (r.LookupTitle = `Role` OR r.LookupValue = `Role`)))
+    ) x ORDER BY x.Seq, x.LookupTitle;
+  END IF;
+END //
+
+DELIMITER ;
