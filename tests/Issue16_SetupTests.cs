@@ -83,4 +83,96 @@ namespace Phoenix.Tests
             Assert.DoesNotContain("cbx_0", b.Html);
         }
     }
+
+    public class Issue16_SetupSampleTests
+    {
+        const string M = "ctl00$MainContent$", D = "ctl00$MainContent$ddv_Primary$";
+
+        /// <summary>The postback argument of the row of a grid that shows this text (e.g. "Select$2").</summary>
+        internal static string RowArg(Browser b, string grid, string text, string command = "Select")
+        {
+            var table = System.Text.RegularExpressions.Regex.Match(b.Html, "id=\"ctl00_MainContent_" + grid + "\".*?</table>", System.Text.RegularExpressions.RegexOptions.Singleline).Value;
+            foreach (System.Text.RegularExpressions.Match r in System.Text.RegularExpressions.Regex.Matches(table, "<tr>.*?</tr>", System.Text.RegularExpressions.RegexOptions.Singleline))
+                if (r.Value.Contains(">" + text + "<")) return System.Text.RegularExpressions.Regex.Match(r.Value, command + "\\$\\d+").Value;
+            return null;
+        }
+
+        static Browser Open()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_Sample.aspx", "Sample Setup");
+            return b;
+        }
+
+        static Dictionary<string, string> NewSample(string title) => new Dictionary<string, string>
+        {
+            [D + "txt_SampleTitle"] = title, [D + "ddl_FunctionType"] = "16012", [D + "ddl_SampleType"] = "16061",
+            [D + "ddl_Relationship"] = "1", [D + "ddl_DefaultPriority"] = "2", [D + "ddl_ReportPlanCount"] = "1", [D + "ctl01"] = "on",
+        };
+
+        [Fact]
+        public void AddOpenAndEditASample()
+        {
+            var b = Open();
+            b.Click(M + "btn_Add");
+            b.PostBack(D + "ddl_SampleGroup", "", new Dictionary<string, string> { [D + "ddl_SampleGroup"] = "16001" });
+            Assert.Contains("Claims Checklists", b.Html); // the group's checklist groups
+            b.PostBack(D + "ctl03", "", NewSample("T16 Sample Alpha"));
+            Assert.Equal("16001,16012,1,1", Db.Scalar("select concat_ws(',', SampleGroupNo, FunctionTypeNo, RelationshipNo, CurrentStatus) from p11_Sample where SampleTitle = 'T16 Sample Alpha'"));
+            b.PostBack(M + "dgv_Primary", RowArg(b, "dgv_Primary", "T16 Sample Alpha"));
+            Assert.DoesNotContain("disabled=\"true\">Sample Routing", b.Html); // the routing view opens for it
+            b.PostBack(M + "ddv_Primary", "Edit$0");
+            b.PostBack(D + "ctl03", "", new Dictionary<string, string> { [D + "txt_SampleTitle"] = "T16 Sample Alpha 2", [D + "ctl02"] = "on" });
+            Assert.Equal("1", Db.Scalar("select Deleted from p11_Sample where SampleTitle = 'T16 Sample Alpha 2'"));
+            Assert.Matches("\\(\\d+\\)", b.Text("ctl00_MainContent_lbl_DeletedCount"));
+            b.PostBack(M + "cbx_Deleted", "", new Dictionary<string, string> { [M + "cbx_Deleted"] = "on" });
+            Assert.Contains(">T16 Sample Alpha 2<", b.Html);
+        }
+
+        [Fact]
+        public void AnInsertWithoutTitleOrFunctionTypeIsRefused()
+        {
+            var b = Open();
+            b.Click(M + "btn_Add");
+            var fields = NewSample("");
+            fields[D + "ddl_SampleGroup"] = "16002";
+            b.PostBack(D + "ctl03", "", fields);
+            Assert.Contains("Required", b.Html);
+            fields = NewSample("T16 No Function");
+            fields[D + "ddl_SampleGroup"] = "16002"; fields[D + "ddl_FunctionType"] = "0";
+            b.PostBack(D + "ctl03", "", fields);
+            Assert.Equal("0", Db.Scalar("select count(*) from p11_Sample where SampleTitle = 'T16 No Function'"));
+        }
+
+        [Fact]
+        public void RoutingRuleAndBuddyGroupsOfARouting()
+        {
+            Db.Scalar("insert into p11_Sample (SampleNo, SampleTitle, SampleGroupNo, FunctionTypeNo, SampleTypeNo, RelationshipNo, DefaultPriority, ReportPlanCount) values (16901, 'T16 Routed Sample', 16002, 16011, 16061, 1, 1, 1)");
+            Db.Scalar("insert into p11_Team (TeamNo, TeamName, SampleNo) values (16901, 'T16 Team One', 16901), (16902, 'T16 Team Two', 16901)");
+            var b = Open();
+            b.PostBack(M + "ddl_SampleGroup", "", new Dictionary<string, string> { [M + "ddl_SampleGroup"] = "16002" });
+            b.PostBack(M + "dgv_Primary", RowArg(b, "dgv_Primary", "T16 Routed Sample"));
+            b.PostBack(M + "MenuMain", "1");
+            b.Click(M + "btn_Add2");
+            b.PostBack("ctl00$MainContent$ddv_Secondary$ctl05", "", new Dictionary<string, string> { ["ctl00$MainContent$ddv_Secondary$ctl01"] = "T16 Route", ["ctl00$MainContent$ddv_Secondary$ctl03"] = "on" });
+            var routingNo = Db.Scalar("select SampleRoutingNo from p11_SampleRouting where SampleNo = 16901 and SampleRoutingTitle = 'T16 Route'");
+            Assert.NotNull(routingNo);
+            b.PostBack(M + "dgv_Secondary", RowArg(b, "dgv_Secondary", "T16 Route"));
+            b.PostBack(M + "MenuMain", "2");
+            b.Click(M + "btn_Add3");
+            const string T = "ctl00$MainContent$ddv_Tertiary$";
+            var rule = new Dictionary<string, string> { [T + "ddv_ddl_FeedType"] = "1", [T + "ctl01"] = "T16 Rule", [T + "ddl_FeedSource"] = "2", [T + "ddl_SampleMethod"] = "16", [T + "txt_SampleMethod"] = "16", [T + "ctl06"] = "on" };
+            b.PostBack(T + "ctl08", "", rule); // an automated feed needs a sample count
+            Assert.Equal("0", Db.Scalar("select count(*) from p11_SampleRoutingRule where SampleRoutingNo = " + routingNo));
+            rule[T + "txt_SampleCount"] = "5";
+            b.PostBack(T + "ctl08", "", rule);
+            Assert.Equal("1,2,16,5", Db.Scalar("select concat_ws(',', FeedTypeNo, FeedSourceNo, SampleMethodNo, SampleCount) from p11_SampleRoutingRule where SampleRoutingNo = " + routingNo));
+            b.PostBack(M + "MenuMain", "3");
+            b.PostBack(M + "dgv_InactiveBuddyGroups", RowArg(b, "dgv_InactiveBuddyGroups", "T16 Team Two", "AddTeam"));
+            Assert.Equal("16902", Db.Scalar("select group_concat(TeamNo) from p11_SampleRoutingTeam where SampleRoutingNo = " + routingNo));
+            b.PostBack(M + "dgv_ActiveBuddyGroups", RowArg(b, "dgv_ActiveBuddyGroups", "T16 Team Two", "RemoveTeam"));
+            Assert.Equal("0", Db.Scalar("select count(*) from p11_SampleRoutingTeam where SampleRoutingNo = " + routingNo));
+        }
+    }
 }

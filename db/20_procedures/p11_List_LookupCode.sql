@@ -6,6 +6,8 @@ DELIMITER //
 --   Sample (SampleGroupNo, FunctionTypeNo): "-- Select --" (0), then the active samples (0 = any).
 --   SampleListBox (SampleGroupNo, FunctionTypeNo): the same samples without the select row.
 --   SampleByGatekeeper (+ UserNo): those of the samples in the gate keeper's SampleList.
+--   LookupWithNone (LookupCategory): "-- None --" (0), then the category's active titles.
+--   SiteByLocationWithSelect (LocationNo): "-- Select --" (0), then the "Site" rows of the location (Option1).
 --   SampleByRole (+ UserNo, Role): those of the samples with a team the user is an active member
 --     of in that role (RoleType title or value).
 CREATE PROCEDURE p11_List_LookupCode(
@@ -17,12 +19,20 @@ BEGIN
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
   DECLARE vUser INT DEFAULT IFNULL(NULLIF(UserNo, ''), 0);
 
-  IF `Option` = 'LookupWithSelect' THEN
-    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+  IF `Option` IN ('LookupWithSelect', 'LookupWithNone') THEN
+    SELECT IF(`Option` = 'LookupWithNone', '-- None --', '-- Select --') AS LookupTitle, 0 AS LookupNo
     UNION ALL
     SELECT x.LookupTitle, x.LookupNo FROM (
       SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
       WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SiteByLocationWithSelect' THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = 'Site' AND c.Option1 = LocationNo AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
 
   ELSEIF `Option` IN ('Sample', 'SampleListBox', 'SampleByGatekeeper', 'SampleByRole') THEN

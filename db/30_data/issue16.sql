@@ -9,11 +9,11 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALU
   (16011, 'Function Type', 'Back Office', 1),
   (16012, 'Function Type', 'Quality Review', 2);
 
-INSERT INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo, FunctionTypeNo) VALUES
-  (16001, 'Claims Back Office', 16001, 16011),
-  (16002, 'Claims Quality Review', 16001, 16012),
-  (16003, 'Enrollment Back Office', 16002, 16011),
-  (16004, 'Single Sample Audit', 4, 16011);
+INSERT INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo, FunctionTypeNo, SampleTypeNo, RelationshipNo, DefaultPriority, ReportPlanCount) VALUES
+  (16001, 'Claims Back Office', 16001, 16011, 16061, 1, 1, 1),
+  (16002, 'Claims Quality Review', 16001, 16012, 16061, 1, 1, 1),
+  (16003, 'Enrollment Back Office', 16002, 16011, 16061, 1, 1, 1),
+  (16004, 'Single Sample Audit', 4, 16011, 16061, 1, 1, 1);
 
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
   (16021, 'Vendor', 'Acme Services', 1),
@@ -22,3 +22,31 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALU
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16001, 'Setup Vendor Routing', 'p11_Setup_VendorRouting.aspx', 2, 1, 16001);
+
+-- p11_Setup_Sample: code-list rows. FeedType 1 and Sample Method 14-17 are named by number in the
+-- code; Relationship 1 and FeedSource 2/4 are the LookupValue its dropdowns carry.
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, Option1, SortOrder) VALUES
+  (16003, 'Sample Group', 'E2E', NULL, NULL, 3),
+  (1, 'FeedType', 'Automated', NULL, NULL, 1),
+  (16031, 'FeedType', 'Manual', NULL, NULL, 2),
+  (16041, 'FeedSource', 'File', '1', NULL, 1),
+  (16042, 'FeedSource', 'Database', '2', NULL, 2),
+  (16043, 'FeedSource', 'Manual Entry', '4', NULL, 3),
+  (14, 'Sample Method', 'Random', NULL, NULL, 1),
+  (15, 'Sample Method', 'Percentage', NULL, NULL, 2),
+  (16, 'Sample Method', 'Daily', NULL, NULL, 3),
+  (17, 'Sample Method', 'Weekly', NULL, NULL, 4),
+  (16051, 'Relationship', 'Internal', '1', NULL, 1),
+  (16052, 'Relationship', 'Vendor', '2', NULL, 2),
+  (16061, 'Sample Type', 'Standard', NULL, NULL, 1),
+  (16071, 'Location', 'Dallas', NULL, NULL, 1),
+  (16081, 'Site', 'Dallas North', NULL, '16071', 1);
+
+INSERT INTO p11_ChecklistGroup (ChecklistGroupNo, SampleGroupNo, ChecklistGroupTitle) VALUES (16001, 16001, 'Claims Checklists');
+INSERT INTO p11_DynamicIntakeForm (DynamicIntakeFormNo, DynamicIntakeFormTitle, SampleGroupNo) VALUES (16001, 'Claims Intake', 16001);
+INSERT INTO p11_DynamicChecklistForm (DynamicChecklistFormNo, DynamicChecklistFormTitle, SampleGroupNo) VALUES (16001, 'Claims Checklist Form', 16001);
+INSERT INTO p11_SampleRouting (SampleRoutingNo, SampleNo, SampleRoutingTitle) VALUES (16001, 16001, 'Claims Main Routing');
+INSERT INTO p11_Team (TeamNo, TeamName, SampleNo) VALUES (16001, 'Claims Team A', 16001), (16002, 'Claims Team B', 16001);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16002, 'Sample Setup', 'p11_Setup_Sample.aspx', 2, 1, 16002);
