@@ -175,4 +175,34 @@ namespace Phoenix.Tests
             Assert.Equal("0", Db.Scalar("select count(*) from p11_SampleRoutingTeam where SampleRoutingNo = " + routingNo));
         }
     }
+
+    public class Issue16_GateKeeperTests
+    {
+        const string M = "ctl00$MainContent$", D = "ctl00$MainContent$ddv_Primary$";
+
+        [Fact]
+        public void AGateKeeperGetsAGroupAndTickedSamples()
+        {
+            Db.Scalar("insert into sam_User (UserNo, UserName, NTID, UserTypeNo, CurrentStatus) values (16901, 'T16 Gate Person', 't16gate', 1, 1)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_setup_gatekeeper.aspx", "Gate Keeper Setup");
+            b.Click(M + "btn_Search", new Dictionary<string, string> { [M + "txt_Search"] = "T16 Gate" });
+            b.PostBack(M + "dgv_Primary", "Select$0");
+            Assert.Equal("0", b.Value(D + "ddl_SampleGroup")); // no group preselected
+            b.PostBack(D + "ddl_SampleGroup", "", new Dictionary<string, string> { [D + "ddl_SampleGroup"] = "16001" });
+            Assert.DoesNotContain("Enrollment Back Office", b.Html); // only the group's samples
+            b.PostBack(D + "cbx_Sample$0", "", new Dictionary<string, string> { [D + "cbx_Sample$0"] = "16001", [D + "cbx_Sample$1"] = "16002" });
+            Assert.Equal("16001,16002", b.Value(D + "txt_SampleList"));
+            b.PostBack(D + "cbx_Sample$0", "", new Dictionary<string, string> { [D + "cbx_Sample$0"] = null, [D + "cbx_Sample$1"] = "16002" });
+            Assert.Equal("16002", b.Value(D + "txt_SampleList"));
+            b.PostBack(D + "ctl01");
+            Assert.Equal("16001,0,16002", Db.Scalar("select concat_ws(',', SampleGroupNo, FunctionTypeNo, SampleList) from p11_GateKeeper where UserNo = 16901"));
+            Assert.DoesNotContain(D + "ddl_SampleGroup", b.Html); // the details close
+            // Editing again ticks the saved samples.
+            b.PostBack(M + "dgv_Primary", "Select$0");
+            Assert.Equal("16002", b.Value(D + "cbx_Sample$1"));
+            Assert.Null(b.Value(D + "cbx_Sample$0"));
+        }
+    }
 }

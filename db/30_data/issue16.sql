@@ -50,3 +50,10 @@ INSERT INTO p11_Team (TeamNo, TeamName, SampleNo) VALUES (16001, 'Claims Team A'
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16002, 'Sample Setup', 'p11_Setup_Sample.aspx', 2, 1, 16002);
+
+INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES
+  (16001, 'Gina Keeper', 'gkeeper16', 'E16001', 'gkeeper16@example.com', 1, 1),
+  (16002, 'Quinn Reviewer', 'qreview16', 'E16002', 'qreview16@example.com', 1, 1);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16003, 'Gate Keeper Setup', 'p11_setup_gatekeeper.aspx', 2, 1, 16003);
