@@ -7,6 +7,7 @@ DELIMITER //
 --   SampleListBox (SampleGroupNo, FunctionTypeNo): the same samples without the select row.
 --   SampleByGatekeeper (+ UserNo): those of the samples in the gate keeper's SampleList.
 --   LookupWithNone (LookupCategory): "-- None --" (0), then the category's active titles.
+--   TeamListByRole (SampleGroupNo, SampleNo, RoleTypeNo, UserNo): "-- Select Team --" (0), then the sample's teams.
 --   SiteByLocationWithSelect (LocationNo): "-- Select --" (0), then the "Site" rows of the location (Option1).
 --   SampleByRole (+ UserNo, Role): those of the samples with a team the user is an active member
 --     of in that role (RoleType title or value).
@@ -26,6 +27,16 @@ BEGIN
       SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
       WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` = 'TeamListByRole' THEN
+    SELECT '-- Select Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+      JOIN p11_Sample s ON s.SampleNo = t.SampleNo
+      WHERE t.Deleted = 0 AND t.CurrentStatus = 1 AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
+        AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
+      ORDER BY t.TeamName LIMIT 100000) x;
 
   ELSEIF `Option` = 'SiteByLocationWithSelect' THEN
     SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo

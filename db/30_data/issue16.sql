@@ -57,3 +57,12 @@ INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, Cur
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16003, 'Gate Keeper Setup', 'p11_setup_gatekeeper.aspx', 2, 1, 16003);
+
+-- Role types (LookupValue: the role code the review pages pass to the sample picker).
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, SortOrder) VALUES
+  (16091, 'RoleType', 'Quality Reviewer', 'QR', 1),
+  (16092, 'RoleType', 'Quality Manager', 'QM', 2),
+  (16093, 'RoleType', 'Business Manager', 'BM', 3);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16004, 'User Team Setup', 'p11_Setup_User.aspx', 2, 1, 16004);
