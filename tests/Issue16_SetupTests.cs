@@ -219,14 +219,14 @@ namespace Phoenix.Tests
             var b = new Browser("admin");
             b.SignIn();
             b.Open("p11_Setup_User.aspx", "User Team Setup");
-            b.Click(M + "btn_Search", new Dictionary<string, string> { [M + "txt_Search"] = "T16 Team Person", [M + "ddl_RoleType"] = "16092" });
+            b.Click(M + "btn_Search", new Dictionary<string, string> { [M + "txt_Search"] = "T16 Team Person", [M + "ddl_RoleType"] = "9" });
             b.PostBack(M + "dgv_Primary", "Select$0");
             b.PostBack(U + "ddl_Sample", "", new Dictionary<string, string> { [U + "ddl_Sample"] = "16003" });
             Assert.Contains(">T16 Enrollment Team<", b.Html);
             Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*btn_NewTeam[^>]*>").Value); // no team chosen yet
             b.PostBack(M + "ddl_Team", "", new Dictionary<string, string> { [M + "ddl_Team"] = "16903" });
             b.Click(M + "btn_NewTeam");
-            Assert.Equal("16092,1", Db.Scalar("select concat_ws(',', RoleTypeNo, CurrentStatus) from p11_TeamMember where UserNo = 16902 and TeamNo = 16903"));
+            Assert.Equal("9,1", Db.Scalar("select concat_ws(',', RoleTypeNo, CurrentStatus) from p11_TeamMember where UserNo = 16902 and TeamNo = 16903"));
             Assert.Contains(">T16 Enrollment Team<", Regex.Match(b.Html, "id=\"ctl00_MainContent_dgv_Secondary\".*?</table>", RegexOptions.Singleline).Value);
             b.Click(M + "btn_Apply", new Dictionary<string, string> { [M + "dgv_Secondary$ctl02$rbl_Assignment"] = "0" });
             Assert.Equal("0", Db.Scalar("select CurrentStatus from p11_TeamMember where UserNo = 16902 and TeamNo = 16903"));

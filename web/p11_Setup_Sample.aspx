@@ -85,10 +85,10 @@
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Relationship">
                 <ItemTemplate><%# Eval("Relationship") %></ItemTemplate>
-                <EditItemTemplate><asp:p11_DropDown ID="ddl_Relationship" runat="server" DataTable="(SELECT LookupCategory, LookupTitle, CAST(LookupValue AS SIGNED) AS LookupNo, SortOrder, CurrentStatus, Deleted FROM p11_Codelist) c" CategoryValue="Relationship" DataTextField="LookupTitle" DataValueField="LookupNo"
+                <EditItemTemplate><asp:p11_DropDown ID="ddl_Relationship" runat="server" DataTable="p11_Codelist" CategoryValue="Relationship" DataTextField="LookupTitle" DataValueField="LookupNo"
                     ExtraCondition="AND CurrentStatus = 1 AND Deleted = 0 ORDER BY SortOrder, LookupTitle" SelectedValue='<%# Bind("RelationshipNo") %>' AutoPostBack="true" OnSelectedIndexChanged="ddl_Relationship_SelectedIndexChanged" />
                     <asp:RequiredFieldValidator ID="rfv_Relationship" runat="server" ControlToValidate="ddl_Relationship" InitialValue="0" ErrorMessage="Required" Display="Dynamic" /></EditItemTemplate>
-                <InsertItemTemplate><asp:p11_DropDown ID="ddl_Relationship" runat="server" DataTable="(SELECT LookupCategory, LookupTitle, CAST(LookupValue AS SIGNED) AS LookupNo, SortOrder, CurrentStatus, Deleted FROM p11_Codelist) c" CategoryValue="Relationship" DataTextField="LookupTitle" DataValueField="LookupNo"
+                <InsertItemTemplate><asp:p11_DropDown ID="ddl_Relationship" runat="server" DataTable="p11_Codelist" CategoryValue="Relationship" DataTextField="LookupTitle" DataValueField="LookupNo"
                     ExtraCondition="AND CurrentStatus = 1 AND Deleted = 0 ORDER BY SortOrder, LookupTitle" SelectedValue='<%# Bind("RelationshipNo") %>' AutoPostBack="true" OnSelectedIndexChanged="ddl_Relationship_SelectedIndexChanged" />
                     <asp:RequiredFieldValidator ID="rfv_Relationship" runat="server" ControlToValidate="ddl_Relationship" InitialValue="0" ErrorMessage="Required" Display="Dynamic" /></InsertItemTemplate>
             </asp:TemplateField>
@@ -281,10 +281,10 @@
             <asp:BoundField DataField="RuleTitle" HeaderText="Rule Title" />
             <asp:TemplateField HeaderText="Feed Source">
                 <ItemTemplate><%# Eval("FeedSource") %></ItemTemplate>
-                <EditItemTemplate><asp:p11_DropDown ID="ddl_FeedSource" runat="server" DataTable="(SELECT LookupCategory, LookupTitle, CAST(LookupValue AS SIGNED) AS LookupNo, SortOrder, CurrentStatus, Deleted FROM p11_Codelist) c" CategoryValue="FeedSource" DataTextField="LookupTitle" DataValueField="LookupNo"
+                <EditItemTemplate><asp:p11_DropDown ID="ddl_FeedSource" runat="server" DataTable="p11_Codelist" CategoryValue="FeedSource" DataTextField="LookupTitle" DataValueField="LookupNo"
                     ExtraCondition="AND CurrentStatus = 1 AND Deleted = 0 ORDER BY SortOrder, LookupTitle" SelectedValue='<%# Bind("FeedSourceNo") %>' AutoPostBack="true"
                     OnSelectedIndexChanged="ddl_FeedSource_OnSelectedIndexChanged" OnDataBound="ddl_FeedSource_OnDataBound" /></EditItemTemplate>
-                <InsertItemTemplate><asp:p11_DropDown ID="ddl_FeedSource" runat="server" DataTable="(SELECT LookupCategory, LookupTitle, CAST(LookupValue AS SIGNED) AS LookupNo, SortOrder, CurrentStatus, Deleted FROM p11_Codelist) c" CategoryValue="FeedSource" DataTextField="LookupTitle" DataValueField="LookupNo"
+                <InsertItemTemplate><asp:p11_DropDown ID="ddl_FeedSource" runat="server" DataTable="p11_Codelist" CategoryValue="FeedSource" DataTextField="LookupTitle" DataValueField="LookupNo"
                     ExtraCondition="AND CurrentStatus = 1 AND Deleted = 0 ORDER BY SortOrder, LookupTitle" SelectedValue='<%# Bind("FeedSourceNo") %>' AutoPostBack="true"
                     OnSelectedIndexChanged="ddl_FeedSource_OnSelectedIndexChanged" OnDataBound="ddl_FeedSource_OnDataBound" /></InsertItemTemplate>
             </asp:TemplateField>

@@ -1,9 +1,11 @@
 USE smart;
 
 -- The p11 code list (p11_List_LookupCode, p11_Update_Codelist): sample groups, function types,
--- role types, vendors ... one row per title, grouped by LookupCategory.
+-- role types, vendors ... one row per title, grouped by LookupCategory. A title is known by its
+-- category and LookupNo: the code names some by number within their category (Sample Group 4,
+-- FeedType 1, FeedSource 2 and 4, Relationship 1, Sample Method 14-17, RoleType 1/9/10/11 ...).
 CREATE TABLE p11_Codelist (
-  LookupNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  LookupNo INT NOT NULL AUTO_INCREMENT,
   LookupCategory VARCHAR(100) NOT NULL,
   LookupTitle VARCHAR(255) NOT NULL,
   LookupValue VARCHAR(255) NULL,
@@ -18,5 +20,6 @@ CREATE TABLE p11_Codelist (
   Deleted TINYINT(1) NOT NULL DEFAULT 0,
   UpdatedBy INT NULL,
   UpdatedDate DATETIME NULL,
-  KEY (LookupCategory)
+  PRIMARY KEY (LookupCategory, LookupNo),
+  KEY (LookupNo)
 );

@@ -59,7 +59,7 @@ BEGIN
               WHERE g.UserNo = vUser AND FIND_IN_SET(s.SampleNo, REPLACE(g.SampleList, ' ', '')) > 0))
         AND (`Option` <> 'SampleByRole' OR EXISTS (SELECT 1 FROM p11_Team t
               JOIN p11_TeamMember m ON m.TeamNo = t.TeamNo
-              JOIN p11_Codelist r ON r.LookupNo = m.RoleTypeNo
+              JOIN p11_Codelist r ON r.LookupCategory = 'RoleType' AND r.LookupNo = m.RoleTypeNo
               WHERE t.SampleNo = s.SampleNo AND t.Deleted = 0 AND m.UserNo = vUser
                 AND m.CurrentStatus = 1 AND m.Deleted = 0 AND (r.LookupTitle = `Role` OR r.LookupValue = `Role`)))
     ) x ORDER BY x.Seq, x.LookupTitle;

@@ -29,7 +29,7 @@ BEGIN
   ELSEIF `Option` = 'UserList' THEN
     SELECT u.UserNo, u.UserName, u.NTID,
            (SELECT GROUP_CONCAT(DISTINCT r.LookupTitle ORDER BY r.LookupTitle SEPARATOR ', ') FROM p11_TeamMember m
-              JOIN p11_Codelist r ON r.LookupNo = m.RoleTypeNo WHERE m.UserNo = u.UserNo AND m.Deleted = 0) AS Roles
+              JOIN p11_Codelist r ON r.LookupCategory = 'RoleType' AND r.LookupNo = m.RoleTypeNo WHERE m.UserNo = u.UserNo AND m.Deleted = 0) AS Roles
       FROM sam_User u
      WHERE u.CurrentStatus = 1
        AND (u.UserName LIKE CONCAT('%', IFNULL(Search, ''), '%') OR u.NTID LIKE CONCAT('%', IFNULL(Search, ''), '%'))
@@ -39,7 +39,7 @@ BEGIN
       FROM p11_TeamMember m
       JOIN p11_Team t ON t.TeamNo = m.TeamNo
       LEFT JOIN p11_Sample s ON s.SampleNo = t.SampleNo
-      LEFT JOIN p11_Codelist r ON r.LookupNo = m.RoleTypeNo
+      LEFT JOIN p11_Codelist r ON r.LookupCategory = 'RoleType' AND r.LookupNo = m.RoleTypeNo
      WHERE m.UserNo = UserNo AND m.Deleted = 0 AND (vRole = 0 OR m.RoleTypeNo = vRole)
        AND (IFNULL(CurrentStatus, '2') = '2' OR m.CurrentStatus = CurrentStatus)
      ORDER BY s.SampleTitle, t.TeamName;

@@ -13,8 +13,8 @@ BEGIN
            IFNULL(g.FunctionTypeNo, 0) AS FunctionTypeNo, ft.LookupTitle AS FunctionType, IFNULL(g.SampleList, '') AS SampleList
       FROM sam_User u
       LEFT JOIN p11_GateKeeper g ON g.UserNo = u.UserNo
-      LEFT JOIN p11_Codelist sg ON sg.LookupNo = g.SampleGroupNo
-      LEFT JOIN p11_Codelist ft ON ft.LookupNo = g.FunctionTypeNo
+      LEFT JOIN p11_Codelist sg ON sg.LookupCategory = 'Sample Group' AND sg.LookupNo = g.SampleGroupNo
+      LEFT JOIN p11_Codelist ft ON ft.LookupCategory = 'Function Type' AND ft.LookupNo = g.FunctionTypeNo
      WHERE (`Option` = 'SelectDV' AND u.UserNo = UserNo)
         OR (`Option` = 'Search' AND u.CurrentStatus = 1
             AND (u.UserName LIKE CONCAT('%', IFNULL(Search, ''), '%') OR u.NTID LIKE CONCAT('%', IFNULL(Search, ''), '%')))

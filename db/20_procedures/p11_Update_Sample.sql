@@ -20,8 +20,8 @@ BEGIN
   ELSEIF `Option` = 'Select' THEN
     SELECT s.SampleNo, s.SampleTitle, g.LookupTitle AS SampleGroup, f.LookupTitle AS FunctionType, s.CurrentStatus
       FROM p11_Sample s
-      LEFT JOIN p11_Codelist g ON g.LookupNo = s.SampleGroupNo
-      LEFT JOIN p11_Codelist f ON f.LookupNo = s.FunctionTypeNo
+      LEFT JOIN p11_Codelist g ON g.LookupCategory = 'Sample Group' AND g.LookupNo = s.SampleGroupNo
+      LEFT JOIN p11_Codelist f ON f.LookupCategory = 'Function Type' AND f.LookupNo = s.FunctionTypeNo
      WHERE (IFNULL(SampleGroupNo, 0) = 0 OR s.SampleGroupNo = SampleGroupNo)
        AND ((vDeleted = 1 AND s.Deleted = 1) OR (vDeleted = 0 AND s.Deleted = 0 AND s.CurrentStatus = IFNULL(CurrentStatus, 1)))
      ORDER BY s.SampleTitle;
@@ -31,17 +31,17 @@ BEGIN
            cg.ChecklistGroupTitle AS ChecklistGroup, fi.DynamicIntakeFormTitle AS DynamicIntakeForm,
            fc.DynamicChecklistFormTitle AS DynamicChecklistForm, l.LookupTitle AS Location, si.LookupTitle AS Site
       FROM p11_Sample s
-      LEFT JOIN p11_Codelist g ON g.LookupNo = s.SampleGroupNo
-      LEFT JOIN p11_Codelist sg ON sg.LookupNo = s.SubSampleGroupNo
-      LEFT JOIN p11_Codelist f ON f.LookupNo = s.FunctionTypeNo
-      LEFT JOIN p11_Codelist t ON t.LookupNo = s.SampleTypeNo
-      LEFT JOIN p11_Codelist r ON r.LookupCategory = 'Relationship' AND r.LookupValue = s.RelationshipNo
-      LEFT JOIN p11_Codelist v ON v.LookupNo = s.VendorNo
+      LEFT JOIN p11_Codelist g ON g.LookupCategory = 'Sample Group' AND g.LookupNo = s.SampleGroupNo
+      LEFT JOIN p11_Codelist sg ON sg.LookupCategory = 'Sample Group' AND sg.LookupNo = s.SubSampleGroupNo
+      LEFT JOIN p11_Codelist f ON f.LookupCategory = 'Function Type' AND f.LookupNo = s.FunctionTypeNo
+      LEFT JOIN p11_Codelist t ON t.LookupCategory = 'Sample Type' AND t.LookupNo = s.SampleTypeNo
+      LEFT JOIN p11_Codelist r ON r.LookupCategory = 'Relationship' AND r.LookupNo = s.RelationshipNo
+      LEFT JOIN p11_Codelist v ON v.LookupCategory = 'Vendor' AND v.LookupNo = s.VendorNo
       LEFT JOIN p11_ChecklistGroup cg ON cg.ChecklistGroupNo = s.ChecklistGroupNo
       LEFT JOIN p11_DynamicIntakeForm fi ON fi.DynamicIntakeFormNo = s.DynamicIntakeFormNo
       LEFT JOIN p11_DynamicChecklistForm fc ON fc.DynamicChecklistFormNo = s.DynamicChecklistFormNo
-      LEFT JOIN p11_Codelist l ON l.LookupNo = s.LocationNo
-      LEFT JOIN p11_Codelist si ON si.LookupNo = s.SiteNo
+      LEFT JOIN p11_Codelist l ON l.LookupCategory = 'Location' AND l.LookupNo = s.LocationNo
+      LEFT JOIN p11_Codelist si ON si.LookupCategory = 'Site' AND si.LookupNo = s.SiteNo
      WHERE s.SampleNo = SampleNo;
   ELSEIF `Option` = 'Insert' THEN
     INSERT INTO p11_Sample (SampleTitle, SampleGroupNo, SubSampleGroupNo, FunctionTypeNo, SampleTypeNo, RelationshipNo,

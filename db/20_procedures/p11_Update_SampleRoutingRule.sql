@@ -17,9 +17,9 @@ BEGIN
   ELSEIF `Option` IN ('Select', 'SelectDV') THEN
     SELECT r.*, ft.LookupTitle AS FeedType, fs.LookupTitle AS FeedSource, sm.LookupTitle AS SampleMethod
       FROM p11_SampleRoutingRule r
-      LEFT JOIN p11_Codelist ft ON ft.LookupNo = r.FeedTypeNo
-      LEFT JOIN p11_Codelist fs ON fs.LookupCategory = 'FeedSource' AND fs.LookupValue = r.FeedSourceNo
-      LEFT JOIN p11_Codelist sm ON sm.LookupNo = r.SampleMethodNo
+      LEFT JOIN p11_Codelist ft ON ft.LookupCategory = 'FeedType' AND ft.LookupNo = r.FeedTypeNo
+      LEFT JOIN p11_Codelist fs ON fs.LookupCategory = 'FeedSource' AND fs.LookupNo = r.FeedSourceNo
+      LEFT JOIN p11_Codelist sm ON sm.LookupCategory = 'Sample Method' AND sm.LookupNo = r.SampleMethodNo
      WHERE (`Option` = 'SelectDV' AND r.SampleRoutingRuleNo = SampleRoutingRuleNo)
         OR (`Option` = 'Select' AND r.SampleRoutingNo = SampleRoutingNo
             AND (IFNULL(FeedTypeNo, 0) = 0 OR r.FeedTypeNo = FeedTypeNo)

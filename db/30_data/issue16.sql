@@ -23,21 +23,21 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALU
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16001, 'Setup Vendor Routing', 'p11_Setup_VendorRouting.aspx', 2, 1, 16001);
 
--- p11_Setup_Sample: code-list rows. FeedType 1 and Sample Method 14-17 are named by number in the
--- code; Relationship 1 and FeedSource 2/4 are the LookupValue its dropdowns carry.
+-- p11_Setup_Sample: code-list rows. FeedType 1, FeedSource 2/4, Relationship 1 and Sample Method
+-- 14-17 are named by number in the code.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, Option1, SortOrder) VALUES
   (16003, 'Sample Group', 'E2E', NULL, NULL, 3),
   (1, 'FeedType', 'Automated', NULL, NULL, 1),
-  (16031, 'FeedType', 'Manual', NULL, NULL, 2),
-  (16041, 'FeedSource', 'File', '1', NULL, 1),
-  (16042, 'FeedSource', 'Database', '2', NULL, 2),
-  (16043, 'FeedSource', 'Manual Entry', '4', NULL, 3),
+  (2, 'FeedType', 'Manual', NULL, NULL, 2),
+  (1, 'FeedSource', 'File', NULL, NULL, 1),
+  (2, 'FeedSource', 'Database', NULL, NULL, 2),
+  (4, 'FeedSource', 'Manual Entry', NULL, NULL, 3),
   (14, 'Sample Method', 'Random', NULL, NULL, 1),
   (15, 'Sample Method', 'Percentage', NULL, NULL, 2),
   (16, 'Sample Method', 'Daily', NULL, NULL, 3),
   (17, 'Sample Method', 'Weekly', NULL, NULL, 4),
-  (16051, 'Relationship', 'Internal', '1', NULL, 1),
-  (16052, 'Relationship', 'Vendor', '2', NULL, 2),
+  (1, 'Relationship', 'Internal', NULL, NULL, 1),
+  (2, 'Relationship', 'Vendor', NULL, NULL, 2),
   (16061, 'Sample Type', 'Standard', NULL, NULL, 1),
   (16071, 'Location', 'Dallas', NULL, NULL, 1),
   (16081, 'Site', 'Dallas North', NULL, '16071', 1);
@@ -58,11 +58,17 @@ INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, Cur
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16003, 'Gate Keeper Setup', 'p11_setup_gatekeeper.aspx', 2, 1, 16003);
 
--- Role types (LookupValue: the role code the review pages pass to the sample picker).
+-- Role types (LookupValue: the role code the review pages pass to the sample picker) and team
+-- classifications; p11_Setup_Team gives a new member of classification 1/2/3/4 role 1/9/11/10.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, SortOrder) VALUES
-  (16091, 'RoleType', 'Quality Reviewer', 'QR', 1),
-  (16092, 'RoleType', 'Quality Manager', 'QM', 2),
-  (16093, 'RoleType', 'Business Manager', 'BM', 3);
+  (1, 'RoleType', 'Quality Reviewer', 'QR', 1),
+  (9, 'RoleType', 'Quality Manager', 'QM', 2),
+  (10, 'RoleType', 'Business Manager', 'BM', 3),
+  (11, 'RoleType', 'Intake Manager', 'IM', 4),
+  (1, 'TeamClassification', 'QR Team', NULL, 1),
+  (2, 'TeamClassification', 'QM Team', NULL, 2),
+  (3, 'TeamClassification', 'IM Team', NULL, 3),
+  (4, 'TeamClassification', 'BM Team', NULL, 4);
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16004, 'User Team Setup', 'p11_Setup_User.aspx', 2, 1, 16004);
