@@ -1,0 +1,237 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Phoenix.Tests
+{
+    /// <summary>The shared sample picker (p11_uc_SampleDropDown) through its host p11_Setup_VendorRouting.</summary>
+    public class Issue16_SamplePickerTests
+    {
+        const string Uc = "ctl00$MainContent$uc_SampleDropDown$";
+
+        static Browser OpenVendorRouting()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_VendorRouting.aspx", "Setup Vendor Routing");
+            return b;
+        }
+
+        static string[] Options(Browser b, string name)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(b.Html, "<select name=\"" + System.Text.RegularExpressions.Regex.Escape(name) + "\".*?</select>", System.Text.RegularExpressions.RegexOptions.Singleline);
+            return System.Text.RegularExpressions.Regex.Matches(m.Value, "value=\"([^\"]*)\"").Select(x => x.Groups[1].Value).ToArray();
+        }
+
+        [Fact]
+        public void GroupAndFunctionTypeNarrowTheSamplesAndTheChoiceReachesTheHost()
+        {
+            var b = OpenVendorRouting();
+            Assert.DoesNotContain("4", Options(b, Uc + "ddl_SampleGroup")); // the host hides group 4
+            Assert.Contains("16003", Options(b, Uc + "ddl_Sample"));
+            b.PostBack(Uc + "ddl_SampleGroup", "", new Dictionary<string, string> { [Uc + "ddl_SampleGroup"] = "16001" });
+            Assert.Equal(new[] { "0", "16001", "16002" }, Options(b, Uc + "ddl_Sample").Where(v => v == "0" || v.StartsWith("1600")).ToArray());
+            b.PostBack(Uc + "ddl_FunctionType", "", new Dictionary<string, string> { [Uc + "ddl_FunctionType"] = "16012" });
+            Assert.Equal(new[] { "0", "16002" }, Options(b, Uc + "ddl_Sample").Where(v => v == "0" || v.StartsWith("1600")).ToArray());
+            Assert.Equal("0", b.Value("ctl00$MainContent$hf_SampleNo"));
+            b.PostBack(Uc + "ddl_Sample", "", new Dictionary<string, string> { [Uc + "ddl_Sample"] = "16002" });
+            Assert.Equal("16002", b.Value("ctl00$MainContent$hf_SampleNo"));
+            Assert.Equal("Claims Quality Review", b.Value("ctl00$MainContent$hf_SampleTitle"));
+            // A new group resets the chosen sample in the host.
+            b.PostBack(Uc + "ddl_SampleGroup", "", new Dictionary<string, string> { [Uc + "ddl_SampleGroup"] = "16002" });
+            Assert.Equal("0", b.Value("ctl00$MainContent$hf_SampleNo"));
+        }
+    }
+
+    public class Issue16_VendorRoutingTests
+    {
+        const string Uc = "ctl00$MainContent$uc_SampleDropDown$";
+
+        [Fact]
+        public void TicksAreSavedPerQrVendorAndShownAgain()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_VendorRouting.aspx", "Setup Vendor Routing");
+            b.PostBack(Uc + "ddl_Sample", "", new Dictionary<string, string> { [Uc + "ddl_Sample"] = "16003" });
+            b.Click("ctl00$MainContent$btn_Go");
+            Assert.Equal("Enrollment Back Office", b.Text("ctl00_MainContent_Label2"));
+            Assert.Contains("Acme Services", b.Html);
+            // Row 0 (Acme Services) routes to Blue Harbor (item 1); row 2 (Cedar Ops) to Acme and Cedar.
+            b.Click("ctl00$MainContent$btn_Save", new Dictionary<string, string>
+            {
+                ["ctl00$MainContent$cbx_0$1"] = "16022", ["ctl00$MainContent$cbx_2$0"] = "16021", ["ctl00$MainContent$cbx_2$2"] = "16023",
+            });
+            Assert.Contains("Saved.", b.Html);
+            Assert.Equal("16022", Db.Scalar("select group_concat(BOVendorNo) from p11_VendorRouting where SampleNo = 16003 and QRVendor = 'Acme Services' and Deleted = 0"));
+            Assert.Equal("16021,16023", Db.Scalar("select group_concat(BOVendorNo order by BOVendorNo) from p11_VendorRouting where SampleNo = 16003 and QRVendor = 'Cedar Ops' and Deleted = 0"));
+            // Unticking marks the row deleted; Go shows what is saved.
+            b.Click("ctl00$MainContent$btn_Save", new Dictionary<string, string> { ["ctl00$MainContent$cbx_0$1"] = null });
+            Assert.Equal("1", Db.Scalar("select Deleted from p11_VendorRouting where SampleNo = 16003 and QRVendor = 'Acme Services' and BOVendorNo = 16022"));
+            b.Click("ctl00$MainContent$btn_Go");
+            Assert.Null(b.Value("ctl00$MainContent$cbx_0$1"));
+            Assert.Equal("16023", b.Value("ctl00$MainContent$cbx_2$2"));
+        }
+
+        [Fact]
+        public void GoWithoutASampleShowsTheWarningAndNoTable()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_VendorRouting.aspx", "Setup Vendor Routing");
+            b.Click("ctl00$MainContent$btn_Go");
+            Assert.Contains("Please select a sample.", b.Html);
+            Assert.DoesNotContain("ctl00$MainContent$btn_Save", b.Html);
+            Assert.DoesNotContain("cbx_0", b.Html);
+        }
+    }
+
+    public class Issue16_SetupSampleTests
+    {
+        const string M = "ctl00$MainContent$", D = "ctl00$MainContent$ddv_Primary$";
+
+        /// <summary>The postback argument of the row of a grid that shows this text (e.g. "Select$2").</summary>
+        internal static string RowArg(Browser b, string grid, string text, string command = "Select")
+        {
+            var table = System.Text.RegularExpressions.Regex.Match(b.Html, "id=\"ctl00_MainContent_" + grid + "\".*?</table>", System.Text.RegularExpressions.RegexOptions.Singleline).Value;
+            foreach (System.Text.RegularExpressions.Match r in System.Text.RegularExpressions.Regex.Matches(table, "<tr>.*?</tr>", System.Text.RegularExpressions.RegexOptions.Singleline))
+                if (r.Value.Contains(">" + text + "<")) return System.Text.RegularExpressions.Regex.Match(r.Value, command + "\\$\\d+").Value;
+            return null;
+        }
+
+        static Browser Open()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_Sample.aspx", "Sample Setup");
+            return b;
+        }
+
+        static Dictionary<string, string> NewSample(string title) => new Dictionary<string, string>
+        {
+            [D + "txt_SampleTitle"] = title, [D + "ddl_FunctionType"] = "16012", [D + "ddl_SampleType"] = "16061",
+            [D + "ddl_Relationship"] = "1", [D + "ddl_DefaultPriority"] = "2", [D + "ddl_ReportPlanCount"] = "1", [D + "ctl01"] = "on",
+        };
+
+        [Fact]
+        public void AddOpenAndEditASample()
+        {
+            var b = Open();
+            b.Click(M + "btn_Add");
+            b.PostBack(D + "ddl_SampleGroup", "", new Dictionary<string, string> { [D + "ddl_SampleGroup"] = "16001" });
+            Assert.Contains("Claims Checklists", b.Html); // the group's checklist groups
+            b.PostBack(D + "ctl03", "", NewSample("T16 Sample Alpha"));
+            Assert.Equal("16001,16012,1,1", Db.Scalar("select concat_ws(',', SampleGroupNo, FunctionTypeNo, RelationshipNo, CurrentStatus) from p11_Sample where SampleTitle = 'T16 Sample Alpha'"));
+            b.PostBack(M + "dgv_Primary", RowArg(b, "dgv_Primary", "T16 Sample Alpha"));
+            Assert.DoesNotContain("disabled=\"true\">Sample Routing", b.Html); // the routing view opens for it
+            b.PostBack(M + "ddv_Primary", "Edit$0");
+            b.PostBack(D + "ctl03", "", new Dictionary<string, string> { [D + "txt_SampleTitle"] = "T16 Sample Alpha 2", [D + "ctl02"] = "on" });
+            Assert.Equal("1", Db.Scalar("select Deleted from p11_Sample where SampleTitle = 'T16 Sample Alpha 2'"));
+            Assert.Matches("\\(\\d+\\)", b.Text("ctl00_MainContent_lbl_DeletedCount"));
+            b.PostBack(M + "cbx_Deleted", "", new Dictionary<string, string> { [M + "cbx_Deleted"] = "on" });
+            Assert.Contains(">T16 Sample Alpha 2<", b.Html);
+        }
+
+        [Fact]
+        public void AnInsertWithoutTitleOrFunctionTypeIsRefused()
+        {
+            var b = Open();
+            b.Click(M + "btn_Add");
+            var fields = NewSample("");
+            fields[D + "ddl_SampleGroup"] = "16002";
+            b.PostBack(D + "ctl03", "", fields);
+            Assert.Contains("Required", b.Html);
+            fields = NewSample("T16 No Function");
+            fields[D + "ddl_SampleGroup"] = "16002"; fields[D + "ddl_FunctionType"] = "0";
+            b.PostBack(D + "ctl03", "", fields);
+            Assert.Equal("0", Db.Scalar("select count(*) from p11_Sample where SampleTitle = 'T16 No Function'"));
+        }
+
+        [Fact]
+        public void RoutingRuleAndBuddyGroupsOfARouting()
+        {
+            Db.Scalar("insert into p11_Sample (SampleNo, SampleTitle, SampleGroupNo, FunctionTypeNo, SampleTypeNo, RelationshipNo, DefaultPriority, ReportPlanCount) values (16901, 'T16 Routed Sample', 16002, 16011, 16061, 1, 1, 1)");
+            Db.Scalar("insert into p11_Team (TeamNo, TeamName, SampleNo) values (16901, 'T16 Team One', 16901), (16902, 'T16 Team Two', 16901)");
+            var b = Open();
+            b.PostBack(M + "ddl_SampleGroup", "", new Dictionary<string, string> { [M + "ddl_SampleGroup"] = "16002" });
+            b.PostBack(M + "dgv_Primary", RowArg(b, "dgv_Primary", "T16 Routed Sample"));
+            b.PostBack(M + "MenuMain", "1");
+            b.Click(M + "btn_Add2");
+            b.PostBack("ctl00$MainContent$ddv_Secondary$ctl05", "", new Dictionary<string, string> { ["ctl00$MainContent$ddv_Secondary$ctl01"] = "T16 Route", ["ctl00$MainContent$ddv_Secondary$ctl03"] = "on" });
+            var routingNo = Db.Scalar("select SampleRoutingNo from p11_SampleRouting where SampleNo = 16901 and SampleRoutingTitle = 'T16 Route'");
+            Assert.NotNull(routingNo);
+            b.PostBack(M + "dgv_Secondary", RowArg(b, "dgv_Secondary", "T16 Route"));
+            b.PostBack(M + "MenuMain", "2");
+            b.Click(M + "btn_Add3");
+            const string T = "ctl00$MainContent$ddv_Tertiary$";
+            var rule = new Dictionary<string, string> { [T + "ddv_ddl_FeedType"] = "1", [T + "ctl01"] = "T16 Rule", [T + "ddl_FeedSource"] = "2", [T + "ddl_SampleMethod"] = "16", [T + "txt_SampleMethod"] = "16", [T + "ctl06"] = "on" };
+            b.PostBack(T + "ctl08", "", rule); // an automated feed needs a sample count
+            Assert.Equal("0", Db.Scalar("select count(*) from p11_SampleRoutingRule where SampleRoutingNo = " + routingNo));
+            rule[T + "txt_SampleCount"] = "5";
+            b.PostBack(T + "ctl08", "", rule);
+            Assert.Equal("1,2,16,5", Db.Scalar("select concat_ws(',', FeedTypeNo, FeedSourceNo, SampleMethodNo, SampleCount) from p11_SampleRoutingRule where SampleRoutingNo = " + routingNo));
+            b.PostBack(M + "MenuMain", "3");
+            b.PostBack(M + "dgv_InactiveBuddyGroups", RowArg(b, "dgv_InactiveBuddyGroups", "T16 Team Two", "AddTeam"));
+            Assert.Equal("16902", Db.Scalar("select group_concat(TeamNo) from p11_SampleRoutingTeam where SampleRoutingNo = " + routingNo));
+            b.PostBack(M + "dgv_ActiveBuddyGroups", RowArg(b, "dgv_ActiveBuddyGroups", "T16 Team Two", "RemoveTeam"));
+            Assert.Equal("0", Db.Scalar("select count(*) from p11_SampleRoutingTeam where SampleRoutingNo = " + routingNo));
+        }
+    }
+
+    public class Issue16_GateKeeperTests
+    {
+        const string M = "ctl00$MainContent$", D = "ctl00$MainContent$ddv_Primary$";
+
+        [Fact]
+        public void AGateKeeperGetsAGroupAndTickedSamples()
+        {
+            Db.Scalar("insert into sam_User (UserNo, UserName, NTID, UserTypeNo, CurrentStatus) values (16901, 'T16 Gate Person', 't16gate', 1, 1)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_setup_gatekeeper.aspx", "Gate Keeper Setup");
+            b.Click(M + "btn_Search", new Dictionary<string, string> { [M + "txt_Search"] = "T16 Gate" });
+            b.PostBack(M + "dgv_Primary", "Select$0");
+            Assert.Equal("0", b.Value(D + "ddl_SampleGroup")); // no group preselected
+            b.PostBack(D + "ddl_SampleGroup", "", new Dictionary<string, string> { [D + "ddl_SampleGroup"] = "16001" });
+            Assert.DoesNotContain("Enrollment Back Office", b.Html); // only the group's samples
+            b.PostBack(D + "cbx_Sample$0", "", new Dictionary<string, string> { [D + "cbx_Sample$0"] = "16001", [D + "cbx_Sample$1"] = "16002" });
+            Assert.Equal("16001,16002", b.Value(D + "txt_SampleList"));
+            b.PostBack(D + "cbx_Sample$0", "", new Dictionary<string, string> { [D + "cbx_Sample$0"] = null, [D + "cbx_Sample$1"] = "16002" });
+            Assert.Equal("16002", b.Value(D + "txt_SampleList"));
+            b.PostBack(D + "ctl01");
+            Assert.Equal("16001,0,16002", Db.Scalar("select concat_ws(',', SampleGroupNo, FunctionTypeNo, SampleList) from p11_GateKeeper where UserNo = 16901"));
+            Assert.DoesNotContain(D + "ddl_SampleGroup", b.Html); // the details close
+            // Editing again ticks the saved samples.
+            b.PostBack(M + "dgv_Primary", "Select$0");
+            Assert.Equal("16002", b.Value(D + "cbx_Sample$1"));
+            Assert.Null(b.Value(D + "cbx_Sample$0"));
+        }
+    }
+
+    public class Issue16_SetupUserTests
+    {
+        const string M = "ctl00$MainContent$", U = "ctl00$MainContent$uc_SampleDropDown$";
+
+        [Fact]
+        public void AUserIsAddedToATeamInARoleAndMadeInactive()
+        {
+            Db.Scalar("insert into sam_User (UserNo, UserName, NTID, UserTypeNo, CurrentStatus) values (16902, 'T16 Team Person', 't16team', 1, 1)");
+            Db.Scalar("insert into p11_Team (TeamNo, TeamName, SampleNo) values (16903, 'T16 Enrollment Team', 16003)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_User.aspx", "User Team Setup");
+            b.Click(M + "btn_Search", new Dictionary<string, string> { [M + "txt_Search"] = "T16 Team Person", [M + "ddl_RoleType"] = "9" });
+            b.PostBack(M + "dgv_Primary", "Select$0");
+            b.PostBack(U + "ddl_Sample", "", new Dictionary<string, string> { [U + "ddl_Sample"] = "16003" });
+            Assert.Contains(">T16 Enrollment Team<", b.Html);
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*btn_NewTeam[^>]*>").Value); // no team chosen yet
+            b.PostBack(M + "ddl_Team", "", new Dictionary<string, string> { [M + "ddl_Team"] = "16903" });
+            b.Click(M + "btn_NewTeam");
+            Assert.Equal("9,1", Db.Scalar("select concat_ws(',', RoleTypeNo, CurrentStatus) from p11_TeamMember where UserNo = 16902 and TeamNo = 16903"));
+            Assert.Contains(">T16 Enrollment Team<", Regex.Match(b.Html, "id=\"ctl00_MainContent_dgv_Secondary\".*?</table>", RegexOptions.Singleline).Value);
+            b.Click(M + "btn_Apply", new Dictionary<string, string> { [M + "dgv_Secondary$ctl02$rbl_Assignment"] = "0" });
+            Assert.Equal("0", Db.Scalar("select CurrentStatus from p11_TeamMember where UserNo = 16902 and TeamNo = 16903"));
+            b.PostBack(M + "rbt_CurrentStatus$0", "", new Dictionary<string, string> { [M + "rbt_CurrentStatus"] = "1" });
+            Assert.Contains("No Team Assignment!", b.Html);
+        }
+    }
+}
