@@ -1,0 +1,32 @@
+-- Issue 6: supervisor groups, advocates, buddy groups (QA teams) and their menus (ids 6000-6999).
+USE smart;
+
+INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES
+  (6001, 'Dora Director', 'dir6', 'E6001', 'dir6@example.com', 1, 1),
+  (6002, 'Max Manager', 'mgr6', 'E6002', 'mgr6@example.com', 1, 1),
+  (6003, 'Sue Supervisor', 'sup6', 'E6003', 'sup6@example.com', 1, 1),
+  (6004, 'Sam Supervisor', 'sup6b', 'E6004', 'sup6b@example.com', 1, 1),
+  (6011, 'Amy Advocate', 'adv6a', 'E6011', 'adv6a@example.com', 1, 1),
+  (6012, 'Ben Advocate', 'adv6b', 'E6012', 'adv6b@example.com', 1, 1),
+  (6013, 'Cal Advocate', 'adv6c', 'E6013', 'adv6c@example.com', 1, 1),
+  (6014, 'Dee Advocate', 'adv6d', 'E6014', 'adv6d@example.com', 1, 1);
+
+INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, DirectorNo, EffectiveDate, Status) VALUES
+  (6001, 6003, 6002, 6001, '2020-01-01', 1),
+  (6002, 6004, 6002, 6001, '2020-01-01', 1);
+
+INSERT INTO sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, EffectiveDate) VALUES
+  (6001, 6011, '2020-01-01'),
+  (6002, 6012, '2020-01-01'),
+  (6002, 6014, '2020-01-01'),
+  (6002, 6013, '2020-01-01');
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (6001, 'Advocate Supervisor Group', 'advocatesupervisorgroup.aspx', 2, 1, 61),
+  (6002, 'Advocate Supervisor', 'Advocate_Supervisor.aspx', 2, 1, 62),
+  (6003, 'QA Supervisor Team Setup', 'qasupervisorteamsetup.aspx', 2, 1, 63),
+  (6004, 'Supervisor Group', 'SupervisorGroup.aspx', 2, 1, 64),
+  (6005, 'Advocate Team', 'AdvocateTeam.aspx', 2, 1, 65),
+  (6006, 'My Team', 'Team_ForSup.aspx', 2, 1, 66),
+  (6007, 'Buddy Group Assignment', 'BuddyGroupAssignment.aspx', 4, 1, 67),
+  (6008, 'Team Setup', 'TeamSetup.aspx', 2, 1, 68);
