@@ -30,3 +30,16 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
   (6006, 'My Team', 'Team_ForSup.aspx', 2, 1, 66),
   (6007, 'Buddy Group Assignment', 'BuddyGroupAssignment.aspx', 4, 1, 67),
   (6008, 'Team Setup', 'TeamSetup.aspx', 2, 1, 68);
+
+INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES
+  (6021, 'Ann Auditor', 'aud6a', 'E6021', 'aud6a@example.com', 1, 1),
+  (6022, 'Bob Auditor', 'aud6b', 'E6022', 'aud6b@example.com', 1, 1),
+  (6023, 'Cid Auditor', 'aud6c', 'E6023', 'aud6c@example.com', 1, 1);
+
+INSERT INTO sam_BuddyGroup (TeamNo, TeamTitle, TeamTypeNo, OfficeNo, SampleGroupNo, Description) VALUES
+  (6001, 'QA Team Alpha', 3, 6201, 6101, 'First QA team'),
+  (6002, 'QA Team Beta', 3, 6201, 6101, 'Second QA team');
+
+INSERT INTO sam_BuddyGroupMember (TeamNo, UserNo, CurrentStatus) VALUES
+  (6001, 6021, 1),
+  (6002, 6023, 1);

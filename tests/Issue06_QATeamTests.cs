@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Phoenix.Tests
+{
+    public static class Issue06Grid
+    {
+        /// <summary>The data-row index (0 = first row under the header) of the grid row containing text.</summary>
+        public static int Row(string html, string gridId, string text)
+        {
+            var table = Regex.Match(html, "<table[^>]*id=\"" + gridId + "\".*?</table>", RegexOptions.Singleline).Value;
+            var rows = Regex.Matches(table, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Skip(1).ToList();
+            return rows.FindIndex(r => r.Value.Contains(text));
+        }
+    }
+
+    public class Issue06_QASupervisorTeamSetupTests
+    {
+        private static Browser Open()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("qasupervisorteamsetup.aspx", "QA Supervisor Team Setup");
+            return b;
+        }
+
+        [Fact]
+        public void AddAnAuditorToATeamSeeTheProfileAndRemoveHim()
+        {
+            var b = Open();
+            b.PostBack("dgv_Team", "Member$" + Issue06Grid.Row(b.Html, "dgv_Team", "QA Team Alpha"));
+            Assert.Equal("6001. QA Team Alpha", b.Text("lbl_SampleTitle"));
+            b.Click("btn_Search", new Dictionary<string, string> { ["txt_SearchString"] = "" });
+            Assert.DoesNotContain("aud6b", b.Html);              // nothing searched for, nothing listed
+            b.Click("btn_Search", new Dictionary<string, string> { ["txt_SearchString"] = "Bob Aud" });
+            b.PostBack("dgv_Auditor", "Profile$0");
+            Assert.Contains("E6022", b.Html);                    // the auditor's profile card
+            b.PostBack("dgv_Auditor", "Add$0");
+            Assert.Contains("2 Auditors", b.Html);
+            Assert.Equal("1", Db.Scalar("select count(*) from sam_BuddyGroupMember where TeamNo = 6001 and UserNo = 6022 and AdminNo = 1"));
+            b.PostBack("dgv_BuddyGroupMember", "Remove$" + Issue06Grid.Row(b.Html, "dgv_BuddyGroupMember", "Bob Auditor"));
+            Assert.Contains("1 Auditor", b.Html);
+            Assert.Equal("0", Db.Scalar("select count(*) from sam_BuddyGroupMember where TeamNo = 6001 and UserNo = 6022"));
+        }
+
+        [Fact]
+        public void EditATeamProfileAndAddATeam()
+        {
+            var b = Open();
+            b.PostBack("dgv_Team", "Profile$" + Issue06Grid.Row(b.Html, "dgv_Team", "QA Team Beta"));
+            b.PostBack("ddv_TeamDetail", "Edit$0");
+            b.PostBack("ddv_TeamDetail$ctl04", "", new Dictionary<string, string> { ["ddv_TeamDetail$ctl02"] = "Reviews claims" });
+            Assert.Equal("Reviews claims", Db.Scalar("select Description from sam_BuddyGroup where TeamNo = 6002"));
+            Assert.Contains("Reviews claims", b.Html);
+            b.PostBack("lbt_Add");
+            b.PostBack("ddv_TeamDetail$ctl04", "", new Dictionary<string, string> { ["ddv_TeamDetail$ctl01"] = "QA Team Six", ["ddv_TeamDetail$ctl02"] = "added" });
+            Assert.Equal("added", Db.Scalar("select Description from sam_BuddyGroup where TeamTitle = 'QA Team Six'"));
+        }
+    }
+}
