@@ -59,4 +59,47 @@ namespace Phoenix.Tests
             Assert.Equal("0", Db.Scalar("select count(*) from sam_AdvocateSupervisor where UserNo = 6013"));
         }
     }
+
+    public class Issue06_SupervisorGroupPageTests
+    {
+        private static Browser Open()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("SupervisorGroup.aspx", "Supervisor Group");
+            return b;
+        }
+
+        [Fact]
+        public void CreateAGroupFromCheckedNtidsThenFindAndDeleteIt()
+        {
+            var b = Open();
+            b.Click("btn_Supervisor", new Dictionary<string, string> { ["txt_Supervisor"] = "sup6g" });
+            b.Click("btn_Manager", new Dictionary<string, string> { ["txt_Manager"] = "mgr6" });
+            Assert.Null(b.Value("__submit:btn_Save"));
+            b.Click("btn_Director", new Dictionary<string, string> { ["txt_Director"] = "dir6" });
+            Assert.Equal("Gil Supervisor", b.Text("lbl_Supervisor"));
+            b.Click("btn_Save");
+            Assert.Equal("6001", Db.Scalar("select DirectorNo from sam_SupervisorGroup where SupervisorNo = 6031 and ManagerNo = 6002"));
+            b.Click("btn_Search", new Dictionary<string, string> { ["txt_Name"] = "Gil Sup" });
+            Assert.Equal(0, Issue06Grid.Row(b.Html, "dgv_Primary", "Gil Supervisor"));
+            b.PostBack("dgv_Primary", "DeleteSupervisor$0");
+            Assert.Contains("No supervisor group found.", b.Html);
+            Assert.Equal("0", Db.Scalar("select count(*) from sam_SupervisorGroup where SupervisorNo = 6031"));
+        }
+
+        [Fact]
+        public void UnknownNtidOrASupervisorWithAGroupKeepsSaveHidden()
+        {
+            var b = Open();
+            b.Click("btn_Supervisor", new Dictionary<string, string> { ["txt_Supervisor"] = "nobody6" });
+            Assert.Equal("Not found", b.Text("lbl_SupervisorOK"));
+            b.Click("btn_Supervisor", new Dictionary<string, string> { ["txt_Supervisor"] = "sup6" });
+            Assert.Equal("Has a group", b.Text("lbl_SupervisorOK"));
+            b.Click("btn_Manager", new Dictionary<string, string> { ["txt_Manager"] = "mgr6" });
+            b.Click("btn_Director", new Dictionary<string, string> { ["txt_Director"] = "dir6" });
+            Assert.Equal("OK", b.Text("lbl_DirectorOK"));
+            Assert.Null(b.Value("__submit:btn_Save"));
+        }
+    }
 }

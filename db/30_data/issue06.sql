@@ -43,3 +43,10 @@ INSERT INTO sam_BuddyGroup (TeamNo, TeamTitle, TeamTypeNo, OfficeNo, SampleGroup
 INSERT INTO sam_BuddyGroupMember (TeamNo, UserNo, CurrentStatus) VALUES
   (6001, 6021, 1),
   (6002, 6023, 1);
+
+INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES
+  (6031, 'Gil Supervisor', 'sup6g', 'E6031', 'sup6g@example.com', 1, 1),
+  (6032, 'Hal Supervisor', 'sup6h', 'E6032', 'sup6h@example.com', 1, 1);
+
+INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, DirectorNo, EffectiveDate, Status) VALUES
+  (6003, 6032, 6002, 6001, '2020-01-01', 1);
