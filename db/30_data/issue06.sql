@@ -50,3 +50,18 @@ INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, Cur
 
 INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, DirectorNo, EffectiveDate, Status) VALUES
   (6003, 6032, 6002, 6001, '2020-01-01', 1);
+
+INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES
+  (6041, 'Ida Supervisor', 'sup6i', 'E6041', 'sup6i@example.com', 1, 1),
+  (6042, 'Jon Manager', 'mgr6j', 'E6042', 'mgr6j@example.com', 1, 1),
+  (6043, 'Kim Advocate', 'adv6k', 'E6043', 'adv6k@example.com', 1, 1),
+  (6044, 'Lee Advocate', 'adv6l', 'E6044', 'adv6l@example.com', 1, 1),
+  (6045, 'Mia Supervisor', 'sup6m', 'E6045', 'sup6m@example.com', 1, 1),
+  (6046, 'Ned Supervisor', 'sup6n', 'E6046', 'sup6n@example.com', 1, 1),
+  (6047, 'Oz Director', 'dir6o', 'E6047', 'dir6o@example.com', 1, 1);
+
+INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, DirectorNo, EffectiveDate, Status) VALUES
+  (6004, 6041, 6042, 6047, '2020-01-01', 1);
+
+INSERT INTO sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, EffectiveDate) VALUES
+  (6004, 6043, '2020-01-01');
