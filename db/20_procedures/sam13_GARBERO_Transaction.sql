@@ -79,7 +79,7 @@ BEGIN
       INSERT INTO sam_User (UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES (UserName, NTID, EmployeeID, Email, 1, 1);
       SET vUser = LAST_INSERT_ID();
     ELSE
-      SET vUser = AdvocateNo;
+      SET vUser = NULLIF(AdvocateNo, '');
     END IF;
     IF vUser IS NOT NULL AND IFNULL(SupervisorGroupNo, '') <> '' THEN
       UPDATE sam_SupervisorGroupAdvocate a SET a.EndDate = vDate

@@ -65,3 +65,14 @@ INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, Dir
 
 INSERT INTO sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, EffectiveDate) VALUES
   (6004, 6043, '2020-01-01');
+
+-- The administrator supervises a team of his own (Team_ForSup.aspx shows the signed-in supervisor's team).
+INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES
+  (6048, 'Pat Advocate', 'adv6p', 'E6048', 'adv6p@example.com', 1, 1),
+  (6049, 'Quin Advocate', 'adv6q', 'E6049', 'adv6q@example.com', 1, 1);
+
+INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, DirectorNo, EffectiveDate, Status) VALUES
+  (6005, 1, 6042, 6047, '2020-01-01', 1);
+
+INSERT INTO sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, EffectiveDate) VALUES
+  (6005, 6048, '2020-01-01');
