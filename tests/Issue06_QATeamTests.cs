@@ -59,4 +59,22 @@ namespace Phoenix.Tests
             Assert.Equal("added", Db.Scalar("select Description from sam_BuddyGroup where TeamTitle = 'QA Team Six'"));
         }
     }
+
+    public class Issue06_BuddyGroupAssignmentTests
+    {
+        [Fact]
+        public void CountsAuditorsPerBuddyGroupForTheChosenOption()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("BuddyGroupAssignment.aspx", "Buddy Group Assignment");
+            b.PostBack("ddl_Option", "", new Dictionary<string, string> { ["ddl_Option"] = "1" });
+            Assert.Matches("QA Team Report</td><td>2</td>", b.Html);
+            Assert.Matches("<td>Total</td><td align=\"right\">\\d+</td>", b.Html);
+            b.PostBack("ddl_Option", "", new Dictionary<string, string> { ["ddl_Option"] = "2" });
+            Assert.Matches("QA Team Report</td><td>3</td>", b.Html);   // the former member counts too
+            b.PostBack("ddl_Option", "", new Dictionary<string, string> { ["ddl_Option"] = "0" });
+            Assert.Contains("No buddy groups.", b.Html);
+        }
+    }
 }

@@ -76,3 +76,11 @@ INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, Dir
 
 INSERT INTO sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, EffectiveDate) VALUES
   (6005, 6048, '2020-01-01');
+
+INSERT INTO sam_BuddyGroup (TeamNo, TeamTitle, TeamTypeNo, OfficeNo, SampleGroupNo, Description) VALUES
+  (6003, 'QA Team Report', 3, 6202, 6102, 'Counted by the buddy group report');
+
+INSERT INTO sam_BuddyGroupMember (TeamNo, UserNo, CurrentStatus) VALUES
+  (6003, 6021, 1),
+  (6003, 6022, 1),
+  (6003, 6023, 0);
