@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -7,12 +6,13 @@ namespace Phoenix.Tests
 {
     public static class Issue06Grid
     {
-        /// <summary>The data-row index (0 = first row under the header) of the grid row containing text.</summary>
+        /// <summary>The row index a command link of the grid carries in the row showing text, or -1.</summary>
         public static int Row(string html, string gridId, string text)
         {
-            var table = Regex.Match(html, "<table[^>]*id=\"" + gridId + "\".*?</table>", RegexOptions.Singleline).Value;
-            var rows = Regex.Matches(table, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Skip(1).ToList();
-            return rows.FindIndex(r => r.Value.Contains(text));
+            int start = html.IndexOf("id=\"" + gridId + "\""), pos = start < 0 ? -1 : html.IndexOf(text, start);
+            if (pos < 0) return -1;
+            var m = Regex.Match(html.Substring(pos), "__doPostBack\\(&#39;" + gridId + "&#39;,&#39;\\w+\\$(\\d+)&#39;");
+            return m.Success ? int.Parse(m.Groups[1].Value) : -1;
         }
     }
 

@@ -386,13 +386,13 @@ public class TeamSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         }
         else if (e.CommandName == "Save")
         {
-            hf_SampleGroupNo.Value = dgv_BuddyGroupSample.SelectedDataKey["LookUpNo"].ToString();
+            hf_SampleNo.Value = dgv_BuddyGroupSample.SelectedDataKey["LookUpNo"].ToString();
             RadioButtonList rbl_Status = (RadioButtonList)dgv_BuddyGroupSample.SelectedRow.FindControl("rbt_CurrentStatus");
             string strStatus = rbl_Status.SelectedValue.ToString();
 
             PhoenixUtils.sub_StoredProcedure_NonQuery("sam6_BuddyGroup",
                 new string[] { "TeamNo", "SampleNo" , "CurrentStatus","Option" },
-                new string[] { hf_BuddyGroupNo.Value, hf_SampleGroupNo.Value, strStatus,"19" });
+                new string[] { hf_BuddyGroupNo.Value, hf_SampleNo.Value, strStatus,"19" });
             SampleListRefresh();
         }
     }

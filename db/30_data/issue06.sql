@@ -84,3 +84,29 @@ INSERT INTO sam_BuddyGroupMember (TeamNo, UserNo, CurrentStatus) VALUES
   (6003, 6021, 1),
   (6003, 6022, 1),
   (6003, 6023, 0);
+
+-- TeamSetup.aspx: sample groups, offices and team types, a buddy group with auditors and samples.
+INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrder) VALUES
+  (6101, 'SampleGroup', 'Claims Sample Group', 61),
+  (6102, 'SampleGroup', 'Calls Sample Group', 62),
+  (6103, 'SampleGroup', 'Audit Sample Group', 63),
+  (6201, 'Office', 'Dallas Office', 61),
+  (6202, 'Office', 'Boston Office', 62),
+  (6301, 'TeamType', 'Buddy Group', 61);
+
+INSERT INTO sam_BuddyGroup (TeamNo, TeamTitle, TeamTypeNo, OfficeNo, SampleGroupNo, Description) VALUES
+  (6004, 'Buddy Team Delta', 3, 6201, 6103, 'Audits claims');
+
+INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES
+  (6024, 'Dan Auditor', 'aud6d', 'E6024', 'aud6d@example.com', 1, 1),
+  (6025, 'Eva Auditor', 'aud6e', 'E6025', 'aud6e@example.com', 1, 1);
+
+INSERT INTO sam_BuddyGroupMember (TeamNo, UserNo, CurrentStatus) VALUES
+  (6004, 6024, 1);
+
+INSERT INTO sam_Sample (SampleNo, SampleName, Status) VALUES
+  (6001, 'Buddy Sample One', 1),
+  (6002, 'Buddy Sample Two', 1);
+
+INSERT INTO sam_BuddyGroupSample (TeamNo, SampleNo, CurrentStatus) VALUES
+  (6004, 6001, 1);
