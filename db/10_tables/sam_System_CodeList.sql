@@ -8,5 +8,7 @@ CREATE TABLE sam_System_CodeList (
   SortOrder INT NOT NULL DEFAULT 0,
   Status TINYINT(1) NOT NULL DEFAULT 1,
   Deleted TINYINT(1) NOT NULL DEFAULT 0,
+  Option1 VARCHAR(255) NULL,
+  Option5 VARCHAR(255) NULL,
   KEY (LookUpCategory)
 );
