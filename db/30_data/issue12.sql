@@ -13,7 +13,22 @@ INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrde
   (12031, 'CategoryGrouping', 'Accuracy', 1, NULL, NULL),
   (12032, 'CategoryGrouping', 'Communication', 2, NULL, NULL),
   (12041, 'BusinessOwner', 'Claims Operations', 1, 'Dana Reyes', 'claims.ops@example.com'),
-  (12042, 'BusinessOwner', 'Member Services', 2, 'Lee Park', 'member.services@example.com');
+  (12042, 'BusinessOwner', 'Member Services', 2, 'Lee Park', 'member.services@example.com'),
+  (12051, 'AttributeType', 'Root Cause 1', 1, NULL, NULL),
+  (12052, 'AttributeType', 'Root Cause 2', 2, NULL, NULL),
+  (12053, 'AttributeType', 'Root Cause 3', 3, NULL, NULL),
+  (12061, 'SampleGroup', 'Commercial Claims', 1, NULL, NULL),
+  (12062, 'SampleGroup', 'Medicare Claims', 2, NULL, NULL);
+
+-- Driver/root-cause attributes: type 5 is a category, 4 a driver, the code list AttributeType
+-- holds the root-cause types.
+INSERT INTO sam_DriverRCAttribute (UniqueAttributeNo, AttributeTypeNo, AttributeCategoryNo, DriverNo, AttributeName) VALUES
+  (12001, 5, -1, -1, 'Claims Accuracy'),
+  (12002, 4, 12001, -1, 'Benefit Setup'),
+  (12003, 12051, 12001, 12002, 'Wrong plan loaded');
+
+INSERT INTO sam_DriverRCAttributeSampleGroup (UniqueAttributeNo, SampleGroupNo) VALUES
+  (12001, 12061), (12002, 12061), (12003, 12061), (12003, 12062);
 
 INSERT INTO sam_ErrorCode (ErrorCode, ErrorDetail, ErrorCategoryNo, tNPSNo, CategoryGroupNo, BusinessOwnerNo, Removed) VALUES
   (12001, 'Wrong benefit level applied', 12011, 12021, 12031, 12041, 0),
