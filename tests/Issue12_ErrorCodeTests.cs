@@ -118,5 +118,21 @@ namespace Phoenix.Tests
             b.Click("btn_Save2", new Dictionary<string, string> { ["ddv_Attribute$txt_Option1"] = "Pat Roe", ["ddv_Attribute$rbl_Activation"] = "1" });
             Assert.Equal("Pat Roe 1", Db.Scalar($"select concat_ws(' ', Option1, Status) from sam_System_CodeList where LookupTitle = '{title}'"));
         }
+
+        [Fact]
+        public void OtherAttributesHideTheOwnerFields()
+        {
+            var b = OpenPage();
+            b.PostBack("MenuMain", "3");
+            b.PostBack("cbb_Attribute", "", new Dictionary<string, string> { ["cbb_Attribute"] = "12003" });
+            b.PostBack("lbt_AddNew");
+            Assert.DoesNotContain("txt_Option1", b.Html);
+            var title = "Grouping " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            b.Click("btn_AddSave", new Dictionary<string, string> { ["ddv_Attribute$txt_LookupTitle"] = title, ["ddv_Attribute$rbl_Activation"] = "1" });
+            Assert.Equal("", b.Text("lbl_ErrorMessage"));
+            Assert.Equal("CategoryGrouping 1", Db.Scalar($"select concat_ws(' ', LookUpCategory, Status) from sam_System_CodeList where LookupTitle = '{title}'"));
+            Assert.Contains(title, b.Html);
+            Assert.Contains(">" + title + "</option>", b.Get("ErrorCode.aspx")); // a new grouping is offered in the search list
+        }
     }
 }

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="ErrorCode" %>
+<%@ Register TagPrefix="standin" Namespace="StandIn" Assembly="Phoenix" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -164,7 +165,7 @@
                     </Columns>
                 </asp:GridView>
                 <asp:Panel ID="pn_AttributeDetailsView" runat="server">
-                    <asp:DetailsView ID="ddv_Attribute" runat="server" AutoGenerateRows="false" DataKeyNames="UniqueNo" DataSourceID="sql_Attribute">
+                    <standin:DetailsView ID="ddv_Attribute" runat="server" AutoGenerateRows="false" DataKeyNames="UniqueNo" DataSourceID="sql_Attribute">
                         <Fields>
                             <asp:BoundField DataField="UniqueNo" HeaderText="No" ReadOnly="true" />
                             <asp:TemplateField HeaderText="Title">
@@ -198,7 +199,7 @@
                                 </InsertItemTemplate>
                             </asp:TemplateField>
                         </Fields>
-                    </asp:DetailsView>
+                    </standin:DetailsView>
                     <asp:Button ID="btn_Edit2" runat="server" Text="Edit" CommandName="Edit2" OnCommand="bt_dvCommand2" />
                     <asp:Button ID="btn_Save2" runat="server" Text="Save" CommandName="Save2" Enabled="false" OnCommand="bt_dvCommand2" />
                     <asp:Button ID="btn_AddSave" runat="server" Text="Save New" CommandName="NewSave2" Visible="false" OnCommand="bt_dvCommand2" />

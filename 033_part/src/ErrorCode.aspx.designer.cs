@@ -22,7 +22,7 @@ public partial class ErrorCode
     protected global::System.Web.UI.WebControls.LinkButton lbt_AddNew;
     protected global::System.Web.UI.WebControls.GridView dgv_Attribute;
     protected global::System.Web.UI.WebControls.Panel pn_AttributeDetailsView;
-    protected global::System.Web.UI.WebControls.DetailsView ddv_Attribute;
+    protected global::StandIn.DetailsView ddv_Attribute;
     protected global::telririx.PhoenixSqlDataSource sql_Attribute;
     protected global::System.Web.UI.WebControls.Button btn_Edit2;
     protected global::System.Web.UI.WebControls.Button btn_Save2;
