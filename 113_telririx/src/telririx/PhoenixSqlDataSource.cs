@@ -1,3 +1,7 @@
+using System;
+using System.Collections;
+using System.Web;
+using System.Web.UI;
 using System.Web.UI.WebControls;
 
 namespace telririx
@@ -8,5 +12,37 @@ namespace telririx
     /// </summary>
     public class PhoenixSqlDataSource : SqlDataSource
     {
+        protected override SqlDataSourceView CreateDataSourceView(string viewName)
+        {
+            SqlDataSourceView view = new PhoenixSqlDataSourceView(this, viewName, Context);
+            if (IsTrackingViewState) ((IStateManager)view).TrackViewState();
+            return view;
+        }
+    }
+
+    /// <summary>
+    /// As ASP.NET does (and Mono does not), a change of the select parameters found while a
+    /// select runs does not ask the bound control to bind again: under Mono that nested binding
+    /// mixes two result sets in one grid (a page that sets a hidden field, then calls DataBind).
+    /// </summary>
+    public class PhoenixSqlDataSourceView : SqlDataSourceView
+    {
+        private bool selecting;
+
+        public PhoenixSqlDataSourceView(SqlDataSource owner, string name, HttpContext context) : base(owner, name, context)
+        {
+        }
+
+        protected override IEnumerable ExecuteSelect(DataSourceSelectArguments arguments)
+        {
+            selecting = true;
+            try { return base.ExecuteSelect(arguments); }
+            finally { selecting = false; }
+        }
+
+        protected override void OnDataSourceViewChanged(EventArgs e)
+        {
+            if (!selecting) base.OnDataSourceViewChanged(e);
+        }
     }
 }

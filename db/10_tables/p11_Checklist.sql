@@ -1,0 +1,11 @@
+USE smart;
+
+CREATE TABLE p11_Checklist (
+  ChecklistNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ChecklistGroupNo INT NOT NULL,
+  Title VARCHAR(255) NOT NULL,
+  QuickTipNo INT NOT NULL DEFAULT 3,
+  SortOrder INT NOT NULL DEFAULT 0,
+  CurrentStatus TINYINT(1) NOT NULL DEFAULT 1,
+  KEY (ChecklistGroupNo)
+);

@@ -1,0 +1,12 @@
+USE smart;
+
+CREATE TABLE p11_ChecklistField (
+  FieldNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  SectionNo INT NOT NULL,
+  Title VARCHAR(500) NOT NULL,
+  SourceDocumentNo INT NOT NULL DEFAULT 0,
+  QuickTip TEXT NULL,
+  SortOrder INT NOT NULL DEFAULT 0,
+  CurrentStatus TINYINT(1) NOT NULL DEFAULT 1,
+  KEY (SectionNo)
+);

@@ -1,0 +1,18 @@
+<%@ Page Language="C#" MasterPageFile="~/Site.master" AutoEventWireup="true" Inherits="p11_QuickTipEdit" %>
+<%@ MasterType VirtualPath="~/Site.master" %>
+<asp:Content ID="Content2" ContentPlaceHolderID="MainContent" runat="server">
+<asp:HiddenField ID="hf_SectionNo" runat="server" />
+<asp:HiddenField ID="hf_FieldNo" runat="server" />
+<asp:HiddenField ID="hf_ReadOnly" runat="server" />
+<asp:HiddenField ID="hf_LevelNo" runat="server" />
+<asp:HiddenField ID="hf_ChecklistGroupNo" runat="server" />
+<asp:HiddenField ID="hf_SourceDocumentNo" runat="server" />
+<table>
+  <tr><td>Section:</td><td><asp:Label ID="lbl_Section" runat="server" /></td></tr>
+  <tr><td>Field:</td><td><asp:Label ID="lbl_FieldNo" runat="server" /> <asp:Label ID="lbl_Field" runat="server" /></td></tr>
+  <tr><td>Source Document:</td><td><asp:DropDownList ID="ddl_SourceDocument" runat="server" /></td></tr>
+  <tr><td>Quick Tip:</td><td><asp:TextBox ID="txt_QuickTip" runat="server" TextMode="MultiLine" Rows="10" Columns="60" /></td></tr>
+</table>
+<asp:Button ID="btn_Save" runat="server" Text="Save" OnClick="btn_Save_Click" />
+<asp:Button ID="btn_Close" runat="server" Text="Close" OnClick="btn_Close_Click" />
+</asp:Content>
