@@ -65,7 +65,7 @@
       </asp:TemplateField>
       <asp:BoundField DataField="ChecklistGroupTitle" HeaderText="Checklist Group" />
       <asp:TemplateField HeaderText="Status">
-        <ItemTemplate><%# Eval("CurrentStatus").ToString() == "1" ? "Active" : "Inactive" %></ItemTemplate>
+        <ItemTemplate><%# Convert.ToString(Eval("CurrentStatus")) == "1" ? "Active" : "Inactive" %></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
         <InsertItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></InsertItemTemplate>
       </asp:TemplateField>
@@ -107,7 +107,7 @@
       </asp:TemplateField>
       <asp:BoundField DataField="SortOrder" HeaderText="Sort Order" />
       <asp:TemplateField HeaderText="Status">
-        <ItemTemplate><%# Eval("CurrentStatus").ToString() == "1" ? "Active" : "Inactive" %></ItemTemplate>
+        <ItemTemplate><%# Convert.ToString(Eval("CurrentStatus")) == "1" ? "Active" : "Inactive" %></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
         <InsertItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></InsertItemTemplate>
       </asp:TemplateField>
@@ -166,7 +166,7 @@
       </asp:TemplateField>
       <asp:BoundField DataField="SortOrder" HeaderText="Sort Order" />
       <asp:TemplateField HeaderText="Status">
-        <ItemTemplate><%# Eval("CurrentStatus").ToString() == "1" ? "Active" : "Inactive" %></ItemTemplate>
+        <ItemTemplate><%# Convert.ToString(Eval("CurrentStatus")) == "1" ? "Active" : "Inactive" %></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
         <InsertItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></InsertItemTemplate>
       </asp:TemplateField>
@@ -204,7 +204,7 @@
       <asp:BoundField DataField="Title" HeaderText="Field" />
       <asp:BoundField DataField="SortOrder" HeaderText="Sort Order" />
       <asp:TemplateField HeaderText="Status">
-        <ItemTemplate><%# Eval("CurrentStatus").ToString() == "1" ? "Active" : "Inactive" %></ItemTemplate>
+        <ItemTemplate><%# Convert.ToString(Eval("CurrentStatus")) == "1" ? "Active" : "Inactive" %></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
         <InsertItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></InsertItemTemplate>
       </asp:TemplateField>

@@ -111,6 +111,7 @@ public class p11_Setup_Checklist : System.Web.UI.Page
     protected void btn_AddNewChecklist_Click(object sender, EventArgs e)
     {
         pnl_ddv_Primary.Visible = true;
+        ddv_Primary.Visible = true;
 
         btn_AddNewChecklist.Enabled = false;
         ddv_Primary.ChangeMode(DetailsViewMode.Insert);
@@ -452,6 +453,7 @@ public class p11_Setup_Checklist : System.Web.UI.Page
     protected void btn_AddNewSection_Click(object sender, EventArgs e)
     {
         pnl_ddv_Secondary.Visible = true;
+        ddv_Secondary.Visible = true;
 
         btn_AddNewSection.Enabled = false;
         btn_CloseSection.Enabled = false;
@@ -514,6 +516,7 @@ public class p11_Setup_Checklist : System.Web.UI.Page
 
         dgv_Tertiary.Visible = true;
         pnl_ddv_Tertiary.Visible = true;
+        ddv_Tertiary.Visible = true;
         btn_AddNewField.Enabled = false;
         ddv_Tertiary.ChangeMode(DetailsViewMode.Insert);
 

@@ -43,7 +43,7 @@ public partial class p11_SourceDocument : System.Web.UI.Page
         // this layout.
         hf_SourceDocumentNo.Value = dgv_Primary.SelectedRow.Cells[0].Text;
         pnl_save.Visible = true;
-        txt_SourceDocument.Text = dgv_Primary.SelectedRow.Cells[1].Text;
+        txt_SourceDocument.Text = HttpUtility.HtmlDecode(dgv_Primary.SelectedRow.Cells[1].Text);
         // The checkbox is always reset rather than read from the row, so an update saves
         // not-deleted unless it is ticked again.
         cbx_Deleted.Checked = false;
