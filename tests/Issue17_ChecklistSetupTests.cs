@@ -15,6 +15,13 @@ namespace Phoenix.Tests
             return d;
         }
 
+        // The name of the grid row's button (its id ends in id) in the row that shows text.
+        static string RowButton(Browser b, string grid, string text, string id)
+        {
+            var row = Regex.Split(b.Html, "<tr").First(r => r.Contains(grid + "$") && r.Contains("<td>" + text + "</td>"));
+            return Regex.Match(row, "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
+        }
+
         static Browser OpenChecklistSetup()
         {
             var b = new Browser("admin");
@@ -56,6 +63,31 @@ namespace Phoenix.Tests
             Assert.Contains("Enrollment Forms T17", b.Html);
             b.PostBack(P + "ddl_SampleGroup", "", F("ddl_SampleGroup", "0"));
             Assert.DoesNotContain("ctl00_MainContent_dgv_ChecklistGroup", b.Html);
+        }
+
+        [Fact]
+        public void ChecklistSetupEditsAChecklistAndAFieldAndKeepsWorkingAfterwards()
+        {
+            var b = OpenChecklistSetup();
+            b.PostBack(P + "ddl_SampleGroup", "", F("ddl_SampleGroup", "17001"));
+            b.Click(P + "dgv_ChecklistGroup$ctl02$btn_Section");
+            b.Click(P + "btn_AddNewChecklist");
+            Assert.Matches("name=\"ctl00\\$MainContent\\$ddv_Primary\\$ctl05\" value=\"Cancel\"[^>]*disabled", b.Html);
+            b.Click(P + "ddv_Primary$ctl03", F("ddv_Primary$ctl01", "Claim Audit T17", "ddv_Primary$ddl_QuickTipNo", "1", "ddv_Primary$ctl02", "9", "ddv_Primary$rbt_Status", "1"));
+            var no = Db.Scalar("select ChecklistNo from p11_Checklist where Title = 'Claim Audit T17' and ChecklistGroupNo = 17001 and QuickTipNo = 1");
+            Assert.NotNull(no);
+            b.Click(P + "dgv_Primary$ctl02$btn_Section");
+            b.Click(RowButton(b, "dgv_Secondary", "Payment Accuracy", "btn_Select"));
+            b.Click(P + "ddv_Secondary$ctl03", F("ddv_Secondary$ctl01", "Payment T17"));
+            Assert.Equal("Payment T17", Db.Scalar("select Title from p11_ChecklistSection where SectionNo = 17003"));
+            // The section's details were left in edit mode while hidden; the page must still post back.
+            b.Click(RowButton(b, "dgv_Secondary", "Payment T17", "btn_Field"));
+            Assert.Contains("Paid amount correct", b.Html);
+            b.Click(P + "dgv_Tertiary$ctl02$btn_Select");
+            b.Click(P + "ddv_Tertiary$ctl03", F("ddv_Tertiary$ctl01", "Paid amount T17", "ddv_Tertiary$rbt_Status", "0"));
+            Assert.Equal("Paid amount T17|0", Db.Scalar("select concat(Title, '|', CurrentStatus) from p11_ChecklistField where FieldNo = 17003"));
+            b.PostBack(P + "rbt_CurrentStatus_Field", "", F("rbt_CurrentStatus_Field", "0"));
+            Assert.Contains("Paid amount T17", b.Text("ctl00_MainContent_dgv_Tertiary"));
         }
 
         [Fact]
@@ -168,6 +200,13 @@ namespace Phoenix.Tests
             b.PostBack(P + "dgv_Primary", "Edit Fields$" + row);
             Assert.Equal("Main T17", b.Value(P + "txt_PrimaryChecklistLabel"));
             Assert.Equal("17142", b.Value(P + "ddl_Default_WorkType"));
+            b.PostBack(P + "dgv_Primary", "Select$" + row);
+            b.PostBack(P + "ddv_DynamicChecklistForm", "Edit$0");
+            b.Click(P + D + "ctl02", F(D + "rbt_Deleted", "1"));
+            Assert.Equal("1", Db.Scalar("select Deleted from p11_DynamicChecklistForm where DynamicChecklistFormNo = " + form));
+            Assert.Matches("^\\(\\d+\\)$", b.Text("ctl00_MainContent_lbl_DeletedCount"));
+            b.PostBack(P + "cbx_Deleted", "", F("cbx_Deleted", "on"));
+            Assert.Contains("Form T17", b.Text("ctl00_MainContent_dgv_Primary"));
         }
     }
 }

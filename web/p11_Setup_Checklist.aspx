@@ -49,7 +49,12 @@
       DataKeyNames="ChecklistGroupNo" OnItemCommand="ddv_ChecklistGroup_ItemCommand" OnDataBound="ddv_ChecklistGroup_DataBound">
     <Fields>
       <asp:TemplateField HeaderText="Sample Group">
-        <ItemTemplate><%# Eval("SampleGroup") %></ItemTemplate>
+        <ItemTemplate>
+          <asp:DropDownList Enabled="false" ID="ddl_SampleGroup" runat="server" DataSourceID="sql_ddv_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' />
+          <asp:PhoenixSqlDataSource ID="sql_ddv_SampleGroup" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p11_List_LookupCode">
+            <SelectParameters><asp:Parameter Name="Option" DefaultValue="LookupWithSelect" /><asp:Parameter Name="LookupCategory" DefaultValue="Sample Group" /></SelectParameters>
+          </asp:PhoenixSqlDataSource>
+        </ItemTemplate>
         <EditItemTemplate>
           <asp:DropDownList ID="ddl_SampleGroup" runat="server" DataSourceID="sql_ddv_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' />
           <asp:PhoenixSqlDataSource ID="sql_ddv_SampleGroup" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p11_List_LookupCode">
@@ -65,7 +70,7 @@
       </asp:TemplateField>
       <asp:BoundField DataField="ChecklistGroupTitle" HeaderText="Checklist Group" />
       <asp:TemplateField HeaderText="Status">
-        <ItemTemplate><%# Convert.ToString(Eval("CurrentStatus")) == "1" ? "Active" : "Inactive" %></ItemTemplate>
+        <ItemTemplate><asp:RadioButtonList Enabled="false" ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
         <InsertItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></InsertItemTemplate>
       </asp:TemplateField>
@@ -101,13 +106,13 @@
     <Fields>
       <asp:BoundField DataField="Title" HeaderText="Checklist" />
       <asp:TemplateField HeaderText="Quick Tips">
-        <ItemTemplate><%# Eval("QuickTipLevel") %></ItemTemplate>
+        <ItemTemplate><asp:DropDownList Enabled="false" ID="ddl_QuickTipNo" runat="server" SelectedValue='<%# Bind("QuickTipNo") %>'><asp:ListItem Value="1">Section</asp:ListItem><asp:ListItem Value="2">Field</asp:ListItem><asp:ListItem Value="3">Section and Field</asp:ListItem></asp:DropDownList></ItemTemplate>
         <EditItemTemplate><asp:DropDownList ID="ddl_QuickTipNo" runat="server" SelectedValue='<%# Bind("QuickTipNo") %>'><asp:ListItem Value="1">Section</asp:ListItem><asp:ListItem Value="2">Field</asp:ListItem><asp:ListItem Value="3">Section and Field</asp:ListItem></asp:DropDownList></EditItemTemplate>
         <InsertItemTemplate><asp:DropDownList ID="ddl_QuickTipNo" runat="server" SelectedValue='<%# Bind("QuickTipNo") %>'><asp:ListItem Value="1">Section</asp:ListItem><asp:ListItem Value="2">Field</asp:ListItem><asp:ListItem Value="3" Selected="True">Section and Field</asp:ListItem></asp:DropDownList></InsertItemTemplate>
       </asp:TemplateField>
       <asp:BoundField DataField="SortOrder" HeaderText="Sort Order" />
       <asp:TemplateField HeaderText="Status">
-        <ItemTemplate><%# Convert.ToString(Eval("CurrentStatus")) == "1" ? "Active" : "Inactive" %></ItemTemplate>
+        <ItemTemplate><asp:RadioButtonList Enabled="false" ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
         <InsertItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></InsertItemTemplate>
       </asp:TemplateField>
@@ -145,7 +150,12 @@
       <asp:TemplateField HeaderText="Checklist"><ItemTemplate><%# hf_GroupTitle.Value %></ItemTemplate></asp:TemplateField>
       <asp:BoundField DataField="Title" HeaderText="Section" />
       <asp:TemplateField HeaderText="Source Document">
-        <ItemTemplate><%# Eval("SourceDocument") %></ItemTemplate>
+        <ItemTemplate>
+          <asp:DropDownList Enabled="false" ID="ddl_SourceDocument" runat="server" DataSourceID="sql_ddv_SourceDocument" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SourceDocumentNo") %>' />
+          <asp:PhoenixSqlDataSource ID="sql_ddv_SourceDocument" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p11_Load_SourceDocument">
+            <SelectParameters><asp:ControlParameter Name="ChecklistGroupNo" ControlID="hf_ChecklistGroupNo" PropertyName="Value" /></SelectParameters>
+          </asp:PhoenixSqlDataSource>
+        </ItemTemplate>
         <EditItemTemplate>
           <asp:DropDownList ID="ddl_SourceDocument" runat="server" DataSourceID="sql_ddv_SourceDocument" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SourceDocumentNo") %>' />
           <asp:PhoenixSqlDataSource ID="sql_ddv_SourceDocument" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p11_Load_SourceDocument">
@@ -160,13 +170,13 @@
         </InsertItemTemplate>
       </asp:TemplateField>
       <asp:TemplateField HeaderText="Quick Tip">
-        <ItemTemplate><%# Eval("QuickTip") %></ItemTemplate>
-        <EditItemTemplate><asp:TextBox ID="txt_QuickTip" runat="server" TextMode="MultiLine" Text='<%# Bind("QuickTip") %>' /></EditItemTemplate>
-        <InsertItemTemplate><asp:TextBox ID="txt_QuickTip" runat="server" TextMode="MultiLine" Text='<%# Bind("QuickTip") %>' /></InsertItemTemplate>
+        <ItemTemplate><asp:TextBox Enabled="false" ID="txt_QuickTip" runat="server" Columns="60" Text='<%# Bind("QuickTip") %>' /></ItemTemplate>
+        <EditItemTemplate><asp:TextBox ID="txt_QuickTip" runat="server" Columns="60" Text='<%# Bind("QuickTip") %>' /></EditItemTemplate>
+        <InsertItemTemplate><asp:TextBox ID="txt_QuickTip" runat="server" Columns="60" Text='<%# Bind("QuickTip") %>' /></InsertItemTemplate>
       </asp:TemplateField>
       <asp:BoundField DataField="SortOrder" HeaderText="Sort Order" />
       <asp:TemplateField HeaderText="Status">
-        <ItemTemplate><%# Convert.ToString(Eval("CurrentStatus")) == "1" ? "Active" : "Inactive" %></ItemTemplate>
+        <ItemTemplate><asp:RadioButtonList Enabled="false" ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
         <InsertItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></InsertItemTemplate>
       </asp:TemplateField>
@@ -204,7 +214,7 @@
       <asp:BoundField DataField="Title" HeaderText="Field" />
       <asp:BoundField DataField="SortOrder" HeaderText="Sort Order" />
       <asp:TemplateField HeaderText="Status">
-        <ItemTemplate><%# Convert.ToString(Eval("CurrentStatus")) == "1" ? "Active" : "Inactive" %></ItemTemplate>
+        <ItemTemplate><asp:RadioButtonList Enabled="false" ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
         <InsertItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></InsertItemTemplate>
       </asp:TemplateField>

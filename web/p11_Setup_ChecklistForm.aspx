@@ -27,7 +27,10 @@
       <asp:BoundField DataField="DynamicChecklistFormNo" HeaderText="No" ReadOnly="true" InsertVisible="false" />
       <asp:BoundField DataField="DynamicChecklistFormTitle" HeaderText="Checklist Form" />
       <asp:TemplateField HeaderText="Sample Group">
-        <ItemTemplate><%# Eval("SampleGroup") %></ItemTemplate>
+        <ItemTemplate><asp:DropDownList Enabled="false" ID="ddl_SampleGroup_ddv" runat="server" DataSourceID="sql_ddv_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' />
+          <asp:PhoenixSqlDataSource ID="sql_ddv_SampleGroup" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p11_List_LookupCode">
+            <SelectParameters><asp:Parameter Name="Option" DefaultValue="LookupWithSelect" /><asp:Parameter Name="LookupCategory" DefaultValue="Sample Group" /></SelectParameters>
+          </asp:PhoenixSqlDataSource></ItemTemplate>
         <EditItemTemplate><asp:DropDownList ID="ddl_SampleGroup_ddv" runat="server" DataSourceID="sql_ddv_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' />
           <asp:PhoenixSqlDataSource ID="sql_ddv_SampleGroup" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p11_List_LookupCode">
             <SelectParameters><asp:Parameter Name="Option" DefaultValue="LookupWithSelect" /><asp:Parameter Name="LookupCategory" DefaultValue="Sample Group" /></SelectParameters>
@@ -38,12 +41,12 @@
           </asp:PhoenixSqlDataSource></InsertItemTemplate>
       </asp:TemplateField>
       <asp:TemplateField HeaderText="Active">
-        <ItemTemplate><%# Convert.ToString(Eval("CurrentStatus")) == "1" ? "Yes" : "No" %></ItemTemplate>
+        <ItemTemplate><asp:RadioButtonList Enabled="false" ID="rbt_CurrentStatus" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Yes</asp:ListItem><asp:ListItem Value="0">No</asp:ListItem></asp:RadioButtonList></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_CurrentStatus" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Yes</asp:ListItem><asp:ListItem Value="0">No</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
         <InsertItemTemplate><asp:RadioButtonList ID="rbt_CurrentStatus" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Yes</asp:ListItem><asp:ListItem Value="0">No</asp:ListItem></asp:RadioButtonList></InsertItemTemplate>
       </asp:TemplateField>
       <asp:TemplateField HeaderText="Deleted" InsertVisible="false">
-        <ItemTemplate><%# Convert.ToString(Eval("Deleted")) == "1" ? "Yes" : "No" %></ItemTemplate>
+        <ItemTemplate><asp:RadioButtonList Enabled="false" ID="rbt_Deleted" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("Deleted") %>'><asp:ListItem Value="1">Yes</asp:ListItem><asp:ListItem Value="0">No</asp:ListItem></asp:RadioButtonList></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_Deleted" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("Deleted") %>'><asp:ListItem Value="1">Yes</asp:ListItem><asp:ListItem Value="0">No</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
       </asp:TemplateField>
       <asp:CommandField ShowEditButton="true" ShowInsertButton="true" ButtonType="Button" />

@@ -26,7 +26,12 @@
       OnItemCommand="ddv_Template_ItemCommand" OnDataBound="ddv_Template_DataBound">
     <Fields>
       <asp:TemplateField HeaderText="Sample Group">
-        <ItemTemplate><%# Eval("SampleGroup") %></ItemTemplate>
+        <ItemTemplate>
+          <asp:TextBox Enabled="false" ID="txt_ChecklistGroup" runat="server" Text='<%# Bind("ChecklistGroupNo") %>' style="display:none" />
+          <asp:p11_DropDown Enabled="false" ID="ddl_SampleGroup_ddv" runat="server" DataTable="sam_System_CodeList" CategoryValue="Sample Group" ExtraCondition="and Deleted = 0 order by SortOrder"
+              DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>'
+              OnDataBound="ddl_SampleGroup_ddv_DataBound" OnSelectedIndexChanged="ddl_SampleGroup_ddv_SelectedIndexChanged" />
+        </ItemTemplate>
         <EditItemTemplate>
           <asp:TextBox ID="txt_ChecklistGroup" runat="server" Text='<%# Bind("ChecklistGroupNo") %>' style="display:none" />
           <asp:p11_DropDown ID="ddl_SampleGroup_ddv" runat="server" DataTable="sam_System_CodeList" CategoryValue="Sample Group" ExtraCondition="and Deleted = 0 order by SortOrder"
@@ -41,12 +46,18 @@
         </InsertItemTemplate>
       </asp:TemplateField>
       <asp:TemplateField HeaderText="Checklist Group">
-        <ItemTemplate><%# Eval("ChecklistGroupTitle") %></ItemTemplate>
+        <ItemTemplate><asp:DropDownList Enabled="false" ID="ddl_ChecklistGroup_ddv" runat="server" OnDataBound="ddl_ChecklistGroup_ddv_DataBound" OnSelectedIndexChanged="ddl_ChecklistGroup_ddv_SelectedIndexChanged" /></ItemTemplate>
         <EditItemTemplate><asp:DropDownList ID="ddl_ChecklistGroup_ddv" runat="server" AutoPostBack="true" OnDataBound="ddl_ChecklistGroup_ddv_DataBound" OnSelectedIndexChanged="ddl_ChecklistGroup_ddv_SelectedIndexChanged" /></EditItemTemplate>
         <InsertItemTemplate><asp:DropDownList ID="ddl_ChecklistGroup_ddv" runat="server" AutoPostBack="true" OnDataBound="ddl_ChecklistGroup_ddv_DataBound" OnSelectedIndexChanged="ddl_ChecklistGroup_ddv_SelectedIndexChanged" /></InsertItemTemplate>
       </asp:TemplateField>
       <asp:TemplateField HeaderText="Checklist">
-        <ItemTemplate><%# Eval("ChecklistTitle") %></ItemTemplate>
+        <ItemTemplate>
+          <asp:Label ID="lbl_Checklist_Hidden" runat="server" Text='<%# Eval("ChecklistNo") %>' Visible="false" />
+          <asp:DropDownList Enabled="false" ID="ddl_Checklist_ddv" runat="server" SelectedValue='<%# Eval("ChecklistNo") %>' DataSourceID="sql_ddl_Checklist_ddv" DataTextField="LookupTitle" DataValueField="LookupNo" OnSelectedIndexChanged="ddl_Checklist_ddv_SelectedIndexChanged" />
+          <asp:PhoenixSqlDataSource ID="sql_ddl_Checklist_ddv" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" SelectCommandType="StoredProcedure" SelectCommand="[smart].p11_Load_Checklist_Template">
+            <SelectParameters><asp:Parameter Name="Option" DefaultValue="ReadChecklistAll" /><asp:Parameter Name="ChecklistGroupNo" DefaultValue="0" /></SelectParameters>
+          </asp:PhoenixSqlDataSource>
+        </ItemTemplate>
         <EditItemTemplate>
           <asp:Label ID="lbl_Checklist_Hidden" runat="server" Text='<%# Eval("ChecklistNo") %>' Visible="false" />
           <asp:DropDownList ID="ddl_Checklist_ddv" runat="server" DataSourceID="sql_ddl_Checklist_ddv" DataTextField="LookupTitle" DataValueField="LookupNo" AutoPostBack="true" OnSelectedIndexChanged="ddl_Checklist_ddv_SelectedIndexChanged" />
@@ -63,7 +74,7 @@
       </asp:TemplateField>
       <asp:BoundField DataField="ChecklistTemplateName" HeaderText="Template Name" />
       <asp:TemplateField HeaderText="Status">
-        <ItemTemplate><%# Convert.ToString(Eval("CurrentStatus")) == "1" ? "Active" : "Inactive" %></ItemTemplate>
+        <ItemTemplate><asp:RadioButtonList Enabled="false" ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></ItemTemplate>
         <EditItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></EditItemTemplate>
         <InsertItemTemplate><asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("CurrentStatus") %>'><asp:ListItem Value="1">Active</asp:ListItem><asp:ListItem Value="0">Inactive</asp:ListItem></asp:RadioButtonList></InsertItemTemplate>
       </asp:TemplateField>

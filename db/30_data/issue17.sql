@@ -36,10 +36,12 @@ INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title, QuickTipNo, Sor
   (17001, 17001, 'Claim Payment', 3, 1);
 INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title, SourceDocumentNo, QuickTip, SortOrder) VALUES
   (17001, 17001, 'Member Eligibility', 17001, 'Check the member was covered on the date of service.', 1),
-  (17002, 17001, 'Pricing', 0, NULL, 2);
+  (17002, 17001, 'Pricing', 0, NULL, 2),
+  (17003, 17001, 'Payment Accuracy', 0, NULL, 5);
 INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title, SourceDocumentNo, QuickTip, SortOrder) VALUES
   (17001, 17001, 'Member ID verified', 17001, 'Compare the ID card with the claim.', 1),
-  (17002, 17002, 'Fee schedule applied', 0, NULL, 1);
+  (17002, 17002, 'Fee schedule applied', 0, NULL, 1),
+  (17003, 17003, 'Paid amount correct', 0, NULL, 1);
 INSERT INTO p11_ChecklistTemplate (ChecklistTemplateNo, ChecklistNo, ChecklistTemplateName, CreatedBy) VALUES
   (17001, 17001, 'Eligibility only', 1);
 INSERT INTO p11_ChecklistTemplateSection (ChecklistTemplateNo, SectionNo, UserNo) VALUES (17001, 17001, 1);
