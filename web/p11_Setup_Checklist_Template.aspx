@@ -28,19 +28,19 @@
       <asp:TemplateField HeaderText="Sample Group">
         <ItemTemplate>
           <asp:TextBox Enabled="false" ID="txt_ChecklistGroup" runat="server" Text='<%# Bind("ChecklistGroupNo") %>' style="display:none" />
-          <asp:p11_DropDown Enabled="false" ID="ddl_SampleGroup_ddv" runat="server" DataTable="sam_System_CodeList" CategoryValue="Sample Group" ExtraCondition="and Deleted = 0 order by SortOrder"
+          <asp:p11_DropDown Enabled="false" ID="ddl_SampleGroup_ddv" runat="server" DataTable="p11_Codelist" CategoryValue="Sample Group" ExtraCondition="and Deleted = 0 and CurrentStatus = 1 order by SortOrder"
               DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>'
               OnDataBound="ddl_SampleGroup_ddv_DataBound" OnSelectedIndexChanged="ddl_SampleGroup_ddv_SelectedIndexChanged" />
         </ItemTemplate>
         <EditItemTemplate>
           <asp:TextBox ID="txt_ChecklistGroup" runat="server" Text='<%# Bind("ChecklistGroupNo") %>' style="display:none" />
-          <asp:p11_DropDown ID="ddl_SampleGroup_ddv" runat="server" DataTable="sam_System_CodeList" CategoryValue="Sample Group" ExtraCondition="and Deleted = 0 order by SortOrder"
+          <asp:p11_DropDown ID="ddl_SampleGroup_ddv" runat="server" DataTable="p11_Codelist" CategoryValue="Sample Group" ExtraCondition="and Deleted = 0 and CurrentStatus = 1 order by SortOrder"
               DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' AutoPostBack="true"
               OnDataBound="ddl_SampleGroup_ddv_DataBound" OnSelectedIndexChanged="ddl_SampleGroup_ddv_SelectedIndexChanged" />
         </EditItemTemplate>
         <InsertItemTemplate>
           <asp:TextBox ID="txt_ChecklistGroup" runat="server" style="display:none" />
-          <asp:p11_DropDown ID="ddl_SampleGroup_ddv" runat="server" DataTable="sam_System_CodeList" CategoryValue="Sample Group" ExtraCondition="and Deleted = 0 order by SortOrder"
+          <asp:p11_DropDown ID="ddl_SampleGroup_ddv" runat="server" DataTable="p11_Codelist" CategoryValue="Sample Group" ExtraCondition="and Deleted = 0 and CurrentStatus = 1 order by SortOrder"
               DataTextField="LookupTitle" DataValueField="LookupNo" AutoPostBack="true"
               OnDataBound="ddl_SampleGroup_ddv_DataBound" OnSelectedIndexChanged="ddl_SampleGroup_ddv_SelectedIndexChanged" />
         </InsertItemTemplate>

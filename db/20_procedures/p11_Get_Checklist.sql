@@ -12,7 +12,7 @@ BEGIN
   IF `Option` = 'Select' THEN
     IF Target IN ('ItemChecklistGroup', 'ChecklistGroup') THEN
       SELECT g.ChecklistGroupNo, g.SampleGroupNo, s.LookupTitle AS SampleGroup, g.ChecklistGroupTitle, CAST(g.CurrentStatus AS SIGNED) AS CurrentStatus
-        FROM p11_ChecklistGroup g LEFT JOIN sam_System_CodeList s ON s.LookUpNo = g.SampleGroupNo
+        FROM p11_ChecklistGroup g LEFT JOIN p11_Codelist s ON s.LookupCategory = 'Sample Group' AND s.LookupNo = g.SampleGroupNo
        WHERE (Target = 'ChecklistGroup' AND g.ChecklistGroupNo = ChecklistGroupNo)
           OR (Target = 'ItemChecklistGroup' AND g.SampleGroupNo = SampleGroupNo
               AND (IFNULL(CurrentStatus, '') = '' OR g.CurrentStatus = CurrentStatus))

@@ -1,33 +1,87 @@
 USE smart;
 DELIMITER //
 
--- Lists for drop-downs (LookupNo, LookupTitle). Options: LookupWithSelect (a "-- Select --" row
--- 0, then the active rows of LookupCategory); Lookup (the active rows of LookupCategory);
--- ChecklistGroup (a select row 0, then the active checklist groups of SampleGroupNo); PreSelect
--- (the rows of Category with Status Option1; Option2, the preselect choice, does not narrow them).
-CREATE PROCEDURE p11_List_LookupCode(IN `Option` VARCHAR(50), IN LookupCategory VARCHAR(100),
-  IN CurrentStatus VARCHAR(10), IN SampleGroupNo INT, IN Category VARCHAR(100), IN Option1 VARCHAR(10),
-  IN Option2 VARCHAR(10))
+-- p11 lists for dropdowns (LookupTitle, LookupNo). Options:
+--   LookupWithSelect (LookupCategory): "-- Select --" (0), then the category's active titles.
+--   Sample (SampleGroupNo, FunctionTypeNo): "-- Select --" (0), then the active samples (0 = any).
+--   SampleListBox (SampleGroupNo, FunctionTypeNo): the same samples without the select row.
+--   SampleByGatekeeper (+ UserNo): those of the samples in the gate keeper's SampleList.
+--   LookupWithNone (LookupCategory): "-- None --" (0), then the category's active titles.
+--   TeamListByRole (SampleGroupNo, SampleNo, RoleTypeNo, UserNo): "-- Select Team --" (0), then the sample's teams.
+--   SiteByLocationWithSelect (LocationNo): "-- Select --" (0), then the "Site" rows of the location (Option1).
+--   SampleByRole (+ UserNo, Role): those of the samples with a team the user is an active member
+--     of in that role (RoleType title or value).
+--   Lookup (LookupCategory): the category's active titles.
+--   ChecklistGroup (SampleGroupNo): "-- Select Checklist Group --" (0), then the active checklist groups.
+--   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
+--     preselect choice, does not narrow them.
+CREATE PROCEDURE p11_List_LookupCode(
+  IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
+  IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
+  IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
+  IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20))
 BEGIN
-  IF `Option` = 'LookupWithSelect' THEN
-    SELECT 0 AS LookupNo, '-- Select --' AS LookupTitle, -1 AS SortOrder
+  DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
+  DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
+  DECLARE vUser INT DEFAULT IFNULL(NULLIF(UserNo, ''), 0);
+
+  IF `Option` IN ('LookupWithSelect', 'LookupWithNone') THEN
+    SELECT IF(`Option` = 'LookupWithNone', '-- None --', '-- Select --') AS LookupTitle, 0 AS LookupNo
     UNION ALL
-    SELECT c.LookUpNo, c.LookupTitle, c.SortOrder FROM sam_System_CodeList c
-     WHERE c.LookUpCategory = LookupCategory AND c.Deleted = 0 AND c.Status = 1
-    ORDER BY SortOrder, LookupTitle;
-  ELSEIF `Option` = 'Lookup' THEN
-    SELECT c.LookUpNo AS LookupNo, c.LookupTitle FROM sam_System_CodeList c
-     WHERE c.LookUpCategory = LookupCategory AND c.Deleted = 0 AND c.Status = 1
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('Lookup', 'PreSelect') THEN
+    SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+     WHERE c.LookupCategory = IF(`Option` = 'PreSelect', Category, LookupCategory) AND c.Deleted = 0
+       AND c.CurrentStatus = IF(`Option` = 'PreSelect', IFNULL(NULLIF(Option1, ''), 1), 1)
      ORDER BY c.SortOrder, c.LookupTitle;
+
   ELSEIF `Option` = 'ChecklistGroup' THEN
-    SELECT 0 AS LookupNo, '-- Select Checklist Group --' AS LookupTitle
+    SELECT '-- Select Checklist Group --' AS LookupTitle, 0 AS LookupNo
     UNION ALL
-    SELECT * FROM (SELECT g.ChecklistGroupNo, g.ChecklistGroupTitle FROM p11_ChecklistGroup g
-     WHERE g.SampleGroupNo = SampleGroupNo AND g.CurrentStatus = 1 ORDER BY g.ChecklistGroupTitle LIMIT 100000) x;
-  ELSEIF `Option` = 'PreSelect' THEN
-    SELECT c.LookUpNo AS LookupNo, c.LookupTitle FROM sam_System_CodeList c
-     WHERE c.LookUpCategory = Category AND c.Deleted = 0 AND c.Status = IFNULL(Option1, 1)
-     ORDER BY c.SortOrder, c.LookupTitle;
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT g.ChecklistGroupTitle AS LookupTitle, g.ChecklistGroupNo AS LookupNo FROM p11_ChecklistGroup g
+      WHERE g.SampleGroupNo = vGroup AND g.CurrentStatus = 1
+      ORDER BY g.ChecklistGroupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` = 'TeamListByRole' THEN
+    SELECT '-- Select Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+      JOIN p11_Sample s ON s.SampleNo = t.SampleNo
+      WHERE t.Deleted = 0 AND t.CurrentStatus = 1 AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
+        AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
+      ORDER BY t.TeamName LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SiteByLocationWithSelect' THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = 'Site' AND c.Option1 = LocationNo AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('Sample', 'SampleListBox', 'SampleByGatekeeper', 'SampleByRole') THEN
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo, 0 AS Seq
+      FROM DUAL WHERE `Option` <> 'SampleListBox'
+      UNION ALL
+      SELECT s.SampleTitle, s.SampleNo, 1 FROM p11_Sample s
+      WHERE s.CurrentStatus = 1 AND s.Deleted = 0
+        AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
+        AND (vFunction = 0 OR s.FunctionTypeNo = vFunction)
+        AND (`Option` <> 'SampleByGatekeeper' OR EXISTS (SELECT 1 FROM p11_GateKeeper g
+              WHERE g.UserNo = vUser AND FIND_IN_SET(s.SampleNo, REPLACE(g.SampleList, ' ', '')) > 0))
+        AND (`Option` <> 'SampleByRole' OR EXISTS (SELECT 1 FROM p11_Team t
+              JOIN p11_TeamMember m ON m.TeamNo = t.TeamNo
+              JOIN p11_Codelist r ON r.LookupCategory = 'RoleType' AND r.LookupNo = m.RoleTypeNo
+              WHERE t.SampleNo = s.SampleNo AND t.Deleted = 0 AND m.UserNo = vUser
+                AND m.CurrentStatus = 1 AND m.Deleted = 0 AND (r.LookupTitle = `Role` OR r.LookupValue = `Role`)))
+    ) x ORDER BY x.Seq, x.LookupTitle;
   END IF;
 END //
 

@@ -29,7 +29,7 @@ BEGIN
            c.ChecklistGroupNo, g.ChecklistGroupTitle, g.SampleGroupNo, s.LookupTitle AS SampleGroup, CAST(t.CurrentStatus AS SIGNED) AS CurrentStatus
       FROM p11_ChecklistTemplate t JOIN p11_Checklist c ON c.ChecklistNo = t.ChecklistNo
       JOIN p11_ChecklistGroup g ON g.ChecklistGroupNo = c.ChecklistGroupNo
-      LEFT JOIN sam_System_CodeList s ON s.LookUpNo = g.SampleGroupNo
+      LEFT JOIN p11_Codelist s ON s.LookupCategory = 'Sample Group' AND s.LookupNo = g.SampleGroupNo
      WHERE t.ChecklistTemplateNo = ChecklistTemplateNo;
   ELSEIF `Option` = 'Insert' THEN
     INSERT INTO p11_ChecklistTemplate (ChecklistNo, ChecklistTemplateName, CurrentStatus, CreatedBy)

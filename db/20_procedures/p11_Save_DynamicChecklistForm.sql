@@ -12,7 +12,7 @@ BEGIN
   ELSEIF `Option` = 'Select' THEN
     SELECT f.DynamicChecklistFormNo, f.DynamicChecklistFormTitle, f.SampleGroupNo, s.LookupTitle AS SampleGroup,
            CAST(f.CurrentStatus AS SIGNED) AS CurrentStatus, CAST(f.Deleted AS SIGNED) AS Deleted
-      FROM p11_DynamicChecklistForm f LEFT JOIN sam_System_CodeList s ON s.LookUpNo = f.SampleGroupNo
+      FROM p11_DynamicChecklistForm f LEFT JOIN p11_Codelist s ON s.LookupCategory = 'Sample Group' AND s.LookupNo = f.SampleGroupNo
      WHERE (IFNULL(SampleGroupNo, 0) = 0 OR f.SampleGroupNo = SampleGroupNo)
        AND (IFNULL(CurrentStatus, '') = '' OR f.CurrentStatus = CurrentStatus)
        AND f.Deleted = (IFNULL(Deleted, '') IN ('True', '1'))
@@ -20,7 +20,7 @@ BEGIN
   ELSEIF `Option` = 'ReadForm' THEN
     SELECT f.DynamicChecklistFormNo, f.DynamicChecklistFormTitle, f.SampleGroupNo, s.LookupTitle AS SampleGroup,
            CAST(f.CurrentStatus AS SIGNED) AS CurrentStatus, CAST(f.Deleted AS SIGNED) AS Deleted
-      FROM p11_DynamicChecklistForm f LEFT JOIN sam_System_CodeList s ON s.LookUpNo = f.SampleGroupNo
+      FROM p11_DynamicChecklistForm f LEFT JOIN p11_Codelist s ON s.LookupCategory = 'Sample Group' AND s.LookupNo = f.SampleGroupNo
      WHERE f.DynamicChecklistFormNo = DynamicChecklistFormNo;
   ELSEIF `Option` = 'Insert' THEN
     INSERT INTO p11_DynamicChecklistForm (DynamicChecklistFormTitle, SampleGroupNo, CurrentStatus)

@@ -1,7 +1,7 @@
 -- Issue 17: checklist setup, checklist forms, templates, source documents and quick tips.
 USE smart;
 
-INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrder) VALUES
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
   (17001, 'Sample Group', 'Claims QA', 1),
   (17002, 'Sample Group', 'Enrollment QA', 2),
   (17101, 'Dynamic Checklist Field', 'Primary Checklist Label', 1),
