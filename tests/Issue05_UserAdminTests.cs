@@ -94,7 +94,7 @@ namespace Phoenix.Tests
         {
             User(5104, "Zed Sortlast", "t5sortb", 4, 0);
             User(5105, "Abe Sortfirst", "t5sortz", 4, 0);
-            Db.Scalar("insert into sam_BuddyGroup (TeamNo, TeamName, OfficeNo) values (5104, 'T5 Sort Team', 5001); insert into sam_BuddyGroupMember values (5104, 5104)");
+            Db.Scalar("insert into sam_BuddyGroup (TeamNo, TeamTitle, OfficeNo) values (5104, 'T5 Sort Team', 5001); insert into sam_BuddyGroupMember (TeamNo, UserNo) values (5104, 5104)");
             var b = Search("Sort");
             Assert.Contains("No user found.", b.Html);
             b = Search("Sort", active: false);
@@ -175,7 +175,7 @@ namespace Phoenix.Tests
         public void ACallRecordIsFoundEditedAndLookedUpWithItsSupervisor()
         {
             Db.Scalar("insert into sam_User (UserNo, UserName, NTID, UserTypeNo) values (5140, 'Cal Advocate', 't5cal', 4), (5141, 'Cora Supervisor', 't5cora', 3);" +
-                      "insert into sys_SupervisorGroup values (5140, 5001, 5002, 5141, 1); insert into sys_SupervisorGroupMember (SGNo, AdvocateNo) values (5140, 5140);" +
+                      "insert into sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, DirectorNo) values (5140, 5141, 5002, 5001); insert into sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, EffectiveDate) values (5140, 5140, curdate());" +
                       "insert into sam_CallRecord (CallRecordNo, UniqueCallNo, AdvocateNo, CallDate, CallerName) values (5140, 'UC-T5140', 5140, '2026-10-01 08:00', 'Carl Caller')");
             var b = Open("callrecordsetup.aspx", "Call Record Setup");
             b.Click("btn_Search", new Dictionary<string, string> { ["txt_SearchText"] = "UC-T5140" });
@@ -206,7 +206,7 @@ namespace Phoenix.Tests
         public void AnExternalAdvocateIsAssignedToASupervisorGroup()
         {
             Db.Scalar("insert into sam_User (UserNo, UserName, NTID, UserTypeNo) values (5150, 'Dirk Extdirector', 't5dirk', 6), (5151, 'Mona Extmanager', 't5mona', 5), (5152, 'Suki Extsupervisor', 't5suki', 3), (5153, 'Axel Extadvocate', 't5axel', 4);" +
-                      "insert into sys_SupervisorGroup values (5150, 5150, 5151, 5152, 2)");
+                      "insert into sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, DirectorNo) values (5150, 5152, 5151, 5150)");
             var b = Open();
             b.PostBack("rbt_ActiveGroup", "", new Dictionary<string, string> { ["rbt_ActiveGroup"] = "2" });
             b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "Extadvocate" });
@@ -219,14 +219,14 @@ namespace Phoenix.Tests
             b.PostBack("lbx_Supervisor", "", new Dictionary<string, string> { ["lbx_Supervisor"] = "5152" });
             b.Click("btn_Save");
             Assert.Equal("Succefully assigned.", b.Text("lbl_Message"));
-            Assert.Equal("5150", Db.Scalar("select SGNo from sys_SupervisorGroupMember where AdvocateNo = 5153"));
+            Assert.Equal("5150", Db.Scalar("select SupervisorGroupNo from sam_SupervisorGroupAdvocate where AdvocateNo = 5153 and EndDate is null"));
         }
 
         [Fact]
         public void PickingAnInternalAdvocateShowsTheirGroupWithoutSave()
         {
             Db.Scalar("insert into sam_User (UserNo, UserName, NTID, UserTypeNo) values (5160, 'Ivy Intsupervisor', 't5ivy', 3), (5161, 'Ian Intadvocate', 't5ian', 4);" +
-                      "insert into sys_SupervisorGroup values (5160, 5001, 5002, 5160, 1); insert into sys_SupervisorGroupMember (SGNo, AdvocateNo) values (5160, 5161)");
+                      "insert into sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, DirectorNo) values (5160, 5160, 5002, 5001); insert into sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, EffectiveDate) values (5160, 5161, curdate())");
             var b = Open();
             b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "Intadvocate" });
             Assert.Contains("1 Advocate", b.Text("dgv_Primary"));

@@ -21,11 +21,13 @@
                     SelectCommandType="StoredProcedure" SelectCommand="[smart].sam5_System_CodeList">
                     <SelectParameters><asp:Parameter Name="LookupCategory" DefaultValue="Application" /></SelectParameters>
                 </asp:PhoenixSqlDataSource>
-                <asp:DropDownList ID="cldd_Application" runat="server" DataSourceID="sql_cldd_Application" DataTextField="LookupTitle" DataValueField="LookupNo" /></td>
+                <asp:DropDownList ID="cldd_Application" runat="server" DataSourceID="sql_cldd_Application" DataTextField="LookupTitle" DataValueField="LookupValue" /></td>
         </tr>
         <tr>
             <td><asp:Label ID="lbl_Office" runat="server" Text="Office:" AssociatedControlID="cldd_Office" /></td>
-            <td><asp:DropDownList ID="cldd_Office" runat="server" AutoPostBack="true" OnSelectedIndexChanged="cldd_Office_OnSelectedIndexChanged" /></td>
+            <td><asp:DropDownList ID="cldd_Office" runat="server" AutoPostBack="true" AppendDataBoundItems="true" OnSelectedIndexChanged="cldd_Office_OnSelectedIndexChanged">
+                    <asp:ListItem Value="0" Text="-- All --" />
+                </asp:DropDownList></td>
             <td><asp:Label ID="lbl_Team" runat="server" Text="Team:" AssociatedControlID="ddd_TeamList" /></td>
             <td><asp:DropDownList ID="ddd_TeamList" runat="server" /></td>
         </tr>
@@ -35,7 +37,9 @@
                     SelectCommandType="StoredProcedure" SelectCommand="[smart].sam5_System_CodeList">
                     <SelectParameters><asp:Parameter Name="LookupCategory" DefaultValue="JobType" /></SelectParameters>
                 </asp:PhoenixSqlDataSource>
-                <asp:DropDownList ID="cldd_JobType" runat="server" DataSourceID="sql_cldd_JobType" DataTextField="LookupTitle" DataValueField="LookupNo" /></td>
+                <asp:DropDownList ID="cldd_JobType" runat="server" DataSourceID="sql_cldd_JobType" DataTextField="LookupTitle" DataValueField="LookupValue" AppendDataBoundItems="true">
+                    <asp:ListItem Value="0" Text="-- All --" />
+                </asp:DropDownList></td>
             <td><asp:CheckBox ID="cb_Status" runat="server" Text="Active" Checked="true" /></td>
             <td><asp:Button ID="bt_Search" runat="server" Text="Search" OnClick="bt_Search_Click" CausesValidation="false" /></td>
         </tr>
@@ -183,16 +187,20 @@
             <asp:TemplateField HeaderText="Job Type">
                 <ItemTemplate><asp:Label ID="lbl_JobType" runat="server" Text='<%# Eval("JobType") %>' /></ItemTemplate>
                 <EditItemTemplate><asp:DropDownList ID="ddl_UserTypeNo" runat="server" DataSourceID="sql_cldd_JobType" DataTextField="LookupTitle"
-                        DataValueField="LookupNo" SelectedValue='<%# Bind("UserTypeNo") %>' /></EditItemTemplate>
+                        DataValueField="LookupValue" AppendDataBoundItems="true" SelectedValue='<%# Bind("UserTypeNo") %>'>
+                        <asp:ListItem Value="0" Text="(none)" /></asp:DropDownList></EditItemTemplate>
                 <InsertItemTemplate><asp:DropDownList ID="ddl_UserTypeNo" runat="server" DataSourceID="sql_cldd_JobType" DataTextField="LookupTitle"
-                        DataValueField="LookupNo" SelectedValue='<%# Bind("UserTypeNo") %>' /></InsertItemTemplate>
+                        DataValueField="LookupValue" AppendDataBoundItems="true" SelectedValue='<%# Bind("UserTypeNo") %>'>
+                        <asp:ListItem Value="0" Text="(none)" /></asp:DropDownList></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Office">
                 <ItemTemplate><asp:Label ID="lbl_Office" runat="server" Text='<%# Eval("Office") %>' /></ItemTemplate>
                 <EditItemTemplate><asp:DropDownList ID="ddl_OfficeNo" runat="server" DataSourceID="sql_dv_Office" DataTextField="LookupTitle"
-                        DataValueField="LookupNo" SelectedValue='<%# Bind("OfficeNo") %>' /></EditItemTemplate>
+                        DataValueField="LookupNo" AppendDataBoundItems="true" SelectedValue='<%# Bind("OfficeNo") %>'>
+                        <asp:ListItem Value="0" Text="(none)" /></asp:DropDownList></EditItemTemplate>
                 <InsertItemTemplate><asp:DropDownList ID="ddl_OfficeNo" runat="server" DataSourceID="sql_dv_Office" DataTextField="LookupTitle"
-                        DataValueField="LookupNo" SelectedValue='<%# Bind("OfficeNo") %>' /></InsertItemTemplate>
+                        DataValueField="LookupNo" AppendDataBoundItems="true" SelectedValue='<%# Bind("OfficeNo") %>'>
+                        <asp:ListItem Value="0" Text="(none)" /></asp:DropDownList></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Team">
                 <ItemTemplate><asp:Label ID="lbl_Team" runat="server" Text='<%# Eval("Team") %>' /></ItemTemplate>
@@ -309,7 +317,6 @@
         <Columns>
             <asp:BoundField DataField="Team" HeaderText="Team" />
             <asp:BoundField DataField="Office" HeaderText="Office" />
-            <asp:BoundField DataField="Supervisor" HeaderText="Supervisor" />
             <asp:BoundField DataField="Status" HeaderText="Status" />
         </Columns>
     </asp:GridView>
@@ -320,7 +327,7 @@
         <SelectParameters><asp:Parameter Name="LookupCategory" DefaultValue="Application" /></SelectParameters>
     </asp:PhoenixSqlDataSource>
     Application: <asp:DropDownList ID="ddl_Application_Assigned" runat="server" DataSourceID="sql_ddl_Application_Assigned" DataTextField="LookupTitle"
-        DataValueField="LookupNo" AutoPostBack="true" OnSelectedIndexChanged="ddl_Application_Assigned_SelectedIndexChanged"
+        DataValueField="LookupValue" AutoPostBack="true" OnSelectedIndexChanged="ddl_Application_Assigned_SelectedIndexChanged"
         OnDataBound="ddl_Application_Assigned_DataBound" />
     <asp:PhoenixSqlDataSource ID="sql_cldd_MenuGroup_Assigned" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>"
         SelectCommandType="StoredProcedure" SelectCommand="[smart].sam7_User_Transaction">

@@ -1,11 +1,14 @@
 USE smart;
 
--- A sample's buddy groups (teams of advocates), in an office under a supervisor.
+-- Buddy groups (QA teams) of auditors.
 CREATE TABLE sam_BuddyGroup (
   TeamNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  TeamName VARCHAR(100) NOT NULL,
-  SampleNo INT NOT NULL DEFAULT 0,
-  Status TINYINT(1) NOT NULL DEFAULT 1,
+  TeamTitle VARCHAR(150) NOT NULL,
+  TeamTypeNo INT NOT NULL DEFAULT 3,
   OfficeNo INT NOT NULL DEFAULT 0,
-  SupervisorNo INT NULL
+  SampleGroupNo INT NOT NULL DEFAULT 0,
+  Description VARCHAR(500) NULL,
+  Status TINYINT(1) NOT NULL DEFAULT 1,
+  AdminNo INT NULL,
+  DateCreated DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );

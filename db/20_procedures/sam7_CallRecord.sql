@@ -31,11 +31,12 @@ BEGIN
            s.UserName AS Supervisor, c.Notes
       FROM sam_CallRecord c
       LEFT JOIN sam_User a ON a.UserNo = c.AdvocateNo
-      LEFT JOIN sys_SupervisorGroupMember gm ON gm.AdvocateNo = c.AdvocateNo
-      LEFT JOIN sys_SupervisorGroup g ON g.SGNo = gm.SGNo AND g.ActiveGroup = 1
+      LEFT JOIN sam_SupervisorGroupAdvocate ga ON ga.AdvocateNo = c.AdvocateNo AND ga.EffectiveDate <= CURDATE()
+                AND (ga.EndDate IS NULL OR ga.EndDate > CURDATE())
+      LEFT JOIN sam_SupervisorGroup g ON g.SupervisorGroupNo = ga.SupervisorGroupNo
       LEFT JOIN sam_User s ON s.UserNo = g.SupervisorNo
      WHERE c.UniqueCallNo = TRIM(UniqueCallNo)
-     ORDER BY g.SGNo IS NULL
+     ORDER BY g.SupervisorGroupNo IS NULL
      LIMIT 1;
   END IF;
 END //

@@ -26,7 +26,7 @@ BEGIN
        AND (CurrentStatus IS NULL OR u.CurrentStatus = CurrentStatus);
     SET ReturnMessage = IF(n > 1000, '1000', CAST(n AS CHAR));
     SELECT u.UserNo, u.UserName, u.NTID, u.EmployeeID, u.Email, u.UserTypeNo, jt.LookupTitle AS JobType,
-           u.TeamNo, t.TeamName AS Team, u.OfficeNo, o.LookupTitle AS Office, u.CurrentStatus
+           u.TeamNo, t.TeamTitle AS Team, u.OfficeNo, o.LookupTitle AS Office, u.CurrentStatus
       FROM sam_User u
       LEFT JOIN sam_System_CodeList jt ON jt.LookUpCategory = 'JobType' AND jt.LookupValue = CAST(u.UserTypeNo AS CHAR)
       LEFT JOIN sam_System_CodeList o ON o.LookUpCategory = 'Office' AND o.LookUpNo = u.OfficeNo
@@ -40,7 +40,7 @@ BEGIN
      LIMIT 1000;
   ELSEIF `Option` IN ('2', 'D') THEN
     SELECT u.UserNo, u.UserName, u.NTID, u.EmployeeID, u.Email, u.UserTypeNo, jt.LookupTitle AS JobType,
-           u.TeamNo, t.TeamName AS Team, u.OfficeNo, o.LookupTitle AS Office, u.CurrentStatus,
+           u.TeamNo, t.TeamTitle AS Team, u.OfficeNo, o.LookupTitle AS Office, u.CurrentStatus,
            u.LocationNo, u.VendorNo, u.VendorSiteNo
       FROM sam_User u
       LEFT JOIN sam_System_CodeList jt ON jt.LookUpCategory = 'JobType' AND jt.LookupValue = CAST(u.UserTypeNo AS CHAR)

@@ -1,64 +1,62 @@
 USE smart;
 DELIMITER //
 
--- Director -> manager -> supervisor groups and their advocates (ExternalUserEntry). Lists give
--- LookupNo/LookupTitle. Options: D directors of an ActiveGroup ('-- Select --' 0 first); M managers of a director; S supervisors
--- of a director and manager; SGNo the group of a director, manager and supervisor (scalar); A the
--- advocates of a group (SupervisorGroupNo) or, without one, every advocate matching Search; F advocates
--- matching Search; G a group's director, manager and supervisor; SV assign an advocate to a group
--- (created as an ActiveGroup 2 group when it does not exist), leaving other groups of that ActiveGroup.
-CREATE PROCEDURE sys_UserList_All(IN `Option` VARCHAR(10), IN ActiveGroup INT, IN DirectorNo INT, IN ManagerNo INT,
-  IN SupervisorNo INT, IN SupervisorGroupNo INT, IN AdvocateNo INT, IN Search VARCHAR(100))
+-- Directors, managers, supervisors and advocates of the supervisor groups. Options: D directors,
+-- M managers of a director, S supervisors of a director and manager (as LookupNo/LookupTitle);
+-- SGNo the group of a supervisor, manager and director; A a group's current advocates and F
+-- advocates found by name (filtered by Search), each with its current group (SGNo; A without
+-- SupervisorGroupNo lists every active user found); G a group's director, manager and supervisor;
+-- SV assign an advocate to a group from today.
+-- ActiveGroup 1 lists active groups, 0 inactive ones (ExternalUserEntry's 2, external users, the active ones).
+CREATE PROCEDURE sys_UserList_All(IN `Option` VARCHAR(10), IN ActiveGroup VARCHAR(10), IN DirectorNo VARCHAR(20),
+  IN ManagerNo VARCHAR(20), IN SupervisorNo VARCHAR(20), IN AdvocateNo VARCHAR(20), IN SupervisorGroupNo VARCHAR(20),
+  IN Search VARCHAR(100))
 BEGIN
-  DECLARE sg INT;
-  DECLARE ag INT;
+  DECLARE vActive INT DEFAULT IF(IFNULL(ActiveGroup, '1') = '0', 0, 1);
+  DECLARE vSearch VARCHAR(100) DEFAULT CONCAT('%', TRIM(IFNULL(Search, '')), '%');
+  DECLARE vGroup INT;
   IF `Option` = 'D' THEN
-    SELECT 0 AS LookupNo, '-- Select --' AS LookupTitle, '' AS s
+    SELECT 0 AS LookupNo, '-- Select director --' AS LookupTitle, 0 AS s
     UNION
-    SELECT DISTINCT u.UserNo, u.UserName, u.UserName
-      FROM sys_SupervisorGroup g JOIN sam_User u ON u.UserNo = g.DirectorNo
-     WHERE g.ActiveGroup = ActiveGroup ORDER BY s;
+    SELECT DISTINCT u.UserNo, u.UserName, 1 FROM sam_SupervisorGroup g JOIN sam_User u ON u.UserNo = g.DirectorNo
+     WHERE g.Status = vActive AND g.EffectiveDate <= CURDATE()
+    ORDER BY s, LookupTitle;
   ELSEIF `Option` = 'M' THEN
     SELECT DISTINCT u.UserNo AS LookupNo, u.UserName AS LookupTitle
-      FROM sys_SupervisorGroup g JOIN sam_User u ON u.UserNo = g.ManagerNo
-     WHERE g.ActiveGroup = ActiveGroup AND g.DirectorNo = DirectorNo ORDER BY u.UserName;
+      FROM sam_SupervisorGroup g JOIN sam_User u ON u.UserNo = g.ManagerNo
+     WHERE g.Status = vActive AND g.EffectiveDate <= CURDATE() AND g.DirectorNo = DirectorNo
+     ORDER BY u.UserName;
   ELSEIF `Option` = 'S' THEN
     SELECT DISTINCT u.UserNo AS LookupNo, u.UserName AS LookupTitle
-      FROM sys_SupervisorGroup g JOIN sam_User u ON u.UserNo = g.SupervisorNo
-     WHERE g.ActiveGroup = ActiveGroup AND g.DirectorNo = DirectorNo AND g.ManagerNo = ManagerNo ORDER BY u.UserName;
+      FROM sam_SupervisorGroup g JOIN sam_User u ON u.UserNo = g.SupervisorNo
+     WHERE g.Status = vActive AND g.EffectiveDate <= CURDATE() AND g.DirectorNo = DirectorNo AND g.ManagerNo = ManagerNo
+     ORDER BY u.UserName;
   ELSEIF `Option` = 'SGNo' THEN
-    SELECT g.SGNo FROM sys_SupervisorGroup g
-     WHERE g.ActiveGroup = ActiveGroup AND g.DirectorNo = DirectorNo AND g.ManagerNo = ManagerNo
-       AND g.SupervisorNo = SupervisorNo
-     LIMIT 1;
-  ELSEIF `Option` IN ('A', 'F') THEN
-    SELECT a.UserNo, IFNULL(g.SGNo, 0) AS SGNo, a.UserName AS Advocate, a.NTID, s.UserName AS Supervisor
-      FROM sam_User a
-      LEFT JOIN (sys_SupervisorGroupMember m JOIN sys_SupervisorGroup g ON g.SGNo = m.SGNo AND g.ActiveGroup = ActiveGroup)
-             ON m.AdvocateNo = a.UserNo
+    SELECT MAX(g.SupervisorGroupNo) AS SupervisorGroupNo FROM sam_SupervisorGroup g
+     WHERE g.Status = vActive AND g.EffectiveDate <= CURDATE()
+       AND g.SupervisorNo = SupervisorNo AND g.ManagerNo = ManagerNo AND g.DirectorNo = DirectorNo;
+  ELSEIF `Option` = 'A' OR `Option` = 'F' THEN
+    SELECT u.UserNo, u.UserName AS Advocate, u.NTID, s.UserName AS Supervisor, IFNULL(a.SupervisorGroupNo, 0) AS SGNo
+      FROM sam_User u
+      LEFT JOIN sam_SupervisorGroupAdvocate a ON a.AdvocateNo = u.UserNo AND a.EffectiveDate <= CURDATE()
+                AND (a.EndDate IS NULL OR a.EndDate > CURDATE())
+      LEFT JOIN sam_SupervisorGroup g ON g.SupervisorGroupNo = a.SupervisorGroupNo
       LEFT JOIN sam_User s ON s.UserNo = g.SupervisorNo
-     WHERE a.CurrentStatus = 1
-       AND (SupervisorGroupNo IS NULL OR g.SGNo = SupervisorGroupNo)
-       AND (ActiveGroup = 2 OR g.SGNo IS NOT NULL)
-       AND (IFNULL(TRIM(Search), '') = '' OR a.UserName LIKE CONCAT('%', TRIM(Search), '%')
-            OR a.NTID LIKE CONCAT('%', TRIM(Search), '%'))
-       AND (a.UserTypeNo = 4 OR EXISTS (SELECT 1 FROM sam_UserRole r WHERE r.UserNo = a.UserNo AND r.UserTypeNo = 4 AND r.ApplicationNo = 1))
-     ORDER BY a.UserName;
+     WHERE (u.UserName LIKE vSearch OR u.NTID LIKE vSearch)
+       AND IF(`Option` = 'A', IF(SupervisorGroupNo IS NULL, u.CurrentStatus = 1, a.SupervisorGroupNo = SupervisorGroupNo),
+              u.CurrentStatus = 1 AND TRIM(IFNULL(Search, '')) <> '')
+     ORDER BY u.UserName;
   ELSEIF `Option` = 'G' THEN
-    SELECT g.DirectorNo, g.ManagerNo, g.SupervisorNo FROM sys_SupervisorGroup g
-     WHERE g.SGNo = SupervisorGroupNo AND g.ActiveGroup = ActiveGroup;
+    SELECT g.DirectorNo, g.ManagerNo, g.SupervisorNo FROM sam_SupervisorGroup g WHERE g.SupervisorGroupNo = SupervisorGroupNo;
   ELSEIF `Option` = 'SV' THEN
-    SELECT g.SGNo, g.ActiveGroup INTO sg, ag FROM sys_SupervisorGroup g
-     WHERE g.DirectorNo = DirectorNo AND g.ManagerNo = ManagerNo AND g.SupervisorNo = SupervisorNo
-     ORDER BY g.ActiveGroup DESC LIMIT 1;
-    IF sg IS NULL THEN
-      INSERT INTO sys_SupervisorGroup (DirectorNo, ManagerNo, SupervisorNo, ActiveGroup)
-      VALUES (DirectorNo, ManagerNo, SupervisorNo, 2);
-      SET sg = LAST_INSERT_ID(), ag = 2;
+    SELECT MAX(g.SupervisorGroupNo) INTO vGroup FROM sam_SupervisorGroup g
+     WHERE g.Status = 1 AND g.EffectiveDate <= CURDATE()
+       AND g.SupervisorNo = SupervisorNo AND g.ManagerNo = ManagerNo AND g.DirectorNo = DirectorNo;
+    IF vGroup IS NOT NULL AND IFNULL(AdvocateNo, '') <> '' THEN
+      UPDATE sam_SupervisorGroupAdvocate a SET a.EndDate = CURDATE()
+       WHERE a.AdvocateNo = AdvocateNo AND a.EffectiveDate <= CURDATE() AND (a.EndDate IS NULL OR a.EndDate > CURDATE());
+      INSERT INTO sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, EffectiveDate) VALUES (vGroup, AdvocateNo, CURDATE());
     END IF;
-    DELETE m FROM sys_SupervisorGroupMember m JOIN sys_SupervisorGroup g ON g.SGNo = m.SGNo
-     WHERE m.AdvocateNo = AdvocateNo AND g.ActiveGroup = ag;
-    INSERT INTO sys_SupervisorGroupMember (SGNo, AdvocateNo) VALUES (sg, AdvocateNo);
   END IF;
 END //
 

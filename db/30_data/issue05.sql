@@ -32,15 +32,15 @@ INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, Tea
 INSERT INTO sam_UserRole (UserNo, ApplicationNo, UserTypeNo) VALUES
   (5003, 1, 3), (5003, 2, 1), (5004, 1, 4), (5005, 1, 4);
 
-INSERT INTO sam_BuddyGroup (TeamNo, TeamName, OfficeNo, SupervisorNo) VALUES
-  (5001, 'Dallas Team A', 5001, 5003),
-  (5002, 'Denver Team B', 5002, 5003);
+INSERT INTO sam_BuddyGroup (TeamNo, TeamTitle, OfficeNo, AdminNo) VALUES
+  (5001, 'Dallas Team A', 5001, 1),
+  (5002, 'Denver Team B', 5002, 1);
 INSERT INTO sam_BuddyGroupMember (TeamNo, UserNo) VALUES (5001, 5003), (5001, 5004), (5002, 5005);
 
-INSERT INTO sys_SupervisorGroup (SGNo, DirectorNo, ManagerNo, SupervisorNo, ActiveGroup) VALUES
-  (5001, 5001, 5002, 5003, 1),
-  (5002, 5001, 5002, 5006, 2);
-INSERT INTO sys_SupervisorGroupMember (SGNo, AdvocateNo) VALUES (5001, 5004);
+INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, DirectorNo, EffectiveDate) VALUES
+  (5001, 5003, 5002, 5001, '2026-01-01'),
+  (5002, 5006, 5002, 5001, '2026-01-01');
+INSERT INTO sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, EffectiveDate) VALUES (5001, 5004, '2026-01-01');
 
 INSERT INTO sam_CallRecord (CallRecordNo, UniqueCallNo, AdvocateNo, CallDate, CallerName, AccountNo, CallReason, Notes) VALUES
   (5001, 'UC-5001', 5004, '2026-11-02 09:15:00', 'John Caller', 'A-77001', 'Billing', 'Asked about a late fee.'),
