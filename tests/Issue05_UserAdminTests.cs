@@ -87,6 +87,11 @@ namespace Phoenix.Tests
             });
             Assert.Equal("1:4,1:6,2:1", Db.Scalar("select group_concat(concat(ApplicationNo, ':', UserTypeNo) order by ApplicationNo, UserTypeNo) from sam_UserRole where UserNo = 5103"));
             Assert.Equal("rita@example.com 2 5051", Db.Scalar("select concat_ws(' ', Email, LocationNo, VendorNo) from sam_User where UserNo = 5103"));
+            b.Click("dv_UserDetail$bt_Edit");
+            b.PostBack("dv_UserDetail$mn_MenuTab", "1");  // the CIM view of the roles
+            Assert.Matches("clcbl_JobType_CIM_0\"[^>]*checked", b.Html);
+            b.Click("dv_UserDetail$bt_Update", new Dictionary<string, string> { ["dv_UserDetail$clcbl_JobType_CIM$0"] = null, ["dv_UserDetail$clcbl_JobType_CIM$1"] = "2" });
+            Assert.Equal("1:4,1:6,2:2", Db.Scalar("select group_concat(concat(ApplicationNo, ':', UserTypeNo) order by ApplicationNo, UserTypeNo) from sam_UserRole where UserNo = 5103"));
         }
 
         [Fact]
