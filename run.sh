@@ -46,7 +46,7 @@ start() {
   mariadb-install-db --no-defaults --user=root --datadir="$RUN/mysql" --auth-root-authentication-method=normal >"$RUN/mysql-install.log" 2>&1 || { cat "$RUN/mysql-install.log"; exit 1; }
   mariadbd --no-defaults --user=root --datadir="$RUN/mysql" --socket="$RUN/mysql.sock" --pid-file="$RUN/mysql.pid" \
     --bind-address=127.0.0.1 --port=$MYSQL_PORT --lower-case-table-names=1 --log-error="$RUN/mysql.log" \
-    --skip-name-resolve >/dev/null 2>&1 &
+    --skip-name-resolve --tmpdir="$RUN/tmp" >/dev/null 2>&1 &
   wait_port $MYSQL_PORT MariaDB
   for f in $(cd "$ROOT" && find db -name '*.sql' | LC_ALL=C sort); do
     mysql_run < "$ROOT/$f" || { echo "db: $f failed" >&2; exit 1; }

@@ -142,6 +142,15 @@ namespace Phoenix.Tests
             return m.Success ? WebUtility.HtmlDecode(m.Groups[2].Success && m.Groups[1].Value.StartsWith("\"") ? m.Groups[2].Value : m.Groups[3].Value) : null;
         }
 
+        /// <summary>The name of the input whose name starts with this prefix and whose value is this
+        /// (a check box or radio item of a list), wherever other rows put it in the list.</summary>
+        public string NameOf(string prefix, string value)
+        {
+            return Regex.Matches(Html, "<input\\b" + Tag, RegexOptions.IgnoreCase).Cast<Match>()
+                .Where(m => (Attr(m.Value, "name") ?? "").StartsWith(prefix) && Attr(m.Value, "value") == value)
+                .Select(m => Attr(m.Value, "name")).First();
+        }
+
         /// <summary>The text of the element with this id (tags stripped), or null.</summary>
         public string Text(string id)
         {

@@ -242,8 +242,10 @@ namespace Phoenix.Tests
             Assert.DoesNotContain("id=\"dv_NewSchedule\"", b.Html);
             b.Click("bt_RetroFeed");
             Assert.Equal("New Retro Feed Schedule", b.Text("lbl_Title"));
+            b.PostBack("dv_NewSchedule$cldd_SampleGroup", "", F("dv_NewSchedule$cldd_SampleGroup", "9001"));
             b.Click("dv_NewSchedule$bt_Insert", F("dv_NewSchedule$dd_ReportMonth", month));
             b.Click("bt_AdjNew");
+            b.PostBack("dv_NewAdjSchedule$cldd_SampleGroup", "", F("dv_NewAdjSchedule$cldd_SampleGroup", "9001"));
             b.PostBack("dv_NewAdjSchedule$dd_SampleList", "", F("dv_NewAdjSchedule$dd_SampleList", "9002"));
             // One layer per strata of the sample (2 to 5), each starting at 0.
             Assert.Matches("<td>2</td><td>0</td>.*<td>5</td><td>0</td>", System.Text.RegularExpressions.Regex.Replace(b.Html, "\\s", ""));

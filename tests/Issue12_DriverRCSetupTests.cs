@@ -35,13 +35,13 @@ namespace Phoenix.Tests
 
             b.Click("fv_CodeList$bt_CodeList");
             // No sample group ticked: the validator refuses the change.
-            b.Click("dv_CodeList$bt_Update", new Dictionary<string, string> { ["dv_CodeList$clcb_SampleGroup$0"] = null, ["dv_CodeList$tb_Title"] = name + " x" });
+            b.Click("dv_CodeList$bt_Update", new Dictionary<string, string> { [b.NameOf("dv_CodeList$clcb_SampleGroup$", "12061")] = null, ["dv_CodeList$tb_Title"] = name + " x" });
             Assert.Contains("Tick at least one sample group.", b.Html);
             Assert.Equal("0", Db.Scalar($"select count(*) from sam_DriverRCAttribute where AttributeName = '{name} x'"));
 
             b.Click("dv_CodeList$bt_Update", new Dictionary<string, string>
             {
-                ["dv_CodeList$clcb_SampleGroup$1"] = "12062", ["dv_CodeList$tb_Title"] = name + " x", ["dv_CodeList$cldd_Attributes"] = "12052",
+                [b.NameOf("dv_CodeList$clcb_SampleGroup$", "12062")] = "12062", ["dv_CodeList$tb_Title"] = name + " x", ["dv_CodeList$cldd_Attributes"] = "12052",
             });
             Assert.Equal("12052", Db.Scalar($"select AttributeTypeNo from sam_DriverRCAttribute where AttributeName = '{name} x'"));
             Assert.Equal("12062", Links(name + " x"));
@@ -69,8 +69,8 @@ namespace Phoenix.Tests
             Assert.Contains("Tick at least one sample group.", b.Html);
             Assert.Equal("0", Db.Scalar($"select count(*) from sam_DriverRCAttribute where AttributeName = '{name}'"));
 
-            fields["dv_CodeList$clcb_SampleGroup$0"] = "12061";
-            fields["dv_CodeList$clcb_SampleGroup$1"] = "12062";
+            fields[b.NameOf("dv_CodeList$clcb_SampleGroup$", "12061")] = "12061";
+            fields[b.NameOf("dv_CodeList$clcb_SampleGroup$", "12062")] = "12062";
             b.Click("bt_Insert", fields);
             Assert.Equal("12051 12001 12002", Db.Scalar($"select concat_ws(' ', AttributeTypeNo, AttributeCategoryNo, DriverNo) from sam_DriverRCAttribute where AttributeName = '{name}'"));
             Assert.Equal("12061,12062", Links(name));
