@@ -1,0 +1,23 @@
+USE smart;
+
+CREATE TABLE sam_Sample (
+  SampleNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  SampleName VARCHAR(100) NOT NULL,
+  SampleGroupNo INT NOT NULL DEFAULT 0,
+  SampleTypeNo INT NOT NULL DEFAULT 0,
+  SampleSize INT NULL,
+  AuditPerAdvocate INT NULL,
+  DailyLimit INT NULL,
+  Description VARCHAR(255) NULL,
+  StartDate DATE NULL,
+  EndDate DATE NULL,
+  OfficeNo INT NOT NULL DEFAULT 0,
+  OfficeContact VARCHAR(100) NULL,
+  Priority INT NULL,
+  SampleLevelNo INT NOT NULL DEFAULT 0,
+  OfficeQueue VARCHAR(100) NULL,
+  ErrorAttributes TINYINT(1) NOT NULL DEFAULT 1,
+  PGLeverageOptOut TINYINT(1) NOT NULL DEFAULT 1,
+  CurrentStatus TINYINT(1) NOT NULL DEFAULT 1,
+  Deleted TINYINT(1) NOT NULL DEFAULT 0
+);
