@@ -1,0 +1,43 @@
+using Xunit;
+
+namespace Phoenix.Tests
+{
+    public class Issue07_AdvocateSampleSetupTests
+    {
+        [Fact]
+        public void AddRemoveAndListRemovedAdvocates()
+        {
+            Db.Scalar("replace into sam_Sample (SampleNo, SampleName, SampleTypeNo) values (7201, 'Kappa Advocate Sample', 7032)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("AdvocateSampleSetup.aspx", "Advocate Sample Setup");
+            b.PostBack("ddl_Sample", "", new Dictionary<string, string> { ["ddl_Sample"] = "7201" });
+            b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "bo" });
+            Assert.Equal("More than 2 characters for Search names!", b.Text("lbl_Warning"));
+            b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "Bob Adv" });
+            Assert.Contains("bob7", I7.Cells(b, "dgv_Secondary"));
+            I7.Link(b, "dgv_Secondary", "Add");
+            Assert.Equal("1", Db.Scalar("select AddedBy from sam_SampleAdvocate where SampleNo = 7201 and AdvocateNo = 7002 and Deleted = 0"));
+            Assert.Equal("1 Advocate", b.Text("lbl_UserCount"));
+            Assert.Equal("bob7", b.Value("txt_NTIDList"));
+            I7.Link(b, "dgv_Primary", "Remove");
+            Assert.Equal("1", Db.Scalar("select Deleted from sam_SampleAdvocate where SampleNo = 7201 and AdvocateNo = 7002"));
+            b.Click("btn_ShowDeleted");
+            Assert.Contains("Bob Advocate", I7.Cells(b, "dgv_Secondary"));
+        }
+
+        [Fact]
+        public void SampleListFollowsTypeAndStatus()
+        {
+            Db.Scalar("replace into sam_Sample (SampleNo, SampleName, SampleTypeNo, CurrentStatus) values (7202, 'Lambda Inactive RT', 7032, 0)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("AdvocateSampleSetup.aspx", "Advocate Sample Setup");
+            Assert.DoesNotContain("Lambda Inactive RT", b.Html);
+            b.PostBack("rbt_SelectStatus$1", "", new Dictionary<string, string> { ["rbt_SelectStatus"] = "0" });
+            Assert.Contains("Lambda Inactive RT", b.Html);
+            b.PostBack("ddl_SampleType", "", new Dictionary<string, string> { ["ddl_SampleType"] = "7031" });
+            Assert.DoesNotContain("Lambda Inactive RT", b.Html);
+        }
+    }
+}
