@@ -41,3 +41,26 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue07_SupervisorSampleSetupTests
+    {
+        [Fact]
+        public void AddASupervisorFromTheBank()
+        {
+            Db.Scalar("replace into sam_Sample (SampleNo, SampleName) values (7301, 'Mu Supervisor Sample')");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("SupervisorSampleSetup.aspx", "Supervisor Sample Setup");
+            b.PostBack("ddl_Sample", "", new Dictionary<string, string> { ["ddl_Sample"] = "7301" });
+            Assert.Equal("", b.Text("lbl_UserCount"));
+            var row = I7.Cells(b, "dgv_Secondary").Split("Add").ToList().FindIndex(c => c.Contains("sam7")) - 1;
+            I7.Link(b, "dgv_Secondary", "Add", row);
+            Assert.Equal("7004", Db.Scalar("select UserNo from sam_SampleSupervisor where SampleNo = 7301"));
+            Assert.Equal("1 Supervisor", b.Text("lbl_UserCount"));
+            Assert.Contains("Sam Supervisor", I7.Cells(b, "dgv_Primary"));
+            Assert.DoesNotContain("sam7", I7.Cells(b, "dgv_Secondary"));
+        }
+    }
+}
