@@ -64,3 +64,29 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue07_PGAccountListTests
+    {
+        [Fact]
+        public void EditASamplesAccountList()
+        {
+            Db.Scalar("replace into sam_Sample (SampleNo, SampleName) values (7601, 'Nu PG Sample')");
+            Db.Scalar("replace into sam_SamplePGAccount values (7601, '111')");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("PG_AccountList.aspx", "PG Account List");
+            b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "Nu PG" });
+            I7.Link(b, "dgv_Primary", "Select");
+            Assert.Equal("Nu PG Sample", b.Text("lbl_SampleName"));
+            Assert.Equal("111", b.Value("txt_AccountNoList").Trim());
+            b.Click("btn_Save", new Dictionary<string, string> { ["txt_AccountNoList"] = "222, 333" });
+            Assert.Equal("Saved Successfully.", b.Text("lbl_ErrorMessage"));
+            Assert.Equal("222,333", Db.Scalar("select group_concat(AccountNo order by AccountNo) from sam_SamplePGAccount where SampleNo = 7601"));
+            b.Click("btn_Save", new Dictionary<string, string> { ["txt_AccountNoList"] = "444, x9" });
+            Assert.Equal("Not an account number: x9", b.Text("lbl_ErrorMessage"));
+            Assert.Equal("222,333", Db.Scalar("select group_concat(AccountNo order by AccountNo) from sam_SamplePGAccount where SampleNo = 7601"));
+        }
+    }
+}

@@ -21,7 +21,7 @@ BEGIN
     CREATE OR REPLACE TEMPORARY TABLE pg_list (AccountNo VARCHAR(255) PRIMARY KEY);
     SET rest = CONCAT(IFNULL(AccountNoList, ''), ',');
     WHILE rest <> '' DO
-      SET item = TRIM(REPLACE(REPLACE(SUBSTRING_INDEX(rest, ',', 1), '\r', ''), '\n', ''));
+      SET item = TRIM(REPLACE(REPLACE(REPLACE(SUBSTRING_INDEX(rest, ',', 1), '\r', ''), '\n', ''), '\t', ''));
       SET rest = SUBSTRING(rest, LENGTH(SUBSTRING_INDEX(rest, ',', 1)) + 2);
       IF item <> '' THEN
         INSERT IGNORE INTO pg_list VALUES (item);
