@@ -90,3 +90,47 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue07_SampleTableTests
+    {
+        static Browser Open()
+        {
+            Db.Scalar("replace into sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo) values (7401, 'Xi Table Sample', 2, 7031)");
+            Db.Scalar("replace into sam_BuddyGroup (TeamNo, TeamName, SampleNo) values (7401, 'Xi Buddies', 7401)");
+            Db.Scalar("replace into sam_BuddyGroupMember values (7401, 7003)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("pbc_SampleTable_DetailView.aspx", "Sample Table");
+            return b;
+        }
+
+        [Fact]
+        public void GroupFilterSearchAndBuddyGroupMembers()
+        {
+            var b = Open();
+            b.PostBack("ddl_SampleGroupList", "", new Dictionary<string, string> { ["ddl_SampleGroupList"] = "2" });
+            Assert.Contains("Xi Table Sample", I7.Cells(b, "dgv_Primary"));
+            Assert.DoesNotContain("Medical Claims", I7.Cells(b, "dgv_Primary"));
+            b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "Xi Table" });
+            Assert.Equal("1 Sample", b.Text("lbl_RecordCount"));
+            Assert.Equal("0", b.Value("ddl_SampleGroupList"));
+            I7.Link(b, "dgv_Primary", "Buddy Group");
+            Assert.Contains("Cara Advocate", I7.Cells(b, "dgv_BuddyGroup"));
+        }
+
+        [Fact]
+        public void EditACallRecord()
+        {
+            var b = Open();
+            b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "Xi Table" });
+            I7.Link(b, "dgv_Primary", "Call Record");
+            Assert.Contains("Xi Table Sample", I7.Cells(b, "ddv_CallRecord"));
+            I7.Link(b, "ddv_CallRecord", "Edit");
+            I7.Link(b, "ddv_CallRecord", "Update", 0, new Dictionary<string, string> { ["ddv_CallRecord$rbl_PGLeverageOptOut"] = "0" });
+            Assert.Equal("0", Db.Scalar("select PGLeverageOptOut from sam_Sample where SampleNo = 7401"));
+            Assert.Equal("1", Db.Scalar("select ErrorAttributes from sam_Sample where SampleNo = 7401"));
+        }
+    }
+}

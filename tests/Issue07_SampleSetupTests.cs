@@ -83,13 +83,15 @@ namespace Phoenix.Tests
         }
 
         [Fact]
-        public void NewSampleOpensTheProfileInInsertModeWithStatusTicked()
+        public void NewSampleStartsActiveAndIsSaved()
         {
             var b = OpenPage();
             I7.Link(b, "lbt_NewSample", "New Sample");
             var status = Browser.Inputs(b.Html).Keys.First(k => k.EndsWith("$cb_Status"));
             Assert.Equal("on", b.Value(status));
-            Assert.Contains(">Insert</a>", b.Html);
+            var name = Browser.Inputs(b.Html).Keys.First(k => k.Contains("ddv_SampleDetail$"));
+            I7.Link(b, "ddv_SampleDetail", "Insert", 0, new Dictionary<string, string> { [name] = "Omega New Sample" });
+            Assert.Equal("1", Db.Scalar("select CurrentStatus from sam_Sample where SampleName = 'Omega New Sample'"));
         }
     }
 }

@@ -97,7 +97,7 @@
             </Fields>
         </asp:DetailsView>
     </asp:Panel>
-    <asp:PhoenixSqlDataSource ID="SqlDataSource1" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>"
+    <asp:PhoenixSqlDataSource ID="SqlDataSource1" runat="server" CancelSelectOnNullParameter="false" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>"
         SelectCommandType="StoredProcedure" SelectCommand="[smart].sam6_SampleSetup"
         UpdateCommandType="StoredProcedure" UpdateCommand="[smart].sam6_SampleSetup"
         InsertCommandType="StoredProcedure" InsertCommand="[smart].sam6_SampleSetup" OnUpdated="SqlDataSource1_OnUpdated">

@@ -19,7 +19,7 @@ BEGIN
        AND (`Option` <> 'SC' OR s.SampleName LIKE CONCAT('%', IFNULL(Search, ''), '%'))
      ORDER BY s.SampleName;
   ELSEIF `Option` = 'CR' THEN
-    SELECT s.SampleNo, s.SampleName, s.SampleGroupNo, s.SampleTypeNo, s.ErrorAttributes, s.PGLeverageOptOut
+    SELECT s.SampleNo, s.SampleName, s.SampleGroupNo, s.SampleTypeNo, s.ErrorAttributes + 0 AS ErrorAttributes, s.PGLeverageOptOut + 0 AS PGLeverageOptOut
       FROM sam_Sample s WHERE s.SampleNo = SampleNo;
   ELSEIF `Option` = 'CU' THEN
     UPDATE sam_Sample s SET s.SampleName = IFNULL(SampleName, s.SampleName), s.SampleGroupNo = IFNULL(SampleGroupNo, s.SampleGroupNo),
