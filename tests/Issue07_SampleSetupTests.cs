@@ -25,6 +25,14 @@ namespace Phoenix.Tests
             return f;
         }
 
+        /// <summary>The index, among a grid's links with this text, of the first row that shows rowText.</summary>
+        public static int Row(Browser b, string gridId, string linkText, string rowText)
+        {
+            var rows = Regex.Matches(Regex.Match(b.Html, "<table[^>]*id=\"[^\"]*" + gridId + "\".*?</table>", RegexOptions.Singleline).Value, "<tr.*?</tr>", RegexOptions.Singleline)
+                .Select(m => m.Value).Where(r => r.Contains(">" + linkText + "</a>")).ToList();
+            return rows.FindIndex(r => r.Contains(rowText));
+        }
+
         public static string Cells(Browser b, string gridId) =>
             WebUtility.HtmlDecode(Regex.Replace(Regex.Match(b.Html, "<table[^>]*id=\"[^\"]*" + gridId + "\".*?</table>", RegexOptions.Singleline).Value, "<[^>]+>", " "));
     }
