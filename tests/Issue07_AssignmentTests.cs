@@ -29,7 +29,7 @@ namespace Phoenix.Tests
         [Fact]
         public void SampleListFollowsTypeAndStatus()
         {
-            Db.Scalar("replace into sam_Sample (SampleNo, SampleName, SampleTypeNo, CurrentStatus) values (7202, 'Lambda Inactive RT', 7032, 0)");
+            Db.Scalar("replace into sam_Sample (SampleNo, SampleName, SampleTypeNo, Status) values (7202, 'Lambda Inactive RT', 7032, 0)");
             var b = new Browser("admin");
             b.SignIn();
             b.Open("AdvocateSampleSetup.aspx", "Advocate Sample Setup");

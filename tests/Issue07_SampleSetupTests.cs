@@ -99,7 +99,7 @@ namespace Phoenix.Tests
             Assert.Equal("on", b.Value(status));
             var name = Browser.Inputs(b.Html).Keys.First(k => k.Contains("ddv_SampleDetail$"));
             I7.Link(b, "ddv_SampleDetail", "Insert", 0, new Dictionary<string, string> { [name] = "Omega New Sample" });
-            Assert.Equal("1", Db.Scalar("select CurrentStatus from sam_Sample where SampleName = 'Omega New Sample'"));
+            Assert.Equal("1", Db.Scalar("select Status from sam_Sample where SampleName = 'Omega New Sample'"));
         }
     }
 }

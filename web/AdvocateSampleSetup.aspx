@@ -56,7 +56,7 @@
     <asp:PhoenixSqlDataSource ID="sql_ddl_Sample" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>"
         SelectCommandType="StoredProcedure" SelectCommand="[smart].sam7_Sample_AdvocateList">
         <SelectParameters>
-            <asp:Parameter Name="OptionNo" DefaultValue="3" />
+            <asp:Parameter Name="OptionNo" DefaultValue="4" />
             <asp:ControlParameter Name="SampleTypeNo" ControlID="ddl_SampleType" PropertyName="SelectedValue" />
             <asp:ControlParameter Name="CurrentStatus" ControlID="rbt_SelectStatus" PropertyName="SelectedValue" />
         </SelectParameters>

@@ -17,7 +17,7 @@ BEGIN
            (SELECT COUNT(*) FROM sam_SampleAdvocate a WHERE a.SampleNo = s.SampleNo AND a.Deleted = 0) AS Advocates
       FROM sam_Sample s
       LEFT JOIN sam_System_CodeList t ON t.LookUpCategory = 'SampleType' AND t.LookUpNo = s.SampleTypeNo
-     WHERE s.Deleted = 0 AND s.CurrentStatus = 1 AND (IFNULL(SampleTypeNo, 0) = 0 OR s.SampleTypeNo = SampleTypeNo)
+     WHERE s.Deleted = 0 AND s.Status = 1 AND (IFNULL(SampleTypeNo, 0) = 0 OR s.SampleTypeNo = SampleTypeNo)
      ORDER BY s.SampleName;
   ELSEIF `Option` = '2' THEN
     SELECT a.AssignmentNo, a.AdvocateNo, u.UserName AS AdvocateName, au.UserName AS AuditorName,

@@ -10,7 +10,7 @@ CREATE PROCEDURE sam7_SampleTable(IN `Option` VARCHAR(10), IN SampleGroupNoList 
 BEGIN
   IF `Option` = 'SS' OR `Option` = 'SC' THEN
     SELECT s.SampleNo, s.SampleName, s.SampleGroupNo, g.LookupTitle AS SampleGroup, t.LookupTitle AS SampleType,
-           (SELECT MIN(b.TeamNo) FROM sam_BuddyGroup b WHERE b.SampleNo = s.SampleNo) AS BuddyGroupNo, s.CurrentStatus
+           (SELECT MIN(b.TeamNo) FROM sam_BuddyGroup b WHERE b.SampleNo = s.SampleNo) AS BuddyGroupNo, s.Status AS CurrentStatus
       FROM sam_Sample s
       LEFT JOIN sam_System_CodeList g ON g.LookUpCategory = 'SampleGroup' AND g.LookupValue = s.SampleGroupNo
       LEFT JOIN sam_System_CodeList t ON t.LookUpCategory = 'SampleType' AND t.LookUpNo = s.SampleTypeNo

@@ -21,7 +21,7 @@ INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, Cur
   (7004, 'Sam Supervisor', 'sam7', 'E7004', NULL, 2, 1),
   (7005, 'Alice Auditor', 'alice7', 'E7005', NULL, 4, 1);
 
-INSERT INTO sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo, SampleSize, OfficeNo, SampleLevelNo, CurrentStatus) VALUES
+INSERT INTO sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo, SampleSize, OfficeNo, SampleLevelNo, Status) VALUES
   (7001, 'Medical Claims', 1, 7031, 40, 0, 7021, 1),
   (7002, 'Pharmacy Refills', 2, 7031, 20, 0, 7022, 1),
   (7003, 'Dublin Office Calls', 3, 7032, 30, 7011, 0, 1),
