@@ -135,7 +135,7 @@ namespace Phoenix.Tests
         [Fact]
         public void SampleRuleLinesAreListedAddedEditedAndDeletedPerSample()
         {
-            Db.Scalar("REPLACE INTO sam_Sample VALUES (8101, 'T Sample Lines', 1)");
+            Db.Scalar("REPLACE INTO sam_Sample (SampleNo, SampleName, Status) VALUES (8101, 'T Sample Lines', 1)");
             var b = SignedIn();
             b.Open("SampleRuleLine.aspx", "Sample Rule Lines");
             Assert.DoesNotContain("btn_AddNew", b.Html);
@@ -161,7 +161,7 @@ namespace Phoenix.Tests
         [Fact]
         public void DynamicRulesAreTestedAddedAndUpdatedAgainstTheRecords()
         {
-            Db.Scalar("REPLACE INTO sam_Sample VALUES (8102, 'T Sample Dynamic', 1); REPLACE INTO sam_Sample_RuleAdvocate VALUES (8102, 8102, 1, 1)");
+            Db.Scalar("REPLACE INTO sam_Sample (SampleNo, SampleName, Status) VALUES (8102, 'T Sample Dynamic', 1); REPLACE INTO sam_Sample_RuleAdvocate VALUES (8102, 8102, 1, 1)");
             var b = SignedIn();
             b.Open("DynamicCEMRules.aspx", "Dynamic CEM Rules");
             b.PostBack("ddl_Sample", "", new Dictionary<string, string> { ["ddl_Sample"] = "8102" });
