@@ -79,6 +79,20 @@ namespace Phoenix.Tests
         }
 
         [Fact]
+        public void ChangingTheGroupWhileEditingTogglesTheOfficeRows()
+        {
+            var b = OpenPage();
+            b.Click(I7.N(b, "btn_Search"), I7.F(b, "txt_Search", "Pharmacy Refills"));
+            I7.Link(b, "dgv_Sample", "Profile");
+            Assert.DoesNotContain("Office Contact", b.Html);
+            I7.Link(b, "ddv_SampleDetail", "Edit");
+            var group = Browser.Inputs(b.Html).Keys.First(k => k.EndsWith("ddv_SampleDetail$ddl_SampleGroup"));
+            b.PostBack(group, "", new Dictionary<string, string> { [group] = "3" });
+            Assert.Contains("Office Contact", b.Html);
+            Assert.DoesNotContain(Browser.Inputs(b.Html).Keys, k => k.EndsWith("ddv_SampleDetail$ddl_Level"));
+        }
+
+        [Fact]
         public void BuddyGroupsListTheirMembers()
         {
             var b = OpenPage();
