@@ -1,8 +1,8 @@
 <%@ Page Language="C#" MasterPageFile="~/Site.master" AutoEventWireup="true" EnableEventValidation="false"
-    CodeFile="SampleIndicator.aspx.cs" Inherits="p11_Setup_SampleIndicator" Title="MarDoc Sample Indicator Setup" %>
+    Inherits="p11_Setup_SampleIndicator" Title="MarDoc Sample Indicator Setup" %>
 
-<%@ Register Src="../UserControl/SampleDropDown.ascx" TagName="SampleDropDown" TagPrefix="uc1" %>
-<asp:Content ID="Content1" ContentPlaceHolderID="cph_content" runat="Server">
+<%@ Register Src="~/UserControl/p11_uc_SampleDropDown.ascx" TagName="SampleDropDown" TagPrefix="uc1" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="MainContent" runat="Server">
 
     <script language="javascript" type="text/javascript">
 	
@@ -15,11 +15,11 @@
         var arr_ddlwd = selvalue.split(' ');
         samVal_Id.value = selindex;
         smptitle.value = arr_ddlwd[0] + ' ' + selindex_rev;
-        document.getElementById('ctl00_cph_content_btn_Add_Title').disabled = true;
-        document.getElementById('ctl00_cph_content_btn_Go').disabled = true;
+        document.getElementById('ctl00_MainContent_btn_Add_Title').disabled = true;
+        document.getElementById('ctl00_MainContent_btn_Go').disabled = true;
         if (selindex != '') {
-	 document.getElementById('ctl00_cph_content_btn_Add_Title').disabled = false;
-            document.getElementById('ctl00_cph_content_btn_Go').disabled = false;
+	 document.getElementById('ctl00_MainContent_btn_Add_Title').disabled = false;
+            document.getElementById('ctl00_MainContent_btn_Go').disabled = false;
 	}
         return false;
     }
@@ -277,7 +277,7 @@
             </td>
         </tr>
     </table>
-    <telririx:PhoenixSqlDataSource ID="sql_PrimaryDV" runat="server" OnInserted="sql_PrimaryDV_Inserted"
+    <telririx:PhoenixSqlDataSource ID="sql_PrimaryDV" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" OnInserted="sql_PrimaryDV_Inserted"
         OnUpdated="sql_PrimaryDV_Updated" InsertCommand="Select_SamLookup" InsertCommandType="StoredProcedure"
         UpdateCommand="Select_SamLookup" UpdateCommandType="StoredProcedure" ProviderName=""
         SelectCommand="SELECT [SAMLOOKUPNO], [LOOKUPCATEGORY], [SAMLOOKUPTITLE], [BOOWNED], [SAMORDER], [LOOKREVISIONNO], [SAMLOOKUPSTATUS], [ACTIVE] FROM [SAMLOOKUP]"
@@ -319,13 +319,13 @@
                 Type="Int32" ConvertEmptyStringToNull="false" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_LookUpCategory" runat="server" ProviderName="" 
+    <telririx:PhoenixSqlDataSource ID="sql_LookUpCategory" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" ProviderName="" 
         SelectCommand="p11_List_LookupCode" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:Parameter Name="Option" Type="String" DefaultValue="ListSpecify" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ProviderName="" 
+    <telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" ProviderName="" 
         SelectCommand="Select_SamLookup" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:Parameter Name="Option" Type="String" />
