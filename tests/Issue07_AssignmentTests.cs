@@ -97,9 +97,10 @@ namespace Phoenix.Tests
     {
         static Browser Open()
         {
-            Db.Scalar("replace into sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo) values (7401, 'Xi Table Sample', 2, 7031)");
-            Db.Scalar("replace into sam_BuddyGroup (TeamNo, TeamName, SampleNo) values (7401, 'Xi Buddies', 7401)");
-            Db.Scalar("replace into sam_BuddyGroupMember values (7401, 7003)");
+            Db.Scalar("replace into sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo) values (7401, 'Xi Table Sample', 7002, 7031)");
+            Db.Scalar("replace into sam_BuddyGroup (TeamNo, TeamTitle) values (7401, 'Xi Buddies')");
+            Db.Scalar("replace into sam_BuddyGroupSample (TeamNo, SampleNo) values (7401, 7401)");
+            Db.Scalar("replace into sam_BuddyGroupMember (TeamNo, UserNo) values (7401, 7003)");
             var b = new Browser("admin");
             b.SignIn();
             b.Open("pbc_SampleTable_DetailView.aspx", "Sample Table");
@@ -110,7 +111,7 @@ namespace Phoenix.Tests
         public void GroupFilterSearchAndBuddyGroupMembers()
         {
             var b = Open();
-            b.PostBack("ddl_SampleGroupList", "", new Dictionary<string, string> { ["ddl_SampleGroupList"] = "2" });
+            b.PostBack("ddl_SampleGroupList", "", new Dictionary<string, string> { ["ddl_SampleGroupList"] = "7002" });
             Assert.Contains("Xi Table Sample", I7.Cells(b, "dgv_Primary"));
             Assert.DoesNotContain("Medical Claims", I7.Cells(b, "dgv_Primary"));
             b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "Xi Table" });

@@ -50,7 +50,7 @@ namespace Phoenix.Tests
         [Fact]
         public void SearchEditAndAddASampleProfile()
         {
-            Db.Scalar("replace into sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo, SampleLevelNo) values (7101, 'Zeta Setup Sample', 1, 7031, 7021)");
+            Db.Scalar("replace into sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo, SampleLevelNo) values (7101, 'Zeta Setup Sample', 7001, 7031, 7021)");
             var b = OpenPage();
             b.Click(I7.N(b, "btn_Search"), I7.F(b, "txt_Search", "Zeta Setup"));
             Assert.Contains("Zeta Setup Sample", I7.Cells(b, "dgv_Sample"));

@@ -2,6 +2,7 @@
     Inherits="p11_Setup_SampleIndicator" Title="MarDoc Sample Indicator Setup" %>
 
 <%@ Register Src="~/UserControl/p11_uc_SampleDropDown.ascx" TagName="SampleDropDown" TagPrefix="uc1" %>
+<%@ Register TagPrefix="standin" Namespace="StandIn" Assembly="Phoenix" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="MainContent" runat="Server">
 
     <script language="javascript" type="text/javascript">
@@ -125,7 +126,7 @@
                 </asp:TableHeaderRow>
                 <asp:TableHeaderRow>
                     <asp:TableHeaderCell HorizontalAlign="Center">
-                        <asp:DetailsView ID="ddv_Primary" runat="server" AutoGenerateRows="False" BackColor="White"
+                        <standin:DetailsView ID="ddv_Primary" runat="server" AutoGenerateRows="False" BackColor="White"
                             BorderColor="#DEDFDE" BorderStyle="None" BorderWidth="16px" CellPadding="4" GridLines="Vertical"
                             DataSourceID="sql_PrimaryDV" DataKeyNames="SAMLOOKUPNO" ForeColor="Black" Width="100%"
                             OnDataBound="ddv_Primary_DataBound" OnItemCommand="ddv_Primary_ItemCommand" Visible="False">
@@ -154,14 +155,14 @@
                                 </asp:TemplateField>
                                 <asp:TemplateField HeaderText="Ship Owned" SortExpression="BOOwned">
                                     <EditItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_BOOwned" runat="server" 
+                                        <telririx:p11_RadioButton ID="rbt_BOOwned" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" 
                                             RepeatDirection="Horizontal" AutoPostBack="true" SelectedValue='<%# Bind("BOOWNED") %>'>
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
                                         </telririx:p11_RadioButton>
                                     </EditItemTemplate>
                                     <InsertItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_BOOwned" runat="server" 
+                                        <telririx:p11_RadioButton ID="rbt_BOOwned" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" 
                                             RepeatDirection="Horizontal" AutoPostBack="false">
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
@@ -190,14 +191,14 @@
                                 </asp:BoundField>
                                 <asp:TemplateField HeaderText="Active" SortExpression="Active">
                                     <EditItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_Active" runat="server" RepeatDirection="Horizontal"
+                                        <telririx:p11_RadioButton ID="rbt_Active" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" RepeatDirection="Horizontal"
                                             SelectedValue='<%# Bind("SAMLOOKUPSTATUS") %>'>
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
                                         </telririx:p11_RadioButton>
                                     </EditItemTemplate>
                                     <InsertItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_Active" runat="server" RepeatDirection="Horizontal">
+                                        <telririx:p11_RadioButton ID="rbt_Active" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" RepeatDirection="Horizontal">
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
                                         </telririx:p11_RadioButton>
@@ -207,14 +208,14 @@
                                 </asp:TemplateField>
                                 <asp:TemplateField HeaderText="DB Active" SortExpression="ACTIVE">
                                     <EditItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_DBActive" runat="server" RepeatDirection="Horizontal"
+                                        <telririx:p11_RadioButton ID="rbt_DBActive" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" RepeatDirection="Horizontal"
                                             SelectedValue='<%# Bind("ACTIVE") %>'>
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
                                         </telririx:p11_RadioButton>
                                     </EditItemTemplate>
                                     <InsertItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_DBActive" runat="server" RepeatDirection="Horizontal">
+                                        <telririx:p11_RadioButton ID="rbt_DBActive" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" RepeatDirection="Horizontal">
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
                                         </telririx:p11_RadioButton>
@@ -228,10 +229,9 @@
                             <FooterStyle BackColor="#CCCC99" />
                             <PagerStyle BackColor="#F7F7DE" ForeColor="Black" HorizontalAlign="Right" />
                             <HeaderStyle BackColor="#A3B1BE" ForeColor="Black" />
-                            <SelectedRowStyle BackColor="#CE5D5A" ForeColor="White" Font-Bold="True" />
                             <CommandRowStyle BackColor="#BDC3C7" />
                             <AlternatingRowStyle BackColor="White" />
-                        </asp:DetailsView>
+                        </standin:DetailsView>
                     </asp:TableHeaderCell>
                 </asp:TableHeaderRow>
         </asp:Table>
@@ -285,7 +285,7 @@
         <InsertParameters>
             <asp:ControlParameter Name="SampleNo" ControlID="hf_SampleNo" PropertyName="Value"
                 Type="Int32" ConvertEmptyStringToNull="false" />
-            <asp:ControlParameter Direction="InputOutput" Name="SamLookUpNo" ControlID="hf_LookUpNo"
+            <asp:ControlParameter Direction="InputOutput" Size="10" Name="SamLookUpNo" ControlID="hf_LookUpNo"
                 PropertyName="Value" Type="Int32" ConvertEmptyStringToNull="true" />
             <asp:ControlParameter Name="SamLookupCategory" ControlID="hf_LookupCategory" PropertyName="Value"
                 Type="String" />

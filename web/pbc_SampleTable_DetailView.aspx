@@ -8,7 +8,7 @@
     <asp:HiddenField ID="hf_SampleGroupno" runat="server" />
     <asp:HiddenField ID="hf_SampleNo" runat="server" />
     <asp:HiddenField ID="hf_SampleTypeNo" runat="server" />
-    Group <asp:DropDownList ID="ddl_SampleGroupList" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroupList_SelectedIndexChanged" />
+    Group <asp:DropDownList ID="ddl_SampleGroupList" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroupList_SelectedIndexChanged" AppendDataBoundItems="true"><asp:ListItem Text="-- All --" Value="0" /></asp:DropDownList>
     <asp:TextBox ID="txt_Search" runat="server" />
     <asp:Button ID="btn_Search" runat="server" Text="Search" OnClick="btn_Search_Click" />
     <asp:Label ID="lbl_RecordCount" runat="server" />
@@ -31,8 +31,8 @@
                 <asp:BoundField DataField="SampleName" HeaderText="Sample" />
                 <asp:TemplateField HeaderText="Group">
                     <ItemTemplate><%# Eval("SampleGroupNo") %></ItemTemplate>
-                    <EditItemTemplate><asp:DataDropDownList ID="ddl_SampleGroup" runat="server" DataTable="smart.sam_System_CodeList" ExtraCondition="WHERE LookUpCategory = 'SampleGroup'" DataTextField="LookupTitle" DataValueField="LookupValue" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroup_SelectedIndexChanged" SelectedValue='<%# Bind("SampleGroupNo") %>' /></EditItemTemplate>
-                    <InsertItemTemplate><asp:DataDropDownList ID="ddl_SampleGroup" runat="server" DataTable="smart.sam_System_CodeList" ExtraCondition="WHERE LookUpCategory = 'SampleGroup'" DataTextField="LookupTitle" DataValueField="LookupValue" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroup_SelectedIndexChanged" SelectedValue='<%# Bind("SampleGroupNo") %>' /></InsertItemTemplate>
+                    <EditItemTemplate><asp:DataDropDownList ID="ddl_SampleGroup" runat="server" DataTable="(SELECT LookupTitle, IFNULL(LookupValue, LookUpNo) AS SampleGroupNo, LookUpCategory, Status FROM smart.sam_System_CodeList) g" ExtraCondition="WHERE LookUpCategory = 'SampleGroup' AND Status = 1" DataTextField="LookupTitle" DataValueField="SampleGroupNo" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroup_SelectedIndexChanged" SelectedValue='<%# Bind("SampleGroupNo") %>' /></EditItemTemplate>
+                    <InsertItemTemplate><asp:DataDropDownList ID="ddl_SampleGroup" runat="server" DataTable="(SELECT LookupTitle, IFNULL(LookupValue, LookUpNo) AS SampleGroupNo, LookUpCategory, Status FROM smart.sam_System_CodeList) g" ExtraCondition="WHERE LookUpCategory = 'SampleGroup' AND Status = 1" DataTextField="LookupTitle" DataValueField="SampleGroupNo" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroup_SelectedIndexChanged" SelectedValue='<%# Bind("SampleGroupNo") %>' /></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Type">
                     <ItemTemplate><%# Eval("SampleTypeNo") %></ItemTemplate>

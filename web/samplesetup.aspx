@@ -7,10 +7,10 @@
     <table>
         <tr>
             <td>Group</td>
-            <td><asp:DropDownList ID="ddl_SampleGroup" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroup_SelectedIndexChanged" /></td>
+            <td><asp:DropDownList ID="ddl_SampleGroup" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroup_SelectedIndexChanged" AppendDataBoundItems="true"><asp:ListItem Text="-- All --" Value="0" /></asp:DropDownList></td>
             <td>
-                <asp:DropDownList ID="ddl_Office" runat="server" AutoPostBack="true" Visible="false" OnSelectedIndexChanged="ddl_Office_SelectedIndexChanged" />
-                <asp:DropDownList ID="ddl_Level" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_Level_SelectedIndexChanged" />
+                <asp:DropDownList ID="ddl_Office" runat="server" AutoPostBack="true" Visible="false" OnSelectedIndexChanged="ddl_Office_SelectedIndexChanged" AppendDataBoundItems="true"><asp:ListItem Text="-- All --" Value="0" /></asp:DropDownList>
+                <asp:DropDownList ID="ddl_Level" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_Level_SelectedIndexChanged" AppendDataBoundItems="true"><asp:ListItem Text="-- All --" Value="0" /></asp:DropDownList>
             </td>
             <td>
                 <asp:RadioButtonList ID="rbt_Status" runat="server" RepeatDirection="Horizontal" AutoPostBack="true" OnSelectedIndexChanged="rbt_Status_SelectedIndexChanged">
@@ -59,14 +59,14 @@
                 <asp:TemplateField HeaderText="Sample No"><ItemTemplate><%# Eval("SampleNo") %></ItemTemplate><InsertItemTemplate>(new)</InsertItemTemplate></asp:TemplateField>
                 <asp:BoundField DataField="SampleName" HeaderText="Sample Name" />
                 <asp:TemplateField HeaderText="Group">
-                    <ItemTemplate><asp:DropDownList ID="ddl_SampleGroup" runat="server" Enabled="false" DataSourceID="sql_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' /></ItemTemplate>
-                    <EditItemTemplate><asp:DropDownList ID="ddl_SampleGroup" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroup_SelectedIndexChanged1" DataSourceID="sql_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' /></EditItemTemplate>
-                    <InsertItemTemplate><asp:DropDownList ID="ddl_SampleGroup" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroup_SelectedIndexChanged1" DataSourceID="sql_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' /></InsertItemTemplate>
+                    <ItemTemplate><asp:DropDownList ID="ddl_SampleGroup" runat="server" Enabled="false" DataSourceID="sql_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></ItemTemplate>
+                    <EditItemTemplate><asp:DropDownList ID="ddl_SampleGroup" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroup_SelectedIndexChanged1" DataSourceID="sql_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></EditItemTemplate>
+                    <InsertItemTemplate><asp:DropDownList ID="ddl_SampleGroup" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleGroup_SelectedIndexChanged1" DataSourceID="sql_SampleGroup" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleGroupNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="Type">
-                    <ItemTemplate><asp:DropDownList ID="ddl_SampleType" runat="server" Enabled="false" DataSourceID="sql_SampleType" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleTypeNo") %>' /></ItemTemplate>
-                    <EditItemTemplate><asp:DropDownList ID="ddl_SampleType" runat="server" DataSourceID="sql_SampleType" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleTypeNo") %>' /></EditItemTemplate>
-                    <InsertItemTemplate><asp:DropDownList ID="ddl_SampleType" runat="server" DataSourceID="sql_SampleType" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleTypeNo") %>' /></InsertItemTemplate>
+                    <ItemTemplate><asp:DropDownList ID="ddl_SampleType" runat="server" Enabled="false" DataSourceID="sql_SampleType" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleTypeNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></ItemTemplate>
+                    <EditItemTemplate><asp:DropDownList ID="ddl_SampleType" runat="server" DataSourceID="sql_SampleType" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleTypeNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></EditItemTemplate>
+                    <InsertItemTemplate><asp:DropDownList ID="ddl_SampleType" runat="server" DataSourceID="sql_SampleType" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleTypeNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:BoundField DataField="SampleSize" HeaderText="Sample Size" />
                 <asp:BoundField DataField="AuditPerAdvocate" HeaderText="Audits per Advocate" />
@@ -75,17 +75,17 @@
                 <asp:BoundField DataField="StartDate" HeaderText="Start Date (yyyy-mm-dd)" />
                 <asp:BoundField DataField="EndDate" HeaderText="End Date (yyyy-mm-dd)" />
                 <asp:TemplateField HeaderText="Office">
-                    <ItemTemplate><asp:DropDownList ID="ddl_Office" runat="server" Enabled="false" DataSourceID="sql_Office" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("OfficeNo") %>' /></ItemTemplate>
-                    <EditItemTemplate><asp:DropDownList ID="ddl_Office" runat="server" DataSourceID="sql_Office" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("OfficeNo") %>' /></EditItemTemplate>
-                    <InsertItemTemplate><asp:DropDownList ID="ddl_Office" runat="server" DataSourceID="sql_Office" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("OfficeNo") %>' /></InsertItemTemplate>
+                    <ItemTemplate><asp:DropDownList ID="ddl_Office" runat="server" Enabled="false" DataSourceID="sql_Office" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("OfficeNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></ItemTemplate>
+                    <EditItemTemplate><asp:DropDownList ID="ddl_Office" runat="server" DataSourceID="sql_Office" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("OfficeNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></EditItemTemplate>
+                    <InsertItemTemplate><asp:DropDownList ID="ddl_Office" runat="server" DataSourceID="sql_Office" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("OfficeNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:BoundField DataField="OfficeContact" HeaderText="Office Contact" />
                 <asp:BoundField DataField="Priority" HeaderText="Priority" />
                 <asp:TemplateField HeaderText="Buddy Group No"><ItemTemplate><%# Eval("BuddyGroupNo") %></ItemTemplate><InsertItemTemplate>&nbsp;</InsertItemTemplate></asp:TemplateField>
                 <asp:TemplateField HeaderText="Level">
-                    <ItemTemplate><asp:DropDownList ID="ddl_Level" runat="server" Enabled="false" DataSourceID="sql_Level" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleLevelNo") %>' /></ItemTemplate>
-                    <EditItemTemplate><asp:DropDownList ID="ddl_Level" runat="server" DataSourceID="sql_Level" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleLevelNo") %>' /></EditItemTemplate>
-                    <InsertItemTemplate><asp:DropDownList ID="ddl_Level" runat="server" DataSourceID="sql_Level" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleLevelNo") %>' /></InsertItemTemplate>
+                    <ItemTemplate><asp:DropDownList ID="ddl_Level" runat="server" Enabled="false" DataSourceID="sql_Level" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleLevelNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></ItemTemplate>
+                    <EditItemTemplate><asp:DropDownList ID="ddl_Level" runat="server" DataSourceID="sql_Level" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleLevelNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></EditItemTemplate>
+                    <InsertItemTemplate><asp:DropDownList ID="ddl_Level" runat="server" DataSourceID="sql_Level" DataTextField="LookupTitle" DataValueField="LookupNo" SelectedValue='<%# Bind("SampleLevelNo") %>' AppendDataBoundItems="true"><asp:ListItem Text="-- None --" Value="0" /></asp:DropDownList></InsertItemTemplate>
                 </asp:TemplateField>
                 <asp:BoundField DataField="OfficeQueue" HeaderText="Office Queue" />
                 <asp:TemplateField HeaderText="Active">

@@ -13,7 +13,7 @@ BEGIN
     SELECT s.SampleNo, s.SampleName, g.LookupTitle AS SampleGroup, o.LookupTitle AS Office,
            l.LookupTitle AS SampleLevel, s.SampleSize, s.Status AS CurrentStatus
       FROM sam_Sample s
-      LEFT JOIN sam_System_CodeList g ON g.LookUpCategory = 'SampleGroup' AND g.LookupValue = s.SampleGroupNo
+      LEFT JOIN sam_System_CodeList g ON g.LookUpCategory = 'SampleGroup' AND IFNULL(g.LookupValue, g.LookUpNo) = s.SampleGroupNo
       LEFT JOIN sam_System_CodeList o ON o.LookUpCategory = 'Office' AND o.LookUpNo = s.OfficeNo
       LEFT JOIN sam_System_CodeList l ON l.LookUpCategory = 'Level' AND l.LookUpNo = s.SampleLevelNo
      WHERE s.Deleted = 0
@@ -27,7 +27,7 @@ BEGIN
     SELECT s.SampleNo, s.SampleName, s.SampleGroupNo, s.SampleTypeNo, s.SampleSize, s.AuditPerAdvocate,
            s.DailyLimit, s.Description, DATE_FORMAT(s.StartDate, '%Y-%m-%d') AS StartDate,
            DATE_FORMAT(s.EndDate, '%Y-%m-%d') AS EndDate, s.OfficeNo, s.OfficeContact, s.Priority,
-           (SELECT MIN(b.TeamNo) FROM sam_BuddyGroup b WHERE b.SampleNo = s.SampleNo) AS BuddyGroupNo,
+           (SELECT MIN(b.TeamNo) FROM sam_BuddyGroupSample b WHERE b.SampleNo = s.SampleNo AND b.CurrentStatus = 1) AS BuddyGroupNo,
            s.SampleLevelNo, s.OfficeQueue, s.Status AS CurrentStatus
       FROM sam_Sample s WHERE s.SampleNo = SampleNo OR (IFNULL(SampleNo, '') = '' AND s.SampleNo = (SELECT MAX(m.SampleNo) FROM sam_Sample m));
   ELSEIF `Option` = '3' THEN

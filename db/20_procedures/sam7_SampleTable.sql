@@ -10,9 +10,9 @@ CREATE PROCEDURE sam7_SampleTable(IN `Option` VARCHAR(10), IN SampleGroupNoList 
 BEGIN
   IF `Option` = 'SS' OR `Option` = 'SC' THEN
     SELECT s.SampleNo, s.SampleName, s.SampleGroupNo, g.LookupTitle AS SampleGroup, t.LookupTitle AS SampleType,
-           (SELECT MIN(b.TeamNo) FROM sam_BuddyGroup b WHERE b.SampleNo = s.SampleNo) AS BuddyGroupNo, s.Status AS CurrentStatus
+           (SELECT MIN(b.TeamNo) FROM sam_BuddyGroupSample b WHERE b.SampleNo = s.SampleNo AND b.CurrentStatus = 1) AS BuddyGroupNo, s.Status AS CurrentStatus
       FROM sam_Sample s
-      LEFT JOIN sam_System_CodeList g ON g.LookUpCategory = 'SampleGroup' AND g.LookupValue = s.SampleGroupNo
+      LEFT JOIN sam_System_CodeList g ON g.LookUpCategory = 'SampleGroup' AND IFNULL(g.LookupValue, g.LookUpNo) = s.SampleGroupNo
       LEFT JOIN sam_System_CodeList t ON t.LookUpCategory = 'SampleType' AND t.LookUpNo = s.SampleTypeNo
      WHERE s.Deleted = 0
        AND (`Option` <> 'SS' OR IFNULL(SampleGroupNoList, '0') = '0' OR FIND_IN_SET(s.SampleGroupNo, REPLACE(SampleGroupNoList, ' ', '')) > 0)
