@@ -55,8 +55,7 @@ namespace Phoenix.Tests
             b.Open("SupervisorSampleSetup.aspx", "Supervisor Sample Setup");
             b.PostBack("ddl_Sample", "", new Dictionary<string, string> { ["ddl_Sample"] = "7301" });
             Assert.Equal("", b.Text("lbl_UserCount"));
-            var row = I7.Cells(b, "dgv_Secondary").Split("Add").ToList().FindIndex(c => c.Contains("sam7")) - 1;
-            I7.Link(b, "dgv_Secondary", "Add", row);
+            I7.Link(b, "dgv_Secondary", "Add", I7.Row(b, "dgv_Secondary", "Add", "sam7"));
             Assert.Equal("7004", Db.Scalar("select UserNo from sam_SampleSupervisor where SampleNo = 7301"));
             Assert.Equal("1 Supervisor", b.Text("lbl_UserCount"));
             Assert.Contains("Sam Supervisor", I7.Cells(b, "dgv_Primary"));
