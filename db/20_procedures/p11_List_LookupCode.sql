@@ -15,6 +15,7 @@ DELIMITER //
 --   ChecklistGroup (SampleGroupNo): "-- Select Checklist Group --" (0), then the active checklist groups.
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
+--   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
 CREATE PROCEDURE p11_List_LookupCode(
   IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
@@ -56,6 +57,14 @@ BEGIN
       WHERE t.Deleted = 0 AND t.CurrentStatus = 1 AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
         AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
       ORDER BY t.TeamName LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SampleIndicator' THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = 'SampleIndicator' AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
 
   ELSEIF `Option` = 'SiteByLocationWithSelect' THEN
     SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo

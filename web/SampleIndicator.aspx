@@ -1,8 +1,9 @@
 <%@ Page Language="C#" MasterPageFile="~/Site.master" AutoEventWireup="true" EnableEventValidation="false"
-    CodeFile="SampleIndicator.aspx.cs" Inherits="p11_Setup_SampleIndicator" Title="MarDoc Sample Indicator Setup" %>
+    Inherits="p11_Setup_SampleIndicator" Title="MarDoc Sample Indicator Setup" %>
 
-<%@ Register Src="../UserControl/SampleDropDown.ascx" TagName="SampleDropDown" TagPrefix="uc1" %>
-<asp:Content ID="Content1" ContentPlaceHolderID="cph_content" runat="Server">
+<%@ Register Src="~/UserControl/p11_uc_SampleDropDown.ascx" TagName="SampleDropDown" TagPrefix="uc1" %>
+<%@ Register TagPrefix="standin" Namespace="StandIn" Assembly="Phoenix" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="MainContent" runat="Server">
 
     <script language="javascript" type="text/javascript">
 	
@@ -15,11 +16,11 @@
         var arr_ddlwd = selvalue.split(' ');
         samVal_Id.value = selindex;
         smptitle.value = arr_ddlwd[0] + ' ' + selindex_rev;
-        document.getElementById('ctl00_cph_content_btn_Add_Title').disabled = true;
-        document.getElementById('ctl00_cph_content_btn_Go').disabled = true;
+        document.getElementById('ctl00_MainContent_btn_Add_Title').disabled = true;
+        document.getElementById('ctl00_MainContent_btn_Go').disabled = true;
         if (selindex != '') {
-	 document.getElementById('ctl00_cph_content_btn_Add_Title').disabled = false;
-            document.getElementById('ctl00_cph_content_btn_Go').disabled = false;
+	 document.getElementById('ctl00_MainContent_btn_Add_Title').disabled = false;
+            document.getElementById('ctl00_MainContent_btn_Go').disabled = false;
 	}
         return false;
     }
@@ -125,7 +126,7 @@
                 </asp:TableHeaderRow>
                 <asp:TableHeaderRow>
                     <asp:TableHeaderCell HorizontalAlign="Center">
-                        <asp:DetailsView ID="ddv_Primary" runat="server" AutoGenerateRows="False" BackColor="White"
+                        <standin:DetailsView ID="ddv_Primary" runat="server" AutoGenerateRows="False" BackColor="White"
                             BorderColor="#DEDFDE" BorderStyle="None" BorderWidth="16px" CellPadding="4" GridLines="Vertical"
                             DataSourceID="sql_PrimaryDV" DataKeyNames="SAMLOOKUPNO" ForeColor="Black" Width="100%"
                             OnDataBound="ddv_Primary_DataBound" OnItemCommand="ddv_Primary_ItemCommand" Visible="False">
@@ -154,14 +155,14 @@
                                 </asp:TemplateField>
                                 <asp:TemplateField HeaderText="Ship Owned" SortExpression="BOOwned">
                                     <EditItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_BOOwned" runat="server" 
+                                        <telririx:p11_RadioButton ID="rbt_BOOwned" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" 
                                             RepeatDirection="Horizontal" AutoPostBack="true" SelectedValue='<%# Bind("BOOWNED") %>'>
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
                                         </telririx:p11_RadioButton>
                                     </EditItemTemplate>
                                     <InsertItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_BOOwned" runat="server" 
+                                        <telririx:p11_RadioButton ID="rbt_BOOwned" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" 
                                             RepeatDirection="Horizontal" AutoPostBack="false">
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
@@ -190,14 +191,14 @@
                                 </asp:BoundField>
                                 <asp:TemplateField HeaderText="Active" SortExpression="Active">
                                     <EditItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_Active" runat="server" RepeatDirection="Horizontal"
+                                        <telririx:p11_RadioButton ID="rbt_Active" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" RepeatDirection="Horizontal"
                                             SelectedValue='<%# Bind("SAMLOOKUPSTATUS") %>'>
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
                                         </telririx:p11_RadioButton>
                                     </EditItemTemplate>
                                     <InsertItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_Active" runat="server" RepeatDirection="Horizontal">
+                                        <telririx:p11_RadioButton ID="rbt_Active" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" RepeatDirection="Horizontal">
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
                                         </telririx:p11_RadioButton>
@@ -207,14 +208,14 @@
                                 </asp:TemplateField>
                                 <asp:TemplateField HeaderText="DB Active" SortExpression="ACTIVE">
                                     <EditItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_DBActive" runat="server" RepeatDirection="Horizontal"
+                                        <telririx:p11_RadioButton ID="rbt_DBActive" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" RepeatDirection="Horizontal"
                                             SelectedValue='<%# Bind("ACTIVE") %>'>
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
                                         </telririx:p11_RadioButton>
                                     </EditItemTemplate>
                                     <InsertItemTemplate>
-                                        <telririx:p11_RadioButton ID="rbt_DBActive" runat="server" RepeatDirection="Horizontal">
+                                        <telririx:p11_RadioButton ID="rbt_DBActive" runat="server" DataTable="smart.p11_Codelist" DataTextField="LookupTitle" DataValueField="LookupNo" AppendDataBoundItems="true" RepeatDirection="Horizontal">
                                             <asp:ListItem Text="Yes" Value="1" Selected="True" />
                                             <asp:ListItem Text="No" Value="0" />
                                         </telririx:p11_RadioButton>
@@ -228,10 +229,9 @@
                             <FooterStyle BackColor="#CCCC99" />
                             <PagerStyle BackColor="#F7F7DE" ForeColor="Black" HorizontalAlign="Right" />
                             <HeaderStyle BackColor="#A3B1BE" ForeColor="Black" />
-                            <SelectedRowStyle BackColor="#CE5D5A" ForeColor="White" Font-Bold="True" />
                             <CommandRowStyle BackColor="#BDC3C7" />
                             <AlternatingRowStyle BackColor="White" />
-                        </asp:DetailsView>
+                        </standin:DetailsView>
                     </asp:TableHeaderCell>
                 </asp:TableHeaderRow>
         </asp:Table>
@@ -277,7 +277,7 @@
             </td>
         </tr>
     </table>
-    <telririx:PhoenixSqlDataSource ID="sql_PrimaryDV" runat="server" OnInserted="sql_PrimaryDV_Inserted"
+    <telririx:PhoenixSqlDataSource ID="sql_PrimaryDV" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" OnInserted="sql_PrimaryDV_Inserted"
         OnUpdated="sql_PrimaryDV_Updated" InsertCommand="Select_SamLookup" InsertCommandType="StoredProcedure"
         UpdateCommand="Select_SamLookup" UpdateCommandType="StoredProcedure" ProviderName=""
         SelectCommand="SELECT [SAMLOOKUPNO], [LOOKUPCATEGORY], [SAMLOOKUPTITLE], [BOOWNED], [SAMORDER], [LOOKREVISIONNO], [SAMLOOKUPSTATUS], [ACTIVE] FROM [SAMLOOKUP]"
@@ -285,7 +285,7 @@
         <InsertParameters>
             <asp:ControlParameter Name="SampleNo" ControlID="hf_SampleNo" PropertyName="Value"
                 Type="Int32" ConvertEmptyStringToNull="false" />
-            <asp:ControlParameter Direction="InputOutput" Name="SamLookUpNo" ControlID="hf_LookUpNo"
+            <asp:ControlParameter Direction="InputOutput" Size="10" Name="SamLookUpNo" ControlID="hf_LookUpNo"
                 PropertyName="Value" Type="Int32" ConvertEmptyStringToNull="true" />
             <asp:ControlParameter Name="SamLookupCategory" ControlID="hf_LookupCategory" PropertyName="Value"
                 Type="String" />
@@ -319,13 +319,13 @@
                 Type="Int32" ConvertEmptyStringToNull="false" />
         </UpdateParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_LookUpCategory" runat="server" ProviderName="" 
+    <telririx:PhoenixSqlDataSource ID="sql_LookUpCategory" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" ProviderName="" 
         SelectCommand="p11_List_LookupCode" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:Parameter Name="Option" Type="String" DefaultValue="ListSpecify" />
         </SelectParameters>
     </telririx:PhoenixSqlDataSource>
-    <telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ProviderName="" 
+    <telririx:PhoenixSqlDataSource ID="sql_Primary" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" ProviderName="" 
         SelectCommand="Select_SamLookup" SelectCommandType="StoredProcedure">
         <SelectParameters>
             <asp:Parameter Name="Option" Type="String" />
