@@ -38,6 +38,7 @@ public partial class uc_AdvocateSchedule : System.Web.UI.UserControl
         ss_v1 = new string[] { hf_AuditorNo.Value };
 
         PhoenixUtils.sub_DropDown(ddl_SampleList, "sam10_List_MySample", ss_f1, ss_v1);
+        if (OptionNo == 2) ddl_SampleReady.DataBind();
 
     }
 

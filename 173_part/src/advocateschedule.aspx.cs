@@ -66,6 +66,7 @@ public partial class AdvocateSchedule : System.Web.UI.Page
         string[] Col2 = new string[1] { "AuditorNo" };
         string[] Data2 = new string[1] { hf_AuditorNo.Value };
         PhoenixUtils.sub_DropDown(ddl_SampleList, "sam10_List_MySample", Col2, Data2);
+        if (OptionNo == 2) ddl_SampleReady.DataBind();
     }
     protected void sub_ReadStagingTable()
     {

@@ -1,0 +1,13 @@
+USE smart;
+DELIMITER //
+
+-- A code list for drop-down lists: the active codes of LookupCategory (LookupNo, LookupTitle) by SortOrder.
+CREATE PROCEDURE sam5_System_CodeList(IN LookupCategory VARCHAR(100), IN OptionNo INT)
+BEGIN
+  SELECT c.LookUpNo AS LookupNo, c.LookupTitle, c.LookupValue
+    FROM sam_System_CodeList c
+   WHERE c.LookUpCategory = LookupCategory AND c.Status = 1 AND c.Deleted = 0
+   ORDER BY c.SortOrder, c.LookupTitle;
+END //
+
+DELIMITER ;
