@@ -149,6 +149,7 @@ public class uc_MyScheduleConflict : System.Web.UI.UserControl
         {
             pnl_Next.Visible = true;
             pnl_calendar.Visible = true;
+            dgv_Available.Visible = true;
             pCol_Name = new string[] { "SessionNo", "StartDate" };
             pCol_Value = new string[] { sSessionNo, sSessionDate };
 
@@ -205,6 +206,7 @@ public class uc_MyScheduleConflict : System.Web.UI.UserControl
             pCol_Name = new string[] { "StartTime", "StopTime" };
             pCol_Value = new string[] { sStartTime, sStopTime };
 
+            dgv_Next3Day.Visible = true;
             PhoenixUtils.sub_GridView(dgv_Next3Day, "sam3_ShowBlockBy10", pCol_Name, pCol_Value);
             if (dgv_Next3Day.Rows.Count > 0) { dgv_Next3Day.FooterRow.Visible = false; }
         }

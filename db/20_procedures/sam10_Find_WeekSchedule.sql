@@ -6,12 +6,14 @@ DELIMITER //
 -- day, at the first time both are working and free. MyMessage: 'Go', or why nothing was generated.
 CREATE PROCEDURE sam10_Find_WeekSchedule(IN AuditorNo INT, IN SampleNo VARCHAR(20), IN ScheduleDate VARCHAR(30))
 BEGIN
-  DECLARE vMon DATE DEFAULT STR_TO_DATE(SUBSTRING_INDEX(TRIM(ScheduleDate), ' ', 1), '%m/%d/%Y');
+  DECLARE vMon DATE;
   DECLARE vN, vMin, vPlaced, vDay, vAdv INT;
   DECLARE vStart TIME;
   DECLARE done INT DEFAULT 0;
   DECLARE cur CURSOR FOR SELECT a.AdvocateNo FROM sam_Sample_Advocate a WHERE a.SampleNo = SampleNo AND a.Status = 1 ORDER BY a.AdvocateNo;
   DECLARE CONTINUE HANDLER FOR NOT FOUND SET done = 1;
+  DECLARE CONTINUE HANDLER FOR 1411, 1292 BEGIN END;
+  SET vMon = STR_TO_DATE(SUBSTRING_INDEX(TRIM(ScheduleDate), ' ', 1), '%m/%d/%Y');
   SET vMon = vMon - INTERVAL WEEKDAY(vMon) DAY;
   DELETE FROM sam_StagingTable WHERE sam_StagingTable.AuditorNo = AuditorNo;
   IF vMon IS NULL THEN
@@ -22,7 +24,7 @@ BEGIN
                     AND s.SessionDate BETWEEN vMon AND vMon + INTERVAL 6 DAY) THEN
     SELECT CONCAT('The week of ', DATE_FORMAT(vMon, '%m/%d/%Y'), ' is already scheduled for this sample.') AS MyMessage;
   ELSE
-    SELECT s.SessionsPerWeek, s.SessionMinutes INTO vN, vMin FROM sam_Sample s WHERE s.SampleNo = SampleNo;
+    SELECT s.SessionsPerWeek, s.SessionMinutes INTO vN, vMin FROM sam_Sample_Schedule s WHERE s.SampleNo = SampleNo;
     OPEN cur;
     adv: LOOP
       FETCH cur INTO vAdv;

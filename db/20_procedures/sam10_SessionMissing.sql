@@ -7,7 +7,7 @@ CREATE PROCEDURE sam10_SessionMissing(IN AuditorNo INT, IN SampleNo VARCHAR(20),
 BEGIN
   SELECT x.AdvocateNo, x.AdvocateName, x.Missing FROM (
     SELECT a.AdvocateNo, u.UserName AS AdvocateName, s.SessionsPerWeek - COUNT(t.StagingNo) AS Missing
-      FROM sam_Sample_Advocate a JOIN sam_Sample s ON s.SampleNo = a.SampleNo
+      FROM sam_Sample_Advocate a JOIN sam_Sample_Schedule s ON s.SampleNo = a.SampleNo
       LEFT JOIN sam_User u ON u.UserNo = a.AdvocateNo
       LEFT JOIN sam_StagingTable t ON t.AuditorNo = AuditorNo AND t.SampleNo = a.SampleNo AND t.AdvocateNo = a.AdvocateNo
      WHERE a.SampleNo = SampleNo AND a.Status = 1

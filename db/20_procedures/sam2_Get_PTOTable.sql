@@ -6,7 +6,9 @@ DELIMITER //
 CREATE PROCEDURE sam2_Get_PTOTable(IN UserNo INT, IN StartDate VARCHAR(30), IN StartTime VARCHAR(10), IN StopTime VARCHAR(10),
                                    IN OptionNo INT, IN Notes VARCHAR(500), IN PTONo INT)
 BEGIN
-  DECLARE vDate DATE DEFAULT STR_TO_DATE(SUBSTRING_INDEX(TRIM(StartDate), ' ', 1), '%m/%d/%Y');
+  DECLARE vDate DATE;
+  DECLARE CONTINUE HANDLER FOR 1411, 1292 BEGIN END;
+  SET vDate = STR_TO_DATE(SUBSTRING_INDEX(TRIM(StartDate), ' ', 1), '%m/%d/%Y');
   IF OptionNo = 8 THEN
     INSERT INTO sam_PTOTable (UserNo, PTODate, StartTime, StopTime, Notes)
     SELECT UserNo, vDate, TIME(StartTime), TIME(StopTime), Notes FROM DUAL

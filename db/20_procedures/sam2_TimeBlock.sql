@@ -6,9 +6,11 @@ DELIMITER //
 -- the end of the working hours or the next booked time off.
 CREATE PROCEDURE sam2_TimeBlock(IN TimeBlockNo VARCHAR(10), IN BreakDate VARCHAR(30), IN UserNo INT, IN `Option` VARCHAR(10))
 BEGIN
-  DECLARE vDate DATE DEFAULT STR_TO_DATE(SUBSTRING_INDEX(TRIM(BreakDate), ' ', 1), '%m/%d/%Y');
+  DECLARE vDate DATE;
   DECLARE vFrom TIME DEFAULT TIME(NULLIF(TimeBlockNo, ''));
   DECLARE vEnd TIME;
+  DECLARE CONTINUE HANDLER FOR 1411, 1292 BEGIN END;
+  SET vDate = STR_TO_DATE(SUBSTRING_INDEX(TRIM(BreakDate), ' ', 1), '%m/%d/%Y');
   IF `Option` = 'Stop' THEN
     SELECT MIN(x.t) INTO vEnd FROM (
       SELECT w.StopTime AS t FROM sam_UserWeekTable w WHERE w.UserNo = UserNo AND w.WeekDay = WEEKDAY(vDate) + 1 AND w.StartTime <= vFrom AND w.StopTime > vFrom

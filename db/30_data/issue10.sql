@@ -20,8 +20,8 @@ INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, Cur
   (10001, 'Ann Advocate', 'ann10001', 'E10001', 'ann@example.com', 3, 1),
   (10002, 'Ben Advocate', 'ben10002', 'E10002', 'ben@example.com', 3, 1);
 
-INSERT INTO sam_Sample (SampleNo, SampleName, Status, AuditorNo, SessionsPerWeek, SessionMinutes) VALUES
-  (10001, 'Weekly Phone Sample', 1, 1, 2, 30);
+INSERT INTO sam_Sample (SampleNo, SampleName, Status) VALUES (10001, 'Weekly Phone Sample', 1);
+INSERT INTO sam_Sample_Schedule (SampleNo, AuditorNo, SessionsPerWeek, SessionMinutes) VALUES (10001, 1, 2, 30);
 
 INSERT INTO sam_Sample_Advocate (UniqueNo, SampleNo, AdvocateNo) VALUES
   (10001, 10001, 10001),
