@@ -1,8 +1,8 @@
 USE smart;
 DELIMITER //
 
--- A code list for drop-down lists: the active codes of LookupCategory (LookupNo, LookupTitle) by SortOrder.
-CREATE PROCEDURE sam5_System_CodeList(IN LookupCategory VARCHAR(100), IN OptionNo INT)
+-- The active entries of a code-list category, as LookupNo/LookupTitle, in their sort order.
+CREATE PROCEDURE sam5_System_CodeList(IN LookupCategory VARCHAR(100))
 BEGIN
   SELECT c.LookUpNo AS LookupNo, c.LookupTitle, c.LookupValue
     FROM sam_System_CodeList c
