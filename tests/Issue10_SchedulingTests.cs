@@ -89,6 +89,9 @@ namespace Phoenix.Tests
             Assert.Contains("10:00|Open|Open|Staged|Open|Open||", Rows(b.Html, "dgv_AuditorSchedule"));
             Assert.Contains("name=\"btn_MyOpenHour\" value=\"Hide Mine\"", b.Html);
 
+            b.Click("btn_ReDo");
+            Assert.Equal("1 Sessions", Rows(b.Html, "dgv_StagingTable").Last().Trim('|'));
+            Assert.Equal("1", Db.Scalar("select count(*) from sam_StagingTable where SampleNo = 10101"));
             b.Click("btn_Save");
             Assert.Equal("Saved!", b.Text("lbl_Message"));
             Assert.Equal("2030-01-09 10:00:00 10:30:00 1", Db.Scalar("select concat_ws(' ', SessionDate, StartTime, StopTime, Status) from sam_Session where SampleNo = 10101"));
@@ -158,8 +161,13 @@ namespace Phoenix.Tests
             ClickInRow(b, grid, "<td>10106</td>", "Delete");
             Assert.Equal("0", Db.Scalar("select count(*) from sam_Session where SessionNo = 10106"));
             Assert.DoesNotContain(Rows(b.Html, grid), r => r.StartsWith("10106|"));
+            Db.Scalar("REPLACE INTO sam_User (UserNo, UserName, NTID) VALUES (10112, 'T Buddy', 't10112'); " +
+                      "REPLACE INTO sam_BuddyGroupMember (TeamNo, UserNo) VALUES (10101, 1), (10101, 10112); " +
+                      "REPLACE INTO sam_Session (SessionNo, SessionDate, StartTime, StopTime, AuditorNo, AdvocateNo, SampleNo) VALUES (10112, '2031-03-04', '10:00', '10:30', 10112, 10105, 10001)");
             b.PostBack("uc_AuditorSchedule$rbt_ShowBuddy$1", "", Field("uc_AuditorSchedule$rbt_ShowBuddy", "1"));
             Assert.DoesNotContain(Rows(b.Html, grid), r => r.StartsWith("10105|"));
+            Assert.Contains("10112|03/04/2031|10:00|T Dan|T Buddy|Weekly Phone Sample|Real Time|Retro|Delete", Rows(b.Html, grid));
+            Db.Scalar("DELETE FROM sam_BuddyGroupMember WHERE TeamNo = 10101");
         }
 
         [Fact]

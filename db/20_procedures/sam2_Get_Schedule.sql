@@ -1,7 +1,7 @@
 USE smart;
 DELIMITER //
 
--- Scheduled sessions. OptionNo 1: the auditor's open sessions; 3: those of the auditor's team mates (buddies);
+-- Scheduled sessions. OptionNo 1: the auditor's open sessions; 3: those of the auditor's buddies (buddy groups);
 -- 2: the auditor's purged sessions (uc_MyScheduleConflict); 5: deletes session SessionNo.
 CREATE PROCEDURE sam2_Get_Schedule(IN AuditorNo INT, IN OptionNo INT, IN SessionNo INT)
 BEGIN
@@ -15,7 +15,8 @@ BEGIN
      WHERE (OptionNo = 1 AND e.AuditorNo = AuditorNo AND e.Status = 1 AND e.Completed = 0)
         OR (OptionNo = 2 AND e.AuditorNo = AuditorNo AND e.Status = 0)
         OR (OptionNo = 3 AND e.Status = 1 AND e.Completed = 0 AND e.AuditorNo <> AuditorNo
-            AND a.TeamNo <> 0 AND a.TeamNo = (SELECT m.TeamNo FROM sam_User m WHERE m.UserNo = AuditorNo))
+            AND EXISTS (SELECT 1 FROM sam_BuddyGroupMember m JOIN sam_BuddyGroupMember b ON b.TeamNo = m.TeamNo
+                         WHERE m.UserNo = AuditorNo AND m.CurrentStatus = 1 AND b.UserNo = e.AuditorNo AND b.CurrentStatus = 1))
      ORDER BY e.SessionDate, e.StartTime;
   END IF;
 END //
