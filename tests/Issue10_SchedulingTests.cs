@@ -231,7 +231,7 @@ namespace Phoenix.Tests
             var b = Open("MyWeekTable.aspx", "My Week Table");
             Assert.StartsWith("Refresh: ", b.Text("lbl_Message"));
             Assert.Contains("14:00|Open|Open|Open|Open|Open|||CST", Rows(b.Html, "uc_MyWeekTable_dgv_WeekTable"));
-            b.PostBack("uc_MyWeekTable$ddl_RangeType", "", Field("uc_MyWeekTable$ddl_RangeType", "10003"));
+            b.PostBack("uc_MyWeekTable$ddl_RangeType", "", Field("uc_MyWeekTable$ddl_RangeType", "2"));
             Assert.Contains("14:00|Open|Open|Off|Open|Open|||CST", Rows(b.Html, "uc_MyWeekTable_dgv_WeekTable"));
             Db.Scalar("DELETE FROM sam_PTOTable WHERE Notes = 'T week'");
         }

@@ -4,7 +4,7 @@ DELIMITER //
 -- A user's week table: an hour a row over the user's working hours, a column a day (Mon..Sun) saying Session,
 -- Staged, Off (time off), Open (working) or nothing. The user is AdvocateNo, or AuditorNo when AdvocateNo is 0.
 -- The week: that of ScheduleDate (M/d/yyyy); without one, this week plus the RangeType code's LookupValue weeks
--- (uc_MyWeekTable).
+-- (uc_MyWeekTable; sam5_System_CodeList lists that LookupValue as the code's number).
 CREATE PROCEDURE sam10_Find_AuditorWeekTable(IN AuditorNo INT, IN AdvocateNo INT, IN ScheduleDate VARCHAR(30), IN RangeType INT)
 BEGIN
   DECLARE vUser INT DEFAULT IF(IFNULL(AdvocateNo, 0) > 0, AdvocateNo, AuditorNo);
@@ -12,7 +12,7 @@ BEGIN
   DECLARE vLo, vHi INT;
   DECLARE vZone VARCHAR(10);
   IF vMon IS NULL THEN
-    SET vMon = CURDATE() + INTERVAL 7 * IFNULL((SELECT CAST(c.LookupValue AS SIGNED) FROM sam_System_CodeList c WHERE c.LookUpNo = RangeType), 0) DAY;
+    SET vMon = CURDATE() + INTERVAL 7 * IFNULL((SELECT CAST(c.LookupValue AS SIGNED) FROM sam_System_CodeList c WHERE c.LookUpCategory = 'RangeType' AND IFNULL(c.LookupValue, c.LookUpNo) = RangeType), 0) DAY;
   END IF;
   SET vMon = vMon - INTERVAL WEEKDAY(vMon) DAY;
   SELECT HOUR(MIN(w.StartTime)), HOUR(SUBTIME(MAX(w.StopTime), '00:00:01')), MAX(w.TimeZone) INTO vLo, vHi, vZone
