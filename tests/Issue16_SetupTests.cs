@@ -93,7 +93,7 @@ namespace Phoenix.Tests
         internal static string RowArg(Browser b, string grid, string text, string command = "Select")
         {
             var table = System.Text.RegularExpressions.Regex.Match(b.Html, "id=\"ctl00_MainContent_" + grid + "\".*?</table>", System.Text.RegularExpressions.RegexOptions.Singleline).Value;
-            foreach (System.Text.RegularExpressions.Match r in System.Text.RegularExpressions.Regex.Matches(table, "<tr>.*?</tr>", System.Text.RegularExpressions.RegexOptions.Singleline))
+            foreach (System.Text.RegularExpressions.Match r in System.Text.RegularExpressions.Regex.Matches(table, "<tr[^>]*>.*?</tr>", System.Text.RegularExpressions.RegexOptions.Singleline))
                 if (r.Value.Contains(">" + text + "<")) return System.Text.RegularExpressions.Regex.Match(r.Value, command + "\\$\\d+").Value;
             return null;
         }
@@ -149,15 +149,17 @@ namespace Phoenix.Tests
         [Fact]
         public void RoutingRuleAndBuddyGroupsOfARouting()
         {
-            Db.Scalar("insert into p11_Sample (SampleNo, SampleTitle, SampleGroupNo, FunctionTypeNo, SampleTypeNo, RelationshipNo, DefaultPriority, ReportPlanCount) values (16901, 'T16 Routed Sample', 16002, 16011, 16061, 1, 1, 1)");
-            Db.Scalar("insert into p11_Team (TeamNo, TeamName, SampleNo) values (16901, 'T16 Team One', 16901), (16902, 'T16 Team Two', 16901)");
+            Db.Scalar("insert into p11_Sample (SampleTitle, SampleGroupNo, FunctionTypeNo, SampleTypeNo, RelationshipNo, DefaultPriority, ReportPlanCount) values ('T16 Routed Sample', 16002, 16011, 16061, 1, 1, 1)");
+            var sampleNo = Db.Scalar("select SampleNo from p11_Sample where SampleTitle = 'T16 Routed Sample'");
+            Db.Scalar("insert into p11_Team (TeamName, SampleNo) values ('T16 Team One', " + sampleNo + "), ('T16 Team Two', " + sampleNo + ")");
+            var teamTwo = Db.Scalar("select TeamNo from p11_Team where TeamName = 'T16 Team Two'");
             var b = Open();
             b.PostBack(M + "ddl_SampleGroup", "", new Dictionary<string, string> { [M + "ddl_SampleGroup"] = "16002" });
             b.PostBack(M + "dgv_Primary", RowArg(b, "dgv_Primary", "T16 Routed Sample"));
             b.PostBack(M + "MenuMain", "1");
             b.Click(M + "btn_Add2");
             b.PostBack("ctl00$MainContent$ddv_Secondary$ctl05", "", new Dictionary<string, string> { ["ctl00$MainContent$ddv_Secondary$ctl01"] = "T16 Route", ["ctl00$MainContent$ddv_Secondary$ctl03"] = "on" });
-            var routingNo = Db.Scalar("select SampleRoutingNo from p11_SampleRouting where SampleNo = 16901 and SampleRoutingTitle = 'T16 Route'");
+            var routingNo = Db.Scalar("select SampleRoutingNo from p11_SampleRouting where SampleNo = " + sampleNo + " and SampleRoutingTitle = 'T16 Route'");
             Assert.NotNull(routingNo);
             b.PostBack(M + "dgv_Secondary", RowArg(b, "dgv_Secondary", "T16 Route"));
             b.PostBack(M + "MenuMain", "2");
@@ -171,7 +173,7 @@ namespace Phoenix.Tests
             Assert.Equal("1,2,16,5", Db.Scalar("select concat_ws(',', FeedTypeNo, FeedSourceNo, SampleMethodNo, SampleCount) from p11_SampleRoutingRule where SampleRoutingNo = " + routingNo));
             b.PostBack(M + "MenuMain", "3");
             b.PostBack(M + "dgv_InactiveBuddyGroups", RowArg(b, "dgv_InactiveBuddyGroups", "T16 Team Two", "AddTeam"));
-            Assert.Equal("16902", Db.Scalar("select group_concat(TeamNo) from p11_SampleRoutingTeam where SampleRoutingNo = " + routingNo));
+            Assert.Equal(teamTwo, Db.Scalar("select group_concat(TeamNo) from p11_SampleRoutingTeam where SampleRoutingNo = " + routingNo));
             b.PostBack(M + "dgv_ActiveBuddyGroups", RowArg(b, "dgv_ActiveBuddyGroups", "T16 Team Two", "RemoveTeam"));
             Assert.Equal("0", Db.Scalar("select count(*) from p11_SampleRoutingTeam where SampleRoutingNo = " + routingNo));
         }
@@ -184,7 +186,8 @@ namespace Phoenix.Tests
         [Fact]
         public void AGateKeeperGetsAGroupAndTickedSamples()
         {
-            Db.Scalar("insert into sam_User (UserNo, UserName, NTID, UserTypeNo, CurrentStatus) values (16901, 'T16 Gate Person', 't16gate', 1, 1)");
+            Db.Scalar("insert into sam_User (UserName, NTID, UserTypeNo, CurrentStatus) values ('T16 Gate Person', 't16gate', 1, 1)");
+            var userNo = Db.Scalar("select UserNo from sam_User where NTID = 't16gate'");
             var b = new Browser("admin");
             b.SignIn();
             b.Open("p11_setup_gatekeeper.aspx", "Gate Keeper Setup");
@@ -198,7 +201,7 @@ namespace Phoenix.Tests
             b.PostBack(D + "cbx_Sample$0", "", new Dictionary<string, string> { [D + "cbx_Sample$0"] = null, [D + "cbx_Sample$1"] = "16002" });
             Assert.Equal("16002", b.Value(D + "txt_SampleList"));
             b.PostBack(D + "ctl01");
-            Assert.Equal("16001,0,16002", Db.Scalar("select concat_ws(',', SampleGroupNo, FunctionTypeNo, SampleList) from p11_GateKeeper where UserNo = 16901"));
+            Assert.Equal("16001,0,16002", Db.Scalar("select concat_ws(',', SampleGroupNo, FunctionTypeNo, SampleList) from p11_GateKeeper where UserNo = " + userNo));
             Assert.DoesNotContain(D + "ddl_SampleGroup", b.Html); // the details close
             // Editing again ticks the saved samples.
             b.PostBack(M + "dgv_Primary", "Select$0");
@@ -214,8 +217,10 @@ namespace Phoenix.Tests
         [Fact]
         public void AUserIsAddedToATeamInARoleAndMadeInactive()
         {
-            Db.Scalar("insert into sam_User (UserNo, UserName, NTID, UserTypeNo, CurrentStatus) values (16902, 'T16 Team Person', 't16team', 1, 1)");
-            Db.Scalar("insert into p11_Team (TeamNo, TeamName, SampleNo) values (16903, 'T16 Enrollment Team', 16003)");
+            Db.Scalar("insert into sam_User (UserName, NTID, UserTypeNo, CurrentStatus) values ('T16 Team Person', 't16team', 1, 1)");
+            var userNo = Db.Scalar("select UserNo from sam_User where NTID = 't16team'");
+            Db.Scalar("insert into p11_Team (TeamName, SampleNo) values ('T16 Enrollment Team', 16003)");
+            var team = Db.Scalar("select TeamNo from p11_Team where TeamName = 'T16 Enrollment Team'");
             var b = new Browser("admin");
             b.SignIn();
             b.Open("p11_Setup_User.aspx", "User Team Setup");
@@ -224,14 +229,76 @@ namespace Phoenix.Tests
             b.PostBack(U + "ddl_Sample", "", new Dictionary<string, string> { [U + "ddl_Sample"] = "16003" });
             Assert.Contains(">T16 Enrollment Team<", b.Html);
             Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*btn_NewTeam[^>]*>").Value); // no team chosen yet
-            b.PostBack(M + "ddl_Team", "", new Dictionary<string, string> { [M + "ddl_Team"] = "16903" });
+            b.PostBack(M + "ddl_Team", "", new Dictionary<string, string> { [M + "ddl_Team"] = team });
             b.Click(M + "btn_NewTeam");
-            Assert.Equal("9,1", Db.Scalar("select concat_ws(',', RoleTypeNo, CurrentStatus) from p11_TeamMember where UserNo = 16902 and TeamNo = 16903"));
+            Assert.Equal("9,1", Db.Scalar("select concat_ws(',', RoleTypeNo, CurrentStatus) from p11_TeamMember where UserNo = " + userNo + " and TeamNo = " + team));
             Assert.Contains(">T16 Enrollment Team<", Regex.Match(b.Html, "id=\"ctl00_MainContent_dgv_Secondary\".*?</table>", RegexOptions.Singleline).Value);
             b.Click(M + "btn_Apply", new Dictionary<string, string> { [M + "dgv_Secondary$ctl02$rbl_Assignment"] = "0" });
-            Assert.Equal("0", Db.Scalar("select CurrentStatus from p11_TeamMember where UserNo = 16902 and TeamNo = 16903"));
+            Assert.Equal("0", Db.Scalar("select CurrentStatus from p11_TeamMember where UserNo = " + userNo + " and TeamNo = " + team));
             b.PostBack(M + "rbt_CurrentStatus$0", "", new Dictionary<string, string> { [M + "rbt_CurrentStatus"] = "1" });
             Assert.Contains("No Team Assignment!", b.Html);
+        }
+    }
+
+    public class Issue16_SetupTeamTests
+    {
+        const string M = "ctl00$MainContent$", D = "ctl00$MainContent$ddv_Primary$", E = "ctl00$MainContent$ddv_Member$", U = "ctl00$MainContent$uc_SampleDropDown$";
+
+        static string ButtonName(Browser b, string value) =>
+            Regex.Match(b.Html, "<input type=\"button\" name=\"([^\"]*)\" value=\"" + value + "\"").Groups[1].Value;
+
+        static Browser OpenForSample(string sampleNo)
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_Team.aspx", "Team Setup");
+            b.PostBack(U + "ddl_Sample", "", new Dictionary<string, string> { [U + "ddl_Sample"] = sampleNo });
+            return b;
+        }
+
+        [Fact]
+        public void AddATeamThenNewAndExistingMembers()
+        {
+            var b = OpenForSample("16003");
+            b.Click(M + "btn_AddNew");
+            b.PostBack(D + "ddl_SampleGroupDV", "", new Dictionary<string, string> { [D + "ddl_SampleGroupDV"] = "16002" });
+            b.PostBack(D + "ddl_Location", "", new Dictionary<string, string> { [D + "ddl_Location"] = "16071" });
+            b.PostBack(ButtonName(b, "Insert"), "", new Dictionary<string, string> { [D + "txt_TeamName"] = "T16 New Team", [D + "ddl_TeamClassificationDV"] = "2" });
+            Assert.Equal("16003,2,16071,16081", Db.Scalar("select concat_ws(',', SampleNo, TeamClassificationNo, LocationNo, SiteNo) from p11_Team where TeamName = 'T16 New Team'"));
+            var team = Db.Scalar("select TeamNo from p11_Team where TeamName = 'T16 New Team'");
+            b.PostBack(M + "dgv_Primary", Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 New Team", "Count"));
+            b.Click(M + "btn_AddNewMember");
+            var member = new Dictionary<string, string> { [E + "ctl01"] = "T16 Member", [E + "ctl02"] = "t16member", [E + "ddl_RoleType"] = "9", [E + "ctl05"] = "on" };
+            b.PostBack(ButtonName(b, "Insert"), "", member);
+            Assert.Equal("9,1", Db.Scalar("select concat_ws(',', m.RoleTypeNo, m.CurrentStatus) from p11_TeamMember m join sam_User u on u.UserNo = m.UserNo where u.NTID = 't16member' and m.TeamNo = " + team));
+            Assert.Equal("", b.Text("ctl00_MainContent_lbl_Warning"));
+            // A known NT id is not created again: the page says so and adds that user.
+            b.Click(M + "btn_AddNewMember");
+            member[E + "ctl01"] = "Someone Else"; member[E + "ctl02"] = "qreview16";
+            b.PostBack(ButtonName(b, "Insert"), "", member);
+            Assert.Equal("Member 16002 is already in the system!", b.Text("ctl00_MainContent_lbl_Warning"));
+            Assert.Equal("Quinn Reviewer", Db.Scalar("select UserName from sam_User where NTID = 'qreview16'"));
+            // An existing user found by search.
+            b.Click(M + "btn_AddExistingMember");
+            b.Click(M + "btn_Search", new Dictionary<string, string> { [M + "txt_Search"] = "gkeeper16", [M + "ddl_UserRole"] = "10" });
+            b.PostBack(M + "dgv_Member", "Select$0");
+            Assert.Equal("10", Db.Scalar("select RoleTypeNo from p11_TeamMember where UserNo = 16001 and TeamNo = " + team));
+        }
+
+        [Fact]
+        public void ATeamWithActiveMembersCannotBeDeleted()
+        {
+            Db.Scalar("insert into p11_Team (TeamName, SampleNo, TeamClassificationNo, LocationNo) values ('T16 Busy Team', 16004, 1, 16071), ('T16 Empty Team', 16004, 1, 16071)");
+            Db.Scalar("insert into p11_TeamMember (TeamNo, UserNo, RoleTypeNo) select TeamNo, 16002, 1 from p11_Team where TeamName = 'T16 Busy Team'");
+            var b = OpenForSample("16004");
+            b.PostBack(M + "dgv_Primary", Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Busy Team"));
+            b.PostBack(M + "ddv_Primary", "Edit$0");
+            Assert.DoesNotContain(D + "cbx_Delete", b.Html);
+            b.PostBack(M + "dgv_Primary", Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Empty Team"));
+            b.PostBack(M + "ddv_Primary", "Edit$0");
+            b.PostBack(ButtonName(b, "Update"), "", new Dictionary<string, string> { [D + "cbx_Delete"] = "on" });
+            Assert.Equal("1", Db.Scalar("select Deleted from p11_Team where TeamName = 'T16 Empty Team'"));
+            Assert.Null(Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Empty Team")); // gone from the list
         }
     }
 }

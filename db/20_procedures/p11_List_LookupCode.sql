@@ -9,6 +9,7 @@ DELIMITER //
 --   LookupWithNone (LookupCategory): "-- None --" (0), then the category's active titles.
 --   TeamListByRole (SampleGroupNo, SampleNo, RoleTypeNo, UserNo): "-- Select Team --" (0), then the sample's teams.
 --   SiteByLocationWithSelect (LocationNo): "-- Select --" (0), then the "Site" rows of the location (Option1).
+--   SiteByLocation (LocationNo): the same without the select row.
 --   SampleByRole (+ UserNo, Role): those of the samples with a team the user is an active member
 --     of in that role (RoleType title or value).
 CREATE PROCEDURE p11_List_LookupCode(
@@ -38,8 +39,9 @@ BEGIN
         AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
       ORDER BY t.TeamName LIMIT 100000) x;
 
-  ELSEIF `Option` = 'SiteByLocationWithSelect' THEN
-    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+  ELSEIF `Option` IN ('SiteByLocationWithSelect', 'SiteByLocation') THEN
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo FROM DUAL WHERE `Option` = 'SiteByLocationWithSelect') x
     UNION ALL
     SELECT x.LookupTitle, x.LookupNo FROM (
       SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c

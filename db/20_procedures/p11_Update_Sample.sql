@@ -4,6 +4,7 @@ DELIMITER //
 -- p11 samples (p11_Setup_Sample.aspx).
 --   DeletedCount: how many samples are deleted.
 --   Select (SampleGroupNo, CurrentStatus, Deleted): the grid; Deleted ticked lists the deleted ones.
+--   Find (SampleGroupNo, CurrentStatus, Deleted): the group's samples (SampleTitle, SampleNo).
 --   SelectDV (SampleNo): one sample with its titles.
 --   Insert / Update (the sample's columns, UserNo; Update also SampleNo, Deleted).
 CREATE PROCEDURE p11_Update_Sample(
@@ -24,6 +25,10 @@ BEGIN
       LEFT JOIN p11_Codelist f ON f.LookupCategory = 'Function Type' AND f.LookupNo = s.FunctionTypeNo
      WHERE (IFNULL(SampleGroupNo, 0) = 0 OR s.SampleGroupNo = SampleGroupNo)
        AND ((vDeleted = 1 AND s.Deleted = 1) OR (vDeleted = 0 AND s.Deleted = 0 AND s.CurrentStatus = IFNULL(CurrentStatus, 1)))
+     ORDER BY s.SampleTitle;
+  ELSEIF `Option` = 'Find' THEN
+    SELECT s.SampleNo, s.SampleTitle FROM p11_Sample s
+     WHERE s.SampleGroupNo = SampleGroupNo AND s.CurrentStatus = IFNULL(CurrentStatus, 1) AND s.Deleted = IFNULL(vDeleted, 0)
      ORDER BY s.SampleTitle;
   ELSEIF `Option` = 'SelectDV' THEN
     SELECT s.*, g.LookupTitle AS SampleGroup, sg.LookupTitle AS SubSampleGroup, f.LookupTitle AS FunctionType,

@@ -46,7 +46,8 @@ INSERT INTO p11_ChecklistGroup (ChecklistGroupNo, SampleGroupNo, ChecklistGroupT
 INSERT INTO p11_DynamicIntakeForm (DynamicIntakeFormNo, DynamicIntakeFormTitle, SampleGroupNo) VALUES (16001, 'Claims Intake', 16001);
 INSERT INTO p11_DynamicChecklistForm (DynamicChecklistFormNo, DynamicChecklistFormTitle, SampleGroupNo) VALUES (16001, 'Claims Checklist Form', 16001);
 INSERT INTO p11_SampleRouting (SampleRoutingNo, SampleNo, SampleRoutingTitle) VALUES (16001, 16001, 'Claims Main Routing');
-INSERT INTO p11_Team (TeamNo, TeamName, SampleNo) VALUES (16001, 'Claims Team A', 16001), (16002, 'Claims Team B', 16001);
+INSERT INTO p11_Team (TeamNo, TeamName, SampleNo, TeamClassificationNo, LocationNo) VALUES
+  (16001, 'Claims Team A', 16001, 1, 16071), (16002, 'Claims Team B', 16001, 2, 16071);
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16002, 'Sample Setup', 'p11_Setup_Sample.aspx', 2, 1, 16002);
@@ -72,3 +73,6 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, So
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16004, 'User Team Setup', 'p11_Setup_User.aspx', 2, 1, 16004);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16005, 'Team Setup', 'p11_Setup_Team.aspx', 2, 1, 16005);
