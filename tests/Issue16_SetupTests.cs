@@ -303,4 +303,32 @@ namespace Phoenix.Tests
             Assert.Null(Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Empty Team")); // gone from the list
         }
     }
+
+    public class Issue16_SetupIndicatorTests
+    {
+        const string M = "ctl00$MainContent$", A = "ctl00$MainContent$ddv_Account$";
+
+        [Fact]
+        public void AddSearchAndEditAnIndicatorAccount()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_Indicator.aspx", "Indicator Setup");
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*txt_Search[^>]*>").Value);
+            b.PostBack(M + "ddl_Indicator", "", new Dictionary<string, string> { [M + "ddl_Indicator"] = "16102" });
+            Assert.DoesNotContain("disabled", Regex.Match(b.Html, "<input[^>]*txt_Search[^>]*>").Value);
+            b.Click(M + "btn_AddNewAccount");
+            b.PostBack(A + "ctl04", "", new Dictionary<string, string> { [A + "ctl01"] = "T16-9", [A + "ctl02"] = "T16 Account", [A + "ctl03"] = "on" });
+            Assert.Equal("16102,1", Db.Scalar("select concat_ws(',', IndicatorNo, CurrentStatus) from p11_IndicatorAccount where AccountNo = 'T16-9'"));
+            Assert.Contains(">T16 Account<", b.Html);
+            b.Click(M + "btn_Search", new Dictionary<string, string> { [M + "txt_Search"] = "T16" });
+            b.PostBack(M + "dgv_Primary", "Select$0");
+            Assert.Equal("T16 Account", Regex.Match(b.Html, "Account Name</td><td>([^<]*)<").Groups[1].Value);
+            b.PostBack(M + "ddv_Account", "Edit$0");
+            b.PostBack(A + "ctl04", "", new Dictionary<string, string> { [A + "ctl02"] = "T16 Account Renamed", [A + "ctl03"] = null });
+            Assert.Equal("T16 Account Renamed,0", Db.Scalar("select concat_ws(',', AccountName, CurrentStatus) from p11_IndicatorAccount where AccountNo = 'T16-9'"));
+            // The account list offers active accounts only.
+            Assert.DoesNotContain(">T16 Account Renamed</option>", b.Html);
+        }
+    }
 }

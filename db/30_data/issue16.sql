@@ -76,3 +76,13 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16005, 'Team Setup', 'p11_Setup_Team.aspx', 2, 1, 16005);
+
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
+  (16101, 'Indicator', 'High Risk Accounts', 1),
+  (16102, 'Indicator', 'Key Accounts', 2);
+INSERT INTO p11_IndicatorAccount (UniqueNo, IndicatorNo, AccountNo, AccountName) VALUES
+  (16001, 16101, 'A-1001', 'Northwind Traders'),
+  (16002, 16101, 'A-1002', 'Contoso Health');
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16006, 'Indicator Setup', 'p11_Setup_Indicator.aspx', 2, 1, 16006);
