@@ -331,4 +331,32 @@ namespace Phoenix.Tests
             Assert.DoesNotContain(">T16 Account Renamed</option>", b.Html);
         }
     }
+
+    public class Issue16_RiskLevelBypassTests
+    {
+        const string M = "ctl00$MainContent$", U = "ctl00$MainContent$uc_SampleDropDown$";
+
+        [Fact]
+        public void RiskLevelsAreSavedPerQrTeamAndShownAgain()
+        {
+            Db.Scalar("insert into p11_Team (TeamName, SampleNo, TeamClassificationNo) values ('T16 QR Team', 16002, 1), ('T16 QM Team', 16002, 2)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_RiskLevelBypass.aspx", "Risk Level Bypass Setup");
+            b.PostBack(U + "ddl_Sample", "", new Dictionary<string, string> { [U + "ddl_Sample"] = "16002" });
+            Assert.Contains(">T16 QR Team</option>", b.Html);
+            Assert.DoesNotContain("T16 QM Team", b.Html); // only QR teams
+            b.Click(M + "btn_Go", new Dictionary<string, string> { [M + "lb_QRTeam"] = null }); // no team chosen: no table
+            Assert.DoesNotContain(M + "cbx_0", b.Html);
+            var team = Regex.Match(b.Html, "<option value=\"(\\d+)\">T16 QR Team<").Groups[1].Value;
+            b.Click(M + "btn_Go", new Dictionary<string, string> { [M + "lb_QRTeam"] = team });
+            b.Click(M + "btn_Save", new Dictionary<string, string> { [M + "cbx_0$1"] = "16112", [M + "cbx_0$2"] = "16113" });
+            Assert.Equal("Saved.", b.Text("ctl00_MainContent_lbl_Success"));
+            Assert.Equal("16112,16113", Db.Scalar("select group_concat(RiskLevel order by RiskLevel) from p11_RiskLevelBypass where SampleNo = 16002 and QRTeamName = 'T16 QR Team'"));
+            b.Click(M + "btn_Save", new Dictionary<string, string> { [M + "cbx_0$1"] = null, [M + "cbx_0$2"] = "16113" });
+            b.Click(M + "btn_Go", new Dictionary<string, string> { [M + "lb_QRTeam"] = team });
+            Assert.Null(b.Value(M + "cbx_0$1"));
+            Assert.Equal("16113", b.Value(M + "cbx_0$2"));
+        }
+    }
 }

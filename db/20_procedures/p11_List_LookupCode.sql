@@ -6,6 +6,8 @@ DELIMITER //
 --   Sample (SampleGroupNo, FunctionTypeNo): "-- Select --" (0), then the active samples (0 = any).
 --   SampleListBox (SampleGroupNo, FunctionTypeNo): the same samples without the select row.
 --   SampleByGatekeeper (+ UserNo): those of the samples in the gate keeper's SampleList.
+--   LookupWithoutSelect (LookupCategory): the category's active titles.
+--   QRTeamListWithoutSelect (SampleNo): the sample's active teams of classification 1 (QR Team).
 --   LookupWithNone (LookupCategory): "-- None --" (0), then the category's active titles.
 --   TeamListByRole (SampleGroupNo, SampleNo, RoleTypeNo, UserNo): "-- Select Team --" (0), then the sample's teams.
 --   SiteByLocationWithSelect (LocationNo): "-- Select --" (0), then the "Site" rows of the location (Option1).
@@ -21,7 +23,17 @@ BEGIN
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
   DECLARE vUser INT DEFAULT IFNULL(NULLIF(UserNo, ''), 0);
 
-  IF `Option` IN ('LookupWithSelect', 'LookupWithNone') THEN
+  IF `Option` = 'LookupWithoutSelect' THEN
+    SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+     WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
+     ORDER BY c.SortOrder, c.LookupTitle;
+
+  ELSEIF `Option` = 'QRTeamListWithoutSelect' THEN
+    SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+     WHERE t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 1 AND t.CurrentStatus = 1 AND t.Deleted = 0
+     ORDER BY t.TeamName;
+
+  ELSEIF `Option` IN ('LookupWithSelect', 'LookupWithNone') THEN
     SELECT IF(`Option` = 'LookupWithNone', '-- None --', '-- Select --') AS LookupTitle, 0 AS LookupNo
     UNION ALL
     SELECT x.LookupTitle, x.LookupNo FROM (

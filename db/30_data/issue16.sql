@@ -86,3 +86,11 @@ INSERT INTO p11_IndicatorAccount (UniqueNo, IndicatorNo, AccountNo, AccountName)
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16006, 'Indicator Setup', 'p11_Setup_Indicator.aspx', 2, 1, 16006);
+
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
+  (16111, 'Risk Level', 'Low', 1),
+  (16112, 'Risk Level', 'Medium', 2),
+  (16113, 'Risk Level', 'High', 3);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16007, 'Risk Level Bypass Setup', 'p11_Setup_RiskLevelBypass.aspx', 2, 1, 16007);
