@@ -359,4 +359,58 @@ namespace Phoenix.Tests
             Assert.Equal("16113", b.Value(M + "cbx_0$2"));
         }
     }
+
+    public class Issue16_CodeListTests
+    {
+        const string M = "ctl00$MainContent$", D = "ctl00$MainContent$ddv_Primary$";
+
+        static Browser Open()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_CodeList.aspx", "p11 Code List Setup");
+            return b;
+        }
+
+        static void ChooseCategory(Browser b, string category) =>
+            b.PostBack(M + "ddl_LookupCategory", "", new Dictionary<string, string> { [M + "ddl_LookupCategory"] = Regex.Match(b.Html, "<option value=\"(\\d+)\">" + category + "<").Groups[1].Value });
+
+        [Fact]
+        public void AddACategoryAndATitleThenEditDeleteAndUndelete()
+        {
+            var b = Open();
+            b.Click(M + "btn_Add_Category");
+            b.Click(D + "btn_Insert", new Dictionary<string, string> { [D + "txt_LookupCategory"] = "T16 Category", [D + "txt_LookupTitle"] = "T16 First", [D + "rbt_CurrentStatus"] = "1" });
+            Assert.Contains("selected=\"selected\" value=\"" + Regex.Match(b.Html, "value=\"(\\d+)\">T16 Category<").Groups[1].Value + "\"", b.Html);
+            b.Click(M + "btn_Add_Title");
+            Assert.Equal("T16 Category", b.Value(D + "txt_LookupCategory"));
+            b.Click(D + "btn_Insert", new Dictionary<string, string> { [D + "txt_LookupTitle"] = "T16 Second", [D + "txt_SortOrder"] = "5", [D + "rbt_CurrentStatus"] = "1" });
+            Assert.Equal("2", Db.Scalar("select count(*) from p11_Codelist where LookupCategory = 'T16 Category' and Deleted = 0 and CurrentStatus = 1"));
+            b.PostBack(M + "dgv_Primary", Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Second"));
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*btn_UnDelete[^>]*>").Value);
+            b.Click(D + "btn_Edit");
+            b.Click(D + "btn_Update", new Dictionary<string, string> { [D + "txt_Option1"] = "opt-a", [D + "ctl02"] = "on" });
+            Assert.Equal("opt-a,1", Db.Scalar("select concat_ws(',', Option1, Deleted) from p11_Codelist where LookupTitle = 'T16 Second'"));
+            Assert.Matches("\\(\\d+\\)", b.Text("ctl00_MainContent_lbl_DeletedCount"));
+            // Deleted titles: listed with the box ticked, and edited back (their other fields locked).
+            b.PostBack(M + "cbx_Deleted", "", new Dictionary<string, string> { [M + "cbx_Deleted"] = "on" });
+            b.PostBack(M + "dgv_Primary", Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Second"));
+            b.Click(D + "btn_Edit");
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*txt_LookupTitle[^>]*>").Value);
+            b.Click(D + "btn_Update", new Dictionary<string, string> { [D + "ctl02"] = null });
+            Assert.Equal("T16 Second,0", Db.Scalar("select concat_ws(',', LookupTitle, Deleted) from p11_Codelist where LookupTitle = 'T16 Second'"));
+        }
+
+        [Fact]
+        public void ATitleWithoutTextIsNotAdded()
+        {
+            var b = Open();
+            ChooseCategory(b, "Vendor");
+            var before = Db.Scalar("select count(*) from p11_Codelist where LookupCategory = 'Vendor'");
+            b.Click(M + "btn_Add_Title");
+            b.Click(D + "btn_Insert", new Dictionary<string, string> { [D + "txt_LookupTitle"] = "", [D + "rbt_CurrentStatus"] = "1" });
+            Assert.Contains("Required", b.Html);
+            Assert.Equal(before, Db.Scalar("select count(*) from p11_Codelist where LookupCategory = 'Vendor'"));
+        }
+    }
 }

@@ -308,7 +308,7 @@ public partial class p11_Setup_CodeList : System.Web.UI.Page
         {
             try
             {
-                Button Make_UnDelete = (Button)ddv_Primary.Rows[12].Cells[0].Controls[2];
+                Button Make_UnDelete = (Button)ddv_Primary.Rows[16].Cells[0].Controls[2];
                 Make_UnDelete.Enabled = false;
             }
             catch { }

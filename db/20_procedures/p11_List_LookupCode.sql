@@ -6,6 +6,7 @@ DELIMITER //
 --   Sample (SampleGroupNo, FunctionTypeNo): "-- Select --" (0), then the active samples (0 = any).
 --   SampleListBox (SampleGroupNo, FunctionTypeNo): the same samples without the select row.
 --   SampleByGatekeeper (+ UserNo): those of the samples in the gate keeper's SampleList.
+--   LookupCategory: "-- Select --" (0), then the categories (LookupTitle = the category, LookupNo = its place in name order).
 --   LookupWithoutSelect (LookupCategory): the category's active titles.
 --   QRTeamListWithoutSelect (SampleNo): the sample's active teams of classification 1 (QR Team).
 --   LookupWithNone (LookupCategory): "-- None --" (0), then the category's active titles.
@@ -23,7 +24,14 @@ BEGIN
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
   DECLARE vUser INT DEFAULT IFNULL(NULLIF(UserNo, ''), 0);
 
-  IF `Option` = 'LookupWithoutSelect' THEN
+  IF `Option` = 'LookupCategory' THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT d.LookupCategory AS LookupTitle, DENSE_RANK() OVER (ORDER BY d.LookupCategory) AS LookupNo
+        FROM (SELECT DISTINCT c.LookupCategory FROM p11_Codelist c) d ORDER BY d.LookupCategory LIMIT 100000) x;
+
+  ELSEIF `Option` = 'LookupWithoutSelect' THEN
     SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
      WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
      ORDER BY c.SortOrder, c.LookupTitle;

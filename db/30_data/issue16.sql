@@ -94,3 +94,11 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALU
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16007, 'Risk Level Bypass Setup', 'p11_Setup_RiskLevelBypass.aspx', 2, 1, 16007);
+
+-- Active / inactive choices of the code-list page (LookupValue = the CurrentStatus value).
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, SortOrder) VALUES
+  (16121, 'CurrentStatus', 'Active', '1', 1),
+  (16122, 'CurrentStatus', 'Inactive', '0', 2);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16008, 'p11 Code List Setup', 'p11_Setup_CodeList.aspx', 2, 1, 16008);
