@@ -413,4 +413,33 @@ namespace Phoenix.Tests
             Assert.Equal(before, Db.Scalar("select count(*) from p11_Codelist where LookupCategory = 'Vendor'"));
         }
     }
+
+    public class Issue16_CopySampleMetadataTests
+    {
+        const string M = "ctl00$MainContent$", U = "ctl00$MainContent$uc_FromSampleDropDown$";
+
+        [Fact]
+        public void RoutingsRulesAndSetupAreCopiedOntoANewSample()
+        {
+            Db.Scalar("insert into p11_Sample (SampleTitle, SampleGroupNo, FunctionTypeNo, ChecklistGroupNo, DefaultPriority) values ('T16 Copy From', 16002, 16012, 16001, 3), ('T16 Copy To', 16002, 16012, 0, 1)");
+            var from = Db.Scalar("select SampleNo from p11_Sample where SampleTitle = 'T16 Copy From'");
+            var to = Db.Scalar("select SampleNo from p11_Sample where SampleTitle = 'T16 Copy To'");
+            Db.Scalar("insert into p11_SampleRouting (SampleNo, SampleRoutingTitle) values (" + from + ", 'T16 Copied Routing')");
+            Db.Scalar("insert into p11_SampleRoutingRule (SampleRoutingNo, FeedTypeNo, SampleCount) select SampleRoutingNo, 1, 7 from p11_SampleRouting where SampleNo = " + from);
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_CopySampleMetadata.aspx", "Copy Sample Metadata");
+            Assert.Contains("value=\"" + to + "\">T16 Copy To<", b.Html);
+            Assert.DoesNotContain("value=\"" + from + "\">T16 Copy From<", b.Html.Substring(b.Html.IndexOf("ddl_ToDropDownList")));
+            b.Click(M + "btn_Copy", new Dictionary<string, string> { [M + "ddl_ToDropDownList"] = to }); // no from-sample chosen
+            Assert.Contains("Please select both samples.", b.Html);
+            Assert.Equal("0", Db.Scalar("select count(*) from p11_SampleRouting where SampleNo = " + to));
+            b.PostBack(U + "ddl_Sample", "", new Dictionary<string, string> { [U + "ddl_Sample"] = from });
+            b.PostBack(M + "ddl_ToDropDownList", "", new Dictionary<string, string> { [M + "ddl_ToDropDownList"] = to });
+            b.Click(M + "btn_Copy");
+            Assert.Equal("16001,3", Db.Scalar("select concat_ws(',', ChecklistGroupNo, DefaultPriority) from p11_Sample where SampleNo = " + to));
+            Assert.Equal("T16 Copied Routing,7", Db.Scalar("select concat_ws(',', r.SampleRoutingTitle, u.SampleCount) from p11_SampleRouting r join p11_SampleRoutingRule u on u.SampleRoutingNo = r.SampleRoutingNo where r.SampleNo = " + to));
+            Assert.DoesNotContain("T16 Copy To<", b.Html.Substring(b.Html.IndexOf("ddl_ToDropDownList"))); // no longer a new sample
+        }
+    }
 }

@@ -102,3 +102,6 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, So
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16008, 'p11 Code List Setup', 'p11_Setup_CodeList.aspx', 2, 1, 16008);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16009, 'Copy Sample Metadata', 'p11_CopySampleMetadata.aspx', 2, 1, 16009);
