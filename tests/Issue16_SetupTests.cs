@@ -442,4 +442,28 @@ namespace Phoenix.Tests
             Assert.DoesNotContain("T16 Copy To<", b.Html.Substring(b.Html.IndexOf("ddl_ToDropDownList"))); // no longer a new sample
         }
     }
+
+    public class Issue16_UserManagementTests
+    {
+        const string M = "ctl00$MainContent$uc_UserManagement$";
+
+        [Fact]
+        public void TheSamplesUsersAreListedByRoleAndStatus()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_UserManagement.aspx", "Sample User Management");
+            Assert.Contains("isabled", Regex.Match(b.Html, "<select[^>]*ddl_RoleType[^>]*>").Value); // no sample yet
+            b.PostBack(M + "ddl_SampleGroup", "", new Dictionary<string, string> { [M + "ddl_SampleGroup"] = "16001" });
+            b.PostBack(M + "ddl_Sample", "", new Dictionary<string, string> { [M + "ddl_Sample"] = "16001" });
+            b.PostBack(M + "ddl_RoleType", "", new Dictionary<string, string> { [M + "ddl_RoleType"] = "9" });
+            var grid = Regex.Match(b.Html, "id=\"ctl00_MainContent_uc_UserManagement_dgv_Primary\".*?</table>", RegexOptions.Singleline).Value;
+            Assert.Contains(">Quinn Reviewer<", grid);
+            Assert.DoesNotContain(">Gina Keeper<", grid);
+            Assert.Contains("<tr class=\"HideRow\">", grid); // Quinn's membership is inactive
+            b.PostBack(M + "rbt_CurrentStatus$1", "", new Dictionary<string, string> { [M + "rbt_CurrentStatus"] = "0" });
+            grid = Regex.Match(b.Html, "id=\"ctl00_MainContent_uc_UserManagement_dgv_Primary\".*?</table>", RegexOptions.Singleline).Value;
+            Assert.DoesNotContain("HideRow", grid);
+        }
+    }
 }

@@ -6,12 +6,14 @@ DELIMITER //
 --     attached / not attached to the routing (TeamNo, TeamName).
 --   AddTeam / RemoveTeam (SampleRoutingNo, TeamNo, SamUserNo): attach / detach a team.
 --   UserList (Search): active users whose name or NT id contains the text, with their roles.
+--   UserManagement (SampleNo, RoleTypeNo 0 = all, Search): the users assigned to the sample's teams,
+--     active and inactive (CurrentStatus first).
 --   UserTeamList (UserNo, RoleTypeNo, CurrentStatus 0/1/2 = all): the user's team memberships.
 --   TeamAssignment (UserNo, TeamNo, RoleTypeNo, Selected): make the membership active (1) or not (0).
 --   TeamNoAssignment (UserNo, SamUserNo, TeamNo, RoleTypeNo): add the user to the team in the role.
 CREATE PROCEDURE p11_List_Team(
   IN `Option` VARCHAR(30), IN SampleRoutingNo INT, IN TeamNo INT, IN SamUserNo INT, IN UserNo INT,
-  IN RoleTypeNo VARCHAR(20), IN Selected VARCHAR(10), IN Search VARCHAR(100), IN CurrentStatus VARCHAR(10))
+  IN RoleTypeNo VARCHAR(20), IN Selected VARCHAR(10), IN Search VARCHAR(100), IN CurrentStatus VARCHAR(10), IN SampleNo INT)
 BEGIN
   DECLARE vRole INT DEFAULT IFNULL(NULLIF(RoleTypeNo, ''), 0);
   IF `Option` IN ('ActiveBuddyGroups', 'InactiveBuddyGroups') THEN
@@ -34,6 +36,15 @@ BEGIN
      WHERE u.CurrentStatus = 1
        AND (u.UserName LIKE CONCAT('%', IFNULL(Search, ''), '%') OR u.NTID LIKE CONCAT('%', IFNULL(Search, ''), '%'))
      ORDER BY u.UserName;
+  ELSEIF `Option` = 'UserManagement' THEN
+    SELECT CAST(m.CurrentStatus AS SIGNED) AS CurrentStatus, u.UserNo, u.UserName, u.NTID, t.TeamName, r.LookupTitle AS RoleType
+      FROM p11_TeamMember m
+      JOIN p11_Team t ON t.TeamNo = m.TeamNo
+      JOIN sam_User u ON u.UserNo = m.UserNo
+      LEFT JOIN p11_Codelist r ON r.LookupCategory = 'RoleType' AND r.LookupNo = m.RoleTypeNo
+     WHERE t.SampleNo = SampleNo AND t.Deleted = 0 AND m.Deleted = 0 AND (vRole = 0 OR m.RoleTypeNo = vRole)
+       AND (u.UserName LIKE CONCAT('%', IFNULL(Search, ''), '%') OR u.NTID LIKE CONCAT('%', IFNULL(Search, ''), '%'))
+     ORDER BY u.UserName, t.TeamName;
   ELSEIF `Option` = 'UserTeamList' THEN
     SELECT s.SampleTitle, t.TeamName, t.TeamNo, r.LookupTitle AS RoleType, CAST(m.CurrentStatus AS SIGNED) AS CurrentStatus
       FROM p11_TeamMember m

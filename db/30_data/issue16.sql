@@ -105,3 +105,11 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16009, 'Copy Sample Metadata', 'p11_CopySampleMetadata.aspx', 2, 1, 16009);
+
+INSERT INTO p11_TeamMember (UniqueNo, TeamNo, UserNo, RoleTypeNo, CurrentStatus) VALUES
+  (16001, 16001, 16001, 1, 1),
+  (16002, 16002, 16002, 9, 0);
+
+-- p11_UserManagement.aspx hosts the user control p11_uc_UserManagement.
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16010, 'Sample User Management', 'p11_UserManagement.aspx', 2, 1, 16010);
