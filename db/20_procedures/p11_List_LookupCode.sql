@@ -15,10 +15,16 @@ DELIMITER //
 --   SiteByLocation (LocationNo): the same without the select row.
 --   SampleByRole (+ UserNo, Role): those of the samples with a team the user is an active member
 --     of in that role (RoleType title or value).
+--   Lookup (LookupCategory): the category's active titles.
+--   ChecklistGroup (SampleGroupNo): "-- Select Checklist Group --" (0), then the active checklist groups.
+--   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
+--     preselect choice, does not narrow them.
+--   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
 CREATE PROCEDURE p11_List_LookupCode(
   IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
-  IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20))
+  IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
+  IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -49,6 +55,20 @@ BEGIN
       WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
 
+  ELSEIF `Option` IN ('Lookup', 'PreSelect') THEN
+    SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+     WHERE c.LookupCategory = IF(`Option` = 'PreSelect', Category, LookupCategory) AND c.Deleted = 0
+       AND c.CurrentStatus = IF(`Option` = 'PreSelect', IFNULL(NULLIF(Option1, ''), 1), 1)
+     ORDER BY c.SortOrder, c.LookupTitle;
+
+  ELSEIF `Option` = 'ChecklistGroup' THEN
+    SELECT '-- Select Checklist Group --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT g.ChecklistGroupTitle AS LookupTitle, g.ChecklistGroupNo AS LookupNo FROM p11_ChecklistGroup g
+      WHERE g.SampleGroupNo = vGroup AND g.CurrentStatus = 1
+      ORDER BY g.ChecklistGroupTitle LIMIT 100000) x;
+
   ELSEIF `Option` = 'TeamListByRole' THEN
     SELECT '-- Select Team --' AS LookupTitle, 0 AS LookupNo
     UNION ALL
@@ -58,6 +78,14 @@ BEGIN
       WHERE t.Deleted = 0 AND t.CurrentStatus = 1 AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
         AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
       ORDER BY t.TeamName LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SampleIndicator' THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = 'SampleIndicator' AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
 
   ELSEIF `Option` IN ('SiteByLocationWithSelect', 'SiteByLocation') THEN
     SELECT x.LookupTitle, x.LookupNo FROM (
