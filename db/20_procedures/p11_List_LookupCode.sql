@@ -6,9 +6,13 @@ DELIMITER //
 --   Sample (SampleGroupNo, FunctionTypeNo): "-- Select --" (0), then the active samples (0 = any).
 --   SampleListBox (SampleGroupNo, FunctionTypeNo): the same samples without the select row.
 --   SampleByGatekeeper (+ UserNo): those of the samples in the gate keeper's SampleList.
+--   LookupCategory: "-- Select --" (0), then the categories (LookupTitle = the category, LookupNo = its place in name order).
+--   LookupWithoutSelect (LookupCategory): the category's active titles.
+--   QRTeamListWithoutSelect (SampleNo): the sample's active teams of classification 1 (QR Team).
 --   LookupWithNone (LookupCategory): "-- None --" (0), then the category's active titles.
 --   TeamListByRole (SampleGroupNo, SampleNo, RoleTypeNo, UserNo): "-- Select Team --" (0), then the sample's teams.
 --   SiteByLocationWithSelect (LocationNo): "-- Select --" (0), then the "Site" rows of the location (Option1).
+--   SiteByLocation (LocationNo): the same without the select row.
 --   SampleByRole (+ UserNo, Role): those of the samples with a team the user is an active member
 --     of in that role (RoleType title or value).
 --   Lookup (LookupCategory): the category's active titles.
@@ -26,7 +30,24 @@ BEGIN
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
   DECLARE vUser INT DEFAULT IFNULL(NULLIF(UserNo, ''), 0);
 
-  IF `Option` IN ('LookupWithSelect', 'LookupWithNone') THEN
+  IF `Option` = 'LookupCategory' THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT d.LookupCategory AS LookupTitle, DENSE_RANK() OVER (ORDER BY d.LookupCategory) AS LookupNo
+        FROM (SELECT DISTINCT c.LookupCategory FROM p11_Codelist c) d ORDER BY d.LookupCategory LIMIT 100000) x;
+
+  ELSEIF `Option` = 'LookupWithoutSelect' THEN
+    SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+     WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
+     ORDER BY c.SortOrder, c.LookupTitle;
+
+  ELSEIF `Option` = 'QRTeamListWithoutSelect' THEN
+    SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+     WHERE t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 1 AND t.CurrentStatus = 1 AND t.Deleted = 0
+     ORDER BY t.TeamName;
+
+  ELSEIF `Option` IN ('LookupWithSelect', 'LookupWithNone') THEN
     SELECT IF(`Option` = 'LookupWithNone', '-- None --', '-- Select --') AS LookupTitle, 0 AS LookupNo
     UNION ALL
     SELECT x.LookupTitle, x.LookupNo FROM (
@@ -66,8 +87,9 @@ BEGIN
       WHERE c.LookupCategory = 'SampleIndicator' AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
 
-  ELSEIF `Option` = 'SiteByLocationWithSelect' THEN
-    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+  ELSEIF `Option` IN ('SiteByLocationWithSelect', 'SiteByLocation') THEN
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo FROM DUAL WHERE `Option` = 'SiteByLocationWithSelect') x
     UNION ALL
     SELECT x.LookupTitle, x.LookupNo FROM (
       SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
