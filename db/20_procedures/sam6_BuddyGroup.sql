@@ -6,9 +6,10 @@ DELIMITER //
 --   5 add a team, 13 change one (TeamNo; LookUpTitle, Description, Status);
 --   9 a team's auditors with CurrentStatus (1 active, 0 inactive, 2 all); 4 add one, 6 remove one,
 --   7 set one's CurrentStatus; 10 a team's samples with CurrentStatus; 16 samples named like
---   SampleTitle not yet in the team; 18 add a sample, 19 set its CurrentStatus, 20 remove it;
+--   SampleTitle not yet in the team; 18 add a sample, 19 set its CurrentStatus, 20 remove it.
+--   11 a sample's active buddy groups (SampleNo); 3 a team's active members (SampleSetup).
 --   22 the active teams of an office (OfficeNo 0 = all) as a list, '-- All --' (0) first; 8 the teams
---   a user (UserNo) belongs to.
+--   a user (UserNo) belongs to (UserSetup).
 CREATE PROCEDURE sam6_BuddyGroup(IN `Option` VARCHAR(10), IN TeamNo VARCHAR(20), IN UserNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN LoginID VARCHAR(50), IN TeamTypeNo VARCHAR(20), IN OfficeNo VARCHAR(20),
   IN SampleGroupNo VARCHAR(20), IN SampleNo VARCHAR(20), IN SampleTitle VARCHAR(150), IN LookUpTitle VARCHAR(150),
@@ -70,6 +71,16 @@ BEGIN
       LEFT JOIN sam_System_CodeList o ON o.LookUpCategory = 'Office' AND o.LookUpNo = t.OfficeNo
      WHERE m.UserNo = UserNo
      ORDER BY t.TeamTitle;
+  ELSEIF `Option` = '11' THEN
+    SELECT t.TeamNo, t.TeamTitle AS TeamName,
+           (SELECT COUNT(*) FROM sam_BuddyGroupMember m WHERE m.TeamNo = t.TeamNo AND m.CurrentStatus = 1) AS Members
+      FROM sam_BuddyGroupSample b JOIN sam_BuddyGroup t ON t.TeamNo = b.TeamNo
+     WHERE b.SampleNo = SampleNo AND b.CurrentStatus = 1 AND t.Status = 1
+     ORDER BY t.TeamTitle;
+  ELSEIF `Option` = '3' THEN
+    SELECT u.UserNo, u.UserName, u.NTID
+      FROM sam_BuddyGroupMember m JOIN sam_User u ON u.UserNo = m.UserNo
+     WHERE m.TeamNo = TeamNo AND m.CurrentStatus = 1 ORDER BY u.UserName;
   ELSEIF `Option` = '20' THEN
     DELETE FROM sam_BuddyGroupSample WHERE sam_BuddyGroupSample.TeamNo = TeamNo AND sam_BuddyGroupSample.SampleNo = SampleNo;
   END IF;

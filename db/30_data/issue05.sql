@@ -22,19 +22,19 @@ INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, LookupVa
   (5061, 'VendorSite', 'Blue - Cebu', NULL, 2);
 
 INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, TeamNo, OfficeNo, CurrentStatus) VALUES
-  (5001, 'Dana Director', 'ddirector', 'E5001', 'dana@example.com', 6, 0, 5001, 1),
-  (5002, 'Mark Manager', 'mmanager', 'E5002', 'mark@example.com', 5, 0, 5001, 1),
-  (5003, 'Sam Supervisor', 'ssupervisor', 'E5003', 'sam@example.com', 3, 5001, 5001, 1),
-  (5004, 'Alice Advocate', 'aadvocate', 'E5004', 'alice@example.com', 4, 5001, 5001, 1),
-  (5005, 'Bob Advocate', 'badvocate', 'E5005', 'bob@example.com', 4, 5002, 5002, 1),
-  (5006, 'Vera Vendorsupervisor', 'vvendor', 'E5006', 'vera@example.com', 3, 0, 5003, 1);
+  (5001, 'Dora Fifedirector', 'fifedirector', 'E5001', 'dora@example.com', 6, 0, 5001, 1),
+  (5002, 'Milo Fifemanager', 'fifemanager', 'E5002', 'milo@example.com', 5, 0, 5001, 1),
+  (5003, 'Sid Fifesupervisor', 'fifesupervisor', 'E5003', 'sid@example.com', 3, 5001, 5001, 1),
+  (5004, 'Ada Fifeadvocate', 'fifeadvocate', 'E5004', 'ada@example.com', 4, 5001, 5001, 1),
+  (5005, 'Ben Fifeadvocate', 'fifeadvocate2', 'E5005', 'ben@example.com', 4, 5002, 5002, 1),
+  (5006, 'Vera Fifevendor', 'fifevendor', 'E5006', 'vera@example.com', 3, 0, 5003, 1);
 
 INSERT INTO sam_UserRole (UserNo, ApplicationNo, UserTypeNo) VALUES
   (5003, 1, 3), (5003, 2, 1), (5004, 1, 4), (5005, 1, 4);
 
 INSERT INTO sam_BuddyGroup (TeamNo, TeamTitle, OfficeNo, AdminNo) VALUES
-  (5001, 'Dallas Team A', 5001, 1),
-  (5002, 'Denver Team B', 5002, 1);
+  (5001, 'Fife Team Dallas', 5001, 1),
+  (5002, 'Fife Team Denver', 5002, 1);
 INSERT INTO sam_BuddyGroupMember (TeamNo, UserNo) VALUES (5001, 5003), (5001, 5004), (5002, 5005);
 
 INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, ManagerNo, DirectorNo, EffectiveDate) VALUES

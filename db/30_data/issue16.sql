@@ -46,7 +46,8 @@ INSERT INTO p11_ChecklistGroup (ChecklistGroupNo, SampleGroupNo, ChecklistGroupT
 INSERT INTO p11_DynamicIntakeForm (DynamicIntakeFormNo, DynamicIntakeFormTitle, SampleGroupNo) VALUES (16001, 'Claims Intake', 16001);
 INSERT INTO p11_DynamicChecklistForm (DynamicChecklistFormNo, DynamicChecklistFormTitle, SampleGroupNo) VALUES (16001, 'Claims Checklist Form', 16001);
 INSERT INTO p11_SampleRouting (SampleRoutingNo, SampleNo, SampleRoutingTitle) VALUES (16001, 16001, 'Claims Main Routing');
-INSERT INTO p11_Team (TeamNo, TeamName, SampleNo) VALUES (16001, 'Claims Team A', 16001), (16002, 'Claims Team B', 16001);
+INSERT INTO p11_Team (TeamNo, TeamName, SampleNo, TeamClassificationNo, LocationNo) VALUES
+  (16001, 'Claims Team A', 16001, 1, 16071), (16002, 'Claims Team B', 16001, 2, 16071);
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16002, 'Sample Setup', 'p11_Setup_Sample.aspx', 2, 1, 16002);
@@ -72,3 +73,43 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, So
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16004, 'User Team Setup', 'p11_Setup_User.aspx', 2, 1, 16004);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16005, 'Team Setup', 'p11_Setup_Team.aspx', 2, 1, 16005);
+
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
+  (16101, 'Indicator', 'High Risk Accounts', 1),
+  (16102, 'Indicator', 'Key Accounts', 2);
+INSERT INTO p11_IndicatorAccount (UniqueNo, IndicatorNo, AccountNo, AccountName) VALUES
+  (16001, 16101, 'A-1001', 'Northwind Traders'),
+  (16002, 16101, 'A-1002', 'Contoso Health');
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16006, 'Indicator Setup', 'p11_Setup_Indicator.aspx', 2, 1, 16006);
+
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
+  (16111, 'Risk Level', 'Low', 1),
+  (16112, 'Risk Level', 'Medium', 2),
+  (16113, 'Risk Level', 'High', 3);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16007, 'Risk Level Bypass Setup', 'p11_Setup_RiskLevelBypass.aspx', 2, 1, 16007);
+
+-- Active / inactive choices of the code-list page (LookupValue = the CurrentStatus value).
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, SortOrder) VALUES
+  (16121, 'CurrentStatus', 'Active', '1', 1),
+  (16122, 'CurrentStatus', 'Inactive', '0', 2);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16008, 'p11 Code List Setup', 'p11_Setup_CodeList.aspx', 2, 1, 16008);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16009, 'Copy Sample Metadata', 'p11_CopySampleMetadata.aspx', 2, 1, 16009);
+
+INSERT INTO p11_TeamMember (UniqueNo, TeamNo, UserNo, RoleTypeNo, CurrentStatus) VALUES
+  (16001, 16001, 16001, 1, 1),
+  (16002, 16002, 16002, 9, 0);
+
+-- p11_UserManagement.aspx hosts the user control p11_uc_UserManagement.
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16010, 'Sample User Management', 'p11_UserManagement.aspx', 2, 1, 16010);
