@@ -115,8 +115,15 @@ namespace Phoenix.Tests
         {
             User(5106, "Paula Popup", "t5popup");
             Db.Scalar("insert into sam_UserRole values (5106, 2, 2); insert into sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, Status) values (5190, 'T5 CIM Menu', 'x.aspx', 3, 2, 1); insert into sam_UserMenu (UserNo, MenuNo) values (5106, 5190)");
-            var b = Search("Paula Popup");
-            b.Get("p11_UserProfile_GroupManagement.aspx?UserNo=5106");
+            // Opened by window.open from the host p11_Setup_User (the user number link of its list).
+            const string M = "ctl00$MainContent$";
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_User.aspx", "User Team Setup");
+            b.Click(M + "btn_Search", new Dictionary<string, string> { [M + "txt_Search"] = "Paula Popup", [M + "ddl_RoleType"] = "9" });
+            b.PostBack(M + "dgv_Primary$ctl02$bt_UserNo");
+            b.Get(Regex.Match(b.Html, "window.open\\('([^']*)'").Groups[1].Value);
+            Assert.EndsWith("UserNo=5106", b.Url.Query);
             Assert.Contains("Paula Popup", b.Text("dv_UserDetail"));
             Assert.Contains("T5 CIM Menu", b.Text("dgv_UserMenu"));
             Assert.Matches("clcbl_JobType_1\"[^>]*checked", b.Html);
