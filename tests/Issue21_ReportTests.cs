@@ -1,0 +1,239 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Phoenix.Tests
+{
+    /// <summary>Issue 21: p11 reports, opened from the menu, on the cases of db/30_data/issue21.sql.</summary>
+    static class Issue21
+    {
+        public const string P = "ctl00$MainContent$";
+        public const string Uc = P + "uc_SampleDropDown$";
+
+        public static Browser Open(string page, string title)
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open(page, title);
+            return b;
+        }
+
+        public static Dictionary<string, string> F(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        /// <summary>Clicks an image button (posts name.x and name.y).</summary>
+        public static void ClickImage(Browser b, string name) => b.PostBack("", "", F(name + ".x", "1", name + ".y", "1"));
+
+        /// <summary>The text of each data row of a grid (cells joined by '|').</summary>
+        public static List<string> Rows(Browser b, string gridId)
+        {
+            var table = Regex.Match(b.Html, "<table[^>]*id=\"" + Regex.Escape(gridId) + "\".*?</table>", RegexOptions.Singleline).Value;
+            return Regex.Matches(table, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline).Cast<Match>().Skip(1)
+                .Select(r => string.Join("|", Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline)
+                    .Select(c => System.Net.WebUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]+>", "")).Trim()))).ToList();
+        }
+
+        /// <summary>An Excel export: the spreadsheet type and only the table, with these rows.</summary>
+        public static void AssertExport(Browser b, params string[] rows)
+        {
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.StartsWith("<table", b.Html.TrimStart());
+            foreach (var r in rows) Assert.Contains(r, b.Html);
+        }
+    }
+
+    public class Issue21_NotInScopeTests
+    {
+        [Fact]
+        public void ManagerAndDatesChooseTheNotInScopeCasesAndTheyExport()
+        {
+            var b = Issue21.Open("p11_Report_NotInScope.aspx", "Not In Scope Report");
+            Assert.Equal(DateTime.Today.ToString("MM/01/yyyy"), b.Value(Issue21.P + "txt_FromDate"));
+            b.PostBack(Issue21.P + "ddl_BusinessManager", "", Issue21.F(Issue21.P + "ddl_BusinessManager", "21002"));
+            Assert.Equal("21002", b.Value(Issue21.P + "hf_UserNo"));
+            b.Click(Issue21.P + "btn_Go");
+            var rows = Issue21.Rows(b, "ctl00_MainContent_dgv_Primary");
+            Assert.Contains(rows, r => r.StartsWith("21003|Report Sample Alpha"));
+            Assert.DoesNotContain(rows, r => r.StartsWith("21004|") || r.StartsWith("21001|"));
+            // The other manager's older case shows once the range reaches back to it.
+            b.PostBack(Issue21.P + "ddl_BusinessManager", "", Issue21.F(Issue21.P + "ddl_BusinessManager", "21004"));
+            b.Click(Issue21.P + "btn_Go", Issue21.F(Issue21.P + "txt_FromDate", "01/01/2020"));
+            rows = Issue21.Rows(b, "ctl00_MainContent_dgv_Primary");
+            Assert.Equal(new[] { "21004|Report Sample Beta|210004|Dogwood Inc|TX21004|Milo Manager" }, rows.Select(r => r.Substring(0, r.LastIndexOf('|'))));
+            Issue21.ClickImage(b, Issue21.P + "ibt_Excel");
+            Issue21.AssertExport(b, "<td>21004</td>", "Dogwood Inc");
+        }
+
+        [Fact]
+        public void NoCasesInTheRangeOfferNoExport()
+        {
+            var b = Issue21.Open("p11_Report_NotInScope.aspx", "Not In Scope Report");
+            b.Click(Issue21.P + "btn_Go", Issue21.F(Issue21.P + "txt_FromDate", "01/01/2020", Issue21.P + "txt_ToDate", "01/31/2020"));
+            Assert.Empty(Issue21.Rows(b, "ctl00_MainContent_dgv_Primary"));
+            Assert.DoesNotContain("ibt_Excel", b.Html);
+        }
+    }
+
+    public class Issue21_AgingTests
+    {
+        [Fact]
+        public void TheMenuSwitchesFromStagesToSamples()
+        {
+            var b = Issue21.Open("Report_Aging.aspx", "Aging Report");
+            Assert.Contains("QM Review", b.Html);
+            b.PostBack(Issue21.P + "MenuMain", "1");
+            Assert.Contains("Report Sample Alpha|2|1|0|0|3", Issue21.Rows(b, "ctl00_MainContent_dgv_Sample"));
+            Assert.DoesNotContain("ctl00_MainContent_dgv_Stage", b.Html);
+        }
+    }
+
+    public class Issue21_GateKeeperProductionTests
+    {
+        const string From = Issue21.P + "ddl_ReportMonthFrom", To = Issue21.P + "ddl_ReportMonthTo";
+
+        [Fact]
+        public void APickedDayListsThatGateKeepersIntakeForms()
+        {
+            var b = Issue21.Open("p11_Report_DailyProduction_GateKeeper.aspx", "Gate Keeper Daily Production");
+            string first = DateTime.Today.AddDays(-3).ToString("yyyy-MM-01"), month = DateTime.Today.ToString("yyyy-MM-01");
+            b.PostBack(From, "", Issue21.F(From, first));
+            b.PostBack(To, "", Issue21.F(To, month));
+            b.Click(Issue21.P + "btn_Go");
+            var rows = Issue21.Rows(b, "ctl00_MainContent_dgv_GateKeeper");
+            Assert.Contains("Select|Rhea Reporter|" + DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd") + "|1", rows);
+            int today = rows.IndexOf("Select|Rhea Reporter|" + DateTime.Today.ToString("yyyy-MM-dd") + "|2");
+            Assert.True(today >= 0);
+            b.PostBack(Issue21.P + "dgv_GateKeeper", "Select$" + today);
+            var detail = Issue21.Rows(b, "ctl00_MainContent_dgv_IntakeForm").Select(r => r.Split('|')[0]).ToList();
+            Assert.Equal(new[] { "21002", "21003" }, detail.OrderBy(x => x));
+            Issue21.ClickImage(b, Issue21.P + "ibt_ExcelGateKeeper");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("<td>Rhea Reporter</td>", b.Html);
+        }
+
+        [Fact]
+        public void MonthsStayInOrderAndGoNeedsThem()
+        {
+            var b = Issue21.Open("p11_Report_DailyProduction_GateKeeper.aspx", "Gate Keeper Daily Production");
+            string month = DateTime.Today.ToString("yyyy-MM-01"), earlier = DateTime.Today.AddMonths(-2).ToString("yyyy-MM-01");
+            b.Click(Issue21.P + "btn_Go");
+            Assert.DoesNotContain("Rhea Reporter", b.Html); // no months: the validators stop the search
+            b.PostBack(From, "", Issue21.F(From, month));
+            Assert.Equal(month, b.Value(To));
+            b.PostBack(To, "", Issue21.F(To, earlier));
+            Assert.Equal(earlier, b.Value(From));
+        }
+    }
+
+    public class Issue21_48HoursTests
+    {
+        static Browser OpenWithAlpha()
+        {
+            var b = Issue21.Open("p11_Report_48Hours.aspx", "48 Hour Report");
+            b.PostBack(Issue21.Uc + "ddl_SampleGroup", "", Issue21.F(Issue21.Uc + "ddl_SampleGroup", "21001"));
+            b.Click(Issue21.Uc + "btn_RefreshSamples", Issue21.F(Issue21.Uc + "lb_Sample", "21001"));
+            Assert.Equal("21001", b.Value(Issue21.P + "hf_SampleList"));
+            return b;
+        }
+
+        [Fact]
+        public void OldCasesListAndStageFourSendsTheMail()
+        {
+            var b = OpenWithAlpha();
+            b.Click(Issue21.P + "btn_Go");
+            var rows = Issue21.Rows(b, "ctl00_MainContent_dgv_Primary");
+            Assert.Single(rows);
+            Assert.StartsWith("4|21001|Report Sample Alpha|Alpha QR Team", rows[0]);
+            b.Click(Issue21.P + "dgv_Primary$ctl02$btn_Email");
+            Assert.Equal("rreport21@example.com", Db.Scalar("SELECT MailTo FROM p11_Notification WHERE UniqueInstanceNo = 21001 AND Delivery = '48Hour' LIMIT 1"));
+            Issue21.ClickImage(b, Issue21.P + "ibt_Excel_48Hour");
+            Issue21.AssertExport(b, "<td>21001</td>");
+            Assert.DoesNotContain("Send", b.Html);
+        }
+
+        [Fact]
+        public void ShowAllListsNewCasesWithoutTheMailButtonAndFiltersNarrow()
+        {
+            var b = OpenWithAlpha();
+            b.Click(Issue21.P + "btn_Go", Issue21.F(Issue21.P + "cbx_ShowAll", "on"));
+            var rows = Issue21.Rows(b, "ctl00_MainContent_dgv_Primary");
+            Assert.Equal(new[] { "21001", "21002", "21003" }, rows.Select(r => r.Split('|')[1]).OrderBy(x => x));
+            Assert.Equal(1, Regex.Matches(b.Html, "value=\"Send 48-hour mail\"").Count);
+            Assert.DoesNotContain(">Closed<", b.Html); // the closed stage is taken out of the list
+            b.Click(Issue21.P + "btn_Go", Issue21.F(Issue21.P + "cbx_ShowAll", "on", Issue21.P + "ddl_AuditStage", "2"));
+            Assert.Equal(new[] { "21002" }, Issue21.Rows(b, "ctl00_MainContent_dgv_Primary").Select(r => r.Split('|')[1]));
+            b.Click(Issue21.P + "btn_Go", Issue21.F(Issue21.P + "cbx_ShowAll", "on", Issue21.P + "ddl_AuditStage", "0", Issue21.P + "ddl_SampleClass", "21062"));
+            Assert.Empty(Issue21.Rows(b, "ctl00_MainContent_dgv_Primary"));
+            Assert.DoesNotContain("ibt_Excel_48Hour", b.Html);
+        }
+    }
+
+    public class Issue21_RebuttalTests
+    {
+        [Fact]
+        public void RebuttedErrorsListAndARowShowsItsCorrespondence()
+        {
+            var b = Issue21.Open("p11_Report_Rebuttal.aspx", "Rebuttal Report");
+            b.PostBack(Issue21.Uc + "ddl_SampleGroup", "", Issue21.F(Issue21.Uc + "ddl_SampleGroup", "21001"));
+            b.PostBack(Issue21.Uc + "ddl_Sample", "", Issue21.F(Issue21.Uc + "ddl_Sample", "21001"));
+            Assert.Contains("Alpha Second Routing", b.Html);
+            b.Click(Issue21.P + "btn_Go", Issue21.F(Issue21.P + "ddl_QM", "21003"));
+            var rows = Issue21.Rows(b, "ctl00_MainContent_dgv_Primary");
+            Assert.Single(rows); // the agreed error 21002 is no rebuttal
+            Assert.Contains("Account number mistyped", rows[0]);
+            b.PostBack(Issue21.P + "dgv_Primary", "Select$0");
+            Assert.Equal("21001", b.Value(Issue21.P + "hf_UniqueAuditFieldNo"));
+            var talk = Issue21.Rows(b, "ctl00_MainContent_dgv_WithComments");
+            Assert.Equal(new[] { "1|BO|Bea Owner|Disagree", "2|QM|Quincy Quality|Agree" }, talk.Select(r => string.Join("|", r.Split('|').Take(4))));
+            Issue21.ClickImage(b, Issue21.P + "ibt_Excel_WithComments");
+            Issue21.AssertExport(b, "The number matches the source form");
+        }
+
+        [Fact]
+        public void FiltersThatMatchNothingLeaveNoExport()
+        {
+            var b = Issue21.Open("p11_Report_Rebuttal.aspx", "Rebuttal Report");
+            b.PostBack(Issue21.Uc + "ddl_SampleGroup", "", Issue21.F(Issue21.Uc + "ddl_SampleGroup", "21001"));
+            b.PostBack(Issue21.Uc + "ddl_Sample", "", Issue21.F(Issue21.Uc + "ddl_Sample", "21001"));
+            b.Click(Issue21.P + "btn_Go", Issue21.F(Issue21.P + "ddl_SampleRoutingTitle", "21002"));
+            Assert.Empty(Issue21.Rows(b, "ctl00_MainContent_dgv_Primary"));
+            Assert.DoesNotContain("ibt_Excel_Rebuttal", b.Html);
+        }
+    }
+
+    public class Issue21_CimFallOutTests
+    {
+        [Fact]
+        public void AFallOutIsReassignedAndAnotherDeleted()
+        {
+            Db.Scalar("DELETE FROM p11_CIM_Fallout WHERE UniqueInstanceNo IN (21101, 21102); DELETE FROM p11_IntakeForm WHERE UniqueInstanceNo IN (21101, 21102)");
+            Db.Scalar("INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, BusinessTypeNo, AccountNo, CreatedBy, CreatedDate) VALUES " +
+                      "(21101, 21002, 21032, '211101', 1, NOW() - INTERVAL 1 HOUR), (21102, 21002, 21032, '211102', 1, NOW())");
+            Db.Scalar("INSERT INTO p11_CIM_Fallout (UniqueInstanceNo, SampleNo, BusinessTypeNo, FallOutReason, CreatedDate) VALUES " +
+                      "(21101, 21002, 21032, 'Unknown feed', NOW() - INTERVAL 1 HOUR), (21102, 21002, 21032, 'Unknown feed', NOW())");
+            var b = Issue21.Open("p11_report_cimfallout.aspx", "CIM Fall Out Report");
+            b.Click(Issue21.P + "btn_Go", Issue21.F(Issue21.P + "ddl_BusinessType", "21032"));
+            Assert.Equal(new[] { "21101", "21102" }, Issue21.Rows(b, "ctl00_MainContent_dgv_FallOut").Select(r => r.Split('|')[1]));
+            b.PostBack(Issue21.P + "dgv_FallOut", "Select$0");
+            b.PostBack(Issue21.P + "ddl_Sample", "", Issue21.F(Issue21.P + "ddl_Sample", "21002"));
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*btn_BOReassign[^>]*>").Value); // no member yet
+            b.PostBack(Issue21.P + "ddl_BOTeam", "", Issue21.F(Issue21.P + "ddl_BOTeam", "21004"));
+            b.PostBack(Issue21.P + "ddl_BOTeamMember", "", Issue21.F(Issue21.P + "ddl_BOTeamMember", "21004"));
+            b.Click(Issue21.P + "btn_BOReassign");
+            Assert.Equal("21002|21004|21004|1", Db.Scalar("SELECT CONCAT_WS('|', f.SampleNo, f.BONo, f.BOTeamNo, f.Resolved) FROM p11_CIM_Fallout f WHERE f.UniqueInstanceNo = 21101"));
+            Assert.Equal(new[] { "21102" }, Issue21.Rows(b, "ctl00_MainContent_dgv_FallOut").Select(r => r.Split('|')[1]));
+            Issue21.ClickImage(b, Issue21.P + "ibt_Excel_48Hour");
+            Issue21.AssertExport(b, "<td>21102</td>");
+
+            b = Issue21.Open("p11_report_cimfallout.aspx", "CIM Fall Out Report");
+            b.Click(Issue21.P + "btn_Go", Issue21.F(Issue21.P + "ddl_BusinessType", "21032"));
+            b.PostBack(Issue21.P + "dgv_FallOut", "Select$0");
+            b.Click(Issue21.P + "btn_Delete");
+            Assert.Equal("1|1", Db.Scalar("SELECT CONCAT(f.Deleted, '|', i.Deleted) FROM p11_CIM_Fallout f JOIN p11_IntakeForm i ON i.UniqueInstanceNo = f.UniqueInstanceNo WHERE f.UniqueInstanceNo = 21102"));
+            Assert.Empty(Issue21.Rows(b, "ctl00_MainContent_dgv_FallOut"));
+        }
+    }
+}
