@@ -237,3 +237,46 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue21_PendReportTests
+    {
+        const string P = Issue21.P, Uc = Issue21.Uc;
+
+        [Fact]
+        public void CurrentPendsOfTheChosenTeamListAndExport()
+        {
+            var b = Issue21.Open("p11_Report_PendReport.aspx", "Pend Hold Report");
+            Assert.Contains("aspNetDisabled", Regex.Match(b.Html, "<select[^>]*id=\"ctl00_MainContent_ddl_QRTeam\"[^>]*>").Value); // no samples yet
+            b.PostBack(Uc + "ddl_SampleGroup", "", Issue21.F(Uc + "ddl_SampleGroup", "21001"));
+            b.Click(Uc + "btn_RefreshSamples", Issue21.F(Uc + "lb_Sample", "21001"));
+            b.PostBack(P + "ddl_QRTeam", "", Issue21.F(P + "ddl_QRTeam", "21001"));
+            Assert.Contains(">Rhea Reporter<", b.Html);
+            b.Click(P + "btn_Go", Issue21.F(P + "ddl_QRTeamMember", "21001"));
+            var rows = Issue21.Rows(b, "ctl00_MainContent_dgv_Primary");
+            Assert.StartsWith("21002|Report Sample Alpha|Alpha QR Team|Rhea Reporter|2|Pended", rows[0]);
+            Assert.Contains("1 record", rows.Last()); // the footer counts the rows
+            Assert.DoesNotContain(rows, r => r.StartsWith("21003|"));
+            Issue21.ClickImage(b, P + "ibt_ExcelAuditor");
+            Issue21.AssertExport(b, "<td>21002</td>");
+        }
+
+        [Fact]
+        public void HistoryTabListsReleasedPendsAndAStageNarrowsThem()
+        {
+            var b = Issue21.Open("p11_Report_PendReport.aspx", "Pend Hold Report");
+            b.PostBack(P + "MenuMain", "1");
+            b.PostBack(Uc.Replace("uc_SampleDropDown", "uc_SampleDropDownHistory") + "ddl_SampleGroup", "", Issue21.F(Uc.Replace("uc_SampleDropDown", "uc_SampleDropDownHistory") + "ddl_SampleGroup", "21001"));
+            b.Click(Uc.Replace("uc_SampleDropDown", "uc_SampleDropDownHistory") + "btn_RefreshSamples", Issue21.F(Uc.Replace("uc_SampleDropDown", "uc_SampleDropDownHistory") + "lb_Sample", "21001"));
+            b.Click(P + "btn_Go_History");
+            var cases = Issue21.Rows(b, "ctl00_MainContent_dgv_History").Where(r => !r.Contains("record")).Select(r => r.Split('|')[0]).ToList();
+            Assert.Equal(new[] { "21002", "21003" }, cases.OrderBy(x => x));
+            b.Click(P + "btn_Go_History", Issue21.F(P + "ddl_AuditStageHistory", "21021"));
+            cases = Issue21.Rows(b, "ctl00_MainContent_dgv_History").Where(r => !r.Contains("record")).Select(r => r.Split('|')[0]).ToList();
+            Assert.Equal(new[] { "21003" }, cases);
+            Issue21.ClickImage(b, P + "ibt_ExcelHistory");
+            Issue21.AssertExport(b, "Form arrived");
+        }
+    }
+}

@@ -26,7 +26,7 @@
         </table>
         <asp:Panel ID="pnl_Inventory" runat="server">
             <asp:Panel ID="pnl_Excel_Auditor" runat="server" Visible="false">
-                <asp:ImageButton ID="ibt_ExcelAuditor" runat="server" ImageUrl="~/images/excel.gif" AlternateText="Excel" OnClick="ibt_ExcelAuditor_Click" />
+                <standin:ImageButton ID="ibt_ExcelAuditor" runat="server" ImageUrl="~/images/excel.gif" AlternateText="Excel" OnClick="ibt_ExcelAuditor_Click" />
                 <asp:Label ID="lbl_ViewExcelAuditor" runat="server" Text="View in Excel" />
             </asp:Panel>
             <standin:PhoenixGridView ID="dgv_Primary" runat="server" AutoGenerateColumns="false" DataSourceID="sql_Primary" ShowFooter="true"
@@ -59,7 +59,7 @@
         </table>
         <asp:Panel ID="Panel1" runat="server">
             <asp:Panel ID="pnl_Excel_History" runat="server" Visible="false">
-                <asp:ImageButton ID="ibt_ExcelHistory" runat="server" ImageUrl="~/images/excel.gif" AlternateText="Excel" OnClick="ibt_ExcelHistory_Click" />
+                <standin:ImageButton ID="ibt_ExcelHistory" runat="server" ImageUrl="~/images/excel.gif" AlternateText="Excel" OnClick="ibt_ExcelHistory_Click" />
                 <asp:Label ID="lbl_ViewExcelHistory" runat="server" Text="View in Excel" />
             </asp:Panel>
             <standin:PhoenixGridView ID="dgv_History" runat="server" AutoGenerateColumns="false" DataSourceID="sql_History" ShowFooter="true"

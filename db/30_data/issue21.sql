@@ -7,7 +7,8 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
   (21003, '48 Hour Report', 'p11_Report_48Hours.aspx', 4, 1, 21003),
   (21004, 'Aging Report', 'Report_Aging.aspx', 4, 1, 21004),
   (21005, 'CIM Fall Out Report', 'p11_report_cimfallout.aspx', 4, 1, 21005),
-  (21006, 'Rebuttal Report', 'p11_Report_Rebuttal.aspx', 4, 1, 21006);
+  (21006, 'Rebuttal Report', 'p11_Report_Rebuttal.aspx', 4, 1, 21006),
+  (21007, 'Pend Hold Report', 'p11_Report_PendReport.aspx', 4, 1, 21007);
 
 -- Audit stages: LookupValue is the case's StageNo.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, SortOrder) VALUES
@@ -60,3 +61,9 @@ INSERT INTO p11_ReviewRecord (UniqueReviewNo, UniqueAuditFieldNo, UniqueInstance
   (21001, 21001, 21001, 1, 3, 'BO', 2, 'The number matches the source form', 21004, NOW() - INTERVAL 2 DAY),
   (21002, 21001, 21001, 2, 4, 'QM', 1, 'Agree with the business owner', 21003, NOW() - INTERVAL 1 DAY),
   (21003, 21002, 21001, 1, 3, 'BO', 1, 'Agreed', 21004, NOW() - INTERVAL 2 DAY);
+
+-- Pends: case 21002 pended now by the Alpha QR team's auditor, 21003 pended earlier and released.
+UPDATE p11_IntakeForm SET AuditorNo = 21001 WHERE UniqueInstanceNo IN (21002, 21003);
+INSERT INTO p11_PendReason (UniqueInstanceNo, PendReasonList, PendReasonNotes, FromPage, Pended, UpdatedBy, UpdatedDate) VALUES
+  (21002, '-1-,', 'Waiting for the signed form', 'QR', 1, 21001, NOW()),
+  (21003, '-1-,', 'Form arrived', 'QR', 0, 21001, NOW());
