@@ -280,3 +280,49 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue21_DriverRootCauseHistoryTests
+    {
+        const string P = Issue21.P, Uc = Issue21.Uc;
+
+        static Browser OpenWithAlpha()
+        {
+            var b = Issue21.Open("p11_Report_DriverRootCauseHistory.aspx", "Driver Root Cause History");
+            b.PostBack(Uc + "ddl_SampleGroup", "", Issue21.F(Uc + "ddl_SampleGroup", "21001"));
+            b.Click(Uc + "btn_RefreshSamples", Issue21.F(Uc + "lb_Sample", "21001"));
+            return b;
+        }
+
+        static List<string> ChangedBy(Browser b) => Issue21.Rows(b, "ctl00_MainContent_dgv_Primary").Select(r => r.Split('|')[2]).ToList();
+
+        [Fact]
+        public void RoleTeamAndUserNarrowTheChangesAndTheyExport()
+        {
+            var b = OpenWithAlpha();
+            b.Click(P + "btn_Go");
+            Assert.Equal(new[] { "Rhea Reporter", "Quincy Quality" }, ChangedBy(b));
+            b.PostBack(P + "ddl_Role", "", Issue21.F(P + "ddl_Role", "9"));
+            b.Click(P + "btn_RefreshTeams", Issue21.F(P + "lb_Team", "21002"));
+            Assert.Equal("Alpha QM Team", b.Text("ctl00_MainContent_lbl_TeamList"));
+            b.Click(P + "btn_RefreshUsers", Issue21.F(P + "lb_User", "21003"));
+            Assert.Equal("21003", b.Value(P + "hf_UserList"));
+            b.Click(P + "btn_Go");
+            Assert.Equal(new[] { "Quincy Quality" }, ChangedBy(b));
+            Issue21.ClickImage(b, P + "ibt_ExcelDriverRootCause");
+            Issue21.AssertExport(b, "Form missing");
+        }
+
+        [Fact]
+        public void OwnershipFlagsChooseTheKindOfChange()
+        {
+            var b = OpenWithAlpha();
+            b.Click(P + "btn_Go", Issue21.F(P + "cbx_BOOwnedToNonBOOwned", "on"));
+            Assert.Equal(new[] { "Rhea Reporter" }, ChangedBy(b));
+            b.Click(P + "btn_Go", Issue21.F(P + "cbx_BOOwnedToNonBOOwned", null, P + "cbx_NonBOOwnedToBOOwned", "on"));
+            Assert.Empty(ChangedBy(b));
+            Assert.DoesNotContain("ibt_ExcelDriverRootCause", b.Html);
+        }
+    }
+}

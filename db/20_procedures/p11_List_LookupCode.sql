@@ -32,13 +32,16 @@ DELIMITER //
 --   BOTeamList (SampleNo): "-- Select BO Team --" (0), then the sample's BM teams (classification 4).
 --   BOTeamMemberList (TeamNo): "-- Select Member --" (0), then the team's active members.
 --   QRTeamMemberList (TeamNo): "-- Select Team Member --" (0), then the team's active members.
+--   UserRole: "-- Select Role --" (0), then the role types.
+--   TeamList (SampleList, UserRoleNo): the active teams of those samples with an active member of that role.
+--   UserList (SampleList, TeamList, UserRoleNo): the active members of that role on those teams of those samples.
 --   QRTeamListBySamples (SampleList): "-- Select QR Team --" (0), then the active QR teams of those samples.
 CREATE PROCEDURE p11_List_LookupCode(
   IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
-  IN TeamClassificationNo VARCHAR(20), IN Target VARCHAR(10), IN SampleList VARCHAR(2000))
+  IN TeamClassificationNo VARCHAR(20), IN Target VARCHAR(10), IN SampleList VARCHAR(2000), IN TeamList VARCHAR(2000), IN UserRoleNo VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -167,6 +170,24 @@ BEGIN
                           WHEN 'QMList' THEN m.RoleTypeNo = 9 AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
                           ELSE m.TeamNo = IFNULL(NULLIF(TeamNo, ''), 0) END
       ORDER BY u.UserName, u.UserNo LIMIT 100000) x;
+
+  ELSEIF `Option` = 'UserRole' THEN
+    SELECT '-- Select Role --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = 'RoleType' AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupNo LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('TeamList', 'UserList') THEN
+    SELECT DISTINCT IF(`Option` = 'TeamList', t.TeamName, u.UserName) AS LookupTitle, IF(`Option` = 'TeamList', t.TeamNo, u.UserNo) AS LookupNo
+      FROM p11_Team t
+      JOIN p11_TeamMember m ON m.TeamNo = t.TeamNo AND m.CurrentStatus = 1 AND m.Deleted = 0
+      JOIN sam_User u ON u.UserNo = m.UserNo
+     WHERE FIND_IN_SET(t.SampleNo, REPLACE(IFNULL(SampleList, ''), ' ', '')) > 0 AND t.CurrentStatus = 1 AND t.Deleted = 0
+       AND m.RoleTypeNo = IFNULL(NULLIF(UserRoleNo, ''), 0)
+       AND (`Option` = 'TeamList' OR FIND_IN_SET(t.TeamNo, REPLACE(IFNULL(TeamList, ''), ' ', '')) > 0)
+     ORDER BY LookupTitle, LookupNo;
 
   ELSEIF `Option` = 'QRTeamListBySamples' THEN
     SELECT '-- Select QR Team --' AS LookupTitle, 0 AS LookupNo

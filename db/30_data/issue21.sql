@@ -8,7 +8,8 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
   (21004, 'Aging Report', 'Report_Aging.aspx', 4, 1, 21004),
   (21005, 'CIM Fall Out Report', 'p11_report_cimfallout.aspx', 4, 1, 21005),
   (21006, 'Rebuttal Report', 'p11_Report_Rebuttal.aspx', 4, 1, 21006),
-  (21007, 'Pend Hold Report', 'p11_Report_PendReport.aspx', 4, 1, 21007);
+  (21007, 'Pend Hold Report', 'p11_Report_PendReport.aspx', 4, 1, 21007),
+  (21008, 'Driver Root Cause History', 'p11_Report_DriverRootCauseHistory.aspx', 4, 1, 21008);
 
 -- Audit stages: LookupValue is the case's StageNo.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, SortOrder) VALUES
@@ -67,3 +68,9 @@ UPDATE p11_IntakeForm SET AuditorNo = 21001 WHERE UniqueInstanceNo IN (21002, 21
 INSERT INTO p11_PendReason (UniqueInstanceNo, PendReasonList, PendReasonNotes, FromPage, Pended, UpdatedBy, UpdatedDate) VALUES
   (21002, '-1-,', 'Waiting for the signed form', 'QR', 1, 21001, NOW()),
   (21003, '-1-,', 'Form arrived', 'QR', 0, 21001, NOW());
+
+-- Driver root-cause changes on case 21001: by the QR (BO owned -> non-BO owned) and by the QM (non -> non).
+INSERT INTO p11_DriverRootCauseHistory (UniqueHistoryNo, UniqueInstanceNo, UniqueAuditFieldNo, OldDriver, OldRootCause, OldBOOwned,
+  NewDriver, NewRootCause, NewBOOwned, UserNo, ChangedDate) VALUES
+  (21001, 21001, 21001, 'Keying', 'Typo', 1, 'Source', 'Form unclear', 0, 21001, NOW() - INTERVAL 1 HOUR),
+  (21002, 21001, 21001, 'Source', 'Form unclear', 0, 'Source', 'Form missing', 0, 21003, NOW());
