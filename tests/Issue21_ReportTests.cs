@@ -326,3 +326,40 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue21_BenefitResultBOTests
+    {
+        const string P = Issue21.P, Uc = Issue21.Uc;
+
+        [Fact]
+        public void TheSignedInOwnersAuditsListWithTheOverallRatiosAndExport()
+        {
+            var b = Issue21.Open("Report_BenefitResultBO.aspx", "Benefit Results Report BO");
+            Assert.DoesNotContain("value=\"4\"", Regex.Match(b.Html, "<select[^>]*ddl_SampleGroup.*?</select>", RegexOptions.Singleline).Value);
+            b.PostBack(Uc + "ddl_SampleGroup", "", Issue21.F(Uc + "ddl_SampleGroup", "21001"));
+            b.Click(Uc + "btn_RefreshSamples", Issue21.F(Uc + "lb_Sample", "21001"));
+            b.Click(P + "btn_Go");
+            var rows = Issue21.Rows(b, "ctl00_MainContent_dgv_Primary");
+            Assert.StartsWith("21003|Report Sample Alpha", rows[0]); // only the admin's audit
+            Assert.StartsWith("Overall|", rows.Last());
+            Assert.Contains("25.00", rows.Last().Split('|')[11]);
+            Issue21.ClickImage(b, P + "ibt_AuditDetail");
+            Issue21.AssertExport(b, "<td>21003</td>");
+        }
+
+        [Fact]
+        public void FiltersExcludeTheAudit()
+        {
+            var b = Issue21.Open("Report_BenefitResultBO.aspx", "Benefit Results Report BO");
+            b.PostBack(Uc + "ddl_SampleGroup", "", Issue21.F(Uc + "ddl_SampleGroup", "21001"));
+            b.Click(Uc + "btn_RefreshSamples", Issue21.F(Uc + "lb_Sample", "21001"));
+            b.Click(P + "btn_Go", Issue21.F(P + "cb_Project", "on"));
+            Assert.Empty(Issue21.Rows(b, "ctl00_MainContent_dgv_Primary"));
+            b.Click(P + "btn_Go", Issue21.F(P + "cb_Project", null, P + "ddl_MarketSegment", "21052"));
+            Assert.Empty(Issue21.Rows(b, "ctl00_MainContent_dgv_Primary"));
+            Assert.DoesNotContain("ibt_AuditDetail", b.Html);
+        }
+    }
+}

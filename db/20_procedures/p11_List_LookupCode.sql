@@ -35,6 +35,9 @@ DELIMITER //
 --   UserRole: "-- Select Role --" (0), then the role types.
 --   TeamList (SampleList, UserRoleNo): the active teams of those samples with an active member of that role.
 --   UserList (SampleList, TeamList, UserRoleNo): the active members of that role on those teams of those samples.
+--   LookUpWithSortBy (LookupCategory): "-- Select --" (0), then the category's active titles in sort order.
+--   BOTeamListByLocationSite (SampleList, LocationSiteNo): "-- Select BO Team --" (0), then the BM teams
+--     (classification 4) of those samples, of that site (0 = any).
 --   QRTeamListBySamples (SampleList): "-- Select QR Team --" (0), then the active QR teams of those samples.
 CREATE PROCEDURE p11_List_LookupCode(
   IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
@@ -188,6 +191,24 @@ BEGIN
        AND m.RoleTypeNo = IFNULL(NULLIF(UserRoleNo, ''), 0)
        AND (`Option` = 'TeamList' OR FIND_IN_SET(t.TeamNo, REPLACE(IFNULL(TeamList, ''), ' ', '')) > 0)
      ORDER BY LookupTitle, LookupNo;
+
+  ELSEIF `Option` = 'LookUpWithSortBy' THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupNo LIMIT 100000) x;
+
+  ELSEIF `Option` = 'BOTeamListByLocationSite' THEN
+    SELECT '-- Select BO Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+      WHERE FIND_IN_SET(t.SampleNo, REPLACE(IFNULL(SampleList, ''), ' ', '')) > 0 AND t.TeamClassificationNo = 4
+        AND (IFNULL(NULLIF(LocationSiteNo, ''), 0) = 0 OR t.SiteNo = LocationSiteNo)
+        AND t.CurrentStatus = 1 AND t.Deleted = 0
+      ORDER BY t.TeamName, t.TeamNo LIMIT 100000) x;
 
   ELSEIF `Option` = 'QRTeamListBySamples' THEN
     SELECT '-- Select QR Team --' AS LookupTitle, 0 AS LookupNo

@@ -9,7 +9,9 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
   (21005, 'CIM Fall Out Report', 'p11_report_cimfallout.aspx', 4, 1, 21005),
   (21006, 'Rebuttal Report', 'p11_Report_Rebuttal.aspx', 4, 1, 21006),
   (21007, 'Pend Hold Report', 'p11_Report_PendReport.aspx', 4, 1, 21007),
-  (21008, 'Driver Root Cause History', 'p11_Report_DriverRootCauseHistory.aspx', 4, 1, 21008);
+  (21008, 'Driver Root Cause History', 'p11_Report_DriverRootCauseHistory.aspx', 4, 1, 21008),
+  (21009, 'Benefit Results Report BO', 'Report_BenefitResultBO.aspx', 4, 1, 21009),
+  (21010, 'Benefit Results Report', 'p11_Report_BenefitResult.aspx', 4, 1, 21010);
 
 -- Audit stages: LookupValue is the case's StageNo.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, SortOrder) VALUES
@@ -74,3 +76,19 @@ INSERT INTO p11_DriverRootCauseHistory (UniqueHistoryNo, UniqueInstanceNo, Uniqu
   NewDriver, NewRootCause, NewBOOwned, UserNo, ChangedDate) VALUES
   (21001, 21001, 21001, 'Keying', 'Typo', 1, 'Source', 'Form unclear', 0, 21001, NOW() - INTERVAL 1 HOUR),
   (21002, 21001, 21001, 'Source', 'Form unclear', 0, 'Source', 'Form missing', 0, 21003, NOW());
+
+-- Benefit audits: product, platform, market segment and site rows, and the audits of cases 21001-21004
+-- (21003's business owner is the admin, user 1, for the BO page).
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
+  (21041, 'Product', 'Hearing', 21), (21046, 'Platform', 'Kiosk', 21),
+  (21051, 'Market Segment', 'Small Group', 1), (21052, 'Market Segment', 'Large Group', 2),
+  (21071, 'LocationSite', 'Austin Site', 1), (21072, 'LocationSite', 'Boston Site', 2);
+UPDATE p11_Team SET SiteNo = 21071 WHERE TeamNo = 21003;
+UPDATE p11_Team SET SiteNo = 21072 WHERE TeamNo = 21004;
+UPDATE p11_IntakeForm SET ProductList = 'Hearing,', PlatformList = 'Kiosk,' WHERE UniqueInstanceNo IN (21001, 21003);
+INSERT INTO p11_BenefitAudit (UniqueInstanceNo, BOTeamNo, BONo, LocationSiteNo, MarketSegmentNo, Iterative, Project, BOOwned,
+  PointsAudited, PointsInError, AuditDate) VALUES
+  (21001, 21003, 21002, 21071, 21051, 0, 0, 1, 10, 2, NOW() - INTERVAL 3 DAY),
+  (21002, 21003, 21002, 21071, 21052, 1, 0, 0, 10, 0, NOW()),
+  (21003, 21003, 1, 21071, 21051, 0, 1, 1, 20, 5, NOW()),
+  (21004, 21004, 21004, 21072, 21051, 0, 0, 1, 8, 4, NOW() - INTERVAL 40 DAY);
