@@ -363,3 +363,60 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue21_BenefitResultTests
+    {
+        const string P = Issue21.P, Uc = Issue21.Uc;
+
+        static Browser OpenWithAlpha()
+        {
+            var b = Issue21.Open("p11_Report_BenefitResult.aspx", "Benefit Results Report");
+            b.PostBack(Uc + "ddl_SampleGroup", "", Issue21.F(Uc + "ddl_SampleGroup", "21001"));
+            b.Click(Uc + "btn_RefreshSamples", Issue21.F(Uc + "lb_Sample", "21001"));
+            Assert.Contains(">Alpha BM Team<", b.Html); // the BO teams of the chosen sample
+            return b;
+        }
+
+        static readonly Dictionary<string, string> Range = Issue21.F(P + "txt_StartDate", "01/01/2020", P + "txt_EndDate", DateTime.Today.ToString("MM/dd/yyyy"));
+
+        [Fact]
+        public void DrillsFromBoTeamToOwnerToAuditDetailAndExportsEachLevel()
+        {
+            var b = OpenWithAlpha();
+            b.Click(P + "btn_Go", Range);
+            var team = Issue21.Rows(b, "ctl00_MainContent_dgv_Primary");
+            Assert.StartsWith("Alpha BM Team|01/01/2020|", team[0]);
+            Assert.Equal("Overall|||82.50 %|17.50 %|3|2|66.67 %|40|7|2.33", team.Last().Replace("\u00a0", ""));
+            b.PostBack(P + "dgv_Primary", "BOName$0");
+            var owners = Issue21.Rows(b, "ctl00_MainContent_dgv_Secondary").Select(r => r.Split('|')[0]).ToList();
+            Assert.Equal(new[] { "Admin User", "Milo Manager", "Overall" }, owners);
+            Issue21.ClickImage(b, P + "ibt_ExcelBO");
+            Issue21.AssertExport(b, "Milo Manager");
+
+            b = OpenWithAlpha();
+            b.Click(P + "btn_Go", Range);
+            b.PostBack(P + "dgv_Primary", "BOName$0");
+            b.PostBack(P + "dgv_Secondary", "BOName$1");
+            var cases = Issue21.Rows(b, "ctl00_MainContent_dgv_Tertiary").Select(r => r.Split('|')[0]).ToList();
+            Assert.Equal(new[] { "21001", "21002", "Overall" }, cases);
+            Issue21.ClickImage(b, P + "ibt_AuditDetail");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("<td>21002</td>", b.Html);
+        }
+
+        [Fact]
+        public void MonthlyRowsOpenThatMonthAndFlagsFilter()
+        {
+            var b = OpenWithAlpha();
+            b.Click(P + "btn_Go", new Dictionary<string, string>(Range) { [P + "rbt_Report"] = "2" });
+            var months = Issue21.Rows(b, "ctl00_MainContent_dgv_Monthly");
+            Assert.Contains(months, m => m.Contains(DateTime.Today.ToString("MMMM yyyy")));
+            b.PostBack(P + "dgv_Monthly", "Select$" + (months.Count - 1));
+            Assert.StartsWith("Alpha BM Team|" + DateTime.Today.ToString("MM/01/yyyy"), Issue21.Rows(b, "ctl00_MainContent_dgv_Primary")[0]);
+            b.Click(P + "btn_Go", new Dictionary<string, string>(Range) { [P + "rbt_Report"] = "1", [P + "cb_Iterative"] = "on", [P + "cb_BOOwned"] = "on" });
+            Assert.Contains("|2|2|100.00 %|30|7|", Issue21.Rows(b, "ctl00_MainContent_dgv_Primary")[0]); // 21002 is iterative and not BO owned
+        }
+    }
+}

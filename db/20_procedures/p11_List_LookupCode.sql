@@ -44,7 +44,7 @@ CREATE PROCEDURE p11_List_LookupCode(
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
-  IN TeamClassificationNo VARCHAR(20), IN Target VARCHAR(10), IN SampleList VARCHAR(2000), IN TeamList VARCHAR(2000), IN UserRoleNo VARCHAR(20))
+  IN TeamClassificationNo VARCHAR(20), IN Target VARCHAR(10), IN SampleList VARCHAR(2000), IN TeamList VARCHAR(2000), IN UserRoleNo VARCHAR(20), IN LocationSiteNo VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
