@@ -74,7 +74,7 @@ INSERT INTO p11_PendReason (UniqueInstanceNo, PendReasonList, PendReasonNotes, F
 -- Driver root-cause changes on case 21001: by the QR (BO owned -> non-BO owned) and by the QM (non -> non).
 INSERT INTO p11_DriverRootCauseHistory (UniqueHistoryNo, UniqueInstanceNo, UniqueAuditFieldNo, OldDriver, OldRootCause, OldBOOwned,
   NewDriver, NewRootCause, NewBOOwned, UserNo, ChangedDate) VALUES
-  (21001, 21001, 21001, 'Keying', 'Typo', 1, 'Source', 'Form unclear', 0, 21001, NOW() - INTERVAL 1 HOUR),
+  (21001, 21001, 21001, 'Keying', 'Typo', 1, 'Source', 'Form unclear', 0, 21001, NOW()),
   (21002, 21001, 21001, 'Source', 'Form unclear', 0, 'Source', 'Form missing', 0, 21003, NOW());
 
 -- Benefit audits: product, platform, market segment and site rows, and the audits of cases 21001-21004
