@@ -15,6 +15,8 @@ namespace Phoenix.Tests
         private readonly HttpClient client;
         public Uri Url { get; set; }
         public string Html { get; private set; } = "";
+        /// <summary>The content headers of the last answer (type, disposition of a download).</summary>
+        public HttpContentHeaders ContentHeaders { get; private set; }
 
         public Browser(string ntid, string password = "phoenix")
         {
@@ -98,6 +100,7 @@ namespace Phoenix.Tests
             }
             Url = request.RequestUri;
             Html = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+            ContentHeaders = response.Content.Headers;
             response.Dispose();
             if (response.StatusCode != HttpStatusCode.OK)
                 throw new HttpRequestException((int)response.StatusCode + " " + Url + "\n" + Html);

@@ -3,7 +3,11 @@
 // SelectedIndex. A page whose grid DataBound handler clears the selection (DriverRCSetup) would
 // lose every selection under Mono. This GridView selects as .NET does: RowCommand, then
 // SelectedIndexChanging, SelectedIndex and SelectedIndexChanged, without binding again.
+// Also, while it binds, .NET's Rows holds the data rows bound so far (a RowDataBound handler that
+// walks Rows sees the rows before its own, and the footer's sees them all); Mono's Rows is filled
+// only after binding. This GridView's Rows holds them as .NET's does (AuditorErrorRate).
 using System;
+using System.Collections;
 using System.Web.UI.WebControls;
 
 namespace StandIn
@@ -25,6 +29,27 @@ namespace StandIn
                 return;
             }
             base.RaisePostBackEvent(eventArgument);
+        }
+
+        private ArrayList boundRows;
+
+        protected override int CreateChildControls(IEnumerable dataSource, bool dataBinding)
+        {
+            if (!dataBinding) return base.CreateChildControls(dataSource, dataBinding);
+            boundRows = new ArrayList();
+            try { return base.CreateChildControls(dataSource, dataBinding); }
+            finally { boundRows = null; }
+        }
+
+        protected override void OnRowDataBound(GridViewRowEventArgs e)
+        {
+            base.OnRowDataBound(e);
+            if (boundRows != null && e.Row.RowType == DataControlRowType.DataRow) boundRows.Add(e.Row);
+        }
+
+        public override GridViewRowCollection Rows
+        {
+            get { return boundRows != null ? new GridViewRowCollection(boundRows) : base.Rows; }
         }
     }
 }
