@@ -80,8 +80,6 @@ public partial class p11_Report_SMEQuestion : System.Web.UI.Page
         // The parameters are set before DataBind so the query runs with the current team and
         // sample choices.
         sql_Primary.SelectParameters["SampleList"].DefaultValue = hf_SampleList.Value;
-        dgv_Primary.DataBind();
-        dgv_Primary.Visible = true;
 
         if (Page.IsValid)
         {
@@ -107,6 +105,10 @@ public partial class p11_Report_SMEQuestion : System.Web.UI.Page
             hf_StartDate.Value = txt_StartDate.Text;
             hf_EndDate.Value = txt_EndDate.Text;
         }
+        // Bound once the hidden dates hold this request's range (bound before, the query ran
+        // with the previous dates and, under Mono, the Excel button missed its next click).
+        dgv_Primary.DataBind();
+        dgv_Primary.Visible = true;
     }
 
     protected void ibt_ExcelSMEQuestion_Click(object sender, ImageClickEventArgs e)

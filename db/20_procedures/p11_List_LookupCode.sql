@@ -20,11 +20,22 @@ DELIMITER //
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
+--   QRTeamList (SampleNo) / QRTeamListBySamples (SampleList "3,7"): "-- Select QR Team --" (0), then
+--     the samples' active QR teams (classification 1).
+--   BOTeamList (SampleNo) / BOTeamListByLocationSite (SampleList, LocationSiteNo, 0 = any): "-- Select BO
+--     Team --" (0), then the samples' active BO teams (classification "BO Team"); a LocationSite row
+--     (Option1 = LocationNo, Option2 = SiteNo or empty) narrows them to its location and site.
+--   QRTeamMemberList / BOTeamMemberList (TeamNo): "-- Select Team Member --" (0), then the team's active members.
+--   ReportMonth (Target): "-- Select --" (0), then the effective months of removed errors, newest
+--     first (title 'YYYY-MM', value its first day); Target "From" lists them as months to start from.
+--   LookupWithSortByWithoutSelectWithoutSampleNo / LookUpWithSortBy (LookupCategory): "-- All --" (0),
+--     then the category's active titles in sort order, for any sample (the pages relabel the first row).
 CREATE PROCEDURE p11_List_LookupCode(
   IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
-  IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20))
+  IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
+  IN SampleList VARCHAR(4000), IN LocationSiteNo VARCHAR(20), IN Target VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -95,6 +106,46 @@ BEGIN
       SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
       WHERE c.LookupCategory = 'Site' AND c.Option1 = LocationNo AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('QRTeamList', 'QRTeamListBySamples', 'BOTeamList', 'BOTeamListByLocationSite') THEN
+    SELECT IF(`Option` LIKE 'QR%', '-- Select QR Team --', '-- Select BO Team --') AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+      WHERE t.CurrentStatus = 1 AND t.Deleted = 0
+        AND IF(`Option` IN ('QRTeamList', 'BOTeamList'), t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0),
+               FIND_IN_SET(t.SampleNo, REPLACE(IFNULL(SampleList, ''), ' ', '')) > 0)
+        AND IF(`Option` LIKE 'QR%', t.TeamClassificationNo = 1, t.TeamClassificationNo IN
+               (SELECT c.LookupNo FROM p11_Codelist c WHERE c.LookupCategory = 'TeamClassification' AND c.LookupTitle = 'BO Team'))
+        AND (IFNULL(NULLIF(LocationSiteNo, ''), '0') = '0' OR EXISTS (SELECT 1 FROM p11_Codelist l
+              WHERE l.LookupCategory = 'LocationSite' AND l.LookupNo = LocationSiteNo AND l.Option1 = t.LocationNo
+                AND (IFNULL(l.Option2, '') = '' OR l.Option2 = t.SiteNo)))
+      ORDER BY t.TeamName, t.TeamNo LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('QRTeamMemberList', 'BOTeamMemberList') THEN
+    SELECT '-- Select Team Member --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT u.UserName AS LookupTitle, u.UserNo AS LookupNo FROM p11_TeamMember m
+      JOIN sam_User u ON u.UserNo = m.UserNo
+      WHERE m.TeamNo = IFNULL(NULLIF(TeamNo, ''), 0) AND m.CurrentStatus = 1 AND m.Deleted = 0
+      ORDER BY u.UserName, u.UserNo LIMIT 100000) x;
+
+  ELSEIF `Option` = 'ReportMonth' THEN
+    SELECT '-- Select --' AS LookupTitle, '0' AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT DISTINCT DATE_FORMAT(f.EffectiveMonth, '%Y-%m') AS LookupTitle, DATE_FORMAT(f.EffectiveMonth, '%Y-%m-01') AS LookupNo
+      FROM p11_AuditField f WHERE f.Removed = 1 AND f.EffectiveMonth IS NOT NULL
+      ORDER BY LookupTitle DESC LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('LookupWithSortByWithoutSelectWithoutSampleNo', 'LookUpWithSortBy') THEN
+    SELECT '-- All --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupNo LIMIT 100000) x;
 
   ELSEIF `Option` IN ('Sample', 'SampleListBox', 'SampleByGatekeeper', 'SampleByRole') THEN
     SELECT x.LookupTitle, x.LookupNo FROM (

@@ -1,0 +1,35 @@
+USE smart;
+
+-- p11 intake forms (cases), one row an instance; the p11 reports read them.
+CREATE TABLE p11_IntakeForm (
+  UniqueInstanceNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  SampleNo INT NOT NULL DEFAULT 0,
+  AccountNo VARCHAR(50) NULL,
+  AccountName VARCHAR(255) NULL,
+  Platform VARCHAR(100) NULL,
+  ProductNo INT NOT NULL DEFAULT 0,
+  BusinessTypeNo INT NOT NULL DEFAULT 0,
+  DocumentTypeNo INT NOT NULL DEFAULT 0,
+  WorkTypeNo INT NOT NULL DEFAULT 0,
+  MarketSegmentNo INT NOT NULL DEFAULT 0,
+  LocationSiteNo INT NOT NULL DEFAULT 0,
+  BOTeamNo INT NOT NULL DEFAULT 0,
+  BONo INT NOT NULL DEFAULT 0,
+  QRTeamNo INT NOT NULL DEFAULT 0,
+  AuditorNo INT NOT NULL DEFAULT 0,
+  StageNo INT NOT NULL DEFAULT 1,
+  DateReceived DATETIME NULL,
+  DateAssigned DATETIME NULL,
+  DateReviewed DATETIME NULL,
+  DateClosed DATETIME NULL,
+  Accurate TINYINT(1) NULL,
+  BenefitAmount DECIMAL(12,2) NULL,
+  CurrentStatus VARCHAR(20) NOT NULL DEFAULT 'Open',
+  Deleted TINYINT(1) NOT NULL DEFAULT 0,
+  DeletedBy INT NULL,
+  DeletedDate DATETIME NULL,
+  DeleteReason VARCHAR(255) NULL,
+  CreatedBy INT NULL,
+  CreatedDate DATETIME NULL,
+  KEY (SampleNo)
+) AUTO_INCREMENT = 100000;

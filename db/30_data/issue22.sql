@@ -1,0 +1,89 @@
+USE smart;
+
+-- issue 22: the p11 reports (TAT, deleted cases, SME questions, open intake BO, daily
+-- production, error removal, E2E accuracy, benefit trending and its BO view).
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (22001, 'TAT Report', 'p11_Report_TAT.aspx', 4, 1, 22001),
+  (22002, 'Deleted Case Report', 'p11_Report_DeletedCase.aspx', 4, 1, 22002),
+  (22003, 'SME Question Report', 'SMEQuestion.aspx', 4, 1, 22003),
+  (22004, 'Open Intake Report BO', 'OpenIntake_BO.aspx', 4, 1, 22004),
+  (22005, 'Daily Production Report', 'p11_Report_DailyProduction.aspx', 4, 1, 22005),
+  (22006, 'Error Removal Report', 'ErrorRemoval.aspx', 4, 1, 22006),
+  (22007, 'E2E Accuracy Report', 'p11_Report_E2EAccuracy.aspx', 4, 1, 22007),
+  (22008, 'Benefit Trending Report', 'p11_Report_Trending.aspx', 4, 1, 22008),
+  (22009, 'Benefit Trending Report BO', 'p11_Report_Trending_BO.aspx', 4, 1, 22009);
+
+-- Code lists the report filters show (sorted after other issues' rows, whose tests pick items by
+-- position). A LocationSite row's Option1 is a team's LocationNo.
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, Option1, SortOrder) VALUES
+  (22001, 'TeamClassification', 'BO Team', NULL, NULL, 5),
+  (22002, 'RoleType', 'Business Owner', 'BO', NULL, 5),
+  (22011, 'Platform', 'Facets22', NULL, NULL, 21),
+  (22012, 'Platform', 'Nasco22', NULL, NULL, 22),
+  (22021, 'Product', 'Medical22', NULL, NULL, 21),
+  (22022, 'Product', 'Dental22', NULL, NULL, 22),
+  (22031, 'Market Segment', 'Large Group22', NULL, NULL, 21),
+  (22032, 'Market Segment', 'Small Group22', NULL, NULL, 22),
+  (22041, 'LocationSite', 'Tampa22 - Main', NULL, '22051', 21),
+  (22042, 'LocationSite', 'Reno22 - North', NULL, '22052', 22),
+  (22061, 'Document Type', 'Claim22', NULL, NULL, 21),
+  (22071, 'Work Type', 'Adjustment22', NULL, NULL, 21),
+  (22081, 'Business Type', 'Medicare22', NULL, NULL, 22),
+  (22091, 'Sample Group', 'Reports22', NULL, NULL, 22);
+
+INSERT INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo, FunctionTypeNo) VALUES
+  (22001, 'I22 Claims', 22091, 0),
+  (22002, 'I22 Enrollment', 22091, 0),
+  (22003, 'I22 E2E Claims', 4, 0);
+
+INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES
+  (22001, 'Ava Auditor22', 'aauditor22', 'E22001', 'aauditor22@example.com', 1, 1),
+  (22002, 'Bo Owner22', 'bowner22', 'E22002', 'bowner22@example.com', 1, 1);
+
+INSERT INTO p11_Team (TeamNo, TeamName, SampleNo, TeamClassificationNo, LocationNo) VALUES
+  (22001, 'I22 QR Team', 22001, 1, 0),
+  (22002, 'I22 BO Tampa', 22001, 22001, 22051),
+  (22003, 'I22 BO Reno', 22001, 22001, 22052),
+  (22004, 'I22 E2E QR Team', 22003, 1, 0);
+
+INSERT INTO p11_TeamMember (UniqueNo, TeamNo, UserNo, RoleTypeNo, CurrentStatus) VALUES
+  (22001, 22001, 22001, 1, 1),
+  (22002, 22002, 22002, 22002, 1);
+
+-- Cases of January 2025 (samples 22001/22002; the administrator, user 1, owns 22008 and 22009) and
+-- February-March 2025 (E2E sample 22003).
+INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, AccountNo, AccountName, Platform, ProductNo, BusinessTypeNo,
+  DocumentTypeNo, WorkTypeNo, MarketSegmentNo, LocationSiteNo, BOTeamNo, BONo, QRTeamNo, AuditorNo, StageNo,
+  DateReceived, DateAssigned, DateReviewed, DateClosed, Accurate, BenefitAmount, CurrentStatus,
+  Deleted, DeletedBy, DeletedDate, DeleteReason) VALUES
+  (22001, 22001, 'A22001', 'Acme Mills', 'Facets22', 22021, 22081, 22061, 22071, 22031, 22041, 22002, 22002, 22001, 22001, 3,
+   '2025-01-02', '2025-01-03', '2025-01-05', '2025-01-06', 1, 100.00, 'Closed', 0, NULL, NULL, NULL),
+  (22002, 22001, 'A22002', 'Bolt Works', 'Nasco22', 22022, 22081, 22061, 22071, 22032, 22041, 22002, 22002, 22001, 22001, 3,
+   '2025-01-01', '2025-01-02', '2025-01-04', '2025-01-06', 0, 50.00, 'Closed', 0, NULL, NULL, NULL),
+  (22003, 22002, 'A22003', 'Cove Foods', 'Facets22', 22021, 22081, 22061, 22071, 22031, 22041, 22002, 22002, 22001, 0, 1,
+   '2025-01-10', NULL, NULL, NULL, NULL, NULL, 'Open', 0, NULL, NULL, NULL),
+  (22004, 22001, 'A22004', 'Dune Labs', 'Facets22', 22021, 22081, 22061, 22071, 22031, 22041, 22002, 22002, 22001, 0, 1,
+   '2025-01-11', NULL, NULL, NULL, NULL, NULL, 'Open', 1, 1, '2025-01-15', 'Duplicate case'),
+  (22005, 22003, 'A22005', 'Echo Inc', 'Facets22', 22021, 22081, 22061, 22071, 22031, 0, 0, 0, 22004, 22001, 3,
+   '2025-02-01', '2025-02-02', '2025-02-05', '2025-02-10', 1, 10.00, 'Closed', 0, NULL, NULL, NULL),
+  (22006, 22003, 'A22006', 'Fern Co', 'Facets22', 22021, 22081, 22061, 22071, 22031, 0, 0, 0, 22004, 22001, 3,
+   '2025-02-03', '2025-02-04', '2025-02-06', '2025-02-11', 0, 20.00, 'Closed', 0, NULL, NULL, NULL),
+  (22007, 22003, 'A22007', 'Gale Ltd', 'Facets22', 22021, 22081, 22061, 22071, 22031, 0, 0, 0, 22004, 22001, 3,
+   '2025-03-01', '2025-03-02', '2025-03-03', '2025-03-05', 1, 30.00, 'Closed', 0, NULL, NULL, NULL),
+  (22008, 22002, 'A22008', 'Hale Corp', 'Facets22', 22021, 22081, 22061, 22071, 22031, 22041, 22002, 1, 22001, 0, 1,
+   '2025-01-12', NULL, NULL, NULL, NULL, NULL, 'Open', 0, NULL, NULL, NULL),
+  (22009, 22002, 'A22009', 'Iris Mart', 'Nasco22', 22022, 22081, 22061, 22071, 22032, 22041, 22002, 1, 22001, 22001, 3,
+   '2025-01-13', '2025-01-14', '2025-01-15', '2025-01-16', 1, 75.00, 'Closed', 0, NULL, NULL, NULL);
+
+INSERT INTO p11_AuditField (UniqueAuditFieldNo, UniqueInstanceNo, FieldTitle, ErrorDescription, Removed, RemovedBy,
+  RemovedDate, EffectiveMonth, RemovalReason) VALUES
+  (22001, 22002, 'Member ID', 'Wrong member ID22', 1, 1, '2025-01-20', '2025-01-01', 'Rebuttal accepted22'),
+  (22002, 22001, 'Paid Amount', 'Paid amount off22', 0, NULL, NULL, NULL, NULL);
+
+INSERT INTO p11_AuditFieldComment (CommentNo, UniqueAuditFieldNo, UserNo, CommentDate, Comments) VALUES
+  (22001, 22001, 1, '2025-01-18', 'Please remove22'),
+  (22002, 22001, 22001, '2025-01-19', 'Agreed22');
+
+INSERT INTO p11_SMEQuestion (UniqueQANo, ParentQANo, UniqueInstanceNo, TeamNo, SMETeamNo, SAMUserNo, SMENo, RecordType, Question, CreatedDate) VALUES
+  (22001, 0, 22001, 22001, 22001, 22001, 0, 'Q', 'Is code X22 valid?', '2025-01-04'),
+  (22002, 22001, 22001, 22001, 22001, 1, 1, 'A', 'Yes, X22 is valid', '2025-01-05');
