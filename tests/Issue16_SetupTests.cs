@@ -466,4 +466,66 @@ namespace Phoenix.Tests
             Assert.DoesNotContain("HideRow", grid);
         }
     }
+
+    public class Issue16_SetupIntakeFormTests
+    {
+        const string M = "ctl00$MainContent$", D = "ctl00$MainContent$ddv_DynamicIntakeForm$";
+
+        static Browser OpenGroup(string group)
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_Setup_IntakeForm.aspx", "Intake Form Setup");
+            b.PostBack(M + "ddl_SampleGroup", "", new Dictionary<string, string> { [M + "ddl_SampleGroup"] = group });
+            return b;
+        }
+
+        static string Button(Browser b, string value) =>
+            Regex.Match(b.Html, "<input type=\"button\" name=\"([^\"]*)\" value=\"" + value + "\"").Groups[1].Value;
+
+        [Fact]
+        public void AddEditAndDeleteAForm()
+        {
+            var b = OpenGroup("16002");
+            b.Click(M + "btn_Add");
+            b.PostBack(Button(b, "Insert"), "", new Dictionary<string, string> { [D + "ddl_SampleGroup"] = "16002", [D + "txt_DynamicIntakeFormTitle"] = "T16 Intake", [D + "txt_Comments"] = "first" });
+            Assert.Equal("16002,1,first", Db.Scalar("select concat_ws(',', SampleGroupNo, CurrentStatus, Comments) from p11_DynamicIntakeForm where DynamicIntakeFormTitle = 'T16 Intake'"));
+            b.PostBack(M + "dgv_Primary", Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Intake"));
+            b.PostBack(M + "ddv_DynamicIntakeForm", "Edit$0");
+            b.PostBack(Button(b, "Update"), "", new Dictionary<string, string> { [D + "txt_DynamicIntakeFormTitle"] = "T16 Intake Gone", [D + "ctl01"] = "on" });
+            Assert.Equal("1", Db.Scalar("select Deleted from p11_DynamicIntakeForm where DynamicIntakeFormTitle = 'T16 Intake Gone'"));
+            Assert.Matches("\\(\\d+\\)", b.Text("ctl00_MainContent_lbl_DeletedCount"));
+            Assert.Null(Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Intake Gone"));
+            b.PostBack(M + "cbx_Deleted", "", new Dictionary<string, string> { [M + "cbx_Deleted"] = "on" });
+            Assert.NotNull(Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Intake Gone"));
+        }
+
+        [Fact]
+        public void FieldsAndOptionsAreSavedWithTheirRulesAndLoadedAgain()
+        {
+            Db.Scalar("insert into p11_DynamicIntakeForm (DynamicIntakeFormTitle, SampleGroupNo) values ('T16 Fields Form', 16003)");
+            var form = Db.Scalar("select DynamicIntakeFormNo from p11_DynamicIntakeForm where DynamicIntakeFormTitle = 'T16 Fields Form'");
+            var b = OpenGroup("16003");
+            b.PostBack(M + "dgv_Primary", Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Fields Form", "Edit Fields"));
+            b.PostBack(M + "cbx_Selected_Count", "", new Dictionary<string, string> { [M + "cbx_Selected_Count"] = "on" });
+            b.PostBack(M + "rbt_PreSelectOptions_Count$1", "", new Dictionary<string, string> { [M + "rbt_PreSelectOptions_Count"] = "2" });
+            var plan = Regex.Match(b.Html, "name=\"(ctl00\\$MainContent\\$cbx_Options_Count\\$\\d+)\"[^>]*value=\"15\"").Groups[1].Value;
+            b.PostBack(plan, "", new Dictionary<string, string> { [plan] = "15" });
+            // Count option 15 under "Plan" brings Plans Built and Plans Renewed along.
+            Assert.Equal("on", b.Value(M + "cbx_Selected_PlansBuilt"));
+            Assert.Equal("on", b.Value(M + "cbx_Selected_PlansRenewed"));
+            b.Click(M + "btn_Save"); // their minimum values are required
+            Assert.Contains("Field Has Error", b.Text("ctl00_MainContent_lbl_Warning"));
+            Assert.Equal("0", Db.Scalar("select count(*) from p11_DynamicIntakeFields where Deleted = 0 and DynamicIntakeFormNo = " + form));
+            b.Click(M + "btn_Save", new Dictionary<string, string> { [M + "rbt_MinimumValue_PlansBuilt"] = "1", [M + "rbt_MinimumValue_PlansRenewed"] = "0", [M + "txt_Alias_Count"] = "Plans" });
+            Assert.Equal("16005:Plans:2,16013::0,16014::0", Db.Scalar("select group_concat(concat_ws(':', IntakeFieldNo, IFNULL(Alias, ''), PreSelected) order by IntakeFieldNo) from p11_DynamicIntakeFields where Deleted = 0 and DynamicIntakeFormNo = " + form));
+            Assert.Equal("15", Db.Scalar("select group_concat(o.IntakeOptionNo) from p11_DynamicIntakeOptions o join p11_DynamicIntakeFields d on d.DynamicIntakeFieldNo = o.DynamicIntakeFieldNo where o.Deleted = 0 and d.Deleted = 0 and d.IntakeFieldNo = 16005 and d.DynamicIntakeFormNo = " + form));
+            b.PostBack(M + "dgv_Primary", Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Fields Form", "Edit Fields"));
+            Assert.Equal("on", b.Value(M + "cbx_Selected_Count"));
+            Assert.Equal("2", b.Value(M + "rbt_PreSelectOptions_Count"));
+            Assert.Equal("15", b.Value(plan));
+            Assert.Equal("1", b.Value(M + "rbt_MinimumValue_PlansBuilt"));
+            Assert.Null(b.Value(M + "cbx_Selected_WorkType"));
+        }
+    }
 }

@@ -66,6 +66,7 @@ public partial class p11_Setup_IntakeForm : System.Web.UI.Page
         if (e.CommandName == "Select")
         {
             pnl_DynamicIntakeForm.Visible = true;
+            ddv_DynamicIntakeForm.Visible = true;
             tbl_DynamicIntakeFields.Visible = false;
             ddv_DynamicIntakeForm.ChangeMode(DetailsViewMode.ReadOnly);
             if (ddv_DynamicIntakeForm.CurrentMode == DetailsViewMode.ReadOnly)
@@ -306,6 +307,7 @@ public partial class p11_Setup_IntakeForm : System.Web.UI.Page
     protected void btn_Add_Click(object sender, EventArgs e)
     {
         pnl_DynamicIntakeForm.Visible = true;
+        ddv_DynamicIntakeForm.Visible = true;
         dgv_Primary.Visible = false;
         ddv_DynamicIntakeForm.ChangeMode(DetailsViewMode.Insert);
         tbl_DynamicIntakeFields.Visible = false;

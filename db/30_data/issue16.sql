@@ -113,3 +113,21 @@ INSERT INTO p11_TeamMember (UniqueNo, TeamNo, UserNo, RoleTypeNo, CurrentStatus)
 -- p11_UserManagement.aspx hosts the user control p11_uc_UserManagement.
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (16010, 'Sample User Management', 'p11_UserManagement.aspx', 2, 1, 16010);
+
+-- p11_Setup_IntakeForm: the intake fields its table lists (FieldValue = LookupNo) and the options
+-- of the Count and Bank Enrollment fields (issue 17 seeds Business/Document/Work Type). Count
+-- option 15 is named by number in the code.
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
+  (16001, 'Intake Field', 'Business Owner', 1), (16002, 'Intake Field', 'Business Type', 2),
+  (16003, 'Intake Field', 'Document Type', 3), (16004, 'Intake Field', 'Work Type', 4),
+  (16005, 'Intake Field', 'Count', 5), (16006, 'Intake Field', 'Class Count', 6),
+  (16007, 'Intake Field', 'Product', 7), (16008, 'Intake Field', 'Termination Hold Time', 8),
+  (16009, 'Intake Field', 'Client ID', 9), (16010, 'Intake Field', 'Bank Enrollment', 10),
+  (16011, 'Intake Field', 'Soc Information', 11), (16012, 'Intake Field', 'Inspection Data', 12),
+  (16013, 'Intake Field', 'Plans Built', 13), (16014, 'Intake Field', 'Plans Renewed', 14),
+  (16015, 'Intake Field', 'Template Complete Date', 15), (16016, 'Intake Field', 'Recon Date', 16),
+  (15, 'Count', 'Plan Count', 3), (16161, 'Count', 'Medical', 1), (16162, 'Count', 'Dental', 2),
+  (16171, 'Yes No', 'Yes', 1), (16172, 'Yes No', 'No', 2);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (16011, 'Intake Form Setup', 'p11_Setup_IntakeForm.aspx', 2, 1, 16011);
