@@ -170,9 +170,9 @@ namespace Phoenix.Tests
             var rule = new Dictionary<string, string> { [T + "ddv_ddl_FeedType"] = "1", [T + "ctl01"] = "T16 Rule", [T + "ddl_FeedSource"] = "2", [T + "ddl_SampleMethod"] = "16", [T + "txt_SampleMethod"] = "16", [T + "ctl06"] = "on" };
             b.PostBack(T + "ctl08", "", rule); // an automated feed needs a sample count
             Assert.Equal("0", Db.Scalar("select count(*) from p11_SampleRoutingRule where SampleRoutingNo = " + routingNo));
-            rule[T + "txt_SampleCount"] = "5";
+            rule[T + "txt_SampleCount"] = "5"; rule[T + "ctl04"] = "01/15/2027";
             b.PostBack(T + "ctl08", "", rule);
-            Assert.Equal("1,2,16,5", Db.Scalar("select concat_ws(',', FeedTypeNo, FeedSourceNo, SampleMethodNo, SampleCount) from p11_SampleRoutingRule where SampleRoutingNo = " + routingNo));
+            Assert.Equal("1,2,16,5,2027-01-15", Db.Scalar("select concat_ws(',', FeedTypeNo, FeedSourceNo, SampleMethodNo, SampleCount, StartDate) from p11_SampleRoutingRule where SampleRoutingNo = " + routingNo));
             b.PostBack(M + "MenuMain", "3");
             b.PostBack(M + "dgv_InactiveBuddyGroups", RowArg(b, "dgv_InactiveBuddyGroups", "T16 Team Two", "AddTeam"));
             Assert.Equal(teamTwo, Db.Scalar("select group_concat(TeamNo) from p11_SampleRoutingTeam where SampleRoutingNo = " + routingNo));

@@ -308,8 +308,8 @@
             </asp:TemplateField>
             <asp:BoundField DataField="AccountNo" HeaderText="Account No" />
             <asp:BoundField DataField="Priority" HeaderText="Priority" />
-            <asp:BoundField DataField="StartDate" HeaderText="Start Date" DataFormatString="{0:d}" ApplyFormatInEditMode="true" />
-            <asp:BoundField DataField="EndDate" HeaderText="End Date" DataFormatString="{0:d}" ApplyFormatInEditMode="true" />
+            <asp:BoundField DataField="StartDate" HeaderText="Start Date" DataFormatString="{0:MM/dd/yyyy}" />
+            <asp:BoundField DataField="EndDate" HeaderText="End Date" DataFormatString="{0:MM/dd/yyyy}" />
             <asp:CheckBoxField DataField="CurrentStatus" HeaderText="Active" />
             <asp:CheckBoxField DataField="Deleted" HeaderText="Deleted" InsertVisible="false" />
             <asp:CommandField ButtonType="Button" ShowEditButton="true" ShowInsertButton="true" ShowSelectButton="true" SelectText="Close" />

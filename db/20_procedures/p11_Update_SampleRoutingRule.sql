@@ -2,7 +2,7 @@ USE smart;
 DELIMITER //
 
 -- The rules of a sample routing (p11_Setup_Sample.aspx).
---   DeletedCount: all deleted rules.
+--   DeletedCount: all deleted rules. Dates come as m/d/yyyy (or yyyy-mm-dd), with or without a time.
 --   Select (SampleRoutingNo, FeedTypeNo, CurrentStatus, Deleted) / SelectDV (SampleRoutingRuleNo) / Insert / Update.
 CREATE PROCEDURE p11_Update_SampleRoutingRule(
   IN `Option` VARCHAR(20), IN SampleRoutingRuleNo INT, IN SampleRoutingNo INT, IN FeedTypeNo INT, IN RuleTitle VARCHAR(255),
@@ -29,12 +29,14 @@ BEGIN
     INSERT INTO p11_SampleRoutingRule (SampleRoutingNo, FeedTypeNo, RuleTitle, FeedSourceNo, SampleMethodNo, SampleCount,
       AccountNo, Priority, StartDate, EndDate, CurrentStatus, UpdatedBy, UpdatedDate)
     VALUES (SampleRoutingNo, IFNULL(FeedTypeNo, 0), RuleTitle, IFNULL(FeedSourceNo, 0), IFNULL(NULLIF(SampleMethodNo, ''), 0),
-      NULLIF(SampleCount, ''), AccountNo, NULLIF(Priority, ''), NULLIF(StartDate, ''), NULLIF(EndDate, ''), vStatus, UserNo, NOW());
+      NULLIF(SampleCount, ''), AccountNo, NULLIF(Priority, ''), COALESCE(STR_TO_DATE(SUBSTRING_INDEX(NULLIF(StartDate, ''), ' ', 1), '%m/%d/%Y'), STR_TO_DATE(SUBSTRING_INDEX(NULLIF(StartDate, ''), ' ', 1), '%Y-%m-%d')),
+      COALESCE(STR_TO_DATE(SUBSTRING_INDEX(NULLIF(EndDate, ''), ' ', 1), '%m/%d/%Y'), STR_TO_DATE(SUBSTRING_INDEX(NULLIF(EndDate, ''), ' ', 1), '%Y-%m-%d')), vStatus, UserNo, NOW());
   ELSEIF `Option` = 'Update' THEN
     UPDATE p11_SampleRoutingRule r SET r.FeedTypeNo = IFNULL(FeedTypeNo, 0), r.RuleTitle = RuleTitle,
       r.FeedSourceNo = IFNULL(FeedSourceNo, 0), r.SampleMethodNo = IFNULL(NULLIF(SampleMethodNo, ''), 0),
       r.SampleCount = NULLIF(SampleCount, ''), r.AccountNo = AccountNo, r.Priority = NULLIF(Priority, ''),
-      r.StartDate = NULLIF(StartDate, ''), r.EndDate = NULLIF(EndDate, ''), r.CurrentStatus = vStatus, r.Deleted = vDeleted,
+      r.StartDate = COALESCE(STR_TO_DATE(SUBSTRING_INDEX(NULLIF(StartDate, ''), ' ', 1), '%m/%d/%Y'), STR_TO_DATE(SUBSTRING_INDEX(NULLIF(StartDate, ''), ' ', 1), '%Y-%m-%d')),
+      r.EndDate = COALESCE(STR_TO_DATE(SUBSTRING_INDEX(NULLIF(EndDate, ''), ' ', 1), '%m/%d/%Y'), STR_TO_DATE(SUBSTRING_INDEX(NULLIF(EndDate, ''), ' ', 1), '%Y-%m-%d')), r.CurrentStatus = vStatus, r.Deleted = vDeleted,
       r.UpdatedBy = UserNo, r.UpdatedDate = NOW()
      WHERE r.SampleRoutingRuleNo = SampleRoutingRuleNo;
   END IF;
