@@ -61,6 +61,13 @@ namespace Phoenix.Tests
             return Post(form);
         }
 
+        /// <summary>Goes back to a page read before (the host of a frame the test opened since), to post it back.</summary>
+        public void Return(Uri url, string html)
+        {
+            Url = url;
+            Html = html;
+        }
+
         /// <summary>The current value of a form field (input, selected option, text area), or null.</summary>
         public string Value(string name)
         {

@@ -73,12 +73,12 @@ public partial class uc_EvaluationSession : System.Web.UI.UserControl
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
             // Statuses 1 and 4 share green; any other value leaves the default row colour.
-            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatus"))) == 1) { e.Row.ForeColor = System.Drawing.Color.Green; }
-            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatus"))) == 2) { e.Row.ForeColor = System.Drawing.Color.Orange; }
-            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatus"))) == 3) { e.Row.ForeColor = System.Drawing.Color.Blue; }
-            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatus"))) == 4) { e.Row.ForeColor = System.Drawing.Color.Green; }
-            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatus"))) == 5) { e.Row.ForeColor = System.Drawing.Color.DarkGreen; }
-            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatus"))) == 9) { e.Row.ForeColor = System.Drawing.Color.Red; }
+            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatusNo"))) == 1) { e.Row.ForeColor = System.Drawing.Color.Green; }
+            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatusNo"))) == 2) { e.Row.ForeColor = System.Drawing.Color.Orange; }
+            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatusNo"))) == 3) { e.Row.ForeColor = System.Drawing.Color.Blue; }
+            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatusNo"))) == 4) { e.Row.ForeColor = System.Drawing.Color.Green; }
+            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatusNo"))) == 5) { e.Row.ForeColor = System.Drawing.Color.DarkGreen; }
+            if ((System.Convert.ToInt32(DataBinder.Eval(e.Row.DataItem, "SessionStatusNo"))) == 9) { e.Row.ForeColor = System.Drawing.Color.Red; }
             
         }
     }

@@ -1,0 +1,17 @@
+USE smart;
+DELIMITER //
+
+-- A code list for drop-down lists: the active codes of LookupCategory (LookupNo, LookupTitle) by SortOrder.
+CREATE PROCEDURE sam5_System_CodeList(IN LookupCategory VARCHAR(100), IN OptionNo INT)
+BEGIN
+  -- The evaluation lists start with a 0 entry: their pages test index 0 or value 0 as nothing chosen.
+  SELECT 0 AS LookupNo, '-- Select --' AS LookupTitle, NULL AS LookupValue
+   WHERE LookupCategory IN ('CallerType', 'LineOfBusiness', 'BusinessOwner', 'ErrorCategory')
+  UNION ALL
+  SELECT * FROM (SELECT c.LookUpNo AS LookupNo, c.LookupTitle, c.LookupValue
+    FROM sam_System_CodeList c
+   WHERE c.LookUpCategory = LookupCategory AND c.Status = 1 AND c.Deleted = 0
+   ORDER BY c.SortOrder, c.LookupTitle) l;
+END //
+
+DELIMITER ;
