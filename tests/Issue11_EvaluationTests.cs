@@ -20,9 +20,12 @@ namespace Phoenix.Tests
         public static string Arg(string html, string grid, string text, string command)
             => Regex.Match(Row(html, grid, text), "&#39;(" + command + "\\$\\d+)&#39;").Groups[1].Value;
 
-        /// <summary>The name of the submit button with this id in the grid row holding this text.</summary>
+        /// <summary>The name of the first submit button with this id after this text in the grid (rows may hold grids).</summary>
         public static string Button(string html, string grid, string text, string id)
-            => Regex.Match(Row(html, grid, text), "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
+        {
+            var table = Regex.Match(html, "<table[^>]*id=\"" + grid + "\".*", RegexOptions.Singleline).Value;
+            return Regex.Match(table.Substring(table.IndexOf(text)), "name=\"([^\"]*\\$" + id + ")\"").Groups[1].Value;
+        }
 
         public static Dictionary<string, string> F(params string[] kv)
         {
@@ -84,6 +87,13 @@ namespace Phoenix.Tests
 
             b.PostBack("MenuMain", "2");
             Assert.Contains("<td>80</td>", b.Html);
+            // Opening the evaluation from the review, resetting its scored line and saving removes that scoring.
+            b.PostBack("uc_EvaluationReview$dgv_Evaluation_Review", "Open$0");
+            b.Click(I11.Button(b.Html, "uc_EvaluationForm_dgv_Evaluatioin_Question", "<td>11003</td>", "btn_Reset"));
+            b.Click(Uc + "btn_Save");
+            Assert.Equal("0", I11.Sql("SELECT COUNT(*) FROM sam_EvaluationScore WHERE SessionNo = 11101"));
+            b.PostBack("MenuMain", "2");
+            Assert.Contains("<td>100</td>", b.Html);
             b.Click("uc_EvaluationReview$btn_Sumbit", I11.F("uc_EvaluationReview$dgv_Evaluation_SessionCheckList$ctl02$cbx_YesNo", "on", "uc_EvaluationReview$txt_Comments", "all done"));
             Assert.Contains("MyPTO.aspx", b.Url.ToString());
             Assert.Equal("3 all done", I11.Sql("SELECT CONCAT_WS(' ', SessionStatusNo, SessionNotes) FROM sam_Session WHERE SessionNo = 11101"));
