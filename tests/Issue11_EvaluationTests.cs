@@ -74,7 +74,7 @@ namespace Phoenix.Tests
             Assert.Equal("1", I11.Sql("SELECT SessionStatusNo FROM sam_Session WHERE SessionNo = 11101"));
             I11.Score(b, "11003", p =>
             {
-                p.Click("btn_Go", I11.F("txt_SearchString", "C111"));
+                p.Click("btn_Go", I11.F("txt_SearchString", "11002"));
                 p.PostBack("dgv_ErrorCodeList", "Select$0");
                 p.Click("btn_Save", I11.F("dgv_ErrorList$ctl02$txt_UserComments", "claim left open"));
                 Assert.Contains("getElementById('uc_EvaluationForm_btn_SaveQuestion').click()", p.Html);
@@ -83,7 +83,7 @@ namespace Phoenix.Tests
             Assert.Matches("Total Scores: 100</td><td>80</td><td>20<", b.Html);
             b.Click(Uc + "btn_Save");
             Assert.Equal("1", I11.Sql("SELECT Completed FROM sam_Evaluation WHERE SessionNo = 11101"));
-            Assert.Equal("C111 20 claim left open", I11.Sql("SELECT CONCAT_WS(' ', ErrorCode, DeductPoint, Comments) FROM sam_EvaluationScore WHERE SessionNo = 11101"));
+            Assert.Equal("11002 20 claim left open", I11.Sql("SELECT CONCAT_WS(' ', ErrorCode, DeductPoint, Comments) FROM sam_EvaluationScore WHERE SessionNo = 11101"));
 
             b.PostBack("MenuMain", "2");
             Assert.Contains("<td>80</td>", b.Html);

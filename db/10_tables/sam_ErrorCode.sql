@@ -1,10 +1,11 @@
 USE smart;
 
--- Error codes an auditor attaches to a question, by business owner and error category (code lists).
 CREATE TABLE sam_ErrorCode (
-  ErrorCode VARCHAR(20) NOT NULL PRIMARY KEY,
-  ErrorDescription VARCHAR(500) NOT NULL,
-  BusinessOwnerNo INT NOT NULL,
-  ErrorCategoryNo INT NOT NULL,
-  Status TINYINT(1) NOT NULL DEFAULT 1
+  ErrorCode INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ErrorDetail VARCHAR(1000) NOT NULL,
+  ErrorCategoryNo INT NOT NULL DEFAULT 0,
+  tNPSNo INT NOT NULL DEFAULT 0,
+  CategoryGroupNo INT NOT NULL DEFAULT 0,
+  BusinessOwnerNo INT NOT NULL DEFAULT 0,
+  Removed TINYINT(1) NOT NULL DEFAULT 0
 );

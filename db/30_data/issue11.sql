@@ -43,11 +43,12 @@ INSERT INTO sam_OptionGroup (OptionNo, OptionGroupNo, OptionTitle, SortOrder) VA
   (11001, 11001, 'Yes', 1), (11002, 11001, 'No', 2), (11003, 11001, 'N/A', 3);
 INSERT INTO sam_QuestionChecklist (QuestionNo, ChecklistText, SortOrder) VALUES
   (11001, 'Used the caller''s name', 1), (11001, 'Gave own name', 2);
-INSERT INTO sam_ErrorCode (ErrorCode, ErrorDescription, BusinessOwnerNo, ErrorCategoryNo) VALUES
-  ('C110', 'Wrong claim status given', 11021, 11031),
-  ('C111', 'Claim not adjusted', 11021, 11031),
-  ('S110', 'Rude to the caller', 11022, 11032);
-INSERT INTO sam_SOP (SOPNo, SOPName) VALUES (629, 'N/A'), (11001, 'Claim status inquiry'), (11002, 'Caller verification');
+INSERT INTO sam_ErrorCode (ErrorCode, ErrorDetail, BusinessOwnerNo, ErrorCategoryNo) VALUES
+  (11001, 'Wrong claim status given', 11021, 11031),
+  (11002, 'Claim not adjusted', 11021, 11031),
+  (11003, 'Rude to the caller', 11022, 11032);
+-- SOP 629 is the N/A entry EvaluationQuestion's code names.
+INSERT INTO sam_SOPList (UniqueNo, SOPTitle, Status, UserNo) VALUES (629, 'N/A', 1, 1), (11001, 'Claim status inquiry', 1, 1), (11002, 'Caller verification', 1, 1);
 
 INSERT INTO sam_Session (SessionNo, SessionDate, StartTime, StopTime, AuditorNo, AdvocateNo, Status, EvaluationFormNo) VALUES
   (11001, CURDATE(), '09:00', '10:00', 1, 1, 1, 11001),
