@@ -241,11 +241,11 @@ namespace Phoenix.Tests
         }
 
         [Fact]
-        public void FormSetupSavesRemovesAndRestoresALine()
+        public void FormSetupSavesRemovesRestoresAndMovesLines()
         {
             I11.Sql("INSERT INTO sam_EvaluationForm (FormNo, FormName) VALUES (11201, 'Zeta11 Form A'); INSERT INTO sam_EvaluationGroup (GroupNo, GroupName) VALUES (11201, 'Zeta11 Group');"
-                + " INSERT INTO sam_EvaluationQuestion (QuestionNo, QuestionName) VALUES (11201, 'Zeta11 Q1');"
-                + " INSERT INTO sam_EvaluationFormDetail (UniqueNo, FormNo, GroupNo, QuestionNo, Score, SortOrderNo) VALUES (11201, 11201, 11201, 0, 100, 1), (11202, 11201, 11201, 11201, 100, 1)");
+                + " INSERT INTO sam_EvaluationQuestion (QuestionNo, QuestionName) VALUES (11201, 'Zeta11 Q1'), (11202, 'Zeta11 Q2');"
+                + " INSERT INTO sam_EvaluationFormDetail (UniqueNo, FormNo, GroupNo, QuestionNo, Score, SortOrderNo) VALUES (11201, 11201, 11201, 0, 100, 1), (11202, 11201, 11201, 11201, 100, 1), (11203, 11201, 11201, 11202, 0, 2)");
             var b = OpenForm("Zeta11 Form A");
             Assert.Contains("Total Scores: 100", b.Html);
             b.Click(I11.Button(b.Html, "dgv_EvaluatioinQuestion", "Zeta11 Q1", "btn_Edit"));
@@ -257,6 +257,9 @@ namespace Phoenix.Tests
             Assert.Equal("1", I11.Sql("SELECT Deleted FROM sam_EvaluationFormDetail WHERE UniqueNo = 11202"));
             b.PostBack("dgv_RemovedQuestion", I11.Arg(b.Html, "dgv_RemovedQuestion", "Zeta11 Q1", "Restore"));
             Assert.Equal("0", I11.Sql("SELECT Deleted FROM sam_EvaluationFormDetail WHERE UniqueNo = 11202"));
+            b.Click(I11.Button(b.Html, "dgv_EvaluatioinQuestion", "Zeta11 Q2", "btn_Edit"));
+            b.PostBack("ddl_QuestionOrder", "", I11.F("ddl_QuestionOrder", "1"));
+            Assert.Equal("1 2", I11.Sql("SELECT GROUP_CONCAT(SortOrderNo ORDER BY UniqueNo DESC SEPARATOR ' ') FROM sam_EvaluationFormDetail WHERE UniqueNo IN (11202, 11203)"));
         }
 
         [Fact]
