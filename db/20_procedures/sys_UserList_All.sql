@@ -4,8 +4,10 @@ DELIMITER //
 -- Directors, managers, supervisors and advocates of the supervisor groups. Options: D directors,
 -- M managers of a director, S supervisors of a director and manager (as LookupNo/LookupTitle);
 -- SGNo the group of a supervisor, manager and director; A a group's current advocates and F
--- advocates found by name (filtered by Search); SV assign an advocate to a group from today.
--- ActiveGroup 1 lists active groups, 0 inactive ones.
+-- advocates found by name (filtered by Search), each with its current group (SGNo; A without
+-- SupervisorGroupNo lists every active user found); G a group's director, manager and supervisor;
+-- SV assign an advocate to a group from today.
+-- ActiveGroup 1 lists active groups, 0 inactive ones (ExternalUserEntry's 2, external users, the active ones).
 CREATE PROCEDURE sys_UserList_All(IN `Option` VARCHAR(10), IN ActiveGroup VARCHAR(10), IN DirectorNo VARCHAR(20),
   IN ManagerNo VARCHAR(20), IN SupervisorNo VARCHAR(20), IN AdvocateNo VARCHAR(20), IN SupervisorGroupNo VARCHAR(20),
   IN Search VARCHAR(100))
@@ -34,15 +36,18 @@ BEGIN
      WHERE g.Status = vActive AND g.EffectiveDate <= CURDATE()
        AND g.SupervisorNo = SupervisorNo AND g.ManagerNo = ManagerNo AND g.DirectorNo = DirectorNo;
   ELSEIF `Option` = 'A' OR `Option` = 'F' THEN
-    SELECT u.UserNo, u.UserName AS Advocate, u.NTID, s.UserName AS Supervisor
+    SELECT u.UserNo, u.UserName AS Advocate, u.NTID, s.UserName AS Supervisor, IFNULL(a.SupervisorGroupNo, 0) AS SGNo
       FROM sam_User u
       LEFT JOIN sam_SupervisorGroupAdvocate a ON a.AdvocateNo = u.UserNo AND a.EffectiveDate <= CURDATE()
                 AND (a.EndDate IS NULL OR a.EndDate > CURDATE())
       LEFT JOIN sam_SupervisorGroup g ON g.SupervisorGroupNo = a.SupervisorGroupNo
       LEFT JOIN sam_User s ON s.UserNo = g.SupervisorNo
      WHERE (u.UserName LIKE vSearch OR u.NTID LIKE vSearch)
-       AND IF(`Option` = 'A', a.SupervisorGroupNo = SupervisorGroupNo, u.CurrentStatus = 1 AND TRIM(IFNULL(Search, '')) <> '')
+       AND IF(`Option` = 'A', IF(SupervisorGroupNo IS NULL, u.CurrentStatus = 1, a.SupervisorGroupNo = SupervisorGroupNo),
+              u.CurrentStatus = 1 AND TRIM(IFNULL(Search, '')) <> '')
      ORDER BY u.UserName;
+  ELSEIF `Option` = 'G' THEN
+    SELECT g.DirectorNo, g.ManagerNo, g.SupervisorNo FROM sam_SupervisorGroup g WHERE g.SupervisorGroupNo = SupervisorGroupNo;
   ELSEIF `Option` = 'SV' THEN
     SELECT MAX(g.SupervisorGroupNo) INTO vGroup FROM sam_SupervisorGroup g
      WHERE g.Status = 1 AND g.EffectiveDate <= CURDATE()
