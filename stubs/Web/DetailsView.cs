@@ -2,12 +2,28 @@
 // Visible is false, so the controls of a hidden TemplateField do not exist; .NET's makes the cells
 // (a template's controls included) and only does not show the row. A page that hides a field and
 // still reads its controls with FindControl (ErrorCode's attribute details) needs the .NET way.
+// Mono also gives every data row the same RowIndex; .NET numbers them by field, and a control that
+// finds a field from its row's RowIndex (p11_uc_IntakeFormEdit) needs that too.
 using System.Web.UI.WebControls;
 
 namespace StandIn
 {
     public class DetailsView : System.Web.UI.WebControls.DetailsView
     {
+        int dataRowIndex;
+
+        protected override int CreateChildControls(System.Collections.IEnumerable data, bool dataBinding)
+        {
+            dataRowIndex = 0;
+            return base.CreateChildControls(data, dataBinding);
+        }
+
+        protected override DetailsViewRow CreateRow(int rowIndex, DataControlRowType rowType, DataControlRowState rowState)
+        {
+            if (rowType == DataControlRowType.DataRow) rowIndex = dataRowIndex++;
+            return base.CreateRow(rowIndex, rowType, rowState);
+        }
+
         protected override void InitializeRow(DetailsViewRow row, DataControlField field)
         {
             base.InitializeRow(row, field);
