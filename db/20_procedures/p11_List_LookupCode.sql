@@ -13,6 +13,7 @@ DELIMITER //
 --     of in that role (RoleType title or value).
 --   Lookup (LookupCategory): the category's active titles.
 --   ChecklistGroup (SampleGroupNo): "-- Select Checklist Group --" (0), then the active checklist groups.
+--   DeleteReasonCode: the active "DeleteReasonCode" titles (the reasons a case is deleted for).
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
 CREATE PROCEDURE p11_List_LookupCode(
@@ -33,9 +34,10 @@ BEGIN
       WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
 
-  ELSEIF `Option` IN ('Lookup', 'PreSelect') THEN
+  ELSEIF `Option` IN ('Lookup', 'PreSelect', 'DeleteReasonCode') THEN
     SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
-     WHERE c.LookupCategory = IF(`Option` = 'PreSelect', Category, LookupCategory) AND c.Deleted = 0
+     WHERE c.LookupCategory = CASE `Option` WHEN 'PreSelect' THEN Category WHEN 'DeleteReasonCode' THEN 'DeleteReasonCode' ELSE LookupCategory END
+       AND c.Deleted = 0
        AND c.CurrentStatus = IF(`Option` = 'PreSelect', IFNULL(NULLIF(Option1, ''), 1), 1)
      ORDER BY c.SortOrder, c.LookupTitle;
 
