@@ -114,7 +114,7 @@ public partial class p11_Setup_SampleIndicator : System.Web.UI.Page
         
         if (ddv_Primary.CurrentMode == DetailsViewMode.ReadOnly && ddv_Primary.Rows.Count > 0)
         {
-            Button lbt_Delete = (Button)ddv_Primary.Rows[7].Cells[0].Controls[2];
+            Button lbt_Delete = (Button)ddv_Primary.Rows[ddv_Primary.Rows.Count - 1].Cells[0].Controls[2];
             lbt_Delete.Visible = false;
         }
 
