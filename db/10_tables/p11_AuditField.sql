@@ -1,0 +1,16 @@
+USE smart;
+
+-- A checklist field audited in a selected section (p11_AuditChecklist) of a p11 case, with its error.
+CREATE TABLE p11_AuditField (
+  UniqueAuditFieldNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  UniqueAuditChecklistNo INT NOT NULL,
+  UniqueInstanceNo INT NOT NULL,
+  FieldNo INT NOT NULL,
+  Audited TINYINT(1) NOT NULL DEFAULT 0,
+  ErrorYN TINYINT(1) NOT NULL DEFAULT 0,
+  Comments VARCHAR(4000) NULL,
+  UpdatedBy INT NULL,
+  UpdatedDate DATETIME NULL,
+  KEY (UniqueAuditChecklistNo),
+  KEY (UniqueInstanceNo)
+) AUTO_INCREMENT = 100000;

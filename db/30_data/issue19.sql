@@ -1,0 +1,7 @@
+-- Issue 19: p11 QR review workflow (inventory, review page, checklists and their popups).
+USE smart;
+
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
+  (19001, 'Pend Reason', 'Missing documents', 1),
+  (19002, 'Pend Reason', 'Waiting on business owner', 2),
+  (19003, 'Pend Reason', 'System unavailable', 3);

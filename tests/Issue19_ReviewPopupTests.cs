@@ -1,0 +1,75 @@
+using Xunit;
+
+namespace Phoenix.Tests
+{
+    // Issue 19: the QR review popups reached from the review workbenches' frames.
+    public class Issue19_ReviewPopupTests
+    {
+        const string P = "ctl00$MainContent$";
+        static Dictionary<string, string> F(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[P + kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        static Browser SignedIn()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Url = new Uri(Browser.Site, "sam.aspx");
+            return b;
+        }
+
+        // A released case of sample 19001 in the given stage.
+        static void Case(int id, int stage)
+        {
+            Db.Scalar("INSERT IGNORE INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo) VALUES (19001, 'QR Review Sample', 17001)");
+            Db.Scalar($"INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, AuditorNo, AccountNo) VALUES ({id}, 19001, {stage}, 1, NOW(), 1, 'ACC{id}')");
+        }
+
+        [Fact]
+        public void PendReasonPendsWithReasonsAndUnpends()
+        {
+            Case(19101, 3);
+            var b = SignedIn();
+            b.Get("p11_PendReason_PopUp.aspx?FromPage=Q&UniqueInstanceNo=19101&SampleNo=19001&UserNo=1&HoldStatus=false");
+            b.Click(P + "btn_Update", F("txt_PendReasonNotes", "no reason"));
+            Assert.Contains("Select at least one pend reason.", b.Html);
+            Assert.Equal("3", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 19101"));
+
+            var reason = b.NameOf(P + "cbx_PendReason$", "19002");
+            b.Click(P + "btn_Update", new Dictionary<string, string> { [reason] = "19002", [P + "txt_PendReasonNotes"] = "waiting on BO" });
+            Assert.Contains("btn_RefreshChecklist]').click()", b.Html);
+            Assert.Equal("2", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 19101"));
+            Assert.Equal("-19002-,", Db.Scalar("SELECT PendReasonList FROM p11_PendReason WHERE UniqueInstanceNo = 19101"));
+
+            b.Get("p11_PendReason_PopUp.aspx?FromPage=Checklist&UniqueInstanceNo=19101&SampleNo=19001&UserNo=1&HoldStatus=true");
+            Assert.Contains("checked=\"checked\" value=\"19002\"", b.Html.Replace("value=\"19002\" checked=\"checked\"", "checked=\"checked\" value=\"19002\""));
+            Assert.Contains("waiting on BO", b.Html);
+            Assert.DoesNotContain(P + "btn_Update", b.Html);
+            b.Click(P + "btn_UnPend", F("txt_PendReasonNotes", "documents came"));
+            Assert.Contains("btn_RefreshQRReview]').click()", b.Html);
+            Assert.Equal("3", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 19101"));
+            Assert.Equal("0", Db.Scalar("SELECT Pended FROM p11_PendReason WHERE UniqueInstanceNo = 19101"));
+        }
+
+        [Fact]
+        public void PlanNamePopupCopiesTheChecklistToNewPlansOnly()
+        {
+            Case(19102, 3);
+            Db.Scalar("INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES (19102, 0, 'Plan Checklist')");
+            Db.Scalar("INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title) VALUES (19102, 19102, 'Benefits')");
+            Db.Scalar("INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES (19102, 19102, 19102, 'Plan A'), (19103, 19102, 19102, 'Plan C')");
+            Db.Scalar("INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES (19102, 19102, 19102, 19102)");
+            Db.Scalar("INSERT INTO p11_AuditField (UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN) VALUES (19102, 19102, 1, 1, 1)");
+            var b = SignedIn();
+            b.Get("p11_PlanName_PopUp.aspx?UniquePlanSelectionNo=19102&UniqueInstanceNo=19102&ChecklistNo=19102");
+            b.Click(P + "btn_Copy", F("txt_PlanNameList", "Plan B, Plan C\r\nPlan D"));
+            Assert.Contains("btn_ClosePlanNamePopUp]').click()", b.Html);
+            Assert.Equal("4", Db.Scalar("SELECT COUNT(*) FROM p11_PlanSelection WHERE UniqueInstanceNo = 19102"));
+            Assert.Equal("2", Db.Scalar("SELECT COUNT(*) FROM p11_AuditField f JOIN p11_AuditChecklist a ON a.UniqueAuditChecklistNo = f.UniqueAuditChecklistNo JOIN p11_PlanSelection p ON p.UniquePlanSelectionNo = a.UniquePlanSelectionNo WHERE p.PlanName IN ('Plan B', 'Plan D') AND f.ErrorYN = 1"));
+            Assert.Equal("0", Db.Scalar("SELECT COUNT(*) FROM p11_AuditChecklist WHERE UniquePlanSelectionNo = 19103"));
+        }
+    }
+}
