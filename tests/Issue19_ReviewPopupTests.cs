@@ -60,7 +60,7 @@ namespace Phoenix.Tests
             Case(19102, 3);
             Db.Scalar("INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES (19102, 0, 'Plan Checklist')");
             Db.Scalar("INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title) VALUES (19102, 19102, 'Benefits')");
-            Db.Scalar("INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES (19102, 19102, 19102, 'Plan A'), (19103, 19102, 19102, 'Plan C')");
+            Db.Scalar("INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES (19102, 19102, 19102, 'Plan A'), (19112, 19102, 19102, 'Plan C')");
             Db.Scalar("INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES (19102, 19102, 19102, 19102)");
             Db.Scalar("INSERT INTO p11_AuditField (UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN) VALUES (19102, 19102, 1, 1, 1)");
             var b = SignedIn();
@@ -69,7 +69,61 @@ namespace Phoenix.Tests
             Assert.Contains("btn_ClosePlanNamePopUp]').click()", b.Html);
             Assert.Equal("4", Db.Scalar("SELECT COUNT(*) FROM p11_PlanSelection WHERE UniqueInstanceNo = 19102"));
             Assert.Equal("2", Db.Scalar("SELECT COUNT(*) FROM p11_AuditField f JOIN p11_AuditChecklist a ON a.UniqueAuditChecklistNo = f.UniqueAuditChecklistNo JOIN p11_PlanSelection p ON p.UniquePlanSelectionNo = a.UniquePlanSelectionNo WHERE p.PlanName IN ('Plan B', 'Plan D') AND f.ErrorYN = 1"));
-            Assert.Equal("0", Db.Scalar("SELECT COUNT(*) FROM p11_AuditChecklist WHERE UniquePlanSelectionNo = 19103"));
+            Assert.Equal("0", Db.Scalar("SELECT COUNT(*) FROM p11_AuditChecklist WHERE UniquePlanSelectionNo = 19112"));
+        }
+
+        // A checklist section selected for case id's plan, with an audited field in error.
+        static void AuditedField(int id)
+        {
+            Db.Scalar($"INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES ({id}, 0, 'Checklist {id}')");
+            Db.Scalar($"INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title) VALUES ({id}, {id}, 'Eligibility')");
+            Db.Scalar($"INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title) VALUES ({id}, {id}, 'Member ID')");
+            Db.Scalar($"INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES ({id}, {id}, {id}, 'Plan A')");
+            Db.Scalar($"INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES ({id}, {id}, {id}, {id})");
+            Db.Scalar($"INSERT INTO p11_AuditField (UniqueAuditFieldNo, UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN, Comments) VALUES ({id}, {id}, {id}, {id}, 1, 1, 'wrong id')");
+        }
+
+        [Fact]
+        public void ReviewPopupViewShowsTheFieldAndItsHistoryNewestFirst()
+        {
+            Case(19103, 7);
+            AuditedField(19103);
+            Db.Scalar("INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, ResponseNo, Comments, UserNo, CreatedDate) VALUES (19103, 19103, 1, 4, 'BO', 2, 'id is right', 1, NOW() - INTERVAL 1 DAY), (19103, 19103, 1, 7, 'QR', 1, 'checked again', 1, NOW())");
+            var b = SignedIn();
+            b.Get("p11_ReviewPage_PopUp_View.aspx?UniqueAuditFieldNo=19103&UniqueInstanceNo=19103");
+            Assert.Equal("Checklist 19103", b.Text("ctl00_MainContent_lbl_GroupTitle"));
+            Assert.Equal("Member ID", b.Text("ctl00_MainContent_lbl_FieldName"));
+            Assert.Equal("Plan A", b.Text("ctl00_MainContent_lbl_Plan"));
+            Assert.True(b.Html.IndexOf("checked again") < b.Html.IndexOf("id is right"));
+            b.Click(P + "btn_Close");
+            Assert.Contains("btn_ClosePopUp]').click()", b.Html);
+        }
+
+        [Fact]
+        public void SmeConfirmationConfirmsTheAnswerOrAsksAFollowUp()
+        {
+            Case(19104, 3);
+            Db.Scalar("INSERT INTO p11_Team (TeamNo, TeamName, SampleNo, TeamClassificationNo) VALUES (19104, 'SME Claims 19', 19001, 4)");
+            Db.Scalar("INSERT INTO p11_SMEQuestion (UniqueQANo, UniqueAuditChecklistNo, FieldNo, SAMUserNo, SMETeamNo, Question, Answer, AnsweredDate) VALUES (19104, 19104, 5, 1, 19104, 'Is X right?', 'Yes it is', NOW()), (19105, 19104, 6, 1, 19104, 'Is Y right?', NULL, NULL)");
+            var url = "p11_SME_Confirmation_PopUp.aspx?UniqueAuditChecklistNo=19104&SamUserNo=1&FieldNo=5&UniqueInstanceNo=19104&UniqueQANo=";
+            var b = SignedIn();
+            b.Get(url + "19105");
+            Assert.Contains("The SME has not answered yet.", b.Html);
+            Assert.DoesNotContain(P + "btn_Confirm", b.Html);
+
+            b.Get(url + "19104");
+            Assert.Contains("Yes it is", b.Html);
+            b.PostBack(P + "dgv_Answer", "AskAgain$0");
+            Assert.Equal("19104", b.Value(P + "ddl_Team"));
+            b.PostBack(P + "btn_Submit", "", F("txt_Question", ""));
+            Assert.Contains("Enter the question.", b.Html);
+            b.PostBack(P + "btn_Submit", "", F("txt_Question", "And Z?"));
+            Assert.Contains("btn_CloseFeedBackPopUp]').click()", b.Html);
+            Assert.Equal("19104", Db.Scalar("SELECT SMETeamNo FROM p11_SMEQuestion WHERE Question = 'And Z?' AND UniqueAuditChecklistNo = 19104 AND FieldNo = 5"));
+
+            b.Get(url + "19104");
+            b.PostBack(P + "btn_Confirm");
+            Assert.Equal("1", Db.Scalar("SELECT Confirmed FROM p11_SMEQuestion WHERE UniqueQANo = 19104"));
         }
     }
 }

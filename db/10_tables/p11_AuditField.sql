@@ -1,6 +1,7 @@
 USE smart;
 
--- A checklist field audited in a selected section (p11_AuditChecklist) of a p11 case, with its error.
+-- A checklist field audited in a selected section (p11_AuditChecklist) of a p11 case, with its error
+-- (ErrorYN; AuditorResponseNo 1 error, 3 error removed, 10 not an error) and the BO team it goes to.
 CREATE TABLE p11_AuditField (
   UniqueAuditFieldNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   UniqueAuditChecklistNo INT NOT NULL,
@@ -9,6 +10,10 @@ CREATE TABLE p11_AuditField (
   Audited TINYINT(1) NOT NULL DEFAULT 0,
   ErrorYN TINYINT(1) NOT NULL DEFAULT 0,
   Comments VARCHAR(4000) NULL,
+  AuditorResponseNo INT NOT NULL DEFAULT 1,
+  PlanNameList VARCHAR(1000) NULL,
+  BOTeamNo INT NOT NULL DEFAULT 0,
+  BONo INT NOT NULL DEFAULT 0,
   UpdatedBy INT NULL,
   UpdatedDate DATETIME NULL,
   KEY (UniqueAuditChecklistNo),

@@ -20,11 +20,13 @@ DELIMITER //
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
+--   SMETeam (SampleNo, TeamClassificationNo): "-- Select SME Team --" (0), then the sample's active teams of that classification.
 CREATE PROCEDURE p11_List_LookupCode(
   IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
-  IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20))
+  IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
+  IN TeamClassificationNo VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -77,6 +79,15 @@ BEGIN
       JOIN p11_Sample s ON s.SampleNo = t.SampleNo
       WHERE t.Deleted = 0 AND t.CurrentStatus = 1 AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
         AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
+      ORDER BY t.TeamName LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SMETeam' THEN
+    SELECT '-- Select SME Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+      WHERE t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = IFNULL(NULLIF(TeamClassificationNo, ''), 0)
+        AND t.CurrentStatus = 1 AND t.Deleted = 0
       ORDER BY t.TeamName LIMIT 100000) x;
 
   ELSEIF `Option` = 'SampleIndicator' THEN

@@ -1,0 +1,17 @@
+USE smart;
+DELIMITER //
+
+-- FromRecheck (UniqueInstanceNo, Comments, UserNo): QR recheck reopens the case's checklist (stage 3,
+-- AIP), the comment kept as a QR review record of the case.
+CREATE PROCEDURE p11_Create_Checklist(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN Comments VARCHAR(4000), IN UserNo INT)
+BEGIN
+  IF `Option` = 'FromRecheck' THEN
+    INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, Comments, UserNo, CreatedDate)
+    SELECT 0, i.UniqueInstanceNo, i.SequenceNo, i.StageNo, 'QR', Comments, UserNo, NOW()
+      FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+    UPDATE p11_IntakeForm i SET i.StageNo = 3, i.UpdatedBy = UserNo, i.UpdatedDate = NOW()
+     WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+  END IF;
+END //
+
+DELIMITER ;

@@ -1,0 +1,104 @@
+USE smart;
+DELIMITER //
+
+-- The review of a p11 case's audited fields (p11_uc_ReviewPage, p11_ReviewPage_PopUp_View).
+--   SequenceNo (UniqueInstanceNo): the case's review round.
+--   List (UniqueInstanceNo, RoleType): its audited fields with an error or a review, with each role's
+--     latest response this round (the columns p11_uc_ReviewPage reads by position).
+--   Summary (UniqueInstanceNo): per plan selection, sections, fields, audited fields and errors.
+--   FullList (UniqueAuditFieldNo): the field's review history, newest first.
+--   SubmitTo (UniqueInstanceNo, SequenceNo, StageNo, RoleType): send the case on - BO review (4-6)
+--     to QR recheck (7); QR recheck and IM/CSE (8, 9) to the next BO level (round + 1).
+--   Close (UniqueInstanceNo, StageNo): close the case (stage 10).
+CREATE PROCEDURE p11_Get_ReviewRecord(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN UniqueAuditFieldNo INT,
+  IN RoleType VARCHAR(10), IN SequenceNo INT, IN StageNo INT)
+BEGIN
+  DECLARE vSeq INT DEFAULT IFNULL((SELECT i.SequenceNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo), 0);
+  IF `Option` = 'SequenceNo' THEN
+    SELECT vSeq AS SequenceNo;
+  ELSEIF `Option` = 'List' THEN
+    SELECT f.UniqueAuditFieldNo, c.Title AS ChecklistTitle, s.Title AS SectionTitle, cf.Title AS FieldName,
+           IFNULL(NULLIF(f.PlanNameList, ''), IFNULL(p.PlanName, '')) AS PlanNameList,
+           f.BOTeamNo, IFNULL(t.TeamName, '') AS BOTeamName,
+           IFNULL(bo.ResponseNo, 0) AS BOResponseNo, IFNULL(bo.Comments, '') AS BOComments,
+           f.AuditorResponseNo, IFNULL(f.Comments, '') AS AuditorComments,
+           IFNULL(im.ResponseNo, 0) AS IMResponseNo, IFNULL(cse.ResponseNo, 0) AS CSEResponseNo,
+           IFNULL(qm.ResponseNo, 0) AS QMResponseNo,
+           CASE IFNULL(bo.ResponseNo, 0) WHEN 1 THEN 'Agree' WHEN 2 THEN 'Disagree' ELSE '' END AS BOResponse,
+           CASE f.AuditorResponseNo WHEN 1 THEN 'Error' WHEN 3 THEN 'Error removed' WHEN 10 THEN 'Not an error' ELSE '' END AS AuditorResponse,
+           CASE IFNULL(IFNULL(im.ResponseNo, cse.ResponseNo), 0) WHEN 1 THEN 'Agree' WHEN 2 THEN 'Disagree' ELSE '' END AS IMResponse,
+           CASE IFNULL(qm.ResponseNo, 0) WHEN 1 THEN 'Agree' WHEN 2 THEN 'Disagree' ELSE '' END AS QMResponse,
+           IF(IFNULL(bo.ResponseNo, 0) = 2, 1, 0) AS NotComply,
+           f.AuditorResponseNo AS StatusNo,
+           IF(f.ErrorYN = 0, 'True', 'False') AS Reviewed,
+           IF(EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo
+                        AND r.SequenceNo = vSeq AND r.RoleType = RoleType), 'True', 'False') AS Responded,
+           vSeq AS SequenceNo, '' AS RebuttalBy, '' AS RebuttalComments, '' AS RebuttalResponse,
+           IF(f.ErrorYN = 1, 'True', 'False') AS ErrorActive,
+           IFNULL(u.UserName, '') AS UpdatedBy, f.UpdatedDate, f.BONo, 1 AS CanEdit
+      FROM p11_AuditField f
+      JOIN p11_AuditChecklist a ON a.UniqueAuditChecklistNo = f.UniqueAuditChecklistNo
+      JOIN p11_ChecklistSection s ON s.SectionNo = a.SectionNo
+      JOIN p11_Checklist c ON c.ChecklistNo = s.ChecklistNo
+      JOIN p11_ChecklistField cf ON cf.FieldNo = f.FieldNo
+      LEFT JOIN p11_PlanSelection p ON p.UniquePlanSelectionNo = a.UniquePlanSelectionNo
+      LEFT JOIN p11_Team t ON t.TeamNo = f.BOTeamNo
+      LEFT JOIN sam_User u ON u.UserNo = f.UpdatedBy
+      LEFT JOIN p11_ReviewRecord bo ON bo.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
+             WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'BO' AND r.SequenceNo = vSeq)
+      LEFT JOIN p11_ReviewRecord im ON im.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
+             WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'IM' AND r.SequenceNo = vSeq)
+      LEFT JOIN p11_ReviewRecord cse ON cse.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
+             WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'CSE' AND r.SequenceNo = vSeq)
+      LEFT JOIN p11_ReviewRecord qm ON qm.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
+             WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'QM' AND r.SequenceNo = vSeq)
+     WHERE f.UniqueInstanceNo = UniqueInstanceNo
+       AND (f.ErrorYN = 1 OR f.AuditorResponseNo <> 1
+            OR EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo))
+     ORDER BY c.SortOrder, s.SortOrder, cf.SortOrder, f.UniqueAuditFieldNo;
+  ELSEIF `Option` = 'Summary' THEN
+    SELECT c.Title AS ChecklistTitle, IFNULL(p.PlanName, '') AS PlanName,
+           IF(EXISTS (SELECT 1 FROM p11_AuditChecklist a WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo AND a.Finalized = 0), 'Open', 'Final') AS Status,
+           (SELECT COUNT(*) FROM p11_ChecklistSection s WHERE s.ChecklistNo = p.ChecklistNo AND s.CurrentStatus = 1) AS Sections,
+           (SELECT COUNT(*) FROM p11_AuditChecklist a WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo) AS SelectedSections,
+           (SELECT COUNT(*) FROM p11_AuditChecklist a JOIN p11_ChecklistField cf ON cf.SectionNo = a.SectionNo AND cf.CurrentStatus = 1
+             WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo) AS Fields,
+           (SELECT COUNT(*) FROM p11_AuditChecklist a JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
+             WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo AND f.Audited = 1) AS FieldsAudited,
+           (SELECT COUNT(*) FROM p11_AuditChecklist a JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
+             WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo AND f.Audited = 1) AS Opportunities,
+           (SELECT COUNT(*) FROM p11_AuditChecklist a JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
+             WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo AND f.ErrorYN = 1) AS Errors
+      FROM p11_PlanSelection p JOIN p11_Checklist c ON c.ChecklistNo = p.ChecklistNo
+     WHERE p.UniqueInstanceNo = UniqueInstanceNo
+     ORDER BY c.SortOrder, c.Title, p.UniquePlanSelectionNo;
+  ELSEIF `Option` = 'FullList' THEN
+    SELECT r.UniqueReviewNo, c.Title AS ChecklistTitle, s.Title AS SectionTitle, cf.Title AS FieldName,
+           IFNULL(NULLIF(f.PlanNameList, ''), IFNULL(p.PlanName, '')) AS PlanNameList,
+           r.SequenceNo, r.RoleType,
+           CASE r.ResponseNo WHEN 1 THEN 'Agree' WHEN 2 THEN 'Disagree' WHEN 3 THEN 'Error removed' WHEN 10 THEN 'Not an error' ELSE '' END AS Response,
+           IFNULL(r.Comments, '') AS Comments, IFNULL(u.UserName, '') AS UserName, r.CreatedDate
+      FROM p11_AuditField f
+      JOIN p11_AuditChecklist a ON a.UniqueAuditChecklistNo = f.UniqueAuditChecklistNo
+      JOIN p11_ChecklistSection s ON s.SectionNo = a.SectionNo
+      JOIN p11_Checklist c ON c.ChecklistNo = s.ChecklistNo
+      JOIN p11_ChecklistField cf ON cf.FieldNo = f.FieldNo
+      LEFT JOIN p11_PlanSelection p ON p.UniquePlanSelectionNo = a.UniquePlanSelectionNo
+      JOIN p11_ReviewRecord r ON r.UniqueAuditFieldNo = f.UniqueAuditFieldNo
+      LEFT JOIN sam_User u ON u.UserNo = r.UserNo
+     WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo
+     ORDER BY r.UniqueReviewNo DESC;
+  ELSEIF `Option` = 'SubmitTo' THEN
+    IF StageNo IN (4, 5, 6) AND RoleType = 'BO' THEN
+      UPDATE p11_IntakeForm i SET i.StageNo = 7, i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+    ELSEIF (StageNo = 7 AND RoleType = 'QR') OR (StageNo IN (8, 9) AND RoleType IN ('IM', 'CSE')) THEN
+      UPDATE p11_IntakeForm i SET i.SequenceNo = IFNULL(SequenceNo, vSeq) + 1,
+             i.StageNo = LEAST(4 + IFNULL(SequenceNo, vSeq), 6), i.UpdatedDate = NOW()
+       WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+    END IF;
+  ELSEIF `Option` = 'Close' THEN
+    UPDATE p11_IntakeForm i SET i.StageNo = 10, i.ClosedYN = 1, i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+  END IF;
+END //
+
+DELIMITER ;
