@@ -8,6 +8,8 @@ DELIMITER //
 --   7 set one's CurrentStatus; 10 a team's samples with CurrentStatus; 16 samples named like
 --   SampleTitle not yet in the team; 18 add a sample, 19 set its CurrentStatus, 20 remove it.
 --   11 a sample's active buddy groups (SampleNo); 3 a team's active members (SampleSetup).
+--   22 the active teams of an office (OfficeNo 0 = all) as a list, '-- All --' (0) first; 8 the teams
+--   a user (UserNo) belongs to (UserSetup).
 CREATE PROCEDURE sam6_BuddyGroup(IN `Option` VARCHAR(10), IN TeamNo VARCHAR(20), IN UserNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN LoginID VARCHAR(50), IN TeamTypeNo VARCHAR(20), IN OfficeNo VARCHAR(20),
   IN SampleGroupNo VARCHAR(20), IN SampleNo VARCHAR(20), IN SampleTitle VARCHAR(150), IN LookUpTitle VARCHAR(150),
@@ -56,6 +58,19 @@ BEGIN
     INSERT IGNORE INTO sam_BuddyGroupSample (TeamNo, SampleNo, CurrentStatus) VALUES (TeamNo, SampleNo, 1);
   ELSEIF `Option` = '19' THEN
     UPDATE sam_BuddyGroupSample b SET b.CurrentStatus = CurrentStatus WHERE b.TeamNo = TeamNo AND b.SampleNo = SampleNo;
+  ELSEIF `Option` = '22' THEN
+    SELECT 0 AS LookupNo, '-- All --' AS LookupTitle, 0 AS s
+    UNION ALL
+    SELECT t.TeamNo, t.TeamTitle, 1 FROM sam_BuddyGroup t
+     WHERE t.Status = 1 AND (IFNULL(OfficeNo, '0') IN ('0', '') OR t.OfficeNo = OfficeNo)
+     ORDER BY s, LookupTitle;
+  ELSEIF `Option` = '8' THEN
+    SELECT t.TeamNo, t.TeamTitle AS Team, o.LookupTitle AS Office, IF(m.CurrentStatus = 1, 'Active', 'Inactive') AS Status
+      FROM sam_BuddyGroupMember m
+      JOIN sam_BuddyGroup t ON t.TeamNo = m.TeamNo
+      LEFT JOIN sam_System_CodeList o ON o.LookUpCategory = 'Office' AND o.LookUpNo = t.OfficeNo
+     WHERE m.UserNo = UserNo
+     ORDER BY t.TeamTitle;
   ELSEIF `Option` = '11' THEN
     SELECT t.TeamNo, t.TeamTitle AS TeamName,
            (SELECT COUNT(*) FROM sam_BuddyGroupMember m WHERE m.TeamNo = t.TeamNo AND m.CurrentStatus = 1) AS Members
