@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Phoenix.Tests
@@ -124,6 +125,37 @@ namespace Phoenix.Tests
             b.Get(url + "19104");
             b.PostBack(P + "btn_Confirm");
             Assert.Equal("1", Db.Scalar("SELECT Confirmed FROM p11_SMEQuestion WHERE UniqueQANo = 19104"));
+        }
+
+        [Fact]
+        public void QrReviewPopupLoadsATemplateAndSavesTheSelectedSections()
+        {
+            Case(19105, 3);
+            Db.Scalar("INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES (19105, 0, 'Sections Checklist')");
+            Db.Scalar("INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title, SortOrder) VALUES (19105, 19105, 'Locked One', 1), (19106, 19105, 'From Template', 2), (19107, 19105, 'Left Out', 3)");
+            Db.Scalar("INSERT INTO p11_ChecklistTemplate (ChecklistTemplateNo, ChecklistNo, ChecklistTemplateName) VALUES (19105, 19105, 'Template 19')");
+            Db.Scalar("INSERT INTO p11_ChecklistTemplateSection (ChecklistTemplateNo, SectionNo) VALUES (19105, 19106)");
+            Db.Scalar("INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES (19105, 19105, 19105, 'Plan A')");
+            Db.Scalar("INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES (19105, 19105, 19105, 19105)");
+            Db.Scalar("INSERT INTO p11_AuditField (UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited) VALUES (19105, 19105, 1, 1)");
+            var url = "p11_QR_Review_PopUp.aspx?PlanType=Medical~Dental&UniquePlanSelectionNo=19105&UniqueInstanceNo=19105&ChecklistNo=19105&ShowCheckListTemplate=true";
+            var b = SignedIn();
+            b.Get(url);
+            Assert.Contains("Plan Type: Medical&amp;Dental", b.Html);
+            Assert.Equal("1 Selected out of 3 Sections", b.Text("ctl00_MainContent_lbl_SectionCount"));
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*btn_Clear[^>]*>").Value);
+
+            b.PostBack(P + "btn_LoadTemplate", "", F("ddl_DefaultCheckList", "19105"));
+            Assert.Equal("2 Selected out of 3 Sections", b.Text("ctl00_MainContent_lbl_SectionCount"));
+            Assert.Contains("Template 19", b.Text("ctl00_MainContent_dgv_Checklist_Template"));
+            b.PostBack(P + "btn_Save");
+            Assert.Contains("btn_SavePopUp]').click()", b.Html);
+            Assert.Equal("19105,19106", Db.Scalar("SELECT GROUP_CONCAT(SectionNo ORDER BY SectionNo) FROM p11_AuditChecklist WHERE UniquePlanSelectionNo = 19105"));
+            Assert.Equal("19105", Db.Scalar("SELECT ChecklistTemplateNo FROM p11_PlanSelectionTemplate WHERE UniquePlanSelectionNo = 19105"));
+
+            b.Get(url);
+            Assert.Equal("2 Selected out of 3 Sections", b.Text("ctl00_MainContent_lbl_SectionCount"));
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*btn_LoadTemplate[^>]*>").Value);
         }
     }
 }

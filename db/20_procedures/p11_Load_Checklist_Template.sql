@@ -4,13 +4,15 @@ DELIMITER //
 -- Checklist templates (named subsets of a checklist's sections). Options:
 --   ReadChecklistAll (ChecklistGroupNo): the group's checklists for a drop-down, after a select row 0.
 --   Select (ChecklistNo, CurrentStatus): the checklist's templates.
---   ReadTemplate (ChecklistTemplateNo): one template with its checklist, group and sample group.
+--   ReadTemplate (ChecklistTemplateNo): one template with its checklist, group and sample group;
+--     without ChecklistTemplateNo, (ChecklistNo): the checklist's active templates for a drop-down.
+--   ReadAddedTemplate (UniquePlanSelectionNo): the templates loaded into a case's plan selection.
 --   Insert (ChecklistNo, ChecklistTemplateName, CurrentStatus, UserNo) / Update (ChecklistTemplateNo, ...).
 --   ReadItems (ChecklistTemplateNo): its SectionNo rows.
 --   SaveSection (ChecklistTemplateNo, SelectedSections "1,2," or "-1,", UserNo): its sections become those.
 CREATE PROCEDURE p11_Load_Checklist_Template(IN `Option` VARCHAR(30), IN ChecklistGroupNo INT, IN ChecklistNo INT,
   IN ChecklistTemplateNo INT, IN ChecklistTemplateName VARCHAR(255), IN CurrentStatus VARCHAR(10),
-  IN SelectedSections TEXT, IN UserNo INT)
+  IN SelectedSections TEXT, IN UserNo INT, IN UniquePlanSelectionNo INT)
 BEGIN
   IF `Option` = 'ReadChecklistAll' THEN
     SELECT 0 AS LookupNo, '-- Select Checklist --' AS LookupTitle
@@ -23,6 +25,15 @@ BEGIN
            CAST(t.CurrentStatus AS SIGNED) AS CurrentStatus
       FROM p11_ChecklistTemplate t
      WHERE t.ChecklistNo = ChecklistNo AND (IFNULL(CurrentStatus, '') = '' OR t.CurrentStatus = CurrentStatus)
+     ORDER BY t.ChecklistTemplateName;
+  ELSEIF `Option` = 'ReadTemplate' AND ChecklistTemplateNo IS NULL THEN
+    SELECT t.ChecklistTemplateNo AS LookupNo, t.ChecklistTemplateName AS LookupTitle FROM p11_ChecklistTemplate t
+     WHERE t.ChecklistNo = ChecklistNo AND t.CurrentStatus = 1
+     ORDER BY t.ChecklistTemplateName, t.ChecklistTemplateNo;
+  ELSEIF `Option` = 'ReadAddedTemplate' THEN
+    SELECT t.ChecklistTemplateNo, t.ChecklistTemplateName FROM p11_PlanSelectionTemplate p
+      JOIN p11_ChecklistTemplate t ON t.ChecklistTemplateNo = p.ChecklistTemplateNo
+     WHERE p.UniquePlanSelectionNo = UniquePlanSelectionNo
      ORDER BY t.ChecklistTemplateName;
   ELSEIF `Option` = 'ReadTemplate' THEN
     SELECT t.ChecklistTemplateNo, t.ChecklistTemplateName, t.ChecklistNo, c.Title AS ChecklistTitle,
