@@ -157,5 +157,49 @@ namespace Phoenix.Tests
             Assert.Equal("2 Selected out of 3 Sections", b.Text("ctl00_MainContent_lbl_SectionCount"));
             Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*btn_LoadTemplate[^>]*>").Value);
         }
+
+        [Fact]
+        public void MyChecklistPopupRecordsCopiesAndRemovesAnErrorAndAsksAnSme()
+        {
+            Db.Scalar("INSERT INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo) VALUES (19002, 'SME Sample', 17001)");
+            Db.Scalar("INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, AuditorNo) VALUES (19106, 19002, 3, 1, NOW(), 1)");
+            Db.Scalar("INSERT INTO p11_Team (TeamNo, TeamName, SampleNo, TeamClassificationNo) VALUES (19106, 'SME Dental 19', 19002, 4), (19107, 'SME Medical 19', 19002, 4)");
+            Db.Scalar("INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES (19116, 0, 'Checklist 19106')");
+            Db.Scalar("INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title) VALUES (19116, 19116, 'Eligibility')");
+            Db.Scalar("INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title) VALUES (19116, 19116, 'Member ID')");
+            Db.Scalar("INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES (19106, 19106, 19116, 'Medical'), (19107, 19106, 19116, 'Dental')");
+            Db.Scalar("INSERT INTO p11_PlanName (UniquePlanNameNo, UniquePlanSelectionNo, PlanName) VALUES (19106, 19106, 'Plan A'), (19107, 19106, 'Plan B')");
+            Db.Scalar("INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES (19106, 19106, 19106, 19116), (19107, 19106, 19107, 19116)");
+            var url = "p11_MyChecklist_PopUp.aspx?UniqueInstanceNo=19106&UniqueAuditChecklistNo=19106&UniquePlanSelectionNo=19106&FieldName=Member ID&FieldNo=19116&ChecklistNo=19116&UserNo=1";
+            const string planB = P + "dgv_Primary$ctl03$cbx_PlanName";
+            var b = SignedIn();
+            b.Get(url);
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*btn_Save[^>]*>").Value);
+            b.PostBack(planB, "", new Dictionary<string, string> { [planB] = "on" });
+            Assert.DoesNotContain("disabled", Regex.Match(b.Html, "<input[^>]*btn_Save[^>]*>").Value);
+            b.Click(P + "btn_Save", F("txt_Comments", ""));
+            Assert.Equal("Please Enter Comments!", b.Text("ctl00_MainContent_lbl_SaveCopy"));
+            b.Click(P + "btn_Save", F("txt_Comments", "wrong member id"));
+            Assert.Contains("btn_CloseFeedBackPopUp]').click()", b.Html);
+            Assert.Equal("1 Plan B wrong member id", Db.Scalar("SELECT CONCAT_WS(' ', ErrorYN, PlanNameList, Comments) FROM p11_AuditField WHERE UniqueAuditChecklistNo = 19106 AND FieldNo = 19116"));
+
+            b.Get(url);
+            Assert.Contains("wrong member id", b.Html);
+            Assert.Contains("checked", Regex.Match(b.Html, "<input[^>]*ctl03\\$cbx_PlanName[^>]*>").Value);
+            b.Click(P + "btn_Copy", F("txt_Comments", "wrong member id"));
+            Assert.Contains("Dental", b.Text("ctl00_MainContent_gv_CopyChecklist"));
+            b.Click(P + "btn_CopyError_Save", new Dictionary<string, string> { [P + "gv_CopyChecklist$ctl02$cbx_Checklist"] = "on" });
+            Assert.Equal("1 wrong member id", Db.Scalar("SELECT CONCAT_WS(' ', ErrorYN, Comments) FROM p11_AuditField WHERE UniqueAuditChecklistNo = 19107 AND FieldNo = 19116"));
+
+            b.Get(url);
+            b.Click(P + "btn_Remove");
+            Assert.Equal("0", Db.Scalar("SELECT ErrorYN FROM p11_AuditField WHERE UniqueAuditChecklistNo = 19106 AND FieldNo = 19116"));
+
+            b.Get(url);
+            b.Click(P + "btn_Submit", F("txt_Question", "Which ID counts?"));
+            Assert.Contains("Select an SME team.", b.Html);
+            b.Click(P + "btn_Submit", F("txt_Question", "Which ID counts?", "ddl_Team", "19107"));
+            Assert.Equal("19107", Db.Scalar("SELECT SMETeamNo FROM p11_SMEQuestion WHERE UniqueAuditChecklistNo = 19106 AND Question = 'Which ID counts?'"));
+        }
     }
 }

@@ -1,7 +1,8 @@
 USE smart;
 
 -- A checklist field audited in a selected section (p11_AuditChecklist) of a p11 case, with its error
--- (ErrorYN; AuditorResponseNo 1 error, 3 error removed, 10 not an error) and the BO team it goes to.
+-- (ErrorYN; AuditorResponseNo 1 error, 3 error removed, 10 not an error), the plans it touches
+-- (PlanNameNoList: p11_PlanName numbers "n,m,"; PlanNameList their names) and the BO team it goes to.
 CREATE TABLE p11_AuditField (
   UniqueAuditFieldNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   UniqueAuditChecklistNo INT NOT NULL,
@@ -12,6 +13,8 @@ CREATE TABLE p11_AuditField (
   Comments VARCHAR(4000) NULL,
   AuditorResponseNo INT NOT NULL DEFAULT 1,
   PlanNameList VARCHAR(1000) NULL,
+  PlanNameNoList VARCHAR(1000) NULL,
+  NetworkNo INT NOT NULL DEFAULT 0,
   BOTeamNo INT NOT NULL DEFAULT 0,
   BONo INT NOT NULL DEFAULT 0,
   UpdatedBy INT NULL,

@@ -20,6 +20,7 @@ DELIMITER //
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
+--   SampleCopyingErrors (SampleNo): 1 when the sample is active (its auditors may copy an error to other checklists).
 --   SMETeam (SampleNo, TeamClassificationNo): "-- Select SME Team --" (0), then the sample's active teams of that classification.
 CREATE PROCEDURE p11_List_LookupCode(
   IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
@@ -80,6 +81,9 @@ BEGIN
       WHERE t.Deleted = 0 AND t.CurrentStatus = 1 AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
         AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
       ORDER BY t.TeamName LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SampleCopyingErrors' THEN
+    SELECT IF(EXISTS (SELECT 1 FROM p11_Sample s WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND s.CurrentStatus = 1), 1, 0) AS IsSelected;
 
   ELSEIF `Option` = 'SMETeam' THEN
     SELECT '-- Select SME Team --' AS LookupTitle, 0 AS LookupNo

@@ -1,0 +1,76 @@
+USE smart;
+DELIMITER //
+
+-- An auditor's error on a checklist field (p11_MyChecklist_PopUp), by UniqueAuditChecklistNo and FieldNo.
+--   PlanName (UniquePlanSelectionNo): the plans of the plan selection (UniquePlanNameNo, PlanName).
+--   MyComments / MyPlanNameList / MyNetwork: the field's error comments (ErrorComments), chosen plans
+--     (UniquePlanNameNo) and network (NetworkNo; also by UniqueAuditFieldNo).
+--   PlanNameList (PlanNameList "n,m,"): the plans the error touches.
+--   Disjoints (ErrorComments, NetworkNo, UniqueInstanceNo, BOTeamNo, BONo): record the error.
+--   Remove: take the error off the field.
+--   ThisChecklist (UniquePlanSelectionNo) / CopyList (UniqueInstanceNo, UniquePlanSelectionNo, FieldNo):
+--     the plan selection, and the case's other plan selections whose chosen sections hold the field.
+--   CopyError (UniquePlanSelectionNo = the target, FieldNo, UniqueInstanceNo): the same error there.
+CREATE PROCEDURE p11_Save_PlanList(IN `Option` VARCHAR(30), IN UniqueAuditChecklistNo INT, IN FieldNo INT,
+  IN UniquePlanSelectionNo INT, IN UniqueInstanceNo INT, IN UniqueAuditFieldNo INT, IN PlanNameList VARCHAR(1000),
+  IN ErrorComments VARCHAR(4000), IN NetworkNo VARCHAR(20), IN BOTeamNoList VARCHAR(1000), IN BOTeamNo VARCHAR(20),
+  IN BONo VARCHAR(20))
+BEGIN
+  DECLARE vCase INT DEFAULT (SELECT a.UniqueInstanceNo FROM p11_AuditChecklist a WHERE a.UniqueAuditChecklistNo = UniqueAuditChecklistNo);
+  IF `Option` = 'PlanName' THEN
+    SELECT n.UniquePlanNameNo, n.PlanName FROM p11_PlanName n WHERE n.UniquePlanSelectionNo = UniquePlanSelectionNo
+     ORDER BY n.PlanName, n.UniquePlanNameNo;
+  ELSEIF `Option` = 'MyComments' THEN
+    SELECT f.Comments AS ErrorComments FROM p11_AuditField f
+     WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo AND f.ErrorYN = 1;
+  ELSEIF `Option` = 'MyPlanNameList' THEN
+    SELECT n.UniquePlanNameNo FROM p11_AuditField f JOIN p11_PlanName n ON FIND_IN_SET(n.UniquePlanNameNo, f.PlanNameNoList) > 0
+     WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo;
+  ELSEIF `Option` = 'MyNetwork' THEN
+    SELECT f.NetworkNo FROM p11_AuditField f
+     WHERE (f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo) OR f.UniqueAuditFieldNo = UniqueAuditFieldNo;
+  ELSEIF `Option` IN ('PlanNameList', 'Disjoints') THEN
+    IF NOT EXISTS (SELECT 1 FROM p11_AuditField f WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo) THEN
+      INSERT INTO p11_AuditField (UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, UpdatedDate)
+      VALUES (UniqueAuditChecklistNo, vCase, FieldNo, 1, NOW());
+    END IF;
+    IF `Option` = 'PlanNameList' THEN
+      UPDATE p11_AuditField f SET f.PlanNameNoList = PlanNameList,
+             f.PlanNameList = (SELECT GROUP_CONCAT(n.PlanName ORDER BY n.PlanName SEPARATOR ', ') FROM p11_PlanName n
+                                WHERE FIND_IN_SET(n.UniquePlanNameNo, PlanNameList) > 0)
+       WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo;
+    ELSE
+      UPDATE p11_AuditField f SET f.Audited = 1, f.ErrorYN = 1, f.AuditorResponseNo = 1, f.Comments = ErrorComments,
+             f.NetworkNo = IFNULL(NULLIF(NetworkNo, ''), 0), f.BOTeamNo = IFNULL(NULLIF(BOTeamNo, ''), 0),
+             f.BONo = IFNULL(NULLIF(BONo, ''), 0), f.UpdatedDate = NOW()
+       WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo;
+    END IF;
+  ELSEIF `Option` = 'Remove' THEN
+    UPDATE p11_AuditField f SET f.ErrorYN = 0, f.Comments = ErrorComments, f.PlanNameNoList = NULL, f.PlanNameList = NULL,
+           f.AuditorResponseNo = IF(EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo), 3, 1),
+           f.UpdatedDate = NOW()
+     WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo;
+  ELSEIF `Option` IN ('ThisChecklist', 'CopyList') THEN
+    SELECT p.UniquePlanSelectionNo, c.Title AS ChecklistTitle, IFNULL(p.PlanName, '') AS PlanName
+      FROM p11_PlanSelection p JOIN p11_Checklist c ON c.ChecklistNo = p.ChecklistNo
+     WHERE (`Option` = 'ThisChecklist' AND p.UniquePlanSelectionNo = UniquePlanSelectionNo)
+        OR (`Option` = 'CopyList' AND p.UniqueInstanceNo = UniqueInstanceNo AND p.UniquePlanSelectionNo <> UniquePlanSelectionNo
+            AND EXISTS (SELECT 1 FROM p11_AuditChecklist a JOIN p11_ChecklistField cf ON cf.SectionNo = a.SectionNo
+                         WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo AND cf.FieldNo = FieldNo))
+     ORDER BY c.Title, p.UniquePlanSelectionNo;
+  ELSEIF `Option` = 'CopyError' THEN
+    INSERT INTO p11_AuditField (UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, UpdatedDate)
+    SELECT a.UniqueAuditChecklistNo, a.UniqueInstanceNo, FieldNo, 1, NOW()
+      FROM p11_AuditChecklist a JOIN p11_ChecklistField cf ON cf.SectionNo = a.SectionNo AND cf.FieldNo = FieldNo
+     WHERE a.UniquePlanSelectionNo = UniquePlanSelectionNo
+       AND NOT EXISTS (SELECT 1 FROM p11_AuditField x WHERE x.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo AND x.FieldNo = FieldNo);
+    UPDATE p11_AuditField t
+      JOIN p11_AuditChecklist a ON a.UniqueAuditChecklistNo = t.UniqueAuditChecklistNo AND a.UniquePlanSelectionNo = UniquePlanSelectionNo
+      JOIN p11_AuditField s ON s.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND s.FieldNo = FieldNo
+       SET t.Audited = 1, t.ErrorYN = s.ErrorYN, t.AuditorResponseNo = s.AuditorResponseNo, t.Comments = s.Comments,
+           t.NetworkNo = s.NetworkNo, t.BOTeamNo = s.BOTeamNo, t.BONo = s.BONo, t.UpdatedDate = NOW()
+     WHERE t.FieldNo = FieldNo;
+  END IF;
+END //
+
+DELIMITER ;
