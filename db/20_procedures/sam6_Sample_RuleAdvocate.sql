@@ -11,7 +11,7 @@ BEGIN
       LEFT JOIN sam_Sample s ON s.SampleNo = a.SampleNo
       LEFT JOIN sam_User u ON u.UserNo = a.UserNo
      WHERE OptionNo = 1 OR a.UniqueNo = UniqueNo
-     ORDER BY s.SampleName, u.UserName;
+     ORDER BY s.SampleName, u.UserName, a.UniqueNo;
   ELSEIF OptionNo = 3 THEN
     UPDATE sam_Sample_RuleAdvocate a
        SET a.SampleNo = IFNULL(NULLIF(SampleNo, ''), a.SampleNo), a.UserNo = IFNULL(NULLIF(UserNo, ''), a.UserNo), a.Status = IFNULL(Status, a.Status)
