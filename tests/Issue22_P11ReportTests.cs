@@ -45,7 +45,7 @@ namespace Phoenix.Tests
             b.Click("btn_Go", P11Reports.January);
             var rows = P11Reports.Data(b, "dgv_Primary");
             Assert.Single(rows);
-            Assert.StartsWith("22004|I22 Claims|A22004|Dune Labs|01/11/2025|Admin User|01/15/2025|Duplicate case", rows[0]);
+            Assert.StartsWith("22004|I22 Claims|A22004|Dune Labs|01/11/2025|Admin User|01/15/2025|Duplicate case22", rows[0]);
             Reports.Image(b, "ibt_ExcelAuditor");
             Assert.Single(Reports.Excel(b, "DeletedCase_Report"), r => r.StartsWith("22004|"));
         }
@@ -181,12 +181,12 @@ namespace Phoenix.Tests
             b.Click("btn_Go", new Dictionary<string, string> { ["ddl_EffectiveMonth"] = "2025-01-01" });
             var rows = P11Reports.Data(b, "dgv_Primary");
             Assert.Single(rows);
-            Assert.Equal("Correspondence|22001|22002|I22 Claims|A22002|Member ID|Wrong member ID22|Admin User|01/20/2025|2025-01|Rebuttal accepted22", rows[0]);
+            Assert.Equal("Correspondence|22001|22002|I22 Claims|A22002|Member ID22|Wrong member ID22|Admin User|01/20/2025|2025-01|Agreed22", rows[0]);
             b.PostBack("dgv_Primary", "Select$0");
             var comments = P11Reports.Data(b, "dgv_WithComments");
-            Assert.Equal(new[] { "Admin User|01/18/2025|Please remove22", "Ava Auditor22|01/19/2025|Agreed22" }, comments);
+            Assert.Equal(new[] { "BO|Admin User|01/18/2025|Please remove22", "QR|Ava Auditor22|01/19/2025|Agreed22" }, comments);
             Reports.Image(b, "ibt_Excel_WithComments");
-            Assert.Contains("Ava Auditor22|01/19/2025|Agreed22", Reports.Excel(b, "ErrorRemoval_Report_Correspondence"));
+            Assert.Contains("QR|Ava Auditor22|01/19/2025|Agreed22", Reports.Excel(b, "ErrorRemoval_Report_Correspondence"));
         }
 
         [Fact]

@@ -17,6 +17,7 @@ DELIMITER //
 --     of in that role (RoleType title or value).
 --   Lookup (LookupCategory): the category's active titles.
 --   ChecklistGroup (SampleGroupNo): "-- Select Checklist Group --" (0), then the active checklist groups.
+--   DeleteReasonCode: the active "DeleteReasonCode" titles (the reasons a case is deleted for).
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
@@ -26,16 +27,18 @@ DELIMITER //
 --     Team --" (0), then the samples' active BO teams (classification "BO Team"); a LocationSite row
 --     (Option1 = LocationNo, Option2 = SiteNo or empty) narrows them to its location and site.
 --   QRTeamMemberList / BOTeamMemberList (TeamNo): "-- Select Team Member --" (0), then the team's active members.
---   ReportMonth (Target): "-- Select --" (0), then the effective months of removed errors, newest
+--   ReportMonth (Target): "-- Select --" (0), then the months errors were removed in, newest
 --     first (title 'YYYY-MM', value its first day); Target "From" lists them as months to start from.
 --   LookupWithSortByWithoutSelectWithoutSampleNo / LookUpWithSortBy (LookupCategory): "-- All --" (0),
 --     then the category's active titles in sort order, for any sample (the pages relabel the first row).
+--   SampleCopyingErrors (SampleNo): 1 when the sample is active (its auditors may copy an error to other checklists).
+--   SMETeam (SampleNo, TeamClassificationNo): "-- Select SME Team --" (0), then the sample's active teams of that classification.
 CREATE PROCEDURE p11_List_LookupCode(
   IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
-  IN SampleList VARCHAR(4000), IN LocationSiteNo VARCHAR(20), IN Target VARCHAR(20))
+  IN TeamClassificationNo VARCHAR(20), IN SampleList VARCHAR(4000), IN LocationSiteNo VARCHAR(20), IN Target VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -66,9 +69,10 @@ BEGIN
       WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
 
-  ELSEIF `Option` IN ('Lookup', 'PreSelect') THEN
+  ELSEIF `Option` IN ('Lookup', 'PreSelect', 'DeleteReasonCode') THEN
     SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
-     WHERE c.LookupCategory = IF(`Option` = 'PreSelect', Category, LookupCategory) AND c.Deleted = 0
+     WHERE c.LookupCategory = CASE `Option` WHEN 'PreSelect' THEN Category WHEN 'DeleteReasonCode' THEN 'DeleteReasonCode' ELSE LookupCategory END
+       AND c.Deleted = 0
        AND c.CurrentStatus = IF(`Option` = 'PreSelect', IFNULL(NULLIF(Option1, ''), 1), 1)
      ORDER BY c.SortOrder, c.LookupTitle;
 
@@ -88,6 +92,18 @@ BEGIN
       JOIN p11_Sample s ON s.SampleNo = t.SampleNo
       WHERE t.Deleted = 0 AND t.CurrentStatus = 1 AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
         AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
+      ORDER BY t.TeamName LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SampleCopyingErrors' THEN
+    SELECT IF(EXISTS (SELECT 1 FROM p11_Sample s WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND s.CurrentStatus = 1), 1, 0) AS IsSelected;
+
+  ELSEIF `Option` = 'SMETeam' THEN
+    SELECT '-- Select SME Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+      WHERE t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = IFNULL(NULLIF(TeamClassificationNo, ''), 0)
+        AND t.CurrentStatus = 1 AND t.Deleted = 0
       ORDER BY t.TeamName LIMIT 100000) x;
 
   ELSEIF `Option` = 'SampleIndicator' THEN
@@ -135,8 +151,8 @@ BEGIN
     SELECT '-- Select --' AS LookupTitle, '0' AS LookupNo
     UNION ALL
     SELECT x.LookupTitle, x.LookupNo FROM (
-      SELECT DISTINCT DATE_FORMAT(f.EffectiveMonth, '%Y-%m') AS LookupTitle, DATE_FORMAT(f.EffectiveMonth, '%Y-%m-01') AS LookupNo
-      FROM p11_AuditField f WHERE f.Removed = 1 AND f.EffectiveMonth IS NOT NULL
+      SELECT DISTINCT DATE_FORMAT(f.UpdatedDate, '%Y-%m') AS LookupTitle, DATE_FORMAT(f.UpdatedDate, '%Y-%m-01') AS LookupNo
+      FROM p11_AuditField f WHERE f.AuditorResponseNo = 3 AND f.UpdatedDate IS NOT NULL
       ORDER BY LookupTitle DESC LIMIT 100000) x;
 
   ELSEIF `Option` IN ('LookupWithSortByWithoutSelectWithoutSampleNo', 'LookUpWithSortBy') THEN

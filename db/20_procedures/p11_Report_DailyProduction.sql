@@ -3,9 +3,10 @@ DELIMITER //
 
 -- Daily production of the cases closed from StartDate through EndDate (M/d/yyyy) for the samples
 -- of SampleList ("3,7"; empty = all), QR team TeamNo and auditor UserNo ("0" = all) and the
--- platform named Platform ("-- Show All Platforms --" = all). Options:
+-- platform named Platform (one of a case's PlatformList; "-- Show All Platforms --" = all). Options:
 --   Auditor: per day closed, sample, auditor, document/business/work type: reviewed, accurate,
---     accounts, errors removed, errors, error rate, inaccurate, inaccuracy rate (the grid keys).
+--     accounts, errors removed (AuditorResponseNo 3), errors (ErrorYN), error rate, inaccurate,
+--     inaccuracy rate (the grid keys).
 --   BusinessType: the same counts per business type.
 --   IntakeForm (SampleNo, AuditorNo, Date, DocumentTypeNo, BusinessTypeNo, WorkTypeNo): the cases of one Auditor row.
 CREATE PROCEDURE p11_Report_DailyProduction(IN `Option` VARCHAR(20), IN SampleList VARCHAR(4000), IN StartDate VARCHAR(30),
@@ -18,28 +19,28 @@ BEGIN
   DECLARE vAll INT DEFAULT IFNULL(Platform, '') IN ('', '-- Show All Platforms --');
   IF `Option` = 'IntakeForm' THEN
     SELECT i.UniqueInstanceNo AS `Instance`, s.SampleTitle AS `Sample`, i.AccountNo AS `Account`, i.AccountName AS `Account Name`,
-           i.Platform AS `Platform`, DATE_FORMAT(i.DateClosed, '%m/%d/%Y') AS `Closed`,
+           i.PlatformList AS `Platform`, DATE_FORMAT(i.DateClosed, '%m/%d/%Y') AS `Closed`,
            IF(i.Accurate = 1, 'Yes', 'No') AS `Accurate`
       FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo
      WHERE i.Deleted = 0 AND i.SampleNo = SampleNo AND i.AuditorNo = AuditorNo
        AND DATE(i.DateClosed) = COALESCE(STR_TO_DATE(`Date`, '%m/%d/%Y'), DATE(`Date`))
        AND i.DocumentTypeNo = DocumentTypeNo AND i.BusinessTypeNo = BusinessTypeNo AND i.WorkTypeNo = WorkTypeNo
-       AND (IFNULL(Platform, '') IN ('', '-- Show All Platforms --') OR i.Platform = Platform)
+       AND (vAll OR FIND_IN_SET(Platform, REPLACE(i.PlatformList, ', ', ',')) > 0)
        AND (IFNULL(NULLIF(TeamNo, ''), '0') = '0' OR i.QRTeamNo = TeamNo)
      ORDER BY i.UniqueInstanceNo;
   ELSE
     DROP TEMPORARY TABLE IF EXISTS tmp_DP;
     CREATE TEMPORARY TABLE tmp_DP AS
       SELECT i.UniqueInstanceNo, i.SampleNo, i.AuditorNo, DATE(i.DateClosed) AS DateClosed, i.DocumentTypeNo, i.BusinessTypeNo,
-             i.WorkTypeNo, i.QRTeamNo, i.Platform, i.AccountNo, i.Accurate,
-             (SELECT COUNT(*) FROM p11_AuditField f WHERE f.UniqueInstanceNo = i.UniqueInstanceNo) AS Errors,
-             (SELECT COUNT(*) FROM p11_AuditField f WHERE f.UniqueInstanceNo = i.UniqueInstanceNo AND f.Removed = 1) AS Removed
+             i.WorkTypeNo, i.QRTeamNo, i.PlatformList AS Platform, i.AccountNo, i.Accurate,
+             (SELECT COUNT(*) FROM p11_AuditField f WHERE f.UniqueInstanceNo = i.UniqueInstanceNo AND f.ErrorYN = 1) AS Errors,
+             (SELECT COUNT(*) FROM p11_AuditField f WHERE f.UniqueInstanceNo = i.UniqueInstanceNo AND f.AuditorResponseNo = 3) AS Removed
         FROM p11_IntakeForm i
        WHERE i.Deleted = 0 AND i.DateClosed >= vFrom AND i.DateClosed < vTo + INTERVAL 1 DAY
          AND (IFNULL(SampleList, '') = '' OR FIND_IN_SET(i.SampleNo, REPLACE(SampleList, ' ', '')) > 0)
          AND (IFNULL(NULLIF(TeamNo, ''), '0') = '0' OR i.QRTeamNo = TeamNo)
          AND (IFNULL(NULLIF(UserNo, ''), '0') = '0' OR i.AuditorNo = UserNo)
-         AND (vAll OR i.Platform = Platform);
+         AND (vAll OR FIND_IN_SET(Platform, REPLACE(i.PlatformList, ', ', ',')) > 0);
     IF `Option` = 'BusinessType' THEN
       SELECT IFNULL(b.LookupTitle, '(none)') AS `Business Type`, COUNT(*) AS `Reviewed`, SUM(d.Accurate = 1) AS `Accurate`,
              SUM(d.Accurate = 0) AS `Inaccurate`, SUM(d.Errors) AS `Errors`, SUM(d.Removed) AS `Errors Removed`

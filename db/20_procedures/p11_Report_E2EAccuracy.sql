@@ -2,7 +2,7 @@ USE smart;
 DELIMITER //
 
 -- End-to-end accuracy of the closed cases of Year for the sample SampleNo ("0"/empty = every
--- sample of SampleGroupNo and FunctionTypeNo, 0 = any), the platform named Platform
+-- sample of SampleGroupNo and FunctionTypeNo, 0 = any), the platform named Platform (one of PlatformList;
 -- ("-- Show All Platform List --" = all) and, with Active "1", active samples only. Options:
 --   ShowResultsBySampleAndPlatform (and any other): with ShowMonthly "1" one row per sample, platform and month;
 --     otherwise one row per sample and platform for the year to date. ToMonth ('MM/YYYY') is the
@@ -17,14 +17,14 @@ BEGIN
   DECLARE vMonthly INT DEFAULT IFNULL(ShowMonthly, '') = '1';
   DROP TEMPORARY TABLE IF EXISTS tmp_E2E;
   CREATE TEMPORARY TABLE tmp_E2E AS
-    SELECT i.UniqueInstanceNo, i.SampleNo, s.SampleTitle, IFNULL(i.Platform, '') AS Platform, i.AccountNo, i.AccountName,
+    SELECT i.UniqueInstanceNo, i.SampleNo, s.SampleTitle, IFNULL(i.PlatformList, '') AS Platform, i.AccountNo, i.AccountName,
            i.DateClosed, MONTH(i.DateClosed) AS M, i.Accurate
       FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo
      WHERE i.Deleted = 0 AND i.DateClosed IS NOT NULL AND YEAR(i.DateClosed) = vYear
        AND (IFNULL(NULLIF(SampleNo, ''), '0') = '0' OR i.SampleNo = SampleNo)
        AND (IFNULL(NULLIF(SampleGroupNo, ''), '0') = '0' OR s.SampleGroupNo = SampleGroupNo)
        AND (IFNULL(NULLIF(FunctionTypeNo, ''), '0') = '0' OR s.FunctionTypeNo = FunctionTypeNo)
-       AND (IFNULL(Platform, '') IN ('', '-- Show All Platform List --') OR i.Platform = Platform)
+       AND (IFNULL(Platform, '') IN ('', '-- Show All Platform List --') OR FIND_IN_SET(Platform, REPLACE(i.PlatformList, ', ', ',')) > 0)
        AND (IFNULL(Active, '') <> '1' OR s.CurrentStatus = 1);
   IF `Option` = 'ShowResultsByAccount' THEN
     SELECT t.UniqueInstanceNo AS `Instance`, t.SampleTitle AS `Sample`, t.Platform AS `Platform`, t.AccountNo AS `Account`,

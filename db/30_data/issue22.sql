@@ -50,40 +50,54 @@ INSERT INTO p11_TeamMember (UniqueNo, TeamNo, UserNo, RoleTypeNo, CurrentStatus)
   (22001, 22001, 22001, 1, 1),
   (22002, 22002, 22002, 22002, 1);
 
--- Cases of January 2025 (samples 22001/22002; the administrator, user 1, owns 22008 and 22009) and
--- February-March 2025 (E2E sample 22003).
-INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, AccountNo, AccountName, Platform, ProductNo, BusinessTypeNo,
-  DocumentTypeNo, WorkTypeNo, MarketSegmentNo, LocationSiteNo, BOTeamNo, BONo, QRTeamNo, AuditorNo, StageNo,
-  DateReceived, DateAssigned, DateReviewed, DateClosed, Accurate, BenefitAmount, CurrentStatus,
-  Deleted, DeletedBy, DeletedDate, DeleteReason) VALUES
-  (22001, 22001, 'A22001', 'Acme Mills', 'Facets22', 22021, 22081, 22061, 22071, 22031, 22041, 22002, 22002, 22001, 22001, 3,
-   '2025-01-02', '2025-01-03', '2025-01-05', '2025-01-06', 1, 100.00, 'Closed', 0, NULL, NULL, NULL),
-  (22002, 22001, 'A22002', 'Bolt Works', 'Nasco22', 22022, 22081, 22061, 22071, 22032, 22041, 22002, 22002, 22001, 22001, 3,
-   '2025-01-01', '2025-01-02', '2025-01-04', '2025-01-06', 0, 50.00, 'Closed', 0, NULL, NULL, NULL),
-  (22003, 22002, 'A22003', 'Cove Foods', 'Facets22', 22021, 22081, 22061, 22071, 22031, 22041, 22002, 22002, 22001, 0, 1,
-   '2025-01-10', NULL, NULL, NULL, NULL, NULL, 'Open', 0, NULL, NULL, NULL),
-  (22004, 22001, 'A22004', 'Dune Labs', 'Facets22', 22021, 22081, 22061, 22071, 22031, 22041, 22002, 22002, 22001, 0, 1,
-   '2025-01-11', NULL, NULL, NULL, NULL, NULL, 'Open', 1, 1, '2025-01-15', 'Duplicate case'),
-  (22005, 22003, 'A22005', 'Echo Inc', 'Facets22', 22021, 22081, 22061, 22071, 22031, 0, 0, 0, 22004, 22001, 3,
-   '2025-02-01', '2025-02-02', '2025-02-05', '2025-02-10', 1, 10.00, 'Closed', 0, NULL, NULL, NULL),
-  (22006, 22003, 'A22006', 'Fern Co', 'Facets22', 22021, 22081, 22061, 22071, 22031, 0, 0, 0, 22004, 22001, 3,
-   '2025-02-03', '2025-02-04', '2025-02-06', '2025-02-11', 0, 20.00, 'Closed', 0, NULL, NULL, NULL),
-  (22007, 22003, 'A22007', 'Gale Ltd', 'Facets22', 22021, 22081, 22061, 22071, 22031, 0, 0, 0, 22004, 22001, 3,
-   '2025-03-01', '2025-03-02', '2025-03-03', '2025-03-05', 1, 30.00, 'Closed', 0, NULL, NULL, NULL),
-  (22008, 22002, 'A22008', 'Hale Corp', 'Facets22', 22021, 22081, 22061, 22071, 22031, 22041, 22002, 1, 22001, 0, 1,
-   '2025-01-12', NULL, NULL, NULL, NULL, NULL, 'Open', 0, NULL, NULL, NULL),
-  (22009, 22002, 'A22009', 'Iris Mart', 'Nasco22', 22022, 22081, 22061, 22071, 22032, 22041, 22002, 1, 22001, 22001, 3,
-   '2025-01-13', '2025-01-14', '2025-01-15', '2025-01-16', 1, 75.00, 'Closed', 0, NULL, NULL, NULL);
+-- Cases of January 2025 (samples 22001/22002) and February-March 2025 (E2E sample 22003); the
+-- business owners (BO team and owner) of a case are those of its audited fields. The
+-- administrator (user 1) owns 22008 and 22009.
+INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, AccountNo, AccountName, PlatformList, ProductList, BusinessTypeNo,
+  DocumentTypeNo, WorkTypeNo, MarketSegmentNo, LocationSiteNo, QRTeamNo, AuditorNo, StageNo, ClosedYN,
+  CreatedDate, DateAssigned, DateReviewed, DateClosed, Accurate, BenefitAmount, Deleted, DeleteReasonCode, UpdatedBy, UpdatedDate) VALUES
+  (22001, 22001, 'A22001', 'Acme Mills', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22001, 22001, 3, 1,
+   '2025-01-02', '2025-01-03', '2025-01-05', '2025-01-06', 1, 100.00, 0, NULL, NULL, NULL),
+  (22002, 22001, 'A22002', 'Bolt Works', 'Nasco22', 'Dental22', 22081, 22061, 22071, 22032, 22041, 22001, 22001, 3, 1,
+   '2025-01-01', '2025-01-02', '2025-01-04', '2025-01-06', 0, 50.00, 0, NULL, NULL, NULL),
+  (22003, 22002, 'A22003', 'Cove Foods', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22001, 0, 1, 0,
+   '2025-01-10', NULL, NULL, NULL, NULL, NULL, 0, NULL, NULL, NULL),
+  (22004, 22001, 'A22004', 'Dune Labs', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22001, 0, 1, 0,
+   '2025-01-11', NULL, NULL, NULL, NULL, NULL, 1, 22101, 1, '2025-01-15'),
+  (22005, 22003, 'A22005', 'Echo Inc', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 0, 22004, 22001, 3, 1,
+   '2025-02-01', '2025-02-02', '2025-02-05', '2025-02-10', 1, 10.00, 0, NULL, NULL, NULL),
+  (22006, 22003, 'A22006', 'Fern Co', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 0, 22004, 22001, 3, 1,
+   '2025-02-03', '2025-02-04', '2025-02-06', '2025-02-11', 0, 20.00, 0, NULL, NULL, NULL),
+  (22007, 22003, 'A22007', 'Gale Ltd', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 0, 22004, 22001, 3, 1,
+   '2025-03-01', '2025-03-02', '2025-03-03', '2025-03-05', 1, 30.00, 0, NULL, NULL, NULL),
+  (22008, 22002, 'A22008', 'Hale Corp', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22001, 0, 1, 0,
+   '2025-01-12', NULL, NULL, NULL, NULL, NULL, 0, NULL, NULL, NULL),
+  (22009, 22002, 'A22009', 'Iris Mart', 'Nasco22', 'Dental22', 22081, 22061, 22071, 22032, 22041, 22001, 22001, 3, 1,
+   '2025-01-13', '2025-01-14', '2025-01-15', '2025-01-16', 1, 75.00, 0, NULL, NULL, NULL);
 
-INSERT INTO p11_AuditField (UniqueAuditFieldNo, UniqueInstanceNo, FieldTitle, ErrorDescription, Removed, RemovedBy,
-  RemovedDate, EffectiveMonth, RemovalReason) VALUES
-  (22001, 22002, 'Member ID', 'Wrong member ID22', 1, 1, '2025-01-20', '2025-01-01', 'Rebuttal accepted22'),
-  (22002, 22001, 'Paid Amount', 'Paid amount off22', 0, NULL, NULL, NULL, NULL);
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
+  (22101, 'DeleteReasonCode', 'Duplicate case22', 22);
 
-INSERT INTO p11_AuditFieldComment (CommentNo, UniqueAuditFieldNo, UserNo, CommentDate, Comments) VALUES
-  (22001, 22001, 1, '2025-01-18', 'Please remove22'),
-  (22002, 22001, 22001, '2025-01-19', 'Agreed22');
+INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title) VALUES
+  (22001, 22001, 'Member ID22'),
+  (22002, 22001, 'Paid Amount22');
 
-INSERT INTO p11_SMEQuestion (UniqueQANo, ParentQANo, UniqueInstanceNo, TeamNo, SMETeamNo, SAMUserNo, SMENo, RecordType, Question, CreatedDate) VALUES
-  (22001, 0, 22001, 22001, 22001, 22001, 0, 'Q', 'Is code X22 valid?', '2025-01-04'),
-  (22002, 22001, 22001, 22001, 22001, 1, 1, 'A', 'Yes, X22 is valid', '2025-01-05');
+INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES
+  (22001, 22001, 0, 22001), (22002, 22002, 0, 22001), (22003, 22003, 0, 22001), (22008, 22008, 0, 22001), (22009, 22009, 0, 22001);
+
+-- 22001 is an error removed (AuditorResponseNo 3) by the administrator on 2025-01-20.
+INSERT INTO p11_AuditField (UniqueAuditFieldNo, UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN, Comments,
+  AuditorResponseNo, BOTeamNo, BONo, UpdatedBy, UpdatedDate) VALUES
+  (22001, 22002, 22002, 22001, 1, 1, 'Wrong member ID22', 3, 22002, 22002, 1, '2025-01-20'),
+  (22002, 22001, 22001, 22002, 1, 1, 'Paid amount off22', 1, 22002, 22002, 22001, '2025-01-06'),
+  (22003, 22003, 22003, 22001, 1, 1, 'Open error22', 1, 22002, 22002, 22001, '2025-01-10'),
+  (22008, 22008, 22008, 22001, 1, 1, 'Open error22', 1, 22002, 1, 22001, '2025-01-12'),
+  (22009, 22009, 22009, 22001, 1, 0, NULL, 10, 22002, 1, 22001, '2025-01-16');
+
+INSERT INTO p11_ReviewRecord (UniqueReviewNo, UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, ResponseNo, Comments, UserNo, CreatedDate) VALUES
+  (22001, 22001, 22002, 1, 2, 'BO', 2, 'Please remove22', 1, '2025-01-18'),
+  (22002, 22001, 22002, 2, 3, 'QR', 3, 'Agreed22', 22001, '2025-01-19');
+
+INSERT INTO p11_SMEQuestion (UniqueQANo, UniqueAuditChecklistNo, FieldNo, SAMUserNo, TeamNo, SMETeamNo, SMENo, Question, Answer,
+  AnsweredDate, CreatedDate) VALUES
+  (22001, 22001, 22002, 22001, 22001, 22001, 1, 'Is code X22 valid?', 'Yes, X22 is valid', '2025-01-05', '2025-01-04');
