@@ -167,6 +167,9 @@ namespace Phoenix.Tests
             b.Click("btn_Go", new Dictionary<string, string> { ["txt_StartDate"] = "06/01/2025", ["txt_EndDate"] = "06/30/2025" });
             Assert.Contains("No closed cases.", b.Html);
             Assert.DoesNotContain("__doPostBack(&#39;MenuMain&#39;,&#39;1&#39;)", b.Html);
+            b.Click("btn_Go", P11Reports.January);
+            Reports.Image(b, "ibt_ExcelAuditor");
+            Assert.Contains(Reports.Excel(b, "DailyProduction_Report_Auditor"), r => r.StartsWith("01/06/2025|I22 Claims|"));
         }
     }
 
@@ -242,6 +245,26 @@ namespace Phoenix.Tests
             Assert.StartsWith("22005|", accounts[0]);
             b.Click("btn_Back");
             Assert.Contains("dgv_ShowResultsBySampleAndPlatform", b.Html);
+        }
+
+        [Fact]
+        public void PlatformAndActiveChoicesFilterAndAnEmptyResultHidesTheExport()
+        {
+            var b = OpenWithSample();
+            b.PostBack("ddl_Year", "", new Dictionary<string, string> { ["ddl_Year"] = "5" });
+            b.PostBack("ddl_ActiveCheckbox", "", new Dictionary<string, string> { ["ddl_ActiveCheckbox"] = "on" });
+            Assert.Equal("1", b.Value("hf_Active"));
+            b.Click("btn_Go");
+            Assert.Single(P11Reports.Data(b, "dgv_ShowResultsBySampleAndPlatform"));
+            Reports.Image(b, "ibt_Excel1");
+            Assert.Contains("I22 E2E Claims|Facets22|03/2025|3|2|66.67 %", Reports.Excel(b, "E2E_AccuracyReportBySample"));
+            b = OpenWithSample();
+            b.PostBack("ddl_Year", "", new Dictionary<string, string> { ["ddl_Year"] = "5" });
+            b.PostBack("ddl_Platform", "", new Dictionary<string, string> { ["ddl_Platform"] = "22012" });
+            Assert.Equal("Nasco22", b.Value("hf_PlatformName"));
+            b.Click("btn_Go");
+            Assert.Empty(P11Reports.Data(b, "dgv_ShowResultsBySampleAndPlatform"));
+            Assert.Contains("class=\"hideExcelButton\"", b.Html);
         }
     }
 
