@@ -22,6 +22,11 @@ namespace Phoenix.Tests
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(ntid + ":" + password)));
         }
 
+        private Browser(HttpClient client) { this.client = client; }
+
+        /// <summary>Another window of this browser (same sign-in and cookies, so the same session), as a pop-up's frame is.</summary>
+        public Browser Window() => new Browser(client) { Url = Url };
+
         /// <summary>Opens sam.aspx and follows it to login.aspx as its script does; returns the start page.</summary>
         public string SignIn()
         {

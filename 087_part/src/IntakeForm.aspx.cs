@@ -37,7 +37,7 @@ public partial class p11_IntakeForm : System.Web.UI.Page
             }
             else
             {
-                hf_SamUserNo.Value = Session["UserNo"] = Session["FakeUserNo"] = str_UserNo;
+                Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = str_UserNo;
             }
 
             Master.setUserName(hf_SamUserNo.Value);            

@@ -5,6 +5,7 @@ CREATE TABLE p11_DynamicIntakeForm (
   DynamicIntakeFormNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   DynamicIntakeFormTitle VARCHAR(255) NOT NULL,
   SampleGroupNo INT NOT NULL,
+  Comments VARCHAR(1000) NULL,
   CurrentStatus TINYINT(1) NOT NULL DEFAULT 1,
   Deleted TINYINT(1) NOT NULL DEFAULT 0,
   UpdatedBy INT NULL,

@@ -20,6 +20,9 @@ DELIMITER //
 --   DeleteReasonCode: the active "DeleteReasonCode" titles (the reasons a case is deleted for).
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
+--   BOTeamList (SampleNo): "-- Select BO Team --" (0), then the sample's active BM (4) teams.
+--   QRTeamList (SampleRoutingNo): "-- Select QR Team --" (0), then the routing's active teams.
+--   BOTeamMemberList / QRTeamMemberList (TeamNo): "-- Select --" (0), then the team's active members.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
 CREATE PROCEDURE p11_List_LookupCode(
   IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
@@ -47,6 +50,25 @@ BEGIN
     SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
      WHERE t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 1 AND t.CurrentStatus = 1 AND t.Deleted = 0
      ORDER BY t.TeamName;
+
+  ELSEIF `Option` IN ('BOTeamList', 'QRTeamList') THEN
+    SELECT IF(`Option` = 'BOTeamList', '-- Select BO Team --', '-- Select QR Team --') AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+       WHERE t.CurrentStatus = 1 AND t.Deleted = 0
+         AND ((`Option` = 'BOTeamList' AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 4)
+           OR (`Option` = 'QRTeamList' AND t.TeamNo IN (SELECT rt.TeamNo FROM p11_SampleRoutingTeam rt
+                                                         WHERE rt.SampleRoutingNo = IFNULL(NULLIF(SampleRoutingNo, ''), 0))))
+       ORDER BY t.TeamName, t.TeamNo LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('BOTeamMemberList', 'QRTeamMemberList') THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT DISTINCT u.UserName AS LookupTitle, u.UserNo AS LookupNo FROM p11_TeamMember m JOIN sam_User u ON u.UserNo = m.UserNo
+       WHERE m.TeamNo = IFNULL(NULLIF(TeamNo, ''), 0) AND m.CurrentStatus = 1 AND m.Deleted = 0
+       ORDER BY u.UserName, u.UserNo LIMIT 100000) x;
 
   ELSEIF `Option` IN ('LookupWithSelect', 'LookupWithNone') THEN
     SELECT IF(`Option` = 'LookupWithNone', '-- None --', '-- Select --') AS LookupTitle, 0 AS LookupNo

@@ -3,13 +3,22 @@ DELIMITER //
 
 -- A case's intake form (UniqueInstanceNo). SampleNo / SampleGroupNo: that number alone. Any other
 -- Option (IntakeForm, Account, Contact, Indicator): the case's row with the titles of its numbers.
-CREATE PROCEDURE p11_Read_IntakeForm(IN `Option` VARCHAR(20), IN UniqueInstanceNo VARCHAR(20))
+-- Select (Released Yes/No): the intake forms released to QA, or those still in progress.
+CREATE PROCEDURE p11_Read_IntakeForm(IN `Option` VARCHAR(20), IN UniqueInstanceNo VARCHAR(20), IN Released VARCHAR(10))
 BEGIN
   DECLARE vNo INT DEFAULT IFNULL(NULLIF(UniqueInstanceNo, ''), 0);
   IF `Option` = 'SampleNo' THEN
     SELECT i.SampleNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = vNo;
   ELSEIF `Option` = 'SampleGroupNo' THEN
     SELECT s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
+  ELSEIF `Option` = 'Select' THEN
+    SELECT i.UniqueInstanceNo, i.SampleNo, s.SampleTitle, i.AccountNo, i.AccountName, i.TransactionNo, i.CreatedDate,
+           i.ReleasedDate, IFNULL(u.UserName, '') AS CreatedByName
+      FROM p11_IntakeForm i
+      JOIN p11_Sample s ON s.SampleNo = i.SampleNo
+      LEFT JOIN sam_User u ON u.UserNo = i.CreatedBy
+     WHERE i.Deleted = 0 AND i.InScope = 1 AND i.Released = IF(Released = 'Yes', 1, 0)
+     ORDER BY i.UniqueInstanceNo DESC;
   ELSE
     SELECT i.*, IFNULL(i.ProductList, '') AS ProductList, IFNULL(i.PlatformList, '') AS PlatformList,
            s.SampleTitle, IFNULL(g.LookupTitle, '') AS SampleGroupTitle, IFNULL(ft.LookupTitle, '') AS FunctionTypeTitle,

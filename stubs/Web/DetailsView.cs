@@ -3,7 +3,10 @@
 // (a template's controls included) and only does not show the row. A page that hides a field and
 // still reads its controls with FindControl (ErrorCode's attribute details) needs the .NET way.
 // Mono also gives every data row the same RowIndex; .NET numbers them by field, and a control that
-// finds a field from its row's RowIndex (p11_uc_IntakeFormEdit) needs that too.
+// finds a field from its row's RowIndex (p11_uc_IntakeFormEdit) needs that too. And a DataBound
+// handler that shows and hides fields (p11_uc_IntakeFormNew) makes Mono's bound-by-data-source
+// view bind again at once, without end; here the rows take the fields' visibility and headers
+// the handler set, without a new bind.
 using System.Web.UI.WebControls;
 
 namespace StandIn
@@ -11,6 +14,26 @@ namespace StandIn
     public class DetailsView : System.Web.UI.WebControls.DetailsView
     {
         int dataRowIndex;
+        bool inDataBound;
+
+        protected override void OnDataBound(System.EventArgs e)
+        {
+            inDataBound = true;
+            try { base.OnDataBound(e); }
+            finally { inDataBound = false; RequiresDataBinding = false; }
+            foreach (DetailsViewRow row in Rows)
+            {
+                if (row.RowIndex < 0 || row.RowIndex >= Fields.Count) continue;
+                DataControlField field = Fields[row.RowIndex];
+                row.Visible = field.Visible;
+                if (field.ShowHeader && row.Cells.Count > 1) row.Cells[0].Text = field.HeaderText;
+            }
+        }
+
+        protected override void EnsureDataBound()
+        {
+            if (!inDataBound) base.EnsureDataBound();
+        }
 
         protected override int CreateChildControls(System.Collections.IEnumerable data, bool dataBinding)
         {
