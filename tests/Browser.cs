@@ -15,6 +15,8 @@ namespace Phoenix.Tests
         private readonly HttpClient client;
         public Uri Url { get; set; }
         public string Html { get; private set; } = "";
+        /// <summary>The content headers of the last answer (type, disposition of a download).</summary>
+        public HttpContentHeaders ContentHeaders { get; private set; }
 
         public Browser(string ntid, string password = "phoenix")
         {
@@ -66,6 +68,13 @@ namespace Phoenix.Tests
             return Post(form);
         }
 
+        /// <summary>Goes back to a page read before (the host of a frame the test opened since), to post it back.</summary>
+        public void Return(Uri url, string html)
+        {
+            Url = url;
+            Html = html;
+        }
+
         /// <summary>The current value of a form field (input, selected option, text area), or null.</summary>
         public string Value(string name)
         {
@@ -103,6 +112,7 @@ namespace Phoenix.Tests
             }
             Url = request.RequestUri;
             Html = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+            ContentHeaders = response.Content.Headers;
             response.Dispose();
             if (response.StatusCode != HttpStatusCode.OK)
                 throw new HttpRequestException((int)response.StatusCode + " " + Url + "\n" + Html);

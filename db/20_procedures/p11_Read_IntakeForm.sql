@@ -1,7 +1,8 @@
 USE smart;
 DELIMITER //
 
--- A case's intake form (UniqueInstanceNo). SampleNo / SampleGroupNo: that number alone. Any other
+-- A case's intake form (UniqueInstanceNo). SampleNo / SampleGroupNo: that number alone. BOTeam: its
+-- BO team and BO with the sample group. Any other
 -- Option (IntakeForm, Account, Contact, Indicator): the case's row with the titles of its numbers.
 -- Select (Released Yes/No): the intake forms released to QA, or those still in progress.
 CREATE PROCEDURE p11_Read_IntakeForm(IN `Option` VARCHAR(20), IN UniqueInstanceNo VARCHAR(20), IN Released VARCHAR(10))
@@ -19,6 +20,8 @@ BEGIN
       LEFT JOIN sam_User u ON u.UserNo = i.CreatedBy
      WHERE i.Deleted = 0 AND i.InScope = 1 AND i.Released = IF(Released = 'Yes', 1, 0)
      ORDER BY i.UniqueInstanceNo DESC;
+  ELSEIF `Option` = 'BOTeam' THEN
+    SELECT i.BONo, i.BOTeamNo, s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
   ELSE
     SELECT i.*, IFNULL(i.ProductList, '') AS ProductList, IFNULL(i.PlatformList, '') AS PlatformList,
            s.SampleTitle, IFNULL(g.LookupTitle, '') AS SampleGroupTitle, IFNULL(ft.LookupTitle, '') AS FunctionTypeTitle,
