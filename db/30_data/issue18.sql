@@ -79,13 +79,22 @@ INSERT INTO p11_SampleRoutingTeam (SampleRoutingNo, TeamNo) VALUES (18001, 18001
 INSERT INTO p11_TeamMember (TeamNo, UserNo) VALUES (18001, 18001), (18002, 18002), (18003, 18001);
 
 INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES (18001, 0, 'Intake Review Checklist');
+INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title, SortOrder) VALUES (18001, 18001, 'Member Data', 1);
+INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title, SortOrder) VALUES (18001, 18001, 'Member name', 1), (18002, 18001, 'Birth date', 2);
 INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, SampleRoutingNo, QRTeamNo, AuditorNo, ChecklistNo, PriorityNo, AccountNo, AccountName,
   TransactionNo, ProductList, PlatformList, Plan1, StatementNo, CreatedBy, CreatedDate) VALUES
   (18001, 18001, 18001, 18001, 18001, 18001, 2, '180001', 'Harbor Foods', 'TX18001', 'Dental,', 'Web,', '2', 'ST1', 1, NOW());
+-- Its checklist as audited: one section, two fields, one charged as an error to the BO team.
+INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES (18001, 18001, 18001, 'Plan A');
+INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES (18001, 18001, 18001, 18001);
+INSERT INTO p11_AuditField (UniqueAuditFieldNo, UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN, Comments, BOTeamNo, BONo) VALUES
+  (18001, 18001, 18001, 18001, 1, 1, 'Name misspelt', 18003, 18001),
+  (18002, 18001, 18001, 18002, 1, 0, NULL, 18003, 18001);
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (18001, 'Sample Routing Management', 'SampleRouting.aspx', 2, 1, 18001),
-  (18002, 'Intake Forms', 'p11_IntakeForm.aspx', 3, 1, 18002);
+  (18002, 'Intake Forms', 'p11_IntakeForm.aspx', 3, 1, 18002),
+  (18003, 'Find Instance', 'p11_findinstance.aspx', 3, 1, 18003);
 
 -- The external account system (database vista): accounts the intake forms search.
 USE vista;

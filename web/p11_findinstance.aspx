@@ -1,11 +1,11 @@
-<%@ Page Title="" Language="C#" MasterPageFile="~/Site.master" AutoEventWireup="true" CodeFile="p11_findinstance.aspx.cs" Inherits="p11_FindInstance" EnableEventValidation="true"%>
+<%@ Page Title="" Language="C#" MasterPageFile="~/Site.master" AutoEventWireup="true" Inherits="p11_FindInstance" EnableEventValidation="true"%>
 <%@ MasterType VirtualPath="~/Site.master" %>
 <%@ Register src="UserControl/p11_uc_SampleDropDown.ascx" tagname="p11_uc_SampleDropDown" tagprefix="uc1" %>
 <%@ Register src="UserControl/p11_uc_CaseHeader.ascx" tagname="p11_uc_CaseHeader" tagprefix="uc1" %>
 <%@ Register src="UserControl/p11_uc_IntakeFormEdit.ascx" tagName="p11_uc_IntakeFormEdit" tagPrefix="uc1" %>
 <%@ Register src="UserControl/p11_uc_Checklist_ShowAll.ascx" tagname="p11_uc_Checklist_ShowAll" tagprefix="uc1" %>
 
-<asp:Content ID="Content1" runat="server" contentplaceholderid="ContentPlaceHolder1">
+<asp:Content ID="Content1" runat="server" contentplaceholderid="MainContent">
 <asp:ScriptManager ID="sm_ServiceWorkOrder_Detail" runat="server" EnablePartialRendering="true"></asp:ScriptManager><br />
 
 <asp:Menu ID="MenuMain" runat="server" OnMenuItemClick="MenuMain_MenuItemClick" Orientation="Horizontal" Font-Bold="False" RenderingMode="Table">
@@ -427,11 +427,11 @@
     </asp:TableRow>
 </asp:Table>
 
-<telririx:PhoenixSqlDataSource id="sql_Search" runat="server" ConnectionString="<%$ ConnectionStrings:MyAppDBString %>" SelectCommand="p11_Read_Search" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="False">
+<telririx:PhoenixSqlDataSource id="sql_Search" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" SelectCommand="[smart].p11_Read_Search" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="False">
     <SelectParameters>
         <asp:Parameter Name="Option" Type="String" DefaultValue="Search" />
         <asp:SessionParameter Name="CompanyNo" SessionField="CompanyNo" Type="Int32" DefaultValue="0" />
-        <asp:ControlParameter ControlID="uc_SampleDropDown:hf_SampleNo"
+        <asp:ControlParameter ControlID="hf_SampleNo"
         DefaultValue="0" Name="SampleNo" PropertyName="Value" Type="String" />
         <asp:ControlParameter ControlID="txt_FromDate" DefaultValue="0" 
             Name="FromDate" PropertyName="Text"  Type="DateTime" />
@@ -444,7 +444,7 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 
-<telririx:PhoenixSqlDataSource id="sql_Summary" runat="server" ConnectionString="<%$ ConnectionStrings:MyAppDBString %>" SelectCommand="p11_Read_CheckList" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="False">
+<telririx:PhoenixSqlDataSource id="sql_Summary" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" SelectCommand="[smart].p11_Read_CheckList" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="False">
     <SelectParameters>
         <asp:Parameter DefaultValue="TitleStatus" Name="Option" Type="String" />
         <asp:SessionParameter DefaultValue="4" Name="UserClassesNo" 
@@ -459,7 +459,7 @@
     </SelectParameters>
 </telririx:PhoenixSqlDataSource>
 
-<telririx:PhoenixSqlDataSource id="sql_ErrorCharged" runat="server" ConnectionString="<%$ ConnectionStrings:MyAppDBString %>" SelectCommand="p11_Read_CheckList" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="False">
+<telririx:PhoenixSqlDataSource id="sql_ErrorCharged" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>" SelectCommand="[smart].p11_Read_CheckList" SelectCommandType="StoredProcedure" CancelSelectOnNullParameter="False">
     <SelectParameters>
         <asp:ControlParameter ControlID="hf_UniqueInstanceNo" 
             DefaultValue="0" Name="UniqueInstanceNo" PropertyName="Value" 
