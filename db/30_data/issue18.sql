@@ -17,7 +17,7 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALU
   -- Work types 2 and 3 force business type 3; business types 5-8 drive the hold-time rules.
   (1, 'Work Type', 'Standard', 181), (2, 'Work Type', 'Renewal', 182), (3, 'Work Type', 'Copy', 183),
   (3, 'Business Type', 'Small Group', 183), (5, 'Business Type', 'Termination', 185), (7, 'Business Type', 'Conversion', 187),
-  (1, 'Inspection Type', 'New Business', 1), (2, 'Inspection Type', 'Renewal', 2),
+  (18071, 'Inspection Type', 'New Business', 181), (18072, 'Inspection Type', 'Renewal Inspection', 182),
   (18061, 'Funding Type', 'Fully Insured', 1), (18062, 'Funding Type', 'Self Funded', 2);
 
 -- The intake fields (Option1 validator, Option2 control, Option3 page) the dynamic forms choose from.
@@ -94,7 +94,12 @@ INSERT INTO p11_AuditField (UniqueAuditFieldNo, UniqueAuditChecklistNo, UniqueIn
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (18001, 'Sample Routing Management', 'SampleRouting.aspx', 2, 1, 18001),
   (18002, 'Intake Forms', 'p11_IntakeForm.aspx', 3, 1, 18002),
-  (18003, 'Find Instance', 'p11_findinstance.aspx', 3, 1, 18003);
+  (18003, 'Find Instance', 'p11_findinstance.aspx', 3, 1, 18003),
+  (18004, 'My Intake Form', 'p11_MyIntakeForm.aspx', 3, 1, 18004);
+-- The choices of inspection type New Business (1 Platform, 2 Business Type, 5 Funding Type, 6 Product).
+INSERT INTO p11_InspectionOption (InspectionTypeNo, CategoryNo, LookupNo, IsDefault) VALUES
+  (18071, 1, 18031, 0), (18071, 1, 18032, 0), (18071, 2, 3, 0), (18071, 2, 5, 1), (18071, 5, 18061, 0), (18071, 5, 18062, 1),
+  (18071, 6, 1, 0), (18071, 6, 2, 0), (18072, 1, 18031, 0), (18072, 6, 3, 0);
 
 -- The external account system (database vista): accounts the intake forms search.
 USE vista;
