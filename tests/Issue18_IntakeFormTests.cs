@@ -116,5 +116,30 @@ namespace Phoenix.Tests
             b.Click(Row(b, "18301", "btn_Edit"));
             Assert.DoesNotContain(E + "btn_Edit", b.Html);
         }
+    
+        [Fact]
+        public void AccountContactAndIndicatorsAreEditedOneAtATimeAndTheCaseDeleted()
+        {
+            Db.Scalar("DELETE FROM p11_IntakeForm WHERE UniqueInstanceNo = 18302; INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, AccountNo, AccountName, TransactionNo, CreatedBy, CreatedDate) VALUES (18302, 18001, '183020', 'Delete Me Co', 'TX18302', 1, NOW())");
+            const string U = P + "uc_IntakeformEdit$";
+            var b = Open();
+            b.Click(Row(b, "18302", "btn_Edit"));
+            b.Click(U + "ddv_Account$btn_Edit");
+            // Without a Client ID field in the sample's form, the Client ID takes digits only.
+            b.Click(U + "ddv_Account$btn_Update", new Dictionary<string, string> { [U + "ddv_Account$txt_ClientID"] = "C12" });
+            Assert.Equal("", Db.Scalar("SELECT IFNULL(ClientID, '') FROM p11_IntakeForm WHERE UniqueInstanceNo = 18302"));
+            b.Click(U + "ddv_Account$btn_Update", new Dictionary<string, string> { [U + "ddv_Account$txt_ClientID"] = "4711", [U + "ddv_Account$txt_AccountName"] = "Delete Me Ltd" });
+            Assert.Equal("4711|Delete Me Ltd", Db.Scalar("SELECT CONCAT(ClientID, '|', AccountName) FROM p11_IntakeForm WHERE UniqueInstanceNo = 18302"));
+            b.Click(U + "ddv_Account$btn_Edit");
+            b.Click(U + "ddv_Contact$btn_Edit");
+            Assert.Null(b.Value(U + "ddv_Account$txt_ClientID")); // opening the contact closes the account
+            b.Click(U + "ddv_Contact$btn_Update", new Dictionary<string, string> { [U + "ddv_Contact$txt_ContactName"] = "Jo Ray" });
+            b.Click(U + "ddv_Indicator$btn_Edit");
+            b.Click(U + "ddv_Indicator$btn_Update", new Dictionary<string, string> { [U + "ddv_Indicator$cbx_AuditFlag1"] = "on", [U + "ddv_Indicator$cbx_InScope"] = null });
+            Assert.Equal("Jo Ray|0|1", Db.Scalar("SELECT CONCAT_WS('|', ContactName, InScope, AuditFlag1) FROM p11_IntakeForm WHERE UniqueInstanceNo = 18302"));
+            b.Click(U + "ddv_IntakeForm$btn_Delete");
+            Assert.Equal("1", Db.Scalar("SELECT Deleted FROM p11_IntakeForm WHERE UniqueInstanceNo = 18302"));
+            Assert.Null(Row(b, "18302", "btn_Edit")); // back on the list, without it
+        }
     }
 }
