@@ -53,18 +53,21 @@ namespace Phoenix.Tests
             Assert.DoesNotContain("Invoice Date", b.Html);
             Assert.Contains("Enter the transaction as booked", b.Html);
             b.PostBack(N + "ddl_BOTeam", "", new Dictionary<string, string> { [N + "ddl_BOTeam"] = "18003" });
+            // The account fixed the routing (18001): its QR team lists its members.
+            b.PostBack(N + "ddl_QRTeam", "", new Dictionary<string, string> { [N + "ddl_QRTeam"] = "18001" });
+            Assert.Contains(">Rita Router</option>", Regex.Match(b.Html, "ddl_QRTeamMember\".*?</select>", RegexOptions.Singleline).Value);
             b.PostBack(N + "rbt_WorkType$1", "", new Dictionary<string, string> { [N + "rbt_WorkType"] = "2" });
             Assert.Equal("3", b.Value(N + "rbt_BusinessType")); // work type 2 forces business type 3
             b.PostBack(N + "cbx_Product$1", "", new Dictionary<string, string> { [N + "cbx_Product$1"] = "2" });
             Assert.Equal("1", b.Value(N + "txt_Plan2")); // a ticked product shows its count, 1 to start
-            var save = new Dictionary<string, string> { [N + "ddl_BOTeamMember"] = "18001", [N + "rbt_DocumentType"] = "18041",
+            var save = new Dictionary<string, string> { [N + "ddl_BOTeamMember"] = "18001", [N + "ddl_QRTeamMember"] = "18001", [N + "rbt_DocumentType"] = "18041",
                 [N + "cbx_Platform$1"] = "18032", [N + "txt_StatementNo"] = "no-good", [N + "txt_Comments"] = "north intake", [N + "txt_Plan2"] = "5" };
             b.Click(N + "btn_Save", save);
             Assert.Equal("0", Db.Scalar("SELECT COUNT(*) FROM p11_IntakeForm WHERE TransactionNo = 'TX185003'"));
             save[N + "txt_StatementNo"] = "NW1";
             b.Click(N + "btn_Save", save);
-            Assert.Equal("18001|18001|18001|2|3|18041|Medical,|Mainframe,|Medical Plans|5|18061|U18003|0",
-                Db.Scalar("SELECT CONCAT_WS('|', SampleNo, SampleRoutingNo, BONo, WorkTypeNo, BusinessTypeNo, DocumentTypeNo, ProductList, PlatformList, Plan2Type, Plan2, FundingTypeNo, UniqueID, Released) FROM p11_IntakeForm WHERE TransactionNo = 'TX185003'"));
+            Assert.Equal("18001|18001|18001|18001|2|3|18041|Medical,|Mainframe,|Medical Plans|5|18061|U18003|0",
+                Db.Scalar("SELECT CONCAT_WS('|', SampleNo, SampleRoutingNo, BONo, AuditorNo, WorkTypeNo, BusinessTypeNo, DocumentTypeNo, ProductList, PlatformList, Plan2Type, Plan2, FundingTypeNo, UniqueID, Released) FROM p11_IntakeForm WHERE TransactionNo = 'TX185003'"));
             Assert.Contains("Northwind Clinics", b.Html); // back on the work list
         }
 
