@@ -20,13 +20,15 @@ DELIMITER //
 --   DeleteReasonCode: the active "DeleteReasonCode" titles (the reasons a case is deleted for).
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
+--   BOTeamList (SampleNo): "-- Select BO Team --" (0), then the sample's active BM (4) teams.
+--   QRTeamList (SampleRoutingNo): "-- Select QR Team --" (0), then the routing's active teams.
+--   BOTeamMemberList / QRTeamMemberList (TeamNo): "-- Select --" (0), then the team's active members.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
---   QRTeamList (SampleNo) / QRTeamListBySamples (SampleList "3,7"): "-- Select QR Team --" (0), then
---     the samples' active QR teams (classification 1).
---   BOTeamList (SampleNo) / BOTeamListByLocationSite (SampleList, LocationSiteNo, 0 = any): "-- Select BO
---     Team --" (0), then the samples' active BO teams (classification "BO Team"); a LocationSite row
---     (Option1 = LocationNo, Option2 = SiteNo or empty) narrows them to its location and site.
---   QRTeamMemberList / BOTeamMemberList (TeamNo): "-- Select Team Member --" (0), then the team's active members.
+--   QRTeamListBySamples (SampleList "3,7"): "-- Select QR Team --" (0), then the samples' active QR
+--     teams (classification 1).
+--   BOTeamListByLocationSite (SampleList, LocationSiteNo, 0 = any): "-- Select BO Team --" (0), then
+--     the samples' active BM (4) teams; a LocationSite row (Option1 = LocationNo, Option2 = SiteNo or
+--     empty) narrows them to its location and site.
 --   ReportMonth (Target): "-- Select --" (0), then the months errors were removed in, newest
 --     first (title 'YYYY-MM', value its first day); Target "From" lists them as months to start from.
 --   LookupWithSortByWithoutSelectWithoutSampleNo / LookUpWithSortBy (LookupCategory): "-- All --" (0),
@@ -60,6 +62,25 @@ BEGIN
     SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
      WHERE t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 1 AND t.CurrentStatus = 1 AND t.Deleted = 0
      ORDER BY t.TeamName;
+
+  ELSEIF `Option` IN ('BOTeamList', 'QRTeamList') THEN
+    SELECT IF(`Option` = 'BOTeamList', '-- Select BO Team --', '-- Select QR Team --') AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+       WHERE t.CurrentStatus = 1 AND t.Deleted = 0
+         AND ((`Option` = 'BOTeamList' AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 4)
+           OR (`Option` = 'QRTeamList' AND t.TeamNo IN (SELECT rt.TeamNo FROM p11_SampleRoutingTeam rt
+                                                         WHERE rt.SampleRoutingNo = IFNULL(NULLIF(SampleRoutingNo, ''), 0))))
+       ORDER BY t.TeamName, t.TeamNo LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('BOTeamMemberList', 'QRTeamMemberList') THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT DISTINCT u.UserName AS LookupTitle, u.UserNo AS LookupNo FROM p11_TeamMember m JOIN sam_User u ON u.UserNo = m.UserNo
+       WHERE m.TeamNo = IFNULL(NULLIF(TeamNo, ''), 0) AND m.CurrentStatus = 1 AND m.Deleted = 0
+       ORDER BY u.UserName, u.UserNo LIMIT 100000) x;
 
   ELSEIF `Option` IN ('LookupWithSelect', 'LookupWithNone') THEN
     SELECT IF(`Option` = 'LookupWithNone', '-- None --', '-- Select --') AS LookupTitle, 0 AS LookupNo
@@ -123,29 +144,18 @@ BEGIN
       WHERE c.LookupCategory = 'Site' AND c.Option1 = LocationNo AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
 
-  ELSEIF `Option` IN ('QRTeamList', 'QRTeamListBySamples', 'BOTeamList', 'BOTeamListByLocationSite') THEN
+  ELSEIF `Option` IN ('QRTeamListBySamples', 'BOTeamListByLocationSite') THEN
     SELECT IF(`Option` LIKE 'QR%', '-- Select QR Team --', '-- Select BO Team --') AS LookupTitle, 0 AS LookupNo
     UNION ALL
     SELECT x.LookupTitle, x.LookupNo FROM (
       SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
       WHERE t.CurrentStatus = 1 AND t.Deleted = 0
-        AND IF(`Option` IN ('QRTeamList', 'BOTeamList'), t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0),
-               FIND_IN_SET(t.SampleNo, REPLACE(IFNULL(SampleList, ''), ' ', '')) > 0)
-        AND IF(`Option` LIKE 'QR%', t.TeamClassificationNo = 1, t.TeamClassificationNo IN
-               (SELECT c.LookupNo FROM p11_Codelist c WHERE c.LookupCategory = 'TeamClassification' AND c.LookupTitle = 'BO Team'))
+        AND FIND_IN_SET(t.SampleNo, REPLACE(IFNULL(SampleList, ''), ' ', '')) > 0
+        AND t.TeamClassificationNo = IF(`Option` LIKE 'QR%', 1, 4)
         AND (IFNULL(NULLIF(LocationSiteNo, ''), '0') = '0' OR EXISTS (SELECT 1 FROM p11_Codelist l
               WHERE l.LookupCategory = 'LocationSite' AND l.LookupNo = LocationSiteNo AND l.Option1 = t.LocationNo
                 AND (IFNULL(l.Option2, '') = '' OR l.Option2 = t.SiteNo)))
       ORDER BY t.TeamName, t.TeamNo LIMIT 100000) x;
-
-  ELSEIF `Option` IN ('QRTeamMemberList', 'BOTeamMemberList') THEN
-    SELECT '-- Select Team Member --' AS LookupTitle, 0 AS LookupNo
-    UNION ALL
-    SELECT x.LookupTitle, x.LookupNo FROM (
-      SELECT u.UserName AS LookupTitle, u.UserNo AS LookupNo FROM p11_TeamMember m
-      JOIN sam_User u ON u.UserNo = m.UserNo
-      WHERE m.TeamNo = IFNULL(NULLIF(TeamNo, ''), 0) AND m.CurrentStatus = 1 AND m.Deleted = 0
-      ORDER BY u.UserName, u.UserNo LIMIT 100000) x;
 
   ELSEIF `Option` = 'ReportMonth' THEN
     SELECT '-- Select --' AS LookupTitle, '0' AS LookupNo

@@ -2,8 +2,8 @@ USE smart;
 DELIMITER //
 
 -- Turnaround times of the cases closed from StartDate through EndDate (M/d/yyyy) for the samples
--- of SampleList ("3,7"; empty = all), BO team/member (of any of their errors) and QR team/auditor
--- ("0" = all); received = the case's CreatedDate. Options:
+-- of SampleList ("3,7"; empty = all), BO team/member and QR team/auditor ("0"
+-- = all); received = the case's CreatedDate. Options:
 --   Overall: per sample, the cases, average and longest days from received to closed.
 --   Intake: per case, its dates and days from received to closed.
 --   Stage: per sample, the average days received→assigned, assigned→reviewed, reviewed→closed.
@@ -18,8 +18,8 @@ BEGIN
       FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo
      WHERE i.Deleted = 0 AND i.DateClosed >= vFrom AND i.DateClosed < vTo + INTERVAL 1 DAY
        AND (IFNULL(SampleList, '') = '' OR FIND_IN_SET(i.SampleNo, REPLACE(SampleList, ' ', '')) > 0)
-       AND (IFNULL(NULLIF(BOTeamNo, ''), '0') = '0' OR EXISTS (SELECT 1 FROM p11_AuditField f WHERE f.UniqueInstanceNo = i.UniqueInstanceNo AND f.BOTeamNo = BOTeamNo))
-       AND (IFNULL(NULLIF(BONo, ''), '0') = '0' OR EXISTS (SELECT 1 FROM p11_AuditField f WHERE f.UniqueInstanceNo = i.UniqueInstanceNo AND f.BONo = BONo))
+       AND (IFNULL(NULLIF(BOTeamNo, ''), '0') = '0' OR i.BOTeamNo = BOTeamNo)
+       AND (IFNULL(NULLIF(BONo, ''), '0') = '0' OR i.BONo = BONo)
        AND (IFNULL(NULLIF(QRTeamNo, ''), '0') = '0' OR i.QRTeamNo = QRTeamNo)
        AND (IFNULL(NULLIF(AuditorNo, ''), '0') = '0' OR i.AuditorNo = AuditorNo);
   IF `Option` = 'Intake' THEN

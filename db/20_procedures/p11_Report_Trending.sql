@@ -2,8 +2,7 @@ USE smart;
 DELIMITER //
 
 -- Benefit trending of the cases closed from StartDate through EndDate (M/d/yyyy) for the samples
--- of SampleList ("3,7"; empty = all), BO team BOTeamNo and business owner BONo (of any of the
--- case's errors), location/site
+-- of SampleList ("3,7"; empty = all), BO team BOTeamNo, business owner BONo, location/site
 -- LocationSiteNo, business type BusinessTypeNo and market segment MarketSegment ("0"/empty = all),
 -- the product and platform named ProductList/PlatformList ("-- Show All ... List --" = all) or
 -- numbered ProductNo/PlatformNo (one of the case's ProductList/PlatformList). Options:
@@ -33,8 +32,8 @@ BEGIN
       LEFT JOIN p11_Codelist m ON m.LookupCategory = 'Market Segment' AND m.LookupNo = i.MarketSegmentNo
      WHERE i.Deleted = 0 AND i.DateClosed >= vFrom AND i.DateClosed < vTo + INTERVAL 1 DAY
        AND (IFNULL(SampleList, '') = '' OR FIND_IN_SET(i.SampleNo, REPLACE(SampleList, ' ', '')) > 0)
-       AND (IFNULL(NULLIF(BOTeamNo, ''), '0') = '0' OR EXISTS (SELECT 1 FROM p11_AuditField f WHERE f.UniqueInstanceNo = i.UniqueInstanceNo AND f.BOTeamNo = BOTeamNo))
-       AND (IFNULL(NULLIF(BONo, ''), '0') = '0' OR EXISTS (SELECT 1 FROM p11_AuditField f WHERE f.UniqueInstanceNo = i.UniqueInstanceNo AND f.BONo = BONo))
+       AND (IFNULL(NULLIF(BOTeamNo, ''), '0') = '0' OR i.BOTeamNo = BOTeamNo)
+       AND (IFNULL(NULLIF(BONo, ''), '0') = '0' OR i.BONo = BONo)
        AND (IFNULL(NULLIF(LocationSiteNo, ''), '0') = '0' OR i.LocationSiteNo = LocationSiteNo)
        AND (IFNULL(NULLIF(BusinessTypeNo, ''), '0') = '0' OR i.BusinessTypeNo = BusinessTypeNo)
        AND (IFNULL(NULLIF(MarketSegment, ''), '0') = '0' OR i.MarketSegmentNo = MarketSegment)

@@ -16,8 +16,6 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
 -- Code lists the report filters show (sorted after other issues' rows, whose tests pick items by
 -- position). A LocationSite row's Option1 is a team's LocationNo.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, Option1, SortOrder) VALUES
-  (22001, 'TeamClassification', 'BO Team', NULL, NULL, 5),
-  (22002, 'RoleType', 'Business Owner', 'BO', NULL, 5),
   (22011, 'Platform', 'Facets22', NULL, NULL, 21),
   (22012, 'Platform', 'Nasco22', NULL, NULL, 22),
   (22021, 'Product', 'Medical22', NULL, NULL, 21),
@@ -42,37 +40,36 @@ INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, Cur
 
 INSERT INTO p11_Team (TeamNo, TeamName, SampleNo, TeamClassificationNo, LocationNo) VALUES
   (22001, 'I22 QR Team', 22001, 1, 0),
-  (22002, 'I22 BO Tampa', 22001, 22001, 22051),
-  (22003, 'I22 BO Reno', 22001, 22001, 22052),
+  (22002, 'I22 BO Tampa', 22001, 4, 22051),
+  (22003, 'I22 BO Reno', 22001, 4, 22052),
   (22004, 'I22 E2E QR Team', 22003, 1, 0);
 
 INSERT INTO p11_TeamMember (UniqueNo, TeamNo, UserNo, RoleTypeNo, CurrentStatus) VALUES
   (22001, 22001, 22001, 1, 1),
-  (22002, 22002, 22002, 22002, 1);
+  (22002, 22002, 22002, 10, 1);
 
--- Cases of January 2025 (samples 22001/22002) and February-March 2025 (E2E sample 22003); the
--- business owners (BO team and owner) of a case are those of its audited fields. The
--- administrator (user 1) owns 22008 and 22009.
+-- Cases of January 2025 (samples 22001/22002) and February-March 2025 (E2E sample 22003). The
+-- administrator (user 1) is the business owner of 22008 and 22009.
 INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, AccountNo, AccountName, PlatformList, ProductList, BusinessTypeNo,
-  DocumentTypeNo, WorkTypeNo, MarketSegmentNo, LocationSiteNo, QRTeamNo, AuditorNo, StageNo, ClosedYN,
+  DocumentTypeNo, WorkTypeNo, MarketSegmentNo, LocationSiteNo, BOTeamNo, BONo, QRTeamNo, AuditorNo, StageNo, ClosedYN,
   CreatedDate, DateAssigned, DateReviewed, DateClosed, Accurate, BenefitAmount, Deleted, DeleteReasonCode, UpdatedBy, UpdatedDate) VALUES
-  (22001, 22001, 'A22001', 'Acme Mills', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22001, 22001, 3, 1,
+  (22001, 22001, 'A22001', 'Acme Mills', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22002, 22002, 22001, 22001, 3, 1,
    '2025-01-02', '2025-01-03', '2025-01-05', '2025-01-06', 1, 100.00, 0, NULL, NULL, NULL),
-  (22002, 22001, 'A22002', 'Bolt Works', 'Nasco22', 'Dental22', 22081, 22061, 22071, 22032, 22041, 22001, 22001, 3, 1,
+  (22002, 22001, 'A22002', 'Bolt Works', 'Nasco22', 'Dental22', 22081, 22061, 22071, 22032, 22041, 22002, 22002, 22001, 22001, 3, 1,
    '2025-01-01', '2025-01-02', '2025-01-04', '2025-01-06', 0, 50.00, 0, NULL, NULL, NULL),
-  (22003, 22002, 'A22003', 'Cove Foods', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22001, 0, 1, 0,
+  (22003, 22002, 'A22003', 'Cove Foods', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22002, 22002, 22001, 0, 1, 0,
    '2025-01-10', NULL, NULL, NULL, NULL, NULL, 0, NULL, NULL, NULL),
-  (22004, 22001, 'A22004', 'Dune Labs', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22001, 0, 1, 0,
+  (22004, 22001, 'A22004', 'Dune Labs', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22002, 22002, 22001, 0, 1, 0,
    '2025-01-11', NULL, NULL, NULL, NULL, NULL, 1, 22101, 1, '2025-01-15'),
-  (22005, 22003, 'A22005', 'Echo Inc', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 0, 22004, 22001, 3, 1,
+  (22005, 22003, 'A22005', 'Echo Inc', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 0, 0, 0, 22004, 22001, 3, 1,
    '2025-02-01', '2025-02-02', '2025-02-05', '2025-02-10', 1, 10.00, 0, NULL, NULL, NULL),
-  (22006, 22003, 'A22006', 'Fern Co', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 0, 22004, 22001, 3, 1,
+  (22006, 22003, 'A22006', 'Fern Co', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 0, 0, 0, 22004, 22001, 3, 1,
    '2025-02-03', '2025-02-04', '2025-02-06', '2025-02-11', 0, 20.00, 0, NULL, NULL, NULL),
-  (22007, 22003, 'A22007', 'Gale Ltd', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 0, 22004, 22001, 3, 1,
+  (22007, 22003, 'A22007', 'Gale Ltd', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 0, 0, 0, 22004, 22001, 3, 1,
    '2025-03-01', '2025-03-02', '2025-03-03', '2025-03-05', 1, 30.00, 0, NULL, NULL, NULL),
-  (22008, 22002, 'A22008', 'Hale Corp', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22001, 0, 1, 0,
+  (22008, 22002, 'A22008', 'Hale Corp', 'Facets22', 'Medical22', 22081, 22061, 22071, 22031, 22041, 22002, 1, 22001, 0, 1, 0,
    '2025-01-12', NULL, NULL, NULL, NULL, NULL, 0, NULL, NULL, NULL),
-  (22009, 22002, 'A22009', 'Iris Mart', 'Nasco22', 'Dental22', 22081, 22061, 22071, 22032, 22041, 22001, 22001, 3, 1,
+  (22009, 22002, 'A22009', 'Iris Mart', 'Nasco22', 'Dental22', 22081, 22061, 22071, 22032, 22041, 22002, 1, 22001, 22001, 3, 1,
    '2025-01-13', '2025-01-14', '2025-01-15', '2025-01-16', 1, 75.00, 0, NULL, NULL, NULL);
 
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
