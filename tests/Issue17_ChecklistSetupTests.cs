@@ -191,7 +191,8 @@ namespace Phoenix.Tests
             Assert.Equal("0", Db.Scalar("select count(*) from p11_DynamicChecklistFields where DynamicChecklistFormNo = " + form));
             b.PostBack(P + "cbx_Selected_WorkType", "", F("cbx_Selected_WorkType", "on"));
             b.PostBack(P + "rbt_PreSelect_WorkType", "", F("rbt_PreSelect_WorkType", "0"));
-            b.PostBack(P + "cbl_WorkType$1", "", F("cbl_WorkType$1", "17142"));
+            var workType = b.NameOf(P + "cbl_WorkType$", "17142");
+            b.PostBack(workType, "", new Dictionary<string, string> { [workType] = "17142" });
             b.Click(P + "btn_Save", F("txt_PrimaryChecklistLabel", "Main T17", "txt_SecondaryChecklistLabel", "More T17",
                 "rbt_Required_WorkType", "1", "ddl_Default_WorkType", "17142", "rbt_Editable_WorkType", "0"));
             Assert.Equal("Main T17", Db.Scalar("select ChecklistLabel from p11_DynamicChecklistFields where DynamicChecklistFormNo = " + form + " and ChecklistFieldNo = 17101 and ChecklistLevel = 1"));
