@@ -39,7 +39,7 @@ namespace Phoenix.Tests
         /// <summary>An Excel export: the spreadsheet type and only the table, with these rows.</summary>
         public static void AssertExport(Browser b, params string[] rows)
         {
-            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Equal("application/vnd.ms-excel", b.ContentHeaders?.ContentType?.MediaType);
             Assert.StartsWith("<table", b.Html.TrimStart());
             foreach (var r in rows) Assert.Contains(r, b.Html);
         }
@@ -110,7 +110,7 @@ namespace Phoenix.Tests
             var detail = Issue21.Rows(b, "ctl00_MainContent_dgv_IntakeForm").Select(r => r.Split('|')[0]).ToList();
             Assert.Equal(new[] { "21002", "21003" }, detail.OrderBy(x => x));
             Issue21.ClickImage(b, Issue21.P + "ibt_ExcelGateKeeper");
-            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Equal("application/vnd.ms-excel", b.ContentHeaders?.ContentType?.MediaType);
             Assert.Contains("<td>Rhea Reporter</td>", b.Html);
         }
 
@@ -402,7 +402,7 @@ namespace Phoenix.Tests
             var cases = Issue21.Rows(b, "ctl00_MainContent_dgv_Tertiary").Select(r => r.Split('|')[0]).ToList();
             Assert.Equal(new[] { "21001", "21002", "Overall" }, cases);
             Issue21.ClickImage(b, P + "ibt_AuditDetail");
-            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Equal("application/vnd.ms-excel", b.ContentHeaders?.ContentType?.MediaType);
             Assert.Contains("<td>21002</td>", b.Html);
         }
 

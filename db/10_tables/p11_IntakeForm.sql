@@ -1,7 +1,9 @@
 USE smart;
 
 -- A p11 case (audit instance): its intake form, account, contact and indicators, where it is in
--- the workflow (StageNo, Released, routing, QR team, auditor) and its checklist.
+-- the workflow (StageNo, Released, routing, QR team, auditor) and its checklist. The reports read
+-- when it was assigned, reviewed and closed, whether it was found accurate, the benefit amount and
+-- its market segment and location/site (p11 code lists "Market Segment", "LocationSite").
 CREATE TABLE p11_IntakeForm (
   UniqueInstanceNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   SampleNo INT NOT NULL DEFAULT 0,
@@ -59,6 +61,30 @@ CREATE TABLE p11_IntakeForm (
   AuditFlag1 TINYINT(1) NOT NULL DEFAULT 0,
   AuditFlag2 TINYINT(1) NOT NULL DEFAULT 0,
   AdditionalComments VARCHAR(2000) NULL,
+  DateAssigned DATETIME NULL,
+  DateReviewed DATETIME NULL,
+  DateClosed DATETIME NULL,
+  Accurate TINYINT(1) NULL,
+  BenefitAmount DECIMAL(12,2) NULL,
+  MarketSegmentNo INT NOT NULL DEFAULT 0,
+  LocationSiteNo INT NOT NULL DEFAULT 0,
+  UniqueID VARCHAR(50) NULL,
+  AccountEffectiveDate VARCHAR(30) NULL,
+  BONo INT NOT NULL DEFAULT 0,
+  BOTeamNo INT NOT NULL DEFAULT 0,
+  ReportMonth VARCHAR(30) NULL,
+  NewBenOptAdds VARCHAR(20) NULL,
+  SpecialtyNo VARCHAR(20) NULL,
+  FocusedAudit VARCHAR(20) NULL,
+  ClientExperienceAudit VARCHAR(20) NULL,
+  PHAAudit VARCHAR(20) NULL,
+  E2EAudit VARCHAR(20) NULL,
+  PreRelease VARCHAR(20) NULL,
+  MTCSN VARCHAR(20) NULL,
+  AuditedOffShore VARCHAR(20) NULL,
+  LegReportNo VARCHAR(50) NULL,
+  CountID VARCHAR(50) NULL,
+  Comments VARCHAR(2000) NULL,
   CreatedBy INT NULL,
   CreatedDate DATETIME NULL,
   Deleted TINYINT(1) NOT NULL DEFAULT 0,

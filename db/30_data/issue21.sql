@@ -77,14 +77,14 @@ INSERT INTO p11_DriverRootCauseHistory (UniqueHistoryNo, UniqueInstanceNo, Uniqu
   (21001, 21001, 21001, 'Keying', 'Typo', 1, 'Source', 'Form unclear', 0, 21001, NOW()),
   (21002, 21001, 21001, 'Source', 'Form unclear', 0, 'Source', 'Form missing', 0, 21003, NOW());
 
--- Benefit audits: product, platform, market segment and site rows, and the audits of cases 21001-21004
+-- Benefit audits: product, platform, market segment and site rows (a LocationSite's Option1 is a team's LocationNo), and the audits of cases 21001-21004
 -- (21003's business owner is the admin, user 1, for the BO page).
-INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
-  (21041, 'Product', 'Hearing', 21), (21046, 'Platform', 'Kiosk', 21),
-  (21051, 'Market Segment', 'Small Group', 1), (21052, 'Market Segment', 'Large Group', 2),
-  (21071, 'LocationSite', 'Austin Site', 1), (21072, 'LocationSite', 'Boston Site', 2);
-UPDATE p11_Team SET SiteNo = 21071 WHERE TeamNo = 21003;
-UPDATE p11_Team SET SiteNo = 21072 WHERE TeamNo = 21004;
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, Option1, SortOrder) VALUES
+  (21041, 'Product', 'Hearing', NULL, 21), (21046, 'Platform', 'Kiosk', NULL, 21),
+  (21051, 'Market Segment', 'Small Group', NULL, 1), (21052, 'Market Segment', 'Large Group', NULL, 2),
+  (21071, 'LocationSite', 'Austin Site', '21081', 1), (21072, 'LocationSite', 'Boston Site', '21082', 2);
+UPDATE p11_Team SET LocationNo = 21081 WHERE TeamNo = 21003;
+UPDATE p11_Team SET LocationNo = 21082 WHERE TeamNo = 21004;
 UPDATE p11_IntakeForm SET ProductList = 'Hearing,', PlatformList = 'Kiosk,' WHERE UniqueInstanceNo IN (21001, 21003);
 INSERT INTO p11_BenefitAudit (UniqueInstanceNo, BOTeamNo, BONo, LocationSiteNo, MarketSegmentNo, Iterative, Project, BOOwned,
   PointsAudited, PointsInError, AuditDate) VALUES
