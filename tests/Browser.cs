@@ -15,6 +15,8 @@ namespace Phoenix.Tests
         private readonly HttpClient client;
         public Uri Url { get; set; }
         public string Html { get; private set; } = "";
+        /// <summary>The media type of the last response (e.g. application/vnd.ms-excel for an export).</summary>
+        public string ContentType { get; private set; } = "";
 
         public Browser(string ntid, string password = "phoenix")
         {
@@ -98,6 +100,7 @@ namespace Phoenix.Tests
             }
             Url = request.RequestUri;
             Html = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+            ContentType = response.Content.Headers.ContentType?.MediaType ?? "";
             response.Dispose();
             if (response.StatusCode != HttpStatusCode.OK)
                 throw new HttpRequestException((int)response.StatusCode + " " + Url + "\n" + Html);

@@ -2,7 +2,8 @@ USE smart;
 DELIMITER //
 
 -- Report months for month lists. Option M: the months of the sample-date calendar
--- (p13_SampleDate), newest first, after a heading row.
+-- (p13_SampleDate), newest first, after a heading row. Option S: the months of the audited calls
+-- (sam_CallAudit) as 'yyyy-mm' (the reports pass that text on), newest first, after a heading row.
 CREATE PROCEDURE ReportMonth(IN `Option` VARCHAR(20))
 BEGIN
   IF `Option` = 'M' THEN
@@ -10,6 +11,13 @@ BEGIN
     UNION ALL
     SELECT DISTINCT DATE_FORMAT(d.ReportMonth, '%Y-%m'), DATE_FORMAT(d.ReportMonth, '%Y-%m-01'), d.ReportMonth
       FROM p13_SampleDate d
+     ORDER BY ReportMonth DESC;
+  END IF;
+  IF `Option` = 'S' THEN
+    SELECT '-- Select Month --' AS LookupTitle, '' AS LookupNo, '9999-12-31' AS ReportMonth
+    UNION ALL
+    SELECT DISTINCT DATE_FORMAT(c.ReportMonth, '%Y-%m'), DATE_FORMAT(c.ReportMonth, '%Y-%m-01'), DATE_FORMAT(c.ReportMonth, '%Y-%m-01')
+      FROM sam_CallAudit c
      ORDER BY ReportMonth DESC;
   END IF;
 END //

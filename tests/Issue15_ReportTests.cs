@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Phoenix.Tests
+{
+    /// <summary>Shared steps of issue 15's report tests: each test reports on calls it inserts in a
+    /// report month of its own, so other tests' rows never change what it reads.</summary>
+    public static class Reports
+    {
+        public static Browser Open(string page, string title)
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open(page, title);
+            return b;
+        }
+
+        /// <summary>Clicks an image button (the form posts its click point).</summary>
+        public static string Image(Browser b, string name, IDictionary<string, string> fields = null)
+        {
+            var f = fields == null ? new Dictionary<string, string>() : new Dictionary<string, string>(fields);
+            f[name + ".x"] = "1";
+            f[name + ".y"] = "1";
+            return b.PostBack("", "", f);
+        }
+
+        /// <summary>Inserts an audited call (id in 15100-15999) with the given columns.</summary>
+        public static void Call(int no, int sample, string month, string more = "")
+        {
+            Db.Scalar($"insert into sam_CallAudit set UniqueCallNo = {no}, UCK = 'T{no}', SampleNo = {sample}, ReportMonth = '{month}-01', " +
+                      $"CallDate = '{month}-02', AdvocateNo = 15001, AuditorNo = 15003, SupervisorNo = 15004, QATeamNo = 15001, BuddyGroupNo = 15001");
+            if (more != "") Db.Scalar($"update sam_CallAudit set {more} where UniqueCallNo = {no}");
+        }
+
+        /// <summary>The data rows (tr of td) of the table with this id, cells' text joined by '|'.</summary>
+        public static List<string> Rows(string html, string id)
+        {
+            var rows = new List<string>();
+            var t = Regex.Match(html, "<table[^>]*id=\"" + Regex.Escape(id) + "\".*?</table>", RegexOptions.Singleline);
+            foreach (Match r in Regex.Matches(t.Value, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline))
+            {
+                var cells = Regex.Matches(r.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline);
+                if (cells.Count == 0) continue;
+                var texts = new List<string>();
+                foreach (Match c in cells) texts.Add(System.Net.WebUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<[^>]+>", "")).Trim().Replace('\u00a0', ' ').Trim());
+                rows.Add(string.Join("|", texts));
+            }
+            return rows;
+        }
+    }
+
+    public class Issue15_PGTests
+    {
+        [Fact]
+        public void PgExportGroupsTheMonthsCallsAndExportsThem()
+        {
+            Reports.Call(15101, 15002, "2011-01", "OverallScore = 90, ErrorCount = 1");
+            Reports.Call(15102, 15002, "2011-01", "OverallScore = 80, AdvocateNo = 15002");
+            var b = Reports.Open("pg_export.aspx", "PG Export");
+            Assert.Equal("PG Export", b.Text("lbl_MenuTitle"));
+            var f = new Dictionary<string, string> { ["ddl_SampleType"] = "15032", ["ddl_ReportMonth"] = "2011-01-01" };
+            b.Click("btn_Go", f);
+            var rows = Reports.Rows(b.Html, "dgv_Primary");
+            Assert.Equal(3, rows.Count);
+            Assert.StartsWith("T15101|PG Claims Accuracy|Ann Advocate|Quinn Auditor|2011-01-02|90.00|1", rows[0]);
+            Assert.StartsWith("2 Calls", rows[2]);
+
+            b.Click("btn_Go", new Dictionary<string, string> { ["rbt_Group"] = "2" });
+            Assert.Equal(new[] { "Ann Advocate|1|90.00|1", "Ben Advocate|1|80.00|0", "|||" }, Reports.Rows(b.Html, "dgv_Primary"));
+
+            Reports.Image(b, "ibt_Excel");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("Ben Advocate", b.Html);
+            Assert.DoesNotContain("<form", b.Html);
+        }
+
+        [Fact]
+        public void PgExportHidesTheGridWhenAChoiceChangesOrNothingIsFound()
+        {
+            Reports.Call(15111, 15002, "2011-02");
+            var b = Reports.Open("pg_export.aspx", "PG Export");
+            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_SampleType"] = "15032", ["ddl_ReportMonth"] = "2011-02-01" });
+            Assert.Contains("T15111", b.Html);
+            b.PostBack("ddl_SampleType", "", new Dictionary<string, string> { ["ddl_SampleType"] = "15031" });
+            Assert.DoesNotContain("dgv_Primary", b.Html);
+            b.Click("btn_Go");
+            Assert.DoesNotContain("dgv_Primary", b.Html);
+        }
+
+        [Fact]
+        public void PgOverallScoreCountsSamplesOverTheReportPeriod()
+        {
+            Reports.Call(15121, 15002, "2012-01", "OverallScore = 100, LineOfBusinessNo = 15021");
+            Reports.Call(15122, 15002, "2012-03", "OverallScore = 80, ErrorCount = 2, LineOfBusinessNo = 15022");
+            Reports.Call(15123, 15003, "2012-03", "OverallScore = 90, LineOfBusinessNo = 15021");
+            var b = Reports.Open("report_pg.aspx", "PG Overall Score");
+            var f = new Dictionary<string, string> { ["ddl_ReportMonth"] = "2012-03-01", ["ddl_SampleType"] = "15032", ["ddl_LOB"] = "0" };
+            b.PostBack("ddl_ReportMonth", "", f);
+            Assert.Equal(new[] { "15003|GSP Vendor Calls|1|0|90.00|100.00", "15002|PG Claims Accuracy|1|2|80.00|0.00", "|2 Samples||||" },
+                         Reports.Rows(b.Html, "dgv_Primary"));
+            b.PostBack("ddl_ReportPeriod", "", new Dictionary<string, string> { ["ddl_ReportPeriod"] = "15042" });
+            Assert.Contains("15002|PG Claims Accuracy|2|2|90.00|50.00", Reports.Rows(b.Html, "dgv_Primary"));
+            b.PostBack("ddl_LOB", "", new Dictionary<string, string> { ["ddl_LOB"] = "15022" });
+            Assert.Equal(new[] { "15002|PG Claims Accuracy|1|2|80.00|0.00", "|1 Samples||||" }, Reports.Rows(b.Html, "dgv_Primary"));
+
+            Reports.Image(b, "ibt_Excel");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("1 Samples", b.Html);
+        }
+    }
+
+    public class Issue15_SOBITests
+    {
+        [Fact]
+        public void WeeklySampleResultCountsThisWeeksCalls()
+        {
+            Db.Scalar("insert into sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo, SampleSize, Status) values (15101, 'Zz SOBI Test', 15012, 15031, 5, 1)");
+            Reports.Call(15131, 15101, "2013-01", "CallDate = curdate(), StageNo = 8");
+            Reports.Call(15132, 15101, "2013-01", "CallDate = curdate(), StageNo = 2");
+            Reports.Call(15133, 15101, "2013-01", "CallDate = date_sub(curdate(), interval 8 day), StageNo = 8");
+            var b = Reports.Open("SOBI_SampleResult.aspx", "SOBI Sample Result");
+            Assert.Equal("SOBI Sample Result", b.Text("lbl_MenuTitle"));
+            var rows = Reports.Rows(b.Html, "dgv_Primary");
+            var row = rows.Find(r => r.StartsWith("15101|"));
+            Assert.Matches("^15101\\|Zz SOBI Test\\|Report Claims\\|.*\\|Active\\|5\\|2\\|1\\|4$", row);
+            Assert.Matches("^\\|\\d+ Samples\\|", rows[rows.Count - 1]);
+        }
+    }
+}
