@@ -127,4 +127,60 @@ namespace Phoenix.Tests
             Assert.Matches("^\\|\\d+ Samples\\|", rows[rows.Count - 1]);
         }
     }
+
+    public class Issue15_InventoryTests
+    {
+        [Fact]
+        public void CemInventoryCountsTheGroupsCallsByStageAndFilters()
+        {
+            Reports.Call(15141, 15003, "2014-01", "StageNo = 8, GSPOffice = 1");
+            Reports.Call(15142, 15003, "2014-01", "StageNo = 2, ManualEntry = 1, ErrorCount = 1");
+            Reports.Call(15143, 15002, "2014-01");
+            var b = Reports.Open("CEM_Inventory.aspx", "CEM Inventory");
+            Assert.Equal("CEM Inventory", b.Text("lbl_MenuTitle"));
+            b.PostBack("ddl_ReportMonth", "", new Dictionary<string, string> { ["ddl_ReportMonth"] = "2014-01-01", ["ddl_SampleGroup"] = "4" });
+            Assert.Equal(new[] { "15003|GSP Vendor Calls|15|2||1||||||1|||1|1|1|14", "||15|2||1||||||1|||1|1|1|14" }, Reports.Rows(b.Html, "dgv_Inventory"));
+            Assert.Null(b.Value("cbx_GSPOffice"));
+
+            b.PostBack("ddl_SampleGroup", "");
+            Assert.Contains("id=\"cbx_GSPOffice\"", b.Html);
+            b.PostBack("cbx_GSPOffice", "", new Dictionary<string, string> { ["cbx_GSPOffice"] = "on" });
+            Assert.StartsWith("15003|GSP Vendor Calls|15|1|", Reports.Rows(b.Html, "dgv_Inventory")[0]);
+            b.PostBack("cbx_ManualEntry", "", new Dictionary<string, string> { ["cbx_ManualEntry"] = "on" });
+            Assert.Null(b.Value("cbx_GSPOffice"));
+            Assert.StartsWith("15003|GSP Vendor Calls|15|1||1|", Reports.Rows(b.Html, "dgv_Inventory")[0]);
+
+            Reports.Image(b, "ibt_Inventory");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("GSP Vendor Calls", b.Html);
+        }
+    }
+
+    public class Issue15_GSPTests
+    {
+        [Fact]
+        public void GspAccuracyShowsPartnerGroupAndSampleLevels()
+        {
+            Reports.Call(15151, 15003, "2014-02", "Vendor = 'Vendor15 A', GSPAuditStream = 1, OverallScore = 90");
+            Reports.Call(15152, 15003, "2014-02", "Vendor = 'Vendor15 A', GSPAuditStream = 2, OverallScore = 70, ErrorCount = 2");
+            Reports.Call(15153, 15002, "2014-02", "Vendor = 'Vendor15 B', GSPAuditStream = 1, OverallScore = 100");
+            var b = Reports.Open("gsp_accuracyreport.aspx", "GSP Accuracy Report");
+            Assert.Equal("15051", b.Value("clrbl_ReportType"));
+            b.Click("btn_Go");
+            Assert.DoesNotContain("dgv_Partner", b.Html);
+
+            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_ReportMonth"] = "2014-02-01" });
+            Assert.Equal(new[] { "Vendor15 A|2|2|50.00", "Vendor15 B|1|0|100.00" }, Reports.Rows(b.Html, "dgv_Partner"));
+            Assert.Equal(new[] { "GSP|2|2|50.00", "Report Claims|1|0|100.00" }, Reports.Rows(b.Html, "dgv_Group"));
+            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_Vendor"] = "Vendor15 A", ["clrbl_ReportType"] = "15052" });
+            Assert.Equal(new[] { "GSP Vendor Calls|2|2|80.00" }, Reports.Rows(b.Html, "dgv_Sample"));
+            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_Stream"] = "2" });
+            Assert.Equal(new[] { "Vendor15 A|1|2|70.00" }, Reports.Rows(b.Html, "dgv_Partner"));
+
+            Reports.Image(b, "ibt_Group");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("GSP", b.Html);
+            Assert.DoesNotContain("Vendor15 A", b.Html);
+        }
+    }
 }

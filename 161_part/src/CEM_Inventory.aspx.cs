@@ -75,11 +75,10 @@ public partial class CEM_Inventory : System.Web.UI.Page
     }
     protected void dgv_Inventory_RowDataBound(object sender, GridViewRowEventArgs e)
     {
-        if (dgv_Inventory.Rows.Count > 0)
+        if (e.Row.RowType == DataControlRowType.DataRow)
         {
-            // Each RowDataBound call walks every row already added rather than only e.Row, so
-            // earlier rows are processed again for each new row.
-            foreach (GridViewRow row in dgv_Inventory.Rows)
+            // Only the row being bound (not yet in Rows) is aligned and has its zeros blanked.
+            foreach (GridViewRow row in new GridViewRow[] { e.Row })
             {
                 row.HorizontalAlign = HorizontalAlign.Right;
 
