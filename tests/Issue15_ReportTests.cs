@@ -183,4 +183,35 @@ namespace Phoenix.Tests
             Assert.DoesNotContain("Vendor15 A", b.Html);
         }
     }
+
+    public class Issue15_Over48Tests
+    {
+        private const string P = "ctl00$MainContent$";
+
+        [Fact]
+        public void Over48ListsOutstandingAuditsByFilterAndExports()
+        {
+            Reports.Call(15161, 15003, "2014-03", "StageNo = 2, UCK = 'O48-OLD'");
+            Reports.Call(15162, 15003, "2014-03", "StageNo = 8, UCK = 'O48-CLOSED'");
+            Reports.Call(15163, 15003, "2014-03", "StageNo = 1, UCK = 'O48-NEW', CallDate = curdate()");
+            var b = Reports.Open("over48.aspx", "Over 48 Hours Report");
+            Assert.Equal("Over 48 Hours Report", b.Text("ctl00_MainContent_lbl_MenuTitle"));
+            b.PostBack(P + "ddl_SampleGroupList", "", new Dictionary<string, string> { [P + "ddl_SampleGroupList"] = "4", [P + "ddd_Month"] = "2014-03" });
+            var rows = Reports.Rows(b.Html, "ctl00_MainContent_gv_Over48HourOverdue");
+            Assert.Equal(new[] { "GSP|GSP Vendor Calls||O48-OLD|Ann Advocate|Rita QASupervisor|2014-03-02", "GSP|GSP Vendor Calls||O48-NEW|Ann Advocate|Rita QASupervisor" },
+                         rows.ConvertAll(r => r.Replace("|" + System.DateTime.Today.ToString("yyyy-MM-dd"), "")));
+
+            b.PostBack(P + "cb_ShowAllOutstanding", "", new Dictionary<string, string> { [P + "cb_ShowAllOutstanding"] = null });
+            Assert.Single(Reports.Rows(b.Html, "ctl00_MainContent_gv_Over48HourOverdue"));
+            b.PostBack(P + "cldd_AuditStage", "", new Dictionary<string, string> { [P + "cldd_AuditStage"] = "15061" });
+            Assert.DoesNotContain("O48-", b.Html);
+            b.PostBack(P + "cldd_AuditStage", "", new Dictionary<string, string> { [P + "cldd_AuditStage"] = "15062" });
+            Assert.Contains("O48-OLD", b.Html);
+
+            Reports.Image(b, P + "ibt_Excel");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("O48-OLD", b.Html);
+            Assert.Contains("QA SITE SUPERVISOR", b.Html);
+        }
+    }
 }
