@@ -214,4 +214,45 @@ namespace Phoenix.Tests
             Assert.Contains("QA SITE SUPERVISOR", b.Html);
         }
     }
+
+    public class Issue15_DailyProductionTests
+    {
+        [Fact]
+        public void DailyProductionListsClosedAuditsPerDayAndAuditorWithDetails()
+        {
+            Reports.Call(15171, 15002, "2015-01", "ClosedDate = '2015-01-05', OverallScore = 90, ErrorCount = 1, UCK = 'DP-1'");
+            Reports.Call(15172, 15003, "2015-01", "ClosedDate = '2015-01-05', OverallScore = 70, UCK = 'DP-2'");
+            Reports.Call(15173, 15003, "2015-01", "ClosedDate = '2015-01-07', OverallScore = 80, UCK = 'DP-3'");
+            Reports.Call(15174, 15003, "2015-01", "ClosedDate = '2015-01-05', AuditorNo = 15005, BuddyGroupNo = NULL, QATeamNo = NULL, UCK = 'DP-4'");
+            var b = Reports.Open("DailyProduction.aspx", "Daily Production");
+            Assert.Equal("Daily Production Report", b.Text("lbl_MenuTitle"));
+            Assert.Contains("No production.", b.Html);
+            var f = new Dictionary<string, string> { ["txt_StartDate"] = "2015-01-05", ["txt_EndDate"] = "2015-01-06" };
+            b.Click("btn_Search", f);
+            Assert.Equal(new[] { "2015-01-05|Quinn Auditor|2|2|1|0|0|80.00|2|Details", "2015-01-05|Rita QASupervisor|1|1|0|0|0||1|Details" },
+                         Reports.Rows(b.Html, "gv_DailyProduction"));
+
+            b.PostBack("ddl_BuddyGroup", "", new Dictionary<string, string> { ["ddl_BuddyGroup"] = "15001" });
+            b.Click("btn_Search");
+            Assert.Single(Reports.Rows(b.Html, "gv_DailyProduction"));
+            b.PostBack("gv_DailyProduction", "Select$0");
+            Assert.Equal(new[] { "GSP|1|0|70.00", "Report Claims|1|1|90.00" }, Reports.Rows(b.Html, "gv_DetailsBySampleGroup"));
+            Assert.Equal(new[] { "DP-1|PG Claims Accuracy|Ann Advocate|2015-01-02|90.00|1", "DP-2|GSP Vendor Calls|Ann Advocate|2015-01-02|70.00|0" },
+                         Reports.Rows(b.Html, "gv_DetailsByAudit"));
+
+            Reports.Image(b, "ibtExcel");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("Quinn Auditor", b.Html);
+            Assert.DoesNotContain("Details", b.Html);
+        }
+
+        [Fact]
+        public void DailyProductionShowsNothingWithoutDates()
+        {
+            Reports.Call(15175, 15002, "2015-02", "ClosedDate = '2015-02-05'");
+            var b = Reports.Open("DailyProduction.aspx", "Daily Production");
+            b.Click("btn_Search", new Dictionary<string, string> { ["txt_StartDate"] = "", ["txt_EndDate"] = "not a date" });
+            Assert.Contains("No production.", b.Html);
+        }
+    }
 }
