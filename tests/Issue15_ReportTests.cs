@@ -255,4 +255,53 @@ namespace Phoenix.Tests
             Assert.Contains("No production.", b.Html);
         }
     }
+
+    public class Issue15_SupervisorInventoryTests
+    {
+        [Fact]
+        public void SupervisorInventoryCountsAdvocatesAuditsByStageAndDrillsIn()
+        {
+            Db.Scalar("insert into sam_User (UserNo, UserName, NTID) values (15106, 'Zed Inventory Supervisor', 'i15zed')");
+            Reports.Call(15181, 15002, "2015-03", "SupervisorNo = 15106, StageNo = 2, UCK = 'SI-1'");
+            Reports.Call(15182, 15002, "2015-03", "SupervisorNo = 15106, StageNo = 8, UCK = 'SI-2'");
+            Reports.Call(15183, 15002, "2015-03", "SupervisorNo = 15106, StageNo = 2, AdvocateNo = 15002, UCK = 'SI-3'");
+            Reports.Call(15184, 15002, "2015-04", "SupervisorNo = 15106, StageNo = 2, UCK = 'SI-4'");
+            var b = Reports.Open("SupervisorInventory.aspx", "Supervisor Inventory");
+            Assert.Equal("Supervisor Inventory", b.Text("lbl_MenuTitle"));
+            b.PostBack("ddl_Supervisor", "", new Dictionary<string, string> { ["ddl_Supervisor"] = "15106", ["ddl_ReportMonth"] = "2015-03-01" });
+            Assert.Equal(new[] { "15001|Ann|Advocate|i15ann|0|1|0|0|0|0|0|1|2|0", "15002|Ben|Advocate|i15ben|0|1|0|0|0|0|0|0|1|0", "||||0|2|0|0|0|0|0|1|3|0" },
+                         Reports.Rows(b.Html, "gv_AdvocateLevel"));
+
+            b.PostBack("gv_AdvocateLevel", "2$0");
+            Assert.Equal("Ann Advocate - 1st QR Review", b.Text("lbl_AuditListAL"));
+            Assert.Equal(new[] { "SI-1|PG Claims Accuracy|2015-03-02|Quinn Auditor|1st QR Review|" }, Reports.Rows(b.Html, "gv_AuditListAL"));
+            Assert.Contains("ShowClaimAuditInfo(&#39;SI-1&#39;); return false;", b.Html);
+            b.PostBack("gv_AdvocateLevel", "9$0");
+            Assert.Equal(2, Reports.Rows(b.Html, "gv_AuditListAL").Count);
+
+            Reports.Image(b, "ImageButton4");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("SI-2", b.Html);
+        }
+
+        [Fact]
+        public void SupervisorInventoryFilterChangeClosesTheAuditListAndPageExports()
+        {
+            Db.Scalar("insert into sam_User (UserNo, UserName, NTID) values (15107, 'Yan Inventory Supervisor', 'i15yan')");
+            Reports.Call(15185, 15002, "2015-05", "SupervisorNo = 15107, StageNo = 1, UCK = 'SI-5'");
+            var b = Reports.Open("SupervisorInventory.aspx", "Supervisor Inventory");
+            b.PostBack("ddl_Supervisor", "", new Dictionary<string, string> { ["ddl_Supervisor"] = "15107", ["ddl_ReportMonth"] = "2015-05-01" });
+            b.PostBack("gv_AdvocateLevel", "1$0");
+            Assert.Contains("SI-5", b.Html);
+            b.PostBack("ddl_ReportMonth", "", new Dictionary<string, string> { ["ddl_ReportMonth"] = "2015-03-01" });
+            Assert.DoesNotContain("pn_AuditListAL", b.Html);
+            Assert.Contains("No audits.", b.Html);
+
+            b.PostBack("ddl_ReportMonth", "", new Dictionary<string, string> { ["ddl_ReportMonth"] = "2015-05-01" });
+            Reports.Image(b, "ibt_Excel");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("<td>i15ann</td>", b.Html);
+            Assert.DoesNotContain("<form", b.Html);
+        }
+    }
 }
