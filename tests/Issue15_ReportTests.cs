@@ -304,4 +304,56 @@ namespace Phoenix.Tests
             Assert.DoesNotContain("<form", b.Html);
         }
     }
+
+    public class Issue15_PGEnterpriseTests
+    {
+        private static Browser OpenYear(int y, int id)
+        {
+            Reports.Call(id, 15002, y + "-01", "OverallScore = 90, ErrorCount = 1, LineOfBusinessNo = 15021");
+            Reports.Call(id + 1, 15002, y + "-02", "OverallScore = 100, StageNo = 8, LineOfBusinessNo = 15021");
+            Reports.Call(id + 2, 15002, y + "-03", "OverallScore = 80, LineOfBusinessNo = 15022");
+            var b = Reports.Open("pgenterprisereport.aspx", "PG Enterprise Report");
+            b.PostBack("ddl_ReportYear", "", new Dictionary<string, string> { ["ddl_ReportYear"] = y.ToString() });
+            Assert.DoesNotContain("dgv_Primary", b.Html);
+            Assert.Equal("12/01/" + y, b.Value("ddl_FromMonth"));
+            return b;
+        }
+
+        [Fact]
+        public void EnterpriseReportTotalsTheChosenMonthsAndExports()
+        {
+            var b = OpenYear(2016, 15191);
+            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_FromMonth"] = "01/01/2016", ["ddl_ToMonth"] = "02/01/2016" });
+            var rows = Reports.Rows(b.Html, "dgv_Primary");
+            Assert.Equal("15002|PG Claims Accuracy|Report Claims|PG|2|1|1|||1|1|50.00 %|95.00 %|95.00 %|20|||1|", rows[0]);
+            Assert.Equal("|1 Samples|||2|1|1|||1|1|50.00 %|95.00 %|95.00 %|20||0||", rows[1]);
+            Assert.Equal(new[] { "Jan 2016|1|1|100.00 %|90.00 %", "Feb 2016|1|||100.00 %" }, Reports.Rows(b.Html, "dgv_Month"));
+
+            b.Click("btn_3Month");
+            Assert.Equal("Rolling 3 Months", b.Text("lbl_Report"));
+            Assert.Equal("03/01/2016", b.Value("ddl_ToMonth"));
+            Assert.StartsWith("15002|PG Claims Accuracy|Report Claims|PG|3|", Reports.Rows(b.Html, "dgv_Primary")[0]);
+            Assert.Equal(new[] { "2016 Q1|3|1|33.33 %|90.00 %" }, Reports.Rows(b.Html, "dgv_Quarter"));
+
+            Reports.Image(b, "ibt_Excel", new Dictionary<string, string> { ["ddl_LOB"] = "15022" });
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("80.00 %", b.Html);
+            Assert.Contains("1 Samples", b.Html);
+        }
+
+        [Fact]
+        public void EnterpriseReportYearToDateAndRangeWarning()
+        {
+            var b = OpenYear(2017, 15194);
+            b.Click("btn_YTD");
+            Assert.Equal("Year-To-Date", b.Text("lbl_Report"));
+            Assert.Equal("01/01/2017", b.Value("ddl_FromMonth"));
+            Assert.Equal("12/01/2017", b.Value("ddl_ToMonth"));
+            b.Click("btn_Go");
+            Assert.StartsWith("15002|PG Claims Accuracy|Report Claims|PG|3|", Reports.Rows(b.Html, "dgv_Primary")[0]);
+
+            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_FromMonth"] = "03/01/2017", ["ddl_ToMonth"] = "02/01/2017" });
+            Assert.Equal("02/01/2017 is previous month!", b.Text("lbl_Warning"));
+        }
+    }
 }
