@@ -356,4 +356,60 @@ namespace Phoenix.Tests
             Assert.Equal("02/01/2017 is previous month!", b.Text("lbl_Warning"));
         }
     }
+
+    public class Issue15_ReportOthersTests
+    {
+        [Fact]
+        public void OverallScoreBySampleDrillsIntoCallsAndTheCallPopup()
+        {
+            Reports.Call(15201, 15002, "2017-05", "OverallScore = 90, ErrorCount = 1, UCK = 'RO-1'");
+            Reports.Call(15202, 15002, "2017-05", "OverallScore = 100, Leveraged = 1, UCK = 'RO-2'");
+            Reports.Call(15203, 15002, "2017-03", "OverallScore = 80, UCK = 'RO-3'");
+            var b = Reports.Open("Report_Others.aspx", "Overall Score by Sample");
+            Assert.Equal("15093", b.Value("clrbl_ReportType"));
+            b.PostBack("ddl_SampleGroup", "", new Dictionary<string, string> { ["ddl_ReportMonth"] = "2017-05-01", ["ddl_SampleGroup"] = "15012", ["ddl_LOB"] = "0" });
+            Assert.Contains("<h3>Monthly Report", b.Html);
+            Assert.Equal(new[] { "Calls|PG Claims Accuracy|15002||20|2|1|1|1|1|0|50.00%|95.00%|1|1|Total|", "|1 Samples|||20|2|1|1|1|1|0|||1|1||" },
+                         Reports.Rows(b.Html, "dgv_Primary"));
+
+            b.PostBack("dgv_Primary", "Detail$0");
+            Assert.Equal("15002: PG Claims Accuracy  [ All Combined ]", b.Text("lbl_SampleTitle"));
+            var calls = Reports.Rows(b.Html, "dgv_Detail");
+            Assert.Equal(new[] { "View|RO-1|Ann Advocate|2017-05-02|90.00|0|1", "View|RO-2|Ann Advocate|2017-05-02|100.00|1|0", "|2 Calls Completed||||" }, calls);
+            Assert.DoesNotContain("id=\"dgv_Primary\"", b.Html);
+            b.PostBack("dgv_Detail", "View$1");
+            Assert.Contains("src=\"CallAuditDetail.aspx?UniqueCallNo=15202\"", b.Html);
+            b.Click("btn_CloseQuestion");
+            Assert.DoesNotContain("<iframe", b.Html);
+            b.PostBack("lbl_Hide");
+            Assert.DoesNotContain("lbl_SampleTitle", b.Html);
+            Assert.Contains("id=\"dgv_Primary\"", b.Html);
+
+            b.PostBack("clrbl_ReportType", "", new Dictionary<string, string> { ["clrbl_ReportType"] = "15092" });
+            Assert.StartsWith("Calls|PG Claims Accuracy|15002||20|1|1|0|0|0|0|0.00%|100.00%|1|1|PG-L", Reports.Rows(b.Html, "dgv_Primary")[0]);
+        }
+
+        [Fact]
+        public void OverallScoreBySampleYearToDateRollingAndExport()
+        {
+            Reports.Call(15204, 15003, "2017-07", "OverallScore = 90, Vendor = 'RO Vendor'");
+            Reports.Call(15205, 15003, "2017-08", "OverallScore = 70");
+            Reports.Call(15206, 15003, "2017-10", "OverallScore = 60");
+            var b = Reports.Open("Report_Others.aspx", "Overall Score by Sample");
+            b.PostBack("ddl_SampleGroup", "", new Dictionary<string, string> { ["ddl_ReportMonth"] = "2017-08-01", ["ddl_SampleGroup"] = "4" });
+            Assert.StartsWith("Calls|GSP Vendor Calls|15003||15|1|1|0|0|0|0|0.00%|70.00%|", Reports.Rows(b.Html, "dgv_Primary")[0]);
+            Assert.Contains("2017-08|1|1|1|0|0|0|0|0.00%|70.00%|1|1|Total|0|0", Reports.Rows(b.Html, "dgv_AllView"));
+            b.Click("btn_YTD");
+            Assert.Contains("<h3>YTD</h3>", b.Html);
+            Assert.Equal("Calls|GSP Vendor Calls|15003||15|2|2|0|0|0|0|0.00%|80.00%|1|1|Total", Reports.Rows(b.Html, "dgv_Primary")[0]);
+            b.PostBack("cbx_Rolling3", "", new Dictionary<string, string> { ["cbx_Rolling3"] = "on" });
+            Assert.StartsWith("Calls|GSP Vendor Calls|15003||15|2|", Reports.Rows(b.Html, "dgv_Primary")[0]);
+            Assert.Contains("Rolling 3 Month Report", b.Html);
+
+            Reports.Image(b, "ibt_Excel");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("GSP Vendor Calls", b.Html);
+            Assert.DoesNotContain("RO Vendor", b.Html);
+        }
+    }
 }

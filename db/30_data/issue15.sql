@@ -65,3 +65,8 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
   (15010, 'Over 48 Hours Report', 'over48.aspx', 4, 1, 15010),
   (15011, 'Daily Production', 'DailyProduction.aspx', 4, 1, 15011),
   (15012, 'GSP Accuracy Report', 'gsp_accuracyreport.aspx', 4, 1, 15012);
+
+INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, LookupValue, SortOrder) VALUES
+  (15091, 'OtherReportType', 'Regular Samples', '0', 1),
+  (15092, 'OtherReportType', 'PG Leveraged', '1', 2),
+  (15093, 'OtherReportType', 'All Combined', '9', 3);
