@@ -412,4 +412,69 @@ namespace Phoenix.Tests
             Assert.DoesNotContain("RO Vendor", b.Html);
         }
     }
+
+    public class Issue15_ReportInventoryTests
+    {
+        private static Browser Run(string month)
+        {
+            var b = Reports.Open("Report_Inventory.aspx", "Inventory Report");
+            Assert.Equal("Inventory Report", b.Text("lbl_MenuTitle"));
+            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_ReportMonth"] = month + "-01", ["ddl_SampleGroup"] = "15012",
+                ["ddl_SampleType"] = "0", ["ddl_Product"] = "0", ["ddl_BOB"] = "0" });
+            return b;
+        }
+
+        [Fact]
+        public void InventoryDrillsFromSamplesToStaffAndAuditLists()
+        {
+            Db.Scalar("insert into sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo, SampleSize, Status) values (15102, 'Zz Inactive Inventory', 15012, 15032, 5, 0)");
+            Reports.Call(15211, 15002, "2018-01", "StageNo = 2, Leveraged = 1, UCK = 'IN-1'");
+            Reports.Call(15212, 15002, "2018-01", "StageNo = 10, AdvocateNo = 15002, Comment = 'Duplicate call', UCK = 'IN-2'");
+            Reports.Call(15213, 15002, "2018-01", "StageNo = 8, ProductNo = 15082, UCK = 'IN-3'");
+            Reports.Call(15214, 15102, "2018-01", "StageNo = 1, UCK = 'IN-4'");
+            var b = Run("2018-01");
+            Assert.Equal(new[] { "15002|PG Claims Accuracy|0|1|0|0|0|0|0|1|3|1|20|0|1", "|||1||||||1|3|1|20||1" }, Reports.Rows(b.Html, "dgv_Primary"));
+
+            b.PostBack("dgv_Primary", "2$0");
+            Assert.Equal("PG Claims Accuracy - 1st QR Review", b.Text("lbl_AuditList"));
+            Assert.Equal(new[] { "IN-1|PG Claims Accuracy|(PG-L)|Ann Advocate|Quinn Auditor|2018-01-02||" }, Reports.Rows(b.Html, "gv_AuditList"));
+            Assert.Contains("ShowClaimAuditInfo(&#39;IN-1&#39;); return false;", b.Html);
+
+            Assert.DoesNotContain("id=\"dgv_Primary\"", b.Html);
+            Reports.Image(b, "ibt_Plus");
+            b.PostBack("dgv_Primary", "0$0");
+            Assert.Equal(new[] { "Ann|Advocate|0|1|0|0|0|0|0|1|2|0|0|1|0|0", "Ben|Advocate|0|0|0|0|0|0|0|0|1|1|0|0|0|0", "||0|1|0|0|0|0|0|1|3|1|0|1|0|0" },
+                         Reports.Rows(b.Html, "gv_AdvocateLevel"));
+            b.PostBack("gv_AdvocateLevel", "10$1");
+            Assert.Equal("Ben Advocate - Skipped", b.Text("lbl_AuditListAL"));
+            Assert.Equal(new[] { "IN-2|PG Claims Accuracy||Ben Advocate|Quinn Auditor|2018-01-02|0|" }, Reports.Rows(b.Html, "gv_AuditListAL"));
+            Reports.Image(b, "ImageButton4");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("IN-2", b.Html);
+        }
+
+        [Fact]
+        public void InventoryFiltersAndExports()
+        {
+            Reports.Call(15215, 15002, "2018-02", "StageNo = 2, ProductNo = 15081, UCK = 'IN-5'");
+            Reports.Call(15216, 15002, "2018-02", "StageNo = 8, ProductNo = 15082, UCK = 'IN-6'");
+            Reports.Call(15217, 15002, "2018-02", "StageNo = 10, ProductNo = 15081, UCK = 'IN-7', Comment = 'Wrong queue', ClosedDate = '2018-02-03'");
+            var b = Run("2018-02");
+            b.PostBack("dgv_Primary", "10$0");
+            Assert.Equal(new[] { "IN-7|PG Claims Accuracy||Ann Advocate|Quinn Auditor|2018-02-02|||Wrong queue|2018-02-03" }, Reports.Rows(b.Html, "gv_AuditList"));
+            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_Product"] = "15082" });
+            Assert.StartsWith("15002|PG Claims Accuracy|0|0|0|0|0|0|0|1|1|0|", Reports.Rows(b.Html, "dgv_Primary")[0]);
+            Reports.Image(b, "ImageButton1");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("PG Claims Accuracy", b.Html);
+
+            b = Run("2018-02");
+            Reports.Image(b, "ibt_Excel");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("PG Claims Accuracy", b.Html);
+            b = Run("2018-02");
+            b.PostBack("ddl_BOB", "", new Dictionary<string, string> { ["ddl_BOB"] = "15022" });
+            Assert.Contains("Choose the report's filters and press Go.", b.Html);
+        }
+    }
 }

@@ -153,9 +153,9 @@ public partial class Report_Inventory : System.Web.UI.Page
             // The command argument is read as the row index, so every non-sort command on this
             // grid is expected to carry a row number.
             dgv_Primary.SelectedIndex = Convert.ToInt32(e.CommandArgument);
-            // The index is stored in a hidden field so it outlives the postback; the audit list
-            // grids test this value against "10" when they bind.
-            hf_CommandNo.Value = e.CommandArgument.ToString();
+            // The stage is stored in a hidden field so it outlives the postback; the audit list
+            // grids test this value against "10" (Skipped) when they bind.
+            hf_CommandNo.Value = e.CommandName;
 
             dgv_Primary.SelectedIndex = Convert.ToInt32(e.CommandArgument);
 
