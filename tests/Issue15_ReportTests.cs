@@ -344,16 +344,16 @@ namespace Phoenix.Tests
         [Fact]
         public void EnterpriseReportYearToDateAndRangeWarning()
         {
-            var b = OpenYear(2017, 15194);
+            var b = OpenYear(2019, 15194);
             b.Click("btn_YTD");
             Assert.Equal("Year-To-Date", b.Text("lbl_Report"));
-            Assert.Equal("01/01/2017", b.Value("ddl_FromMonth"));
-            Assert.Equal("12/01/2017", b.Value("ddl_ToMonth"));
+            Assert.Equal("01/01/2019", b.Value("ddl_FromMonth"));
+            Assert.Equal("12/01/2019", b.Value("ddl_ToMonth"));
             b.Click("btn_Go");
             Assert.StartsWith("15002|PG Claims Accuracy|Report Claims|PG|3|", Reports.Rows(b.Html, "dgv_Primary")[0]);
 
-            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_FromMonth"] = "03/01/2017", ["ddl_ToMonth"] = "02/01/2017" });
-            Assert.Equal("02/01/2017 is previous month!", b.Text("lbl_Warning"));
+            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_FromMonth"] = "03/01/2019", ["ddl_ToMonth"] = "02/01/2019" });
+            Assert.Equal("02/01/2019 is previous month!", b.Text("lbl_Warning"));
         }
     }
 
