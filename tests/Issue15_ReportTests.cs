@@ -477,4 +477,70 @@ namespace Phoenix.Tests
             Assert.Contains("Choose the report's filters and press Go.", b.Html);
         }
     }
+
+    public class Issue15_ReportSOBITests
+    {
+        private static Browser OpenSample(int sample, int id)
+        {
+            Db.Scalar($"insert into sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo, SampleSize, Status) values ({sample}, 'Zz SOBI Report {sample}', 15012, 15031, 5, 1)");
+            Reports.Call(id, sample, "2020-01", "OverallScore = 90, ErrorCount = 2, LineOfBusinessNo = 15021, ErrorTitle = 'Wrong address', SOPTitle = 'Address Update', Comment = 'Old address kept', UCK = 'SB-1'");
+            Reports.Call(id + 1, sample, "2020-02", "OverallScore = 100, LineOfBusinessNo = 15021, UCK = 'SB-2'");
+            Reports.Call(id + 2, sample, "2020-02", "OverallScore = 80, ErrorCount = 1, LineOfBusinessNo = 15021, ErrorTitle = 'Wrong address', UCK = 'SB-3'");
+            var b = Reports.Open("report_SOBI.aspx", "SOBI Report");
+            var rows = Reports.Rows(b.Html, "dgv_Primary");
+            b.PostBack("dgv_Primary", "Select$" + rows.FindIndex(r => r.StartsWith("Select|" + sample + "|")));
+            Assert.Equal($"Sample: Zz SOBI Report {sample} [Commercial]", b.Text("lbl_SampleTitle") + " " + b.Text("lbl_SampleLOB"));
+            return b;
+        }
+
+        [Fact]
+        public void SobiSummaryByPeriodDrillsIntoCallsAndExports()
+        {
+            var b = OpenSample(15103, 15221);
+            b.PostBack("ddl_ReportYear", "", new Dictionary<string, string> { ["ddl_ReportYear"] = "2020" });
+            Assert.Equal(new[] { "Monthly|2020-01-01|2020-01-01|1|0|1|100.00%|90.00%|Calls", "Monthly|2020-02-01|2020-02-01|2|1|1|50.00%|90.00%|Calls" },
+                         Reports.Rows(b.Html, "gv_SOBI"));
+            b.PostBack("gv_SOBI", "Select$1");
+            Assert.Equal(new[] { "View|SB-2|Ann Advocate|2020-02-02|100.00|0", "View|SB-3|Ann Advocate|2020-02-02|80.00|1", "|2 Calls||||" }, Reports.Rows(b.Html, "dgv_Detail"));
+            b.PostBack("dgv_Detail", "View$1");
+            Assert.Contains("src=\"CallAuditDetail.aspx?UniqueCallNo=15223\"", b.Html);
+            b.Click("btn_CloseQuestion");
+            Assert.DoesNotContain("<iframe", b.Html);
+
+            b.PostBack("rbl_ReportPeriod", "", new Dictionary<string, string> { ["rbl_ReportPeriod"] = "3" });
+            Assert.Equal("YTD", b.Text("lbl_MonthlyOrRolling"));
+            Assert.DoesNotContain("id=\"dgv_Detail\"", b.Html);
+            Assert.Equal("YTD|2020-01-01|2020-02-01|3|1|2|66.67%|90.00%|Calls", Reports.Rows(b.Html, "gv_SOBI")[1]);
+            Reports.Image(b, "ibt_ExcelMonth");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("66.67%", b.Html);
+            Assert.DoesNotContain(">Calls<", b.Html);
+        }
+
+        [Fact]
+        public void SobiTrendingListsErrorsCommentsAndSops()
+        {
+            var b = OpenSample(15104, 15231);
+            b.PostBack("lbl_Tab3");
+            b.Click("bt_Run", new Dictionary<string, string> { ["ddl_FromMonth"] = "2020-02-01", ["ddl_ToMonth"] = "2020-02-01" });
+            Assert.Equal("Total Claim: 1", b.Text("lbl_ClaimCount"));
+            b.Click("bt_Run", new Dictionary<string, string> { ["ddl_ToMonth"] = "2020-01-01" });
+            Assert.Contains("The From month is after the To month.", b.Html);
+            Assert.DoesNotContain("id=\"gv_ErrorDetail\"", b.Html);
+            b.Click("bt_Run", new Dictionary<string, string> { ["ddl_FromMonth"] = "2020-01-01", ["ddl_ToMonth"] = "2020-02-01" });
+            Assert.Equal("Total Claim: 2", b.Text("lbl_ClaimCount"));
+            Assert.Equal("Total Error: 3", b.Text("lbl_ErrorCount"));
+            var errors = Reports.Rows(b.Html, "gv_ErrorDetail");
+            Assert.StartsWith("SB-1|2020-01-02|Ann Advocate|Quinn Auditor|2020-01|", errors[0]);
+            Assert.StartsWith("-|-|-|-|-|-|-|-|2|Wrong address|", errors[1]);
+            Assert.Equal(new[] { "Wrong address|2|3" }, Reports.Rows(b.Html, "gv_ErrorCodeTrending"));
+            b.PostBack("mn_Trending", "1");
+            Assert.Equal(new[] { "SB-1|2020-01-02|Ann Advocate|Old address kept" }, Reports.Rows(b.Html, "gv_Comments"));
+            b.PostBack("mn_Trending", "2");
+            Assert.Equal(new[] { "Address Update|1" }, Reports.Rows(b.Html, "gv_SOP"));
+            Reports.Image(b, "ibt_TrendExcel");
+            Assert.Equal("application/vnd.ms-excel", b.ContentType);
+            Assert.Contains("Address Update", b.Html);
+        }
+    }
 }
