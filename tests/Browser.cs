@@ -15,14 +15,19 @@ namespace Phoenix.Tests
         private readonly HttpClient client;
         public Uri Url { get; set; }
         public string Html { get; private set; } = "";
-        /// <summary>The media type of the last response (e.g. application/vnd.ms-excel for an export).</summary>
-        public string ContentType { get; private set; } = "";
+        /// <summary>The content headers of the last answer (type, disposition of a download).</summary>
+        public HttpContentHeaders ContentHeaders { get; private set; }
 
         public Browser(string ntid, string password = "phoenix")
         {
             client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = Site };
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(ntid + ":" + password)));
         }
+
+        private Browser(HttpClient client) { this.client = client; }
+
+        /// <summary>Another window of this browser (same sign-in and cookies, so the same session), as a pop-up's frame is.</summary>
+        public Browser Window() => new Browser(client) { Url = Url };
 
         /// <summary>Opens sam.aspx and follows it to login.aspx as its script does; returns the start page.</summary>
         public string SignIn()
@@ -63,6 +68,13 @@ namespace Phoenix.Tests
             return Post(form);
         }
 
+        /// <summary>Goes back to a page read before (the host of a frame the test opened since), to post it back.</summary>
+        public void Return(Uri url, string html)
+        {
+            Url = url;
+            Html = html;
+        }
+
         /// <summary>The current value of a form field (input, selected option, text area), or null.</summary>
         public string Value(string name)
         {
@@ -100,7 +112,7 @@ namespace Phoenix.Tests
             }
             Url = request.RequestUri;
             Html = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
-            ContentType = response.Content.Headers.ContentType?.MediaType ?? "";
+            ContentHeaders = response.Content.Headers;
             response.Dispose();
             if (response.StatusCode != HttpStatusCode.OK)
                 throw new HttpRequestException((int)response.StatusCode + " " + Url + "\n" + Html);

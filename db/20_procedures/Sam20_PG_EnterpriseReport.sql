@@ -13,7 +13,7 @@ BEGIN
   DECLARE f DATE DEFAULT STR_TO_DATE(FromMonth, '%m/%d/%Y');
   DECLARE t DATE DEFAULT STR_TO_DATE(ToMonth, '%m/%d/%Y');
   IF `Option` = 'Year' THEN
-    SELECT DISTINCT YEAR(c.ReportMonth) AS LookupNo, YEAR(c.ReportMonth) AS LookupTitle FROM sam_CallAudit c ORDER BY LookupNo DESC;
+    SELECT DISTINCT YEAR(c.ReportMonth) AS LookupNo, YEAR(c.ReportMonth) AS LookupTitle FROM Audit_CallRecord c ORDER BY LookupNo DESC;
   ELSEIF `Option` = 'MonthList' THEN
     SELECT DATE_FORMAT(d, '%m/%d/%Y') AS LookupNo, DATE_FORMAT(d, '%b %Y') AS LookupTitle
       FROM (SELECT DATE_ADD(MAKEDATE(IFNULL(ReportYear, YEAR(CURDATE())), 1), INTERVAL n MONTH) AS d
@@ -30,18 +30,18 @@ BEGIN
     DROP TEMPORARY TABLE IF EXISTS tmp_PGEnterprise;
     CREATE TEMPORARY TABLE tmp_PGEnterprise AS
       SELECT c.*, s.SampleName, s.SampleGroupNo AS GroupNo, s.SampleTypeNo AS TypeNo, s.SampleSize
-        FROM sam_CallAudit c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
+        FROM Audit_CallRecord c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
        WHERE c.ReportMonth BETWEEN f AND t
          AND (IFNULL(LineOfBusinessNo, '0') IN ('0', '') OR c.LineOfBusinessNo = LineOfBusinessNo);
     IF `Option` = 'Summary' THEN
-      SELECT IFNULL(SUM(p.ErrorCount > 0) / COUNT(*), 0) AS ErrorRate, IFNULL(AVG(p.OverallScore) / 100, 0) AS OverallScore,
+      SELECT IFNULL(SUM(p.ErrorCount > 0) / COUNT(*), 0) AS ErrorRate, IFNULL(AVG(p.Score) / 100, 0) AS OverallScore,
              IFNULL(AVG(p.AccuracyGoal) / 100, 0) AS AccuracyGoal
         FROM tmp_PGEnterprise p;
     ELSEIF `Option` IN ('Month', 'Quarter') THEN
       SELECT CASE `Option` WHEN 'Month' THEN DATE_FORMAT(p.ReportMonth, '%b %Y') ELSE CONCAT(YEAR(p.ReportMonth), ' Q', QUARTER(p.ReportMonth)) END AS Period,
              COUNT(*) AS Calls, SUM(p.ErrorCount > 0) AS CallsWithErrors,
              CONCAT(FORMAT(100 * SUM(p.ErrorCount > 0) / COUNT(*), 2), ' %') AS ErrorRate,
-             CONCAT(FORMAT(IFNULL(AVG(p.OverallScore), 0), 2), ' %') AS OverallScore
+             CONCAT(FORMAT(IFNULL(AVG(p.Score), 0), 2), ' %') AS OverallScore
         FROM tmp_PGEnterprise p
        GROUP BY 1, CASE `Option` WHEN 'Month' THEN p.ReportMonth ELSE QUARTER(p.ReportMonth) END
        ORDER BY MIN(p.ReportMonth);
@@ -53,7 +53,7 @@ BEGIN
              SUM(p.Leveraged) AS Leveraged, SUM(p.ManualEntry) AS ManualEntry, SUM(p.ErrorCount) AS Errors,
              SUM(p.ErrorCount > 0) AS CallsWithErrors,
              CONCAT(FORMAT(100 * SUM(p.ErrorCount > 0) / COUNT(*), 2), ' %') AS ErrorRate,
-             CONCAT(FORMAT(IFNULL(AVG(p.OverallScore), 0), 2), ' %') AS OverallScore,
+             CONCAT(FORMAT(IFNULL(AVG(p.Score), 0), 2), ' %') AS OverallScore,
              CONCAT(FORMAT(AVG(p.AccuracyGoal), 2), ' %') AS AccuracyGoal,
              IFNULL(MIN(p.SampleSize), 0) AS SampleSize, SUM(p.StageNo = 10) AS Skipped, SUM(p.GSPOffice) AS GSPOffice,
              COUNT(DISTINCT p.AdvocateNo) AS Advocates, IFNULL(MIN(p.ErrorTitle), '') AS TopError

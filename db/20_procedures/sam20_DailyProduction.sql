@@ -22,7 +22,7 @@ BEGIN
     DROP TEMPORARY TABLE IF EXISTS tmp_DailyProduction;
     CREATE TEMPORARY TABLE tmp_DailyProduction AS
       SELECT c.*, s.SampleName, s.SampleGroupNo AS GroupNo, u.UserName AS Auditor, a.UserName AS Advocate
-        FROM sam_CallAudit c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
+        FROM Audit_CallRecord c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
         LEFT JOIN sam_User u ON u.UserNo = c.AuditorNo LEFT JOIN sam_User a ON a.UserNo = c.AdvocateNo
        WHERE c.ClosedDate IS NOT NULL
          AND (IFNULL(SampleGroupNo, '') = '' OR s.SampleGroupNo = SampleGroupNo)
@@ -31,20 +31,20 @@ BEGIN
     IF `Option` = 'BySampleGroup' THEN
       SELECT (SELECT MIN(g.LookupTitle) FROM sam_System_CodeList g
                WHERE g.LookUpCategory = 'SampleGroup' AND d.GroupNo = IFNULL(g.LookupValue, g.LookUpNo)) AS SampleGroup,
-             COUNT(*) AS Audits, SUM(d.ErrorCount) AS Errors, ROUND(AVG(d.OverallScore), 2) AS AverageScore
+             COUNT(*) AS Audits, SUM(d.ErrorCount) AS Errors, ROUND(AVG(d.Score), 2) AS AverageScore
         FROM tmp_DailyProduction d
        WHERE d.ClosedDate = DATE(ClosedDate) AND d.AuditorNo = AuditorNo
        GROUP BY d.GroupNo ORDER BY 1;
     ELSEIF `Option` = 'ByAudit' THEN
       SELECT d.UCK, d.SampleName AS Sample, d.Advocate, DATE_FORMAT(d.CallDate, '%Y-%m-%d') AS CallDate,
-             d.OverallScore AS Score, d.ErrorCount AS Errors
+             d.Score AS Score, d.ErrorCount AS Errors
         FROM tmp_DailyProduction d
        WHERE d.ClosedDate = DATE(ClosedDate) AND d.AuditorNo = AuditorNo
        ORDER BY d.UniqueCallNo;
     ELSE
       SELECT DATE_FORMAT(d.ClosedDate, '%Y-%m-%d') AS ClosedDate, d.AuditorNo, d.Auditor, COUNT(*) AS Audits,
              COUNT(DISTINCT d.SampleNo) AS Samples, SUM(d.ErrorCount) AS Errors, SUM(d.Leveraged) AS Leveraged,
-             SUM(d.ManualEntry) AS ManualEntry, ROUND(AVG(d.OverallScore), 2) AS AverageScore,
+             SUM(d.ManualEntry) AS ManualEntry, ROUND(AVG(d.Score), 2) AS AverageScore,
              COUNT(DISTINCT d.GroupNo) AS SampleGroups
         FROM tmp_DailyProduction d
        WHERE d.ClosedDate BETWEEN DATE(StartDate) AND DATE(EndDate)

@@ -14,7 +14,7 @@ BEGIN
   IF `Option` = 'Vendor' THEN
     SELECT '0' AS LookupNo, '-- All --' AS LookupTitle
     UNION ALL
-    SELECT * FROM (SELECT DISTINCT c.Vendor, c.Vendor AS t FROM sam_CallAudit c WHERE c.Vendor IS NOT NULL ORDER BY c.Vendor) v;
+    SELECT * FROM (SELECT DISTINCT c.Vendor, c.Vendor AS t FROM Audit_CallRecord c WHERE c.Vendor IS NOT NULL ORDER BY c.Vendor) v;
   ELSEIF `Option` = 'Stream' THEN
     SELECT '0' AS LookupNo, '-- All --' AS LookupTitle, 0 AS SortOrder
     UNION ALL
@@ -27,8 +27,8 @@ BEGIN
                                              WHERE g.LookUpCategory = 'SampleGroup' AND s.SampleGroupNo = IFNULL(g.LookupValue, g.LookUpNo))
                          ELSE s.SampleName END AS `Name`,
            COUNT(*) AS Audits, SUM(c.ErrorCount) AS Errors,
-           ROUND(CASE rt WHEN '2' THEN AVG(c.OverallScore) ELSE 100 * SUM(c.ErrorCount = 0) / COUNT(*) END, 2) AS Accuracy
-      FROM sam_CallAudit c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
+           ROUND(CASE rt WHEN '2' THEN AVG(c.Score) ELSE 100 * SUM(c.ErrorCount = 0) / COUNT(*) END, 2) AS Accuracy
+      FROM Audit_CallRecord c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
      WHERE c.Vendor IS NOT NULL AND DATE_FORMAT(c.ReportMonth, '%Y-%m') = ReportMonth
        AND (Vendor = '-- All --' OR c.Vendor = Vendor)
        AND (IFNULL(GSPAuditStream, '0') IN ('0', '') OR c.GSPAuditStream = GSPAuditStream)

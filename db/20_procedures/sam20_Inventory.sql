@@ -14,7 +14,7 @@ CREATE PROCEDURE sam20_Inventory(IN `Option` VARCHAR(20), IN ReportMonth VARCHAR
 BEGIN
   IF `Option` = 'Month' THEN
     SELECT DISTINCT DATE_FORMAT(c.ReportMonth, '%Y-%m-01') AS LookupNo, DATE_FORMAT(c.ReportMonth, '%Y-%m') AS LookupTitle
-      FROM sam_CallAudit c ORDER BY LookupNo DESC;
+      FROM Audit_CallRecord c ORDER BY LookupNo DESC;
   ELSEIF `Option` = 'SampleGroup' THEN
     SELECT IFNULL(g.LookupValue, g.LookUpNo) AS LookupNo, g.LookupTitle
       FROM sam_System_CodeList g WHERE g.LookUpCategory = 'SampleGroup' AND g.Status = 1 AND g.Deleted = 0
@@ -29,8 +29,8 @@ BEGIN
   ELSE
     DROP TEMPORARY TABLE IF EXISTS tmp_Inventory;
     CREATE TEMPORARY TABLE tmp_Inventory AS
-      SELECT c.*, s.SampleName, s.SampleSize, s.Status AS SampleStatus, s.ErrorAttributes
-        FROM sam_CallAudit c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
+      SELECT c.*, s.SampleName, s.SampleSize, s.Status AS SampleStatus, s.ErrorAttributes AS SampleErrorAttributes
+        FROM Audit_CallRecord c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
        WHERE c.ReportMonth = DATE(ReportMonth) AND s.SampleGroupNo = SampleGroupNo
          AND (IFNULL(SampleTypeNo, '0') IN ('0', '') OR s.SampleTypeNo = SampleTypeNo)
          AND (IFNULL(ProductNo, '0') IN ('0', '') OR c.ProductNo = ProductNo)
@@ -38,7 +38,7 @@ BEGIN
          AND (IFNULL(Status, '0') <> '1' OR s.Status = 1);
     IF `Option` IN ('AuditListAL', 'AuditLevelTop') THEN
       SELECT i.UCK, i.SampleName AS Sample, IF(i.Leveraged, '(PG-L)', '') AS PGL, a.UserName AS Advocate, q.UserName AS Auditor,
-             DATE_FORMAT(i.CallDate, '%Y-%m-%d') AS CallDate, i.ErrorCount AS Errors, i.OverallScore AS Score,
+             DATE_FORMAT(i.CallDate, '%Y-%m-%d') AS CallDate, i.ErrorCount AS Errors, i.Score AS Score,
              i.Comment AS SkipReason, DATE_FORMAT(i.ClosedDate, '%Y-%m-%d') AS SkippedDate
         FROM tmp_Inventory i LEFT JOIN sam_User a ON a.UserNo = i.AdvocateNo LEFT JOIN sam_User q ON q.UserNo = i.AuditorNo
        WHERE (CommandNo = '9' OR i.StageNo = CommandNo)
@@ -56,13 +56,13 @@ BEGIN
        WHERE SampleNo = '0' OR i.SampleNo = SampleNo
        GROUP BY i.AdvocateNo, u.UserName ORDER BY u.UserName;
     ELSE
-      SELECT i.SampleNo, i.ErrorAttributes + 0 AS ErrorAttributes, i.SampleName, i.SampleNo AS Flag,
+      SELECT i.SampleNo, i.SampleErrorAttributes + 0 AS ErrorAttributes, i.SampleName, i.SampleNo AS Flag,
              SUM(i.StageNo = 1) AS S1, SUM(i.StageNo = 2) AS S2, SUM(i.StageNo = 3) AS S3, SUM(i.StageNo = 4) AS S4,
              SUM(i.StageNo = 5) AS S5, SUM(i.StageNo = 6) AS S6, SUM(i.StageNo = 7) AS S7, SUM(i.StageNo = 8) AS S8,
              COUNT(*) AS S9, SUM(i.StageNo = 10) AS S10, IFNULL(MIN(i.SampleSize), 0) AS SampleSize, 0 AS Uploads,
              MIN(i.SampleStatus) + 0 AS SampleStatus
         FROM tmp_Inventory i
-       GROUP BY i.SampleNo, i.SampleName, i.ErrorAttributes ORDER BY i.SampleName, i.SampleNo;
+       GROUP BY i.SampleNo, i.SampleName, i.SampleErrorAttributes ORDER BY i.SampleName, i.SampleNo;
     END IF;
     DROP TEMPORARY TABLE tmp_Inventory;
   END IF;

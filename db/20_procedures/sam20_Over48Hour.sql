@@ -15,7 +15,7 @@ BEGIN
     SELECT '--ALL--' AS Value, '--ALL--' AS TEXT, '9999-12' AS k
     UNION ALL
     SELECT DISTINCT DATE_FORMAT(c.ReportMonth, '%Y-%m'), DATE_FORMAT(c.ReportMonth, '%b %Y'), DATE_FORMAT(c.ReportMonth, '%Y-%m')
-      FROM sam_CallAudit c ORDER BY k DESC;
+      FROM Audit_CallRecord c ORDER BY k DESC;
   ELSEIF `Option` = 'Supervisor' THEN
     SELECT '' AS SID, '--ALL--' AS NAME
     UNION ALL
@@ -27,7 +27,7 @@ BEGIN
            s.SampleName AS BLENDSET_NO,
            (SELECT l.LookupTitle FROM sam_System_CodeList l WHERE l.LookUpNo = c.LineOfBusinessNo) AS LOCATION_SHORTNAME,
            c.UCK AS IDENTIFIER, a.UserName AS NAME, q.UserName AS SUPERVISOR, DATE_FORMAT(c.CallDate, '%Y-%m-%d') AS AUDIT_DATE
-      FROM sam_CallAudit c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
+      FROM Audit_CallRecord c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
       LEFT JOIN sam_User a ON a.UserNo = c.AdvocateNo
       LEFT JOIN sam_BuddyGroup t ON t.TeamNo = c.QATeamNo LEFT JOIN sam_User q ON q.UserNo = t.AdminNo
      WHERE c.StageNo NOT IN (8, 10)

@@ -13,20 +13,20 @@ BEGIN
      ORDER BY t.SortOrder, t.LookUpNo;
   ELSEIF OptionNo = '1' THEN
     SELECT c.UCK, s.SampleName AS Sample, a.UserName AS Advocate, q.UserName AS Auditor,
-           DATE_FORMAT(c.CallDate, '%Y-%m-%d') AS CallDate, c.OverallScore AS Score, c.ErrorCount AS Errors
-      FROM sam_CallAudit c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
+           DATE_FORMAT(c.CallDate, '%Y-%m-%d') AS CallDate, c.Score AS Score, c.ErrorCount AS Errors
+      FROM Audit_CallRecord c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
       LEFT JOIN sam_User a ON a.UserNo = c.AdvocateNo LEFT JOIN sam_User q ON q.UserNo = c.AuditorNo
      WHERE s.SampleTypeNo = SampleTypeNo AND c.ReportMonth = DATE(ReportMonth)
      ORDER BY c.CallDate, c.UniqueCallNo;
   ELSEIF OptionNo = '2' THEN
-    SELECT a.UserName AS Advocate, COUNT(*) AS Calls, ROUND(AVG(c.OverallScore), 2) AS AverageScore, SUM(c.ErrorCount) AS Errors
-      FROM sam_CallAudit c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
+    SELECT a.UserName AS Advocate, COUNT(*) AS Calls, ROUND(AVG(c.Score), 2) AS AverageScore, SUM(c.ErrorCount) AS Errors
+      FROM Audit_CallRecord c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
       LEFT JOIN sam_User a ON a.UserNo = c.AdvocateNo
      WHERE s.SampleTypeNo = SampleTypeNo AND c.ReportMonth = DATE(ReportMonth)
      GROUP BY c.AdvocateNo, a.UserName ORDER BY a.UserName;
   ELSE
-    SELECT s.SampleName AS Sample, COUNT(*) AS Calls, ROUND(AVG(c.OverallScore), 2) AS AverageScore, SUM(c.ErrorCount) AS Errors
-      FROM sam_CallAudit c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
+    SELECT s.SampleName AS Sample, COUNT(*) AS Calls, ROUND(AVG(c.Score), 2) AS AverageScore, SUM(c.ErrorCount) AS Errors
+      FROM Audit_CallRecord c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
      WHERE s.SampleTypeNo = SampleTypeNo AND c.ReportMonth = DATE(ReportMonth)
      GROUP BY s.SampleNo, s.SampleName ORDER BY s.SampleName;
   END IF;

@@ -14,7 +14,7 @@ BEGIN
          SUM(c.Leveraged) AS Leveraged, SUM(c.ManualEntry) AS ManualEntry, SUM(c.GSPOffice) AS GSPOffice,
          SUM(c.ErrorCount > 0) AS WithErrors,
          GREATEST(IFNULL(s.SampleSize, 0) - SUM(c.StageNo = 8), 0) AS Remaining
-    FROM sam_CallAudit c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
+    FROM Audit_CallRecord c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
    WHERE DATE_FORMAT(c.ReportMonth, '%Y-%m') = ReportMonth AND s.SampleGroupNo = SampleGroupNo
      AND (IFNULL(`Option`, 'All') <> 'GSP' OR c.GSPOffice = 1)
      AND (IFNULL(ManualEntry, '0') <> '1' OR c.ManualEntry = 1)

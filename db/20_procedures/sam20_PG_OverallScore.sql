@@ -16,7 +16,7 @@ BEGIN
                                               WHEN '3' THEN DATE_SUB(m, INTERVAL 2 MONTH) ELSE m END;
   IF `Option` = 'Month' THEN
     SELECT DISTINCT DATE_FORMAT(c.ReportMonth, '%Y-%m-01') AS LookupNo, DATE_FORMAT(c.ReportMonth, '%Y-%m') AS LookupTitle
-      FROM sam_CallAudit c ORDER BY LookupNo DESC;
+      FROM Audit_CallRecord c ORDER BY LookupNo DESC;
   ELSEIF `Option` = 'SampleType' THEN
     SELECT IFNULL(t.LookupValue, t.LookUpNo) AS LookupNo, t.LookupTitle
       FROM sam_System_CodeList t
@@ -29,9 +29,9 @@ BEGIN
      WHERE t.LookUpCategory = 'LineOfBusiness' AND t.Status = 1 AND t.Deleted = 0 ORDER BY SortOrder, n;
   ELSE
     SELECT s.SampleNo, s.SampleName, COUNT(*) AS Calls, SUM(c.ErrorCount) AS Errors,
-           ROUND(AVG(c.OverallScore), 2) AS OverallScore,
+           ROUND(AVG(c.Score), 2) AS OverallScore,
            ROUND(100 * SUM(c.ErrorCount = 0) / COUNT(*), 2) AS Accuracy
-      FROM sam_CallAudit c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
+      FROM Audit_CallRecord c JOIN sam_Sample s ON s.SampleNo = c.SampleNo
      WHERE s.SampleTypeNo = SampleTypeNo AND c.ReportMonth BETWEEN m0 AND m
        AND (IFNULL(LineOfBusinessNo, '0') IN ('0', '') OR c.LineOfBusinessNo = LineOfBusinessNo)
      GROUP BY s.SampleNo, s.SampleName ORDER BY s.SampleName, s.SampleNo;

@@ -18,7 +18,7 @@ BEGIN
     FROM sam_Sample s
     JOIN sam_System_CodeList t ON t.LookUpCategory = 'SampleType' AND t.LookupTitle = 'SOBI'
                                AND s.SampleTypeNo = IFNULL(t.LookupValue, t.LookUpNo)
-    LEFT JOIN sam_CallAudit c ON c.SampleNo = s.SampleNo AND c.CallDate BETWEEN wk AND DATE_ADD(wk, INTERVAL 6 DAY)
+    LEFT JOIN Audit_CallRecord c ON c.SampleNo = s.SampleNo AND c.CallDate BETWEEN wk AND DATE_ADD(wk, INTERVAL 6 DAY)
    WHERE s.Status = 1 AND s.Deleted = 0
    GROUP BY s.SampleNo, s.SampleName, s.SampleGroupNo, s.StartDate, s.EndDate, s.SampleSize
    ORDER BY s.SampleName, s.SampleNo;

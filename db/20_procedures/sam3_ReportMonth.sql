@@ -1,14 +1,14 @@
 USE smart;
 DELIMITER //
 
--- Report months of the audited calls (sam_CallAudit), newest first: value 'yyyy-mm-01', text
--- 'yyyy-mm'. ReportMonth 'Today' (the only value the code sends) lists those up to this month.
-CREATE PROCEDURE sam3_ReportMonth(IN ReportMonth VARCHAR(30))
+-- Report months (no heading row): with ReportMonth 'Today', the current month and every month
+-- that has call audits, newest first; title 'YYYY-MM', value the month's first day.
+CREATE PROCEDURE sam3_ReportMonth(IN ReportMonth VARCHAR(20))
 BEGIN
-  SELECT DISTINCT DATE_FORMAT(c.ReportMonth, '%Y-%m-01') AS LookupNo, DATE_FORMAT(c.ReportMonth, '%Y-%m') AS LookupTitle
-    FROM sam_CallAudit c
-   WHERE IFNULL(ReportMonth, 'Today') <> 'Today' OR c.ReportMonth <= CURDATE()
-   ORDER BY LookupNo DESC;
+  SELECT DATE_FORMAT(m.Month1, '%Y-%m') AS LookupTitle, DATE_FORMAT(m.Month1, '%Y-%m-%d') AS LookupNo
+    FROM (SELECT DISTINCT DATE_FORMAT(c.ReportMonth, '%Y-%m-01') AS Month1 FROM Audit_CallRecord c
+          UNION SELECT DATE_FORMAT(CURRENT_DATE, '%Y-%m-01')) m
+   ORDER BY m.Month1 DESC;
 END //
 
 DELIMITER ;

@@ -43,8 +43,8 @@ INSERT INTO sam_Sample (SampleNo, SampleName, SampleGroupNo, SampleTypeNo, Sampl
   (15002, 'PG Claims Accuracy', 15012, 15032, 20, 1, '2026-01-01'),
   (15003, 'GSP Vendor Calls', 4, 15032, 15, 1, '2026-01-01');
 
-INSERT INTO sam_CallAudit (UniqueCallNo, UCK, SampleNo, LineOfBusinessNo, ProductNo, AdvocateNo, AuditorNo, SupervisorNo,
-    QATeamNo, BuddyGroupNo, ReportMonth, CallDate, ClosedDate, StageNo, OverallScore, ErrorCount, Leveraged, ManualEntry,
+INSERT INTO Audit_CallRecord (UniqueCallNo, UCK, SampleNo, LineOfBusinessNo, ProductNo, AdvocateNo, AuditorNo, SupervisorNo,
+    QATeamNo, BuddyGroupNo, ReportMonth, CallDate, ClosedDate, StageNo, Score, ErrorCount, Leveraged, ManualEntry,
     GSPOffice, Vendor, GSPAuditStream, ErrorTitle, SOPTitle, Comment) VALUES
   (15001, 'UCK-15001', 15002, 15021, 15081, 15001, 15003, 15004, 15001, 15001, '2026-11-01', '2026-11-03', '2026-11-05', 8, 98.5, 0, 0, 0, 0, NULL, NULL, NULL, NULL, 'Clean call'),
   (15002, 'UCK-15002', 15002, 15022, 15081, 15002, 15003, 15004, 15001, 15001, '2026-11-01', '2026-11-04', '2026-11-06', 8, 82.0, 2, 1, 1, 0, NULL, NULL, 'Wrong benefit quoted', 'Benefit Lookup', 'Quoted the old plan'),
