@@ -8,4 +8,4 @@ CREATE TABLE p11_Checklist (
   SortOrder INT NOT NULL DEFAULT 0,
   CurrentStatus TINYINT(1) NOT NULL DEFAULT 1,
   KEY (ChecklistGroupNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -9,4 +9,4 @@ CREATE TABLE p11_ChecklistField (
   SortOrder INT NOT NULL DEFAULT 0,
   CurrentStatus TINYINT(1) NOT NULL DEFAULT 1,
   KEY (SectionNo)
-);
+) AUTO_INCREMENT = 100000;

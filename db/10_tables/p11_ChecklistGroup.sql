@@ -8,4 +8,4 @@ CREATE TABLE p11_ChecklistGroup (
   CreatedBy INT NULL,
   DateCreated DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   KEY (SampleGroupNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -8,4 +8,4 @@ CREATE TABLE p11_ChecklistTemplate (
   CreatedBy INT NULL,
   DateCreated DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   KEY (ChecklistNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -11,4 +11,4 @@ CREATE TABLE p11_DynamicChecklistFields (
   IsDefault VARCHAR(10) NULL,
   IsEditable VARCHAR(10) NULL,
   KEY (DynamicChecklistFormNo, ChecklistFieldNo, ChecklistLevel)
-);
+) AUTO_INCREMENT = 100000;

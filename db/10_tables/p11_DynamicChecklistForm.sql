@@ -7,4 +7,4 @@ CREATE TABLE p11_DynamicChecklistForm (
   CurrentStatus TINYINT(1) NOT NULL DEFAULT 1,
   Deleted TINYINT(1) NOT NULL DEFAULT 0,
   KEY (SampleGroupNo)
-);
+) AUTO_INCREMENT = 100000;

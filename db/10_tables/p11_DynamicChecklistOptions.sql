@@ -6,4 +6,4 @@ CREATE TABLE p11_DynamicChecklistOptions (
   ChecklistOptionNo INT NOT NULL,
   IsDefault VARCHAR(10) NULL,
   KEY (DynamicChecklistFieldNo)
-);
+) AUTO_INCREMENT = 100000;

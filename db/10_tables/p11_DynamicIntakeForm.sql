@@ -11,4 +11,4 @@ CREATE TABLE p11_DynamicIntakeForm (
   UpdatedBy INT NULL,
   UpdatedDate DATETIME NULL,
   KEY (SampleGroupNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -9,4 +9,4 @@ CREATE TABLE p11_IndicatorAccount (
   CurrentStatus TINYINT(1) NOT NULL DEFAULT 1,
   UpdatedDate DATETIME NULL,
   KEY (IndicatorNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -23,4 +23,4 @@ CREATE TABLE p11_Sample (
   UpdatedBy INT NULL,
   UpdatedDate DATETIME NULL,
   KEY (SampleGroupNo, FunctionTypeNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -11,4 +11,4 @@ CREATE TABLE p11_SampleRouting (
   UpdatedBy INT NULL,
   UpdatedDate DATETIME NULL,
   KEY (SampleNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -19,4 +19,4 @@ CREATE TABLE p11_SampleRoutingRule (
   UpdatedBy INT NULL,
   UpdatedDate DATETIME NULL,
   KEY (SampleRoutingNo)
-);
+) AUTO_INCREMENT = 100000;

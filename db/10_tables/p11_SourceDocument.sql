@@ -6,4 +6,4 @@ CREATE TABLE p11_SourceDocument (
   SourceDocumentTitle VARCHAR(255) NOT NULL,
   Deleted TINYINT(1) NOT NULL DEFAULT 0,
   KEY (ChecklistGroupNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -14,4 +14,4 @@ CREATE TABLE p11_Team (
   UpdatedBy INT NULL,
   UpdatedDate DATETIME NULL,
   KEY (SampleNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -13,4 +13,4 @@ CREATE TABLE p11_TeamMember (
   UpdatedDate DATETIME NULL,
   KEY (TeamNo),
   KEY (UserNo)
-);
+) AUTO_INCREMENT = 100000;

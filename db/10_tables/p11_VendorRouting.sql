@@ -10,4 +10,4 @@ CREATE TABLE p11_VendorRouting (
   UpdatedBy INT NULL,
   UpdatedDate DATETIME NULL,
   UNIQUE KEY (SampleNo, QRVendor, BOVendorNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -9,4 +9,4 @@ CREATE TABLE p13_BankTable (
   AdvocateNo INT NOT NULL DEFAULT 0,
   Status VARCHAR(20) NOT NULL DEFAULT 'Banked',
   ReleasedDate DATETIME NULL
-);
+) AUTO_INCREMENT = 100000;

@@ -8,4 +8,4 @@ CREATE TABLE p13_Projection (
   SampleDate DATE NOT NULL,
   SampleSize INT NOT NULL DEFAULT 0,
   UNIQUE KEY (SampleNo, SampleDate)
-);
+) AUTO_INCREMENT = 100000;

@@ -13,4 +13,4 @@ CREATE TABLE sam_CallRecord (
   Notes VARCHAR(1000) NULL,
   CurrentStatus TINYINT(1) NOT NULL DEFAULT 1,
   UNIQUE KEY (UniqueCallNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -6,4 +6,4 @@ CREATE TABLE sam_DriverRCAttribute (
   AttributeCategoryNo INT NOT NULL DEFAULT -1,
   DriverNo INT NOT NULL DEFAULT -1,
   AttributeName VARCHAR(255) NOT NULL
-);
+) AUTO_INCREMENT = 100000;

@@ -8,4 +8,4 @@ CREATE TABLE sam_ErrorCode (
   CategoryGroupNo INT NOT NULL DEFAULT 0,
   BusinessOwnerNo INT NOT NULL DEFAULT 0,
   Removed TINYINT(1) NOT NULL DEFAULT 0
-);
+) AUTO_INCREMENT = 100000;

@@ -11,4 +11,4 @@ CREATE TABLE sam_EvaluationFormDetail (
   Excluded TINYINT(1) NOT NULL DEFAULT 0,
   Deleted TINYINT(1) NOT NULL DEFAULT 0,
   KEY (FormNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -21,4 +21,4 @@ CREATE TABLE sam_EvaluationScore (
   CallerNo INT NULL,
   UserNo INT NULL,
   KEY (EvaluationNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -5,4 +5,4 @@ CREATE TABLE sam_LogRecord (
   UserNo INT NOT NULL,
   DateLogin DATETIME NULL,
   DateLogout DATETIME NULL
-);
+) AUTO_INCREMENT = 100000;

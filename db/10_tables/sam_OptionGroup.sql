@@ -6,4 +6,4 @@ CREATE TABLE sam_OptionGroup (
   OptionGroupNo INT NOT NULL,
   OptionTitle VARCHAR(200) NOT NULL,
   SortOrder INT NOT NULL DEFAULT 0
-);
+) AUTO_INCREMENT = 100000;

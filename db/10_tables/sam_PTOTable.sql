@@ -9,4 +9,4 @@ CREATE TABLE sam_PTOTable (
   StopTime TIME NOT NULL,
   Notes VARCHAR(500) NULL,
   KEY (UserNo)
-);
+) AUTO_INCREMENT = 100000;

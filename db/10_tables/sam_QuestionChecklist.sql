@@ -6,4 +6,4 @@ CREATE TABLE sam_QuestionChecklist (
   QuestionNo INT NOT NULL,
   ChecklistText VARCHAR(500) NOT NULL,
   SortOrder INT NOT NULL DEFAULT 0
-);
+) AUTO_INCREMENT = 100000;

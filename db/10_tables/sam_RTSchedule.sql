@@ -7,4 +7,4 @@ CREATE TABLE sam_RTSchedule (
   WeekdayNo INT NOT NULL,
   TimeNo INT NOT NULL,
   UNIQUE KEY (AssignmentNo, WeekdayNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -10,4 +10,4 @@ CREATE TABLE sam_RTSession (
   SessionDate DATE NOT NULL,
   TimeNo INT NOT NULL,
   UNIQUE KEY (AssignmentNo, SessionDate)
-);
+) AUTO_INCREMENT = 100000;

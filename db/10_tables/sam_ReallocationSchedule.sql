@@ -9,4 +9,4 @@ CREATE TABLE sam_ReallocationSchedule (
   ReportMonth DATE NOT NULL,
   SampleSize INT NULL,
   CreatedDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
-);
+) AUTO_INCREMENT = 100000;

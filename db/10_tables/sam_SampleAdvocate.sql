@@ -11,4 +11,4 @@ CREATE TABLE sam_SampleAdvocate (
   Deleted TINYINT(1) NOT NULL DEFAULT 0,
   DeletedDate DATETIME NULL,
   KEY (SampleNo)
-);
+) AUTO_INCREMENT = 100000;

@@ -7,4 +7,4 @@ CREATE TABLE sam_SampleWeekTable (
   StartDate DATE NULL,
   EndDate DATE NULL,
   SampleSize INT NOT NULL DEFAULT 0
-);
+) AUTO_INCREMENT = 100000;

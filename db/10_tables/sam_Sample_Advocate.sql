@@ -6,4 +6,4 @@ CREATE TABLE sam_Sample_Advocate (
   SampleNo INT NOT NULL,
   AdvocateNo INT NOT NULL,
   Status TINYINT(1) NOT NULL DEFAULT 1
-);
+) AUTO_INCREMENT = 100000;

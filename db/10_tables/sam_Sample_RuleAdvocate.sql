@@ -6,4 +6,4 @@ CREATE TABLE sam_Sample_RuleAdvocate (
   SampleNo INT NOT NULL,
   UserNo INT NOT NULL,
   Status TINYINT(1) NOT NULL DEFAULT 1
-);
+) AUTO_INCREMENT = 100000;

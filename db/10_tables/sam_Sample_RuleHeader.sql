@@ -6,4 +6,4 @@ CREATE TABLE sam_Sample_RuleHeader (
   RuleHeaderTitle VARCHAR(150) NOT NULL,
   Description VARCHAR(500) NULL,
   Status TINYINT(1) NOT NULL DEFAULT 1
-);
+) AUTO_INCREMENT = 100000;

@@ -7,4 +7,4 @@ CREATE TABLE sam_Sample_RuleRecord (
   State CHAR(2) NOT NULL,
   Channel VARCHAR(20) NOT NULL,
   Amount DECIMAL(12,2) NOT NULL DEFAULT 0
-);
+) AUTO_INCREMENT = 100000;

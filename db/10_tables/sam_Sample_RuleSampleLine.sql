@@ -7,4 +7,4 @@ CREATE TABLE sam_Sample_RuleSampleLine (
   RuleHeaderNo INT NOT NULL,
   SortOrder INT NOT NULL DEFAULT 0,
   Status TINYINT(1) NOT NULL DEFAULT 1
-);
+) AUTO_INCREMENT = 100000;

@@ -5,4 +5,4 @@ CREATE TABLE sam_ScheduleCloseDateRange (
   Description VARCHAR(150) NULL,
   FromDate DATE NOT NULL,
   ToDate DATE NOT NULL
-);
+) AUTO_INCREMENT = 100000;

@@ -19,4 +19,4 @@ CREATE TABLE sam_Session (
   SubmittedBy INT NULL,
   SubmittedDate DATETIME NULL,
   KEY (SessionDate)
-);
+) AUTO_INCREMENT = 100000;

@@ -9,4 +9,4 @@ CREATE TABLE sam_StagingTable (
   SessionDate DATE NOT NULL,
   StartTime TIME NOT NULL,
   StopTime TIME NOT NULL
-);
+) AUTO_INCREMENT = 100000;

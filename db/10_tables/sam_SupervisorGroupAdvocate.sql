@@ -12,4 +12,4 @@ CREATE TABLE sam_SupervisorGroupAdvocate (
   DateCreated DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   KEY (SupervisorGroupNo),
   KEY (AdvocateNo)
-);
+) AUTO_INCREMENT = 100000;

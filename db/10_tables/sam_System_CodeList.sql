@@ -11,4 +11,4 @@ CREATE TABLE sam_System_CodeList (
   Option1 VARCHAR(255) NULL,
   Option5 VARCHAR(255) NULL,
   KEY (LookUpCategory)
-);
+) AUTO_INCREMENT = 100000;

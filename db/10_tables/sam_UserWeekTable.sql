@@ -9,4 +9,4 @@ CREATE TABLE sam_UserWeekTable (
   StopTime TIME NOT NULL,
   TimeZone VARCHAR(10) NOT NULL DEFAULT 'CST',
   KEY (UserNo)
-);
+) AUTO_INCREMENT = 100000;
