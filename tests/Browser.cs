@@ -46,6 +46,14 @@ namespace Phoenix.Tests
             return Get(page + "?MenuTitle=" + Uri.EscapeDataString(menuTitle));
         }
 
+        /// <summary>Goes back to a page seen before with this session, as the host of a frame stays
+        /// open while the frame's page is used (pass the host's Url and Html kept before).</summary>
+        public void Return(Uri url, string html)
+        {
+            Url = url;
+            Html = html;
+        }
+
         /// <summary>Clicks a submit button (its name) of the current page's form.</summary>
         public string Click(string button, IDictionary<string, string> fields = null)
         {

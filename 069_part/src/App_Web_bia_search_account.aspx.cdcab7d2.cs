@@ -94,11 +94,10 @@ public class bia_Search_Account : System.Web.UI.Page, System.Web.SessionState.IR
             vistaReader.Close();
             // Columns are read by position, so the stored procedure's column order must stay as it
             // is; only the first returned row is used.
-            Session["MarketSegment"] = vistaTable.Rows[0][6].ToString();
-            Session["SalesMarket"] = vistaTable.Rows[0][7].ToString();
-            Session["FSO_CD"] = vistaTable.Rows[0][8].ToString();
-            Session["RVP"] = vistaTable.Rows[0][9].ToString();
-            // RVP and CGMSales are both taken from column 9, so they always hold the same value.
+            Session["MarketSegment"] = vistaTable.Rows[0][5].ToString();
+            Session["SalesMarket"] = vistaTable.Rows[0][6].ToString();
+            Session["FSO_CD"] = vistaTable.Rows[0][7].ToString();
+            Session["RVP"] = vistaTable.Rows[0][8].ToString();
             Session["CGMSales"] = vistaTable.Rows[0][9].ToString();
             Session["ServiceRelationshipDirector"] = vistaTable.Rows[0][10].ToString();
             Session["CSE_CSP"] = vistaTable.Rows[0][11].ToString();
@@ -109,10 +108,8 @@ public class bia_Search_Account : System.Web.UI.Page, System.Web.SessionState.IR
             Session["IS_IA_Manager"] = vistaTable.Rows[0][16].ToString();
             Session["ExchangeName"] = vistaTable.Rows[0][17].ToString();
             Session["BuyerGroup"] = vistaTable.Rows[0][18].ToString();
-            // This replaces the UniqueID stored from the grid key earlier, so the session ends up
-            // with the intake form's value, not the grid's.
-            Session["UniqueID"] = vistaTable.Rows[0][19].ToString();
-            Session["GSO_Name"] = vistaTable.Rows[0][20].ToString();
+            Session["UniqueID"] = vistaTable.Rows[0][20].ToString();
+            Session["GSO_Name"] = vistaTable.Rows[0][21].ToString();
         }
 
         // The parent page must contain an element whose id ends in btn_SavePopUp; clicking it is
