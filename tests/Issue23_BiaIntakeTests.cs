@@ -232,3 +232,67 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue23_EditTestScenarioTests
+    {
+        const string D = Bia.M + "ddv_AddIntentClarificationError$";
+
+        static Browser OpenPopup(int no, string status, string mode = "Client_Review", string itemSql = null)
+        {
+            Bia.Intake(no, "A,B");
+            Db.Scalar("INSERT INTO bia_AuditTestScenario (UniqueAuditTestScenarioNo, UniqueInstanceNo, UniqueTestScenarioNo, BenefitOptions, SampleSelection, StatusNo) VALUES (" +
+                no + ", " + no + ", 23001, 'A,', '1', " + status + ")");
+            if (itemSql != null) Db.Scalar(itemSql);
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Url = new Uri(Browser.Site, "bia_IntakeForm.aspx");
+            b.Get("bia_Edit_TestScenario_Popup.aspx?PlatformNo=23001&UniqueAuditTestScenarioNo=" + no + "&UniqueTestScenarioNo=23001&UniqueInstanceNo=" + no +
+                "&SampleSelection=1&Status=" + status + "&Mode=" + mode + "&Text=Edit");
+            return b;
+        }
+
+        [Fact]
+        public void AnErrorItemNeedsACodeAndTurnsACompleteScenarioBackToNotReviewed()
+        {
+            var b = OpenPopup(23501, "1");
+            b.Click(Bia.M + "btn_SaveStatus", new Dictionary<string, string> { [Bia.M + "rbt_SetStatus"] = "2" });
+            Assert.Equal("2", Db.Scalar("SELECT StatusNo FROM bia_AuditTestScenario WHERE UniqueAuditTestScenarioNo = 23501"));
+            b.Click(Bia.M + "btn_AddNewIntentClarificationError");
+            var fields = new Dictionary<string, string>
+            {
+                [D + "rbt_ItemType"] = "3", [D + "txt_Description"] = "Copay wrong", [D + "rbt_SampleSelection"] = "1",
+                [b.NameOf(D + "cbl_BenefitOptions", "A")] = "A", [b.NameOf(D + "cbl_BenefitLevels", "In Network")] = "In Network"
+            };
+            b.Click(D + "btn_SaveItem", fields);
+            Assert.Contains("An error needs an associated code", b.Html);
+            Assert.Equal("0", Db.Scalar("SELECT COUNT(*) FROM bia_IntentClarificationErrorItems WHERE UniqueAuditTestScenarioNo = 23501"));
+            fields[b.NameOf(D + "cbl_AssociatedCPTCodes", "99213")] = "99213";
+            b.Click(D + "btn_SaveItem", fields);
+            Assert.Equal("3|Copay wrong|A,|In Network,|99213,", Db.Scalar("SELECT CONCAT_WS('|', ItemTypeNo, Description, BenefitOptions, BenefitLevels, CPTModificationList) " +
+                "FROM bia_IntentClarificationErrorItems WHERE UniqueAuditTestScenarioNo = 23501"));
+            Assert.Equal("1", Db.Scalar("SELECT StatusNo FROM bia_AuditTestScenario WHERE UniqueAuditTestScenarioNo = 23501"));
+            Assert.Contains("value=\"4\"", Regex.Match(b.Html, "rbt_SetStatus_1[^>]*>").Value); // Error is now the second choice
+        }
+
+        [Fact]
+        public void ItemsAreEditedWithTheirTicksAndRemovedAndCodesSaved()
+        {
+            var b = OpenPopup(23502, "4", "Client_Review", "INSERT INTO bia_IntentClarificationErrorItems (UniqueErrorNo, UniqueAuditTestScenarioNo, ItemTypeNo, Description, " +
+                "SampleSelectionNo, BenefitOptions, BenefitLevels, CPTModificationList) VALUES (23502, 23502, 3, 'Deductible', 1, 'B,', 'In Network,', '99213,')");
+            b.Click(Bia.M + "dgv_ExistingIntentClarificationError$ctl02$btn_Edit");
+            Assert.Contains("checked", Regex.Match(b.Html, "<input[^>]*cbl_AssociatedCPTCodes_0[^>]*>").Value);
+            Assert.Contains("checked", Regex.Match(b.Html, "<input[^>]*cbl_BenefitOptions_1[^>]*>").Value);
+            b.Click(D + "btn_SaveItem", new Dictionary<string, string> { [D + "txt_Description"] = "Deductible 2" });
+            Assert.Equal("Deductible 2|B,|99213,", Db.Scalar("SELECT CONCAT_WS('|', Description, BenefitOptions, CPTModificationList) FROM bia_IntentClarificationErrorItems WHERE UniqueErrorNo = 23502"));
+            b.Click(Bia.M + "dgv_ExistingIntentClarificationError$ctl02$btn_Remove");
+            Assert.Equal("1", Db.Scalar("SELECT Deleted FROM bia_IntentClarificationErrorItems WHERE UniqueErrorNo = 23502"));
+            b.Click(Bia.M + "btn_EditTestScenario");
+            b.Click(Bia.M + "btn_SaveModification", new Dictionary<string, string> { [Bia.M + "dv_CPTCodes$txt_InSampleCPTCodes"] = "99213, 99214,", [Bia.M + "dv_DiagnosisCodes$txt_InSampleDiagCodes"] = "Z0000_" });
+            Assert.Equal("NULL", Db.Scalar("SELECT InSampleCPTCodes FROM bia_AuditTestScenario WHERE UniqueAuditTestScenarioNo = 23502")); // "Z0000_" refused
+            b.Click(Bia.M + "btn_SaveModification", new Dictionary<string, string> { [Bia.M + "dv_DiagnosisCodes$txt_InSampleDiagCodes"] = "Z0000" });
+            Assert.Equal("99213,99214|Z0000", Db.Scalar("SELECT CONCAT_WS('|', InSampleCPTCodes, InSampleDiagCodes) FROM bia_AuditTestScenario WHERE UniqueAuditTestScenarioNo = 23502"));
+        }
+    }
+}

@@ -9,6 +9,8 @@ DELIMITER //
 --   GetAllBOs (UniqueInstanceNo): the BONo of its test scenarios.
 --   GetResolvedWithClient / GetAllErrorsHaveCodes / GetHasBO (UniqueAuditTestScenarioNo): the
 --     scenario's IsResolved / CPTModificationList, DiagCodeModificationList / BONo.
+--   GetErrors / GetUnknowns / GetIntentClarifications (UniqueAuditTestScenarioNo): the scenario's
+--     items of type Error (3) / Unknown (4) / Intent or Clarification (1, 2), with IsResolved.
 --   IsNotDuplicate (TestScenarioNo, PlatformNo, TestScenarioTypeNo, UniqueInstanceNo): True when no
 --     active scenario of that platform and type (library or the intake's ad hoc) has the number.
 CREATE PROCEDURE bia_Get_ReviewRecord(
@@ -41,6 +43,10 @@ BEGIN
     WHERE a.UniqueAuditTestScenarioNo = UniqueAuditTestScenarioNo;
   ELSEIF `Option` = 'GetHasBO' THEN
     SELECT a.BONo FROM bia_AuditTestScenario a WHERE a.UniqueAuditTestScenarioNo = UniqueAuditTestScenarioNo;
+  ELSEIF `Option` IN ('GetErrors', 'GetUnknowns', 'GetIntentClarifications') THEN
+    SELECT e.UniqueErrorNo, e.ItemTypeNo, IFNULL(e.IsResolved, 0) AS IsResolved FROM bia_IntentClarificationErrorItems e
+    WHERE e.UniqueAuditTestScenarioNo = UniqueAuditTestScenarioNo AND e.Deleted = 0
+      AND (CASE `Option` WHEN 'GetErrors' THEN e.ItemTypeNo = 3 WHEN 'GetUnknowns' THEN e.ItemTypeNo = 4 ELSE e.ItemTypeNo IN (1, 2) END);
   ELSEIF `Option` = 'IsNotDuplicate' THEN
     SELECT IF(COUNT(*) = 0, 'True', 'False') FROM bia_TestScenario s
     WHERE s.ScenarioNumber = TestScenarioNo AND s.PlatformNo = PlatformNo AND s.ScenarioTypeNo = TestScenarioTypeNo

@@ -6,11 +6,13 @@ DELIMITER //
 --     scenarios of the platform and type (the library and this intake's ad hoc ones), each with
 --     its attachment for that benefit option (UniqueAuditTestScenarioNo 0 when none) and the
 --     action its button offers (Add / Remove).
+--   Codes (UniqueAuditTestScenarioNo): the attached scenario's own, in-sample and out-of-sample
+--     CPT and diagnosis codes.
 --   any other (the viewer's mode: QR, QM, CSE_Assigned, Client_Review, IM_CSE ...; UniqueInstanceNo):
 --     the scenarios attached to the intake, with their review status and findings.
 CREATE PROCEDURE bia_Read_TestScenario(
   IN Mode VARCHAR(50), IN UniqueInstanceNo VARCHAR(20), IN PlatformNo VARCHAR(20), IN ScenarioTypeNo VARCHAR(20),
-  IN BenefitOption VARCHAR(100))
+  IN BenefitOption VARCHAR(100), IN UniqueAuditTestScenarioNo VARCHAR(20))
 BEGIN
   IF Mode = 'SearchExisting' THEN
     SELECT s.UniqueTestScenarioNo, IFNULL(a.UniqueAuditTestScenarioNo, 0) AS UniqueAuditTestScenarioNo,
@@ -22,6 +24,12 @@ BEGIN
     WHERE s.CurrentStatus = 1 AND s.PlatformNo = PlatformNo AND s.ScenarioTypeNo = ScenarioTypeNo
       AND (s.UniqueInstanceNo IS NULL OR s.UniqueInstanceNo = UniqueInstanceNo)
     ORDER BY s.ScenarioNumber, s.UniqueTestScenarioNo;
+  ELSEIF Mode = 'Codes' THEN
+    SELECT a.UniqueAuditTestScenarioNo, s.CPTCodes, s.DiagnosisCodes,
+      IFNULL(a.InSampleCPTCodes, s.CPTCodes) AS InSampleCPTCodes, IFNULL(a.OutSampleCPTCodes, '') AS OutSampleCPTCodes,
+      IFNULL(a.InSampleDiagCodes, s.DiagnosisCodes) AS InSampleDiagCodes, IFNULL(a.OutSampleDiagCodes, '') AS OutSampleDiagCodes
+    FROM bia_AuditTestScenario a JOIN bia_TestScenario s ON s.UniqueTestScenarioNo = a.UniqueTestScenarioNo
+    WHERE a.UniqueAuditTestScenarioNo = UniqueAuditTestScenarioNo;
   ELSE
     SELECT a.UniqueAuditTestScenarioNo, a.UniqueTestScenarioNo, s.ScenarioNumber, s.ScenarioDescription,
       st.LookupTitle AS ScenarioType, a.BenefitOptions, a.SampleSelection, ss.LookupTitle AS SampleSelectionTitle,

@@ -13,6 +13,8 @@ DELIMITER //
 --     CPTCodes, DocNumber, PlatformNo, UniqueInstanceNo, SampleSelection, BenefitOption "A"): a new
 --     scenario of this intake, attached at once for that benefit option.
 --   UpdateStatus (UniqueAuditTestScenarioNo, Status): sets its StatusNo.
+--   UpdateCPTCodes (UniqueAuditTestScenarioNo, InSampleCPTCodes, OutSampleCPTCodes) /
+--   UpdateDiagnosisCodes (UniqueAuditTestScenarioNo, InSampleDiagCodes, OutSampleDiagCodes): its codes.
 --   ResetPlatform (UniqueInstanceNo): detaches every scenario (the platform changed).
 --   RemoveTestScenarioFromBenefitOption (UniqueInstanceNo, BenefitOptionToRemove): detaches the
 --     scenarios of a benefit option no longer on the intake.
@@ -22,7 +24,8 @@ CREATE PROCEDURE bia_TestScenario(
   IN ScenarioTypeNo VARCHAR(20), IN PlatformNo VARCHAR(20), IN BenefitOptionToRemove VARCHAR(100),
   IN `Status` VARCHAR(10), IN ScenarioNumber VARCHAR(50), IN ScenarioDescription VARCHAR(1000),
   IN LocationList VARCHAR(500), IN DiagnosisCodes VARCHAR(500), IN CPTCodes VARCHAR(500), IN DocNumber VARCHAR(50),
-  IN BenefitOption VARCHAR(100))
+  IN BenefitOption VARCHAR(100), IN InSampleCPTCodes VARCHAR(500), IN OutSampleCPTCodes VARCHAR(500),
+  IN InSampleDiagCodes VARCHAR(500), IN OutSampleDiagCodes VARCHAR(500))
 BEGIN
   IF Mode = 'AddOne' THEN
     INSERT INTO bia_AuditTestScenario (UniqueInstanceNo, UniqueTestScenarioNo, SampleSelection, BenefitOptions, StatusNo)
@@ -53,6 +56,12 @@ BEGIN
     VALUES (UniqueInstanceNo, LAST_INSERT_ID(), IFNULL(NULLIF(SampleSelection, ''), '1'), CONCAT(BenefitOption, ','), 1);
   ELSEIF Mode = 'UpdateStatus' THEN
     UPDATE bia_AuditTestScenario a SET a.StatusNo = `Status` WHERE a.UniqueAuditTestScenarioNo = UniqueAuditTestScenarioNo;
+  ELSEIF Mode = 'UpdateCPTCodes' THEN
+    UPDATE bia_AuditTestScenario a SET a.InSampleCPTCodes = InSampleCPTCodes, a.OutSampleCPTCodes = OutSampleCPTCodes
+    WHERE a.UniqueAuditTestScenarioNo = UniqueAuditTestScenarioNo;
+  ELSEIF Mode = 'UpdateDiagnosisCodes' THEN
+    UPDATE bia_AuditTestScenario a SET a.InSampleDiagCodes = InSampleDiagCodes, a.OutSampleDiagCodes = OutSampleDiagCodes
+    WHERE a.UniqueAuditTestScenarioNo = UniqueAuditTestScenarioNo;
   ELSEIF Mode = 'ResetPlatform' THEN
     UPDATE bia_AuditTestScenario a SET a.Deleted = 1 WHERE a.UniqueInstanceNo = UniqueInstanceNo;
   ELSEIF Mode = 'RemoveTestScenarioFromBenefitOption' THEN

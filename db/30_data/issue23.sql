@@ -63,3 +63,17 @@ INSERT INTO vista.CEM_IntakeForm (UniqueID, AccountNo, TransactionID, AccountNam
   (23001, '230010', 'T23001', 'Harbor Lumber Co', '01/01/2026', 'C23001', 'Large Group', 'North', 'FSO1', 'R. Vance',
    'G. Sales', 'S. Director', 'C. Partner', 'S. Coord', 'I. Director', 'I. Manager', 'P. Manager', 'IA Manager',
    'None', 'Buyers One', '02/01/2026', 'GSO North', 'IA1');
+
+-- Intent/clarification/error item types and sample selections (codes named in the popups), and
+-- a BO team with the admin as its BO.
+INSERT INTO bia_LookupCode (LookupNo, LookupCategory, LookupTitle, LookupValue, SortOrder) VALUES
+  (23151, 'ItemType', 'Intent', '1', 1),
+  (23152, 'ItemType', 'Clarification', '2', 2),
+  (23153, 'ItemType', 'Error', '3', 3),
+  (23154, 'ItemType', 'Unknown', '4', 4),
+  (23161, 'ItemSampleSelection', 'In Sample', '1', 1),
+  (23162, 'ItemSampleSelection', 'Out of Sample', '2', 2),
+  (23171, 'BOTeam', 'BO Team Benefits', NULL, 1);
+INSERT INTO bia_TeamMember (TeamMemberNo, TeamNo, UserNo, Member) VALUES
+  (23001, 23171, 1, 'BO'),
+  (23002, 23081, 1, 'CSE');

@@ -3,9 +3,11 @@
 // (a template's controls included) and only does not show the row. A page that hides a field and
 // still reads its controls with FindControl (ErrorCode's attribute details) needs the .NET way.
 // Also, .NET fills DataKey before it raises DataBound; Mono's DataBind fills it only afterwards,
-// so a DataBound handler reading DataKey (bia_uc_IntakeFormEdit's check lists) sees no keys. This
-// DetailsView gives DataBound the bound item's keys, as .NET does.
+// so a DataBound handler reading DataKey (bia_uc_IntakeFormEdit's check lists, and the lists of
+// bia_Edit_TestScenario_Popup's item form as they bind) sees no keys. This DetailsView gives the
+// binding the bound item's keys, as .NET does.
 using System;
+using System.Collections;
 using System.Collections.Specialized;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -34,14 +36,26 @@ namespace StandIn
 
         public override DataKey DataKey { get { return boundKey ?? base.DataKey; } }
 
+        protected override int CreateChildControls(IEnumerable dataSource, bool dataBinding)
+        {
+            boundKey = null;
+            if (dataBinding && dataSource != null && DataKeyNames.Length > 0)
+            {
+                int i = 0;
+                foreach (object item in dataSource)
+                {
+                    if (i++ < PageIndex) continue;
+                    var values = new OrderedDictionary();
+                    foreach (string name in DataKeyNames) values[name] = DataBinder.GetPropertyValue(item, name);
+                    boundKey = new DataKey(values, DataKeyNames);
+                    break;
+                }
+            }
+            return base.CreateChildControls(dataSource, dataBinding);
+        }
+
         protected override void OnDataBound(EventArgs e)
         {
-            if (DataItem != null && DataKeyNames.Length > 0)
-            {
-                var values = new OrderedDictionary();
-                foreach (string name in DataKeyNames) values[name] = DataBinder.GetPropertyValue(DataItem, name);
-                boundKey = new DataKey(values, DataKeyNames);
-            }
             try { base.OnDataBound(e); }
             finally { boundKey = null; }
         }
