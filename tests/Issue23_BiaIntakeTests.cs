@@ -296,3 +296,50 @@ namespace Phoenix.Tests
         }
     }
 }
+
+namespace Phoenix.Tests
+{
+    public class Issue23_ReviewPopupTests
+    {
+        static Browser Open(string role, string boResponse, string activityNo)
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Url = new Uri(Browser.Site, "bia_IntakeForm.aspx");
+            b.Get("bia_ReviewPage_Popup.aspx?UniqueTestScenarioNo=23001&UniqueInstanceNo=23601&UserNo=1&RoleType=" + role + "&BOResponse=" + boResponse +
+                "&CSEResponse=&BOTeamName=BO%20Team%20Benefits&ButtonText=Respond&UniqueAuditTestScenarioNo=23601&AuditStageNo=5&UniqueActivityNo=" + activityNo +
+                "&SequenceNo=1&BOTeamNo=23171&BONo=0&UniqueErrorNo=23601&ResponseNo=0");
+            return b;
+        }
+
+        [Fact]
+        public void BoRespondsThenCseAddsATeamAndUpholdsWithItsBo()
+        {
+            Bia.Intake(23601, "A,");
+            Db.Scalar("INSERT INTO bia_AuditTestScenario (UniqueAuditTestScenarioNo, UniqueInstanceNo, UniqueTestScenarioNo, BenefitOptions, SampleSelection, StatusNo) VALUES (23601, 23601, 23001, 'A,', '1', 4)");
+            Db.Scalar("INSERT INTO bia_IntentClarificationErrorItems (UniqueErrorNo, UniqueAuditTestScenarioNo, ItemTypeNo, Description, SampleSelectionNo, BOTeamNo, UserNo) VALUES (23601, 23601, 3, 'Copay wrong', 1, 23171, 1)");
+            var b = Open("BO", "", "0");
+            Assert.Equal("99213", b.Text("ctl00_MainContent_lbl_CPTCodes"));
+            Assert.Contains("Copay wrong", b.Html);
+            b.Click(Bia.M + "btn_Save", new Dictionary<string, string> { [Bia.M + "rbt_Response"] = "2", [Bia.M + "txt_Comments"] = "copay is right" });
+            Assert.StartsWith("<script> parent.document.querySelector('[id$=btn_CloseErrorPopup]').click();", b.Html);
+            var activity = Db.Scalar("SELECT UniqueActivityNo FROM bia_ReviewActivity WHERE UniqueErrorNo = 23601 AND RoleType = 'BO' AND ResponseNo = 2");
+            Assert.NotNull(activity);
+
+            b = Open("CSE", "Disagree", activity);
+            Assert.Contains("copay is right", b.Html);
+            b.Click(Bia.M + "btn_AddTeam");
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*cbl_BOTeamList[^>]*value=\"23171\"[^>]*>|<span[^>]*disabled[^>]*><input[^>]*value=\"23171\"").Value);
+            b.Click(Bia.M + "btn_SaveAddTeam", new Dictionary<string, string> { [b.NameOf(Bia.M + "cbl_BOTeamList", "23172")] = "23172" });
+            Assert.Equal("23172", Db.Scalar("SELECT BOTeamNo FROM bia_ReviewActivity WHERE UniqueErrorNo = 23601 AND ResponseNo = 7"));
+
+            b = Open("CSE", "Disagree", activity);
+            b.PostBack(Bia.M + "rbt_Response$1", "", new Dictionary<string, string> { [Bia.M + "rbt_Response"] = "4" });
+            b.Click(Bia.M + "btn_Save", new Dictionary<string, string> { [Bia.M + "ddl_BO"] = "0" });
+            Assert.Contains("choose the BO", b.Html);
+            Assert.Equal("0", Db.Scalar("SELECT COUNT(*) FROM bia_ReviewActivity WHERE UniqueErrorNo = 23601 AND ResponseNo = 4"));
+            b.Click(Bia.M + "btn_Save", new Dictionary<string, string> { [Bia.M + "ddl_BO"] = "1" });
+            Assert.Equal("1|1", Db.Scalar("SELECT CONCAT_WS('|', r.BONo, e.BONo) FROM bia_ReviewActivity r JOIN bia_IntentClarificationErrorItems e ON e.UniqueErrorNo = r.UniqueErrorNo WHERE r.UniqueErrorNo = 23601 AND r.ResponseNo = 4"));
+        }
+    }
+}

@@ -13,8 +13,10 @@ DELIMITER //
 --   GetBenefitLevels (UniqueInstanceNo): the intake's benefit levels one a row.
 --   GetCPTCodes / GetDiagnosisCodes (UniqueAuditTestScenarioNo, SampleSelectionNo 1 in sample /
 --     2 out of sample): the scenario's codes one a row.
+--   GetMyBOTeams (UniqueErrorNo): the BO teams of the error (its own and those added), as BOTeamNo.
 CREATE PROCEDURE bia_List_LookupCode(IN `Option` VARCHAR(100), IN Category VARCHAR(100), IN UniqueInstanceNo VARCHAR(20),
-  IN Member VARCHAR(20), IN TeamNo VARCHAR(20), IN UniqueAuditTestScenarioNo VARCHAR(20), IN SampleSelectionNo VARCHAR(10))
+  IN Member VARCHAR(20), IN TeamNo VARCHAR(20), IN UniqueAuditTestScenarioNo VARCHAR(20), IN SampleSelectionNo VARCHAR(10),
+  IN UniqueErrorNo VARCHAR(20))
 BEGIN
   IF `Option` = 'GetOptions' THEN
     SELECT l.LookupTitle, l.LookupNo FROM bia_LookupCode l
@@ -50,6 +52,10 @@ BEGIN
       SELECT u.UserName, u.UserNo, 1 FROM bia_TeamMember m JOIN sam_User u ON u.UserNo = m.UserNo
       WHERE m.Member = Member AND m.CurrentStatus = 1 AND (IFNULL(TeamNo, '') IN ('', '0') OR m.TeamNo = TeamNo)) x
     ORDER BY x.k, x.LookupTitle, x.LookupNo;
+  ELSEIF `Option` = 'GetMyBOTeams' THEN
+    SELECT e.BOTeamNo FROM bia_IntentClarificationErrorItems e WHERE e.UniqueErrorNo = UniqueErrorNo AND e.BOTeamNo IS NOT NULL
+    UNION
+    SELECT r.BOTeamNo FROM bia_ReviewActivity r WHERE r.UniqueErrorNo = UniqueErrorNo AND r.ResponseNo = 7 AND r.BOTeamNo IS NOT NULL;
   END IF;
 END //
 

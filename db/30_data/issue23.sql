@@ -77,3 +77,14 @@ INSERT INTO bia_LookupCode (LookupNo, LookupCategory, LookupTitle, LookupValue, 
 INSERT INTO bia_TeamMember (TeamMemberNo, TeamNo, UserNo, Member) VALUES
   (23001, 23171, 1, 'BO'),
   (23002, 23081, 1, 'CSE');
+
+-- BO/CSE review responses (codes named in bia_ReviewPage_Popup) and a second BO team.
+INSERT INTO bia_LookupCode (LookupNo, LookupCategory, LookupTitle, LookupValue, SortOrder) VALUES
+  (23181, 'Response', 'Agree', '1', 1),
+  (23182, 'Response', 'Disagree', '2', 2),
+  (23183, 'Response', 'Remove', '3', 3),
+  (23184, 'Response', 'Uphold', '4', 4),
+  (23185, 'Response', 'Hold', '5', 5),
+  (23186, 'Response', 'Corrected', '6', 6),
+  (23187, 'Response', 'Added', '7', 7),
+  (23172, 'BOTeam', 'BO Team Claims', NULL, 2);
