@@ -306,7 +306,7 @@ namespace Phoenix.Tests
             var b = new Browser("admin");
             b.SignIn();
             b.Url = new Uri(Browser.Site, "bia_IntakeForm.aspx");
-            b.Get("bia_ReviewPage_Popup.aspx?UniqueTestScenarioNo=23001&UniqueInstanceNo=23601&UserNo=1&RoleType=" + role + "&BOResponse=" + boResponse +
+            b.Get("bia_Reviewpage_PopUp.aspx?UniqueTestScenarioNo=23001&UniqueInstanceNo=23601&UserNo=1&RoleType=" + role + "&BOResponse=" + boResponse +
                 "&CSEResponse=&BOTeamName=BO%20Team%20Benefits&ButtonText=Respond&UniqueAuditTestScenarioNo=23601&AuditStageNo=5&UniqueActivityNo=" + activityNo +
                 "&SequenceNo=1&BOTeamNo=23171&BONo=0&UniqueErrorNo=23601&ResponseNo=0");
             return b;

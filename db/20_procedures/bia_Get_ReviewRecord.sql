@@ -6,7 +6,7 @@ DELIMITER //
 --     that stage and logs it in bia_ReviewRecord.
 --   GetSequenceNo (UniqueInstanceNo): the intake's last sequence number (0 when none).
 --   GetPlatform / GetBenefitOptions (UniqueInstanceNo): the intake's PlatformNo / BenefitOptions.
---   GetAllBOs (UniqueInstanceNo): the BONo of its test scenarios.
+--   GetAllBOs (UniqueInstanceNo): the BONo of its test scenarios and of their errors.
 --   GetResolvedWithClient / GetAllErrorsHaveCodes / GetHasBO (UniqueAuditTestScenarioNo): the
 --     scenario's IsResolved / CPTModificationList, DiagCodeModificationList / BONo.
 --   GetErrors / GetUnknowns / GetIntentClarifications (UniqueAuditTestScenarioNo): the scenario's
@@ -48,7 +48,11 @@ BEGIN
     SELECT IFNULL(i.BenefitOptions, '') FROM bia_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo;
   ELSEIF `Option` = 'GetAllBOs' THEN
     SELECT a.BONo FROM bia_AuditTestScenario a
-    WHERE a.UniqueInstanceNo = UniqueInstanceNo AND a.Deleted = 0 AND a.BONo IS NOT NULL;
+    WHERE a.UniqueInstanceNo = UniqueInstanceNo AND a.Deleted = 0 AND a.BONo IS NOT NULL
+    UNION
+    SELECT e.BONo FROM bia_IntentClarificationErrorItems e
+    JOIN bia_AuditTestScenario a ON a.UniqueAuditTestScenarioNo = e.UniqueAuditTestScenarioNo
+    WHERE a.UniqueInstanceNo = UniqueInstanceNo AND a.Deleted = 0 AND e.Deleted = 0 AND e.BONo IS NOT NULL;
   ELSEIF `Option` = 'GetResolvedWithClient' THEN
     SELECT a.IsResolved FROM bia_AuditTestScenario a WHERE a.UniqueAuditTestScenarioNo = UniqueAuditTestScenarioNo;
   ELSEIF `Option` = 'GetAllErrorsHaveCodes' THEN

@@ -44,8 +44,14 @@ INSERT INTO bia_LookupCode (LookupNo, LookupCategory, LookupTitle, LookupValue, 
   (23132, 'AuditStage', 'QM New', '2', 2),
   (23133, 'AuditStage', 'CSE Assigned', '3', 3),
   (23134, 'AuditStage', 'Client Review', '4', 4),
-  (23135, 'AuditStage', 'BO Review', '5', 5),
+  (23135, 'AuditStage', 'External Review', '5', 5),
   (23136, 'AuditStage', 'CSE Review', '6', 6),
+  (23138, 'AuditStage', 'BO Review', '8', 8),
+  (23139, 'AuditStage', 'CSE Response', '9', 9),
+  (23140, 'AuditStage', 'BO Second Review', '10', 10),
+  (23141, 'AuditStage', 'CSE Second Response', '11', 11),
+  (23142, 'AuditStage', 'BO Final Review', '12', 12),
+  (23143, 'AuditStage', 'CSE Final Response', '13', 13),
   (23144, 'AuditStage', 'Closed', '14', 14);
 
 -- A small test-scenario library for Facets.
