@@ -24,6 +24,11 @@ namespace Phoenix.Tests
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(ntid + ":" + password)));
         }
 
+        private Browser(HttpClient client) { this.client = client; }
+
+        /// <summary>Another window of this browser (same sign-in and cookies, so the same session), as a pop-up's frame is.</summary>
+        public Browser Window() => new Browser(client) { Url = Url };
+
         /// <summary>Opens sam.aspx and follows it to login.aspx as its script does; returns the start page.</summary>
         public string SignIn()
         {
@@ -46,14 +51,6 @@ namespace Phoenix.Tests
             return Get(page + "?MenuTitle=" + Uri.EscapeDataString(menuTitle));
         }
 
-        /// <summary>Goes back to a page seen before with this session, as the host of a frame stays
-        /// open while the frame's page is used (pass the host's Url and Html kept before).</summary>
-        public void Return(Uri url, string html)
-        {
-            Url = url;
-            Html = html;
-        }
-
         /// <summary>Clicks a submit button (its name) of the current page's form.</summary>
         public string Click(string button, IDictionary<string, string> fields = null)
         {
@@ -69,6 +66,13 @@ namespace Phoenix.Tests
             form["__EVENTTARGET"] = target;
             form["__EVENTARGUMENT"] = argument;
             return Post(form);
+        }
+
+        /// <summary>Goes back to a page read before (the host of a frame the test opened since), to post it back.</summary>
+        public void Return(Uri url, string html)
+        {
+            Url = url;
+            Html = html;
         }
 
         /// <summary>The current value of a form field (input, selected option, text area), or null.</summary>

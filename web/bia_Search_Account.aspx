@@ -35,7 +35,7 @@
         </Columns>
     </asp:GridView>
     <asp:PhoenixSqlDataSource ID="sql_Vista" runat="server" ConnectionString="<%$ ConnectionStrings:Vista %>"
-        SelectCommandType="StoredProcedure" SelectCommand="[vista].CEM_SearchAccount" CancelSelectOnNullParameter="false">
+        SelectCommandType="StoredProcedure" SelectCommand="[vista].CEM_SearchIntakeForm" CancelSelectOnNullParameter="false">
         <SelectParameters>
             <asp:ControlParameter Name="AccountNo" ControlID="hf_AccountNo" PropertyName="Value" />
             <asp:ControlParameter Name="AccountName" ControlID="hf_AccountName" PropertyName="Value" />

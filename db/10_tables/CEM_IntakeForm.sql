@@ -1,14 +1,14 @@
 USE vista;
 
--- Stand-in for Vista's intake-form attributes of accounts (vista.CEM_SelectIntakeForm,
--- vista.CEM_SearchAccount): one row per account transaction. Columns in the order
--- CEM_SelectIntakeForm returns them (its callers read them by position).
+-- The external account system's intake records (the Vista stand-in): one row per account
+-- transaction, UniqueID its key.
 CREATE TABLE CEM_IntakeForm (
-  AccountNo VARCHAR(50) NOT NULL,
-  TransactionID VARCHAR(50) NULL,
+  UniqueID VARCHAR(50) NOT NULL PRIMARY KEY,
+  AccountNo VARCHAR(255) NULL,
+  TransactionID VARCHAR(255) NULL,
   AccountName VARCHAR(255) NULL,
-  AccountEffectiveDate VARCHAR(30) NULL,
-  ClientID VARCHAR(50) NULL,
+  AccountEffectiveDate VARCHAR(255) NULL,
+  ClientID VARCHAR(255) NULL,
   MarketSegment VARCHAR(255) NULL,
   SalesMarket VARCHAR(255) NULL,
   FSO_CD VARCHAR(255) NULL,
@@ -23,9 +23,7 @@ CREATE TABLE CEM_IntakeForm (
   IS_IA_Manager VARCHAR(255) NULL,
   ExchangeName VARCHAR(255) NULL,
   BuyerGroup VARCHAR(255) NULL,
-  EffectiveDate VARCHAR(30) NULL,
-  UniqueID INT NOT NULL,
+  EffectiveDate VARCHAR(255) NULL,
   GSO_Name VARCHAR(255) NULL,
-  IS_IA VARCHAR(255) NULL,
-  PRIMARY KEY (UniqueID)
+  IS_IA VARCHAR(255) NULL
 );

@@ -1,20 +1,16 @@
 USE vista;
 DELIMITER //
 
--- Vista stand-in: an account transaction's intake-form attributes, by UniqueID (else by account
--- number and account effective date). Its callers read the columns by position.
-CREATE PROCEDURE CEM_SelectIntakeForm(IN UniqueID VARCHAR(20), IN AccountNo VARCHAR(50),
-  IN AccountEffectiveDate VARCHAR(30), IN EffectiveDate VARCHAR(30))
+-- The external system's intake record of an account transaction (UniqueID, AccountNo,
+-- AccountEffectiveDate, EffectiveDate - any when not sent, as bia_Search_Account sends none), its
+-- columns in the order the callers copy them.
+CREATE PROCEDURE CEM_SelectIntakeForm(IN UniqueID VARCHAR(50), IN AccountNo VARCHAR(255), IN AccountEffectiveDate VARCHAR(255), IN EffectiveDate VARCHAR(255))
 BEGIN
-  SELECT c.AccountNo, c.TransactionID, c.AccountName, c.AccountEffectiveDate, c.ClientID, c.MarketSegment,
-    c.SalesMarket, c.FSO_CD, c.RVP, c.CGMSales, c.ServiceRelationshipDirector, c.CSE_CSP, c.ServiceCoordinator,
-    c.ImplementationDirector, c.ImplementationManager, c.PharmacyInstallationManager, c.IS_IA_Manager,
-    c.ExchangeName, c.BuyerGroup, c.EffectiveDate, c.UniqueID, c.GSO_Name, c.IS_IA
-  FROM CEM_IntakeForm c
-  WHERE (IFNULL(UniqueID, '') NOT IN ('', '0') AND c.UniqueID = UniqueID)
-     OR (IFNULL(UniqueID, '') IN ('', '0') AND c.AccountNo = AccountNo
-         AND (IFNULL(AccountEffectiveDate, '') = '' OR c.AccountEffectiveDate = AccountEffectiveDate))
-  ORDER BY c.UniqueID;
+  SELECT f.AccountNo, f.TransactionID, f.AccountName, f.AccountEffectiveDate, f.ClientID, f.MarketSegment, f.SalesMarket, f.FSO_CD, f.RVP, f.CGMSales, f.ServiceRelationshipDirector, f.CSE_CSP, f.ServiceCoordinator, f.ImplementationDirector, f.ImplementationManager, f.PharmacyInstallationManager, f.IS_IA_Manager, f.ExchangeName, f.BuyerGroup, f.EffectiveDate, f.UniqueID, f.GSO_Name, f.IS_IA
+    FROM CEM_IntakeForm f
+   WHERE f.UniqueID = UniqueID AND f.AccountNo = AccountNo
+     AND IFNULL(f.AccountEffectiveDate, '') = IFNULL(AccountEffectiveDate, '')
+     AND (EffectiveDate IS NULL OR IFNULL(f.EffectiveDate, '') = EffectiveDate);
 END //
 
 DELIMITER ;

@@ -17,14 +17,30 @@ DELIMITER //
 --     of in that role (RoleType title or value).
 --   Lookup (LookupCategory): the category's active titles.
 --   ChecklistGroup (SampleGroupNo): "-- Select Checklist Group --" (0), then the active checklist groups.
+--   DeleteReasonCode: the active "DeleteReasonCode" titles (the reasons a case is deleted for).
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
+--   BOTeamList (SampleNo): "-- Select BO Team --" (0), then the sample's active BM (4) teams.
+--   QRTeamList (SampleRoutingNo): "-- Select QR Team --" (0), then the routing's active teams.
+--   BOTeamMemberList / QRTeamMemberList (TeamNo): "-- Select --" (0), then the team's active members.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
+--   QRTeamListBySamples (SampleList "3,7"): "-- Select QR Team --" (0), then the samples' active QR
+--     teams (classification 1).
+--   BOTeamListByLocationSite (SampleList, LocationSiteNo, 0 = any): "-- Select BO Team --" (0), then
+--     the samples' active BM (4) teams; a LocationSite row (Option1 = LocationNo, Option2 = SiteNo or
+--     empty) narrows them to its location and site.
+--   ReportMonth (Target): "-- Select --" (0), then the months errors were removed in, newest
+--     first (title 'YYYY-MM', value its first day); Target "From" lists them as months to start from.
+--   LookupWithSortByWithoutSelectWithoutSampleNo / LookUpWithSortBy (LookupCategory): "-- All --" (0),
+--     then the category's active titles in sort order, for any sample (the pages relabel the first row).
+--   SampleCopyingErrors (SampleNo): 1 when the sample is active (its auditors may copy an error to other checklists).
+--   SMETeam (SampleNo, TeamClassificationNo): "-- Select SME Team --" (0), then the sample's active teams of that classification.
 CREATE PROCEDURE p11_List_LookupCode(
   IN `Option` VARCHAR(100), IN LookupCategory VARCHAR(100), IN SampleGroupNo VARCHAR(20),
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
-  IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20))
+  IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
+  IN TeamClassificationNo VARCHAR(20), IN SampleList VARCHAR(4000), IN LocationSiteNo VARCHAR(20), IN Target VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -47,6 +63,25 @@ BEGIN
      WHERE t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 1 AND t.CurrentStatus = 1 AND t.Deleted = 0
      ORDER BY t.TeamName;
 
+  ELSEIF `Option` IN ('BOTeamList', 'QRTeamList') THEN
+    SELECT IF(`Option` = 'BOTeamList', '-- Select BO Team --', '-- Select QR Team --') AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+       WHERE t.CurrentStatus = 1 AND t.Deleted = 0
+         AND ((`Option` = 'BOTeamList' AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 4)
+           OR (`Option` = 'QRTeamList' AND t.TeamNo IN (SELECT rt.TeamNo FROM p11_SampleRoutingTeam rt
+                                                         WHERE rt.SampleRoutingNo = IFNULL(NULLIF(SampleRoutingNo, ''), 0))))
+       ORDER BY t.TeamName, t.TeamNo LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('BOTeamMemberList', 'QRTeamMemberList') THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT DISTINCT u.UserName AS LookupTitle, u.UserNo AS LookupNo FROM p11_TeamMember m JOIN sam_User u ON u.UserNo = m.UserNo
+       WHERE m.TeamNo = IFNULL(NULLIF(TeamNo, ''), 0) AND m.CurrentStatus = 1 AND m.Deleted = 0
+       ORDER BY u.UserName, u.UserNo LIMIT 100000) x;
+
   ELSEIF `Option` IN ('LookupWithSelect', 'LookupWithNone') THEN
     SELECT IF(`Option` = 'LookupWithNone', '-- None --', '-- Select --') AS LookupTitle, 0 AS LookupNo
     UNION ALL
@@ -55,9 +90,10 @@ BEGIN
       WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
 
-  ELSEIF `Option` IN ('Lookup', 'PreSelect') THEN
+  ELSEIF `Option` IN ('Lookup', 'PreSelect', 'DeleteReasonCode') THEN
     SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
-     WHERE c.LookupCategory = IF(`Option` = 'PreSelect', Category, LookupCategory) AND c.Deleted = 0
+     WHERE c.LookupCategory = CASE `Option` WHEN 'PreSelect' THEN Category WHEN 'DeleteReasonCode' THEN 'DeleteReasonCode' ELSE LookupCategory END
+       AND c.Deleted = 0
        AND c.CurrentStatus = IF(`Option` = 'PreSelect', IFNULL(NULLIF(Option1, ''), 1), 1)
      ORDER BY c.SortOrder, c.LookupTitle;
 
@@ -79,6 +115,18 @@ BEGIN
         AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
       ORDER BY t.TeamName LIMIT 100000) x;
 
+  ELSEIF `Option` = 'SampleCopyingErrors' THEN
+    SELECT IF(EXISTS (SELECT 1 FROM p11_Sample s WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND s.CurrentStatus = 1), 1, 0) AS IsSelected;
+
+  ELSEIF `Option` = 'SMETeam' THEN
+    SELECT '-- Select SME Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+      WHERE t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = IFNULL(NULLIF(TeamClassificationNo, ''), 0)
+        AND t.CurrentStatus = 1 AND t.Deleted = 0
+      ORDER BY t.TeamName LIMIT 100000) x;
+
   ELSEIF `Option` = 'SampleIndicator' THEN
     SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
     UNION ALL
@@ -95,6 +143,35 @@ BEGIN
       SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
       WHERE c.LookupCategory = 'Site' AND c.Option1 = LocationNo AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('QRTeamListBySamples', 'BOTeamListByLocationSite') THEN
+    SELECT IF(`Option` LIKE 'QR%', '-- Select QR Team --', '-- Select BO Team --') AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+      WHERE t.CurrentStatus = 1 AND t.Deleted = 0
+        AND FIND_IN_SET(t.SampleNo, REPLACE(IFNULL(SampleList, ''), ' ', '')) > 0
+        AND t.TeamClassificationNo = IF(`Option` LIKE 'QR%', 1, 4)
+        AND (IFNULL(NULLIF(LocationSiteNo, ''), '0') = '0' OR EXISTS (SELECT 1 FROM p11_Codelist l
+              WHERE l.LookupCategory = 'LocationSite' AND l.LookupNo = LocationSiteNo AND l.Option1 = t.LocationNo
+                AND (IFNULL(l.Option2, '') = '' OR l.Option2 = t.SiteNo)))
+      ORDER BY t.TeamName, t.TeamNo LIMIT 100000) x;
+
+  ELSEIF `Option` = 'ReportMonth' THEN
+    SELECT '-- Select --' AS LookupTitle, '0' AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT DISTINCT DATE_FORMAT(f.UpdatedDate, '%Y-%m') AS LookupTitle, DATE_FORMAT(f.UpdatedDate, '%Y-%m-01') AS LookupNo
+      FROM p11_AuditField f WHERE f.AuditorResponseNo = 3 AND f.UpdatedDate IS NOT NULL
+      ORDER BY LookupTitle DESC LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('LookupWithSortByWithoutSelectWithoutSampleNo', 'LookUpWithSortBy') THEN
+    SELECT '-- All --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupNo LIMIT 100000) x;
 
   ELSEIF `Option` IN ('Sample', 'SampleListBox', 'SampleByGatekeeper', 'SampleByRole') THEN
     SELECT x.LookupTitle, x.LookupNo FROM (

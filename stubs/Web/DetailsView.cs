@@ -2,6 +2,11 @@
 // Visible is false, so the controls of a hidden TemplateField do not exist; .NET's makes the cells
 // (a template's controls included) and only does not show the row. A page that hides a field and
 // still reads its controls with FindControl (ErrorCode's attribute details) needs the .NET way.
+// Mono also gives every data row the same RowIndex; .NET numbers them by field, and a control that
+// finds a field from its row's RowIndex (p11_uc_IntakeFormEdit) needs that too. And a DataBound
+// handler that shows and hides fields (p11_uc_IntakeFormNew) makes Mono's bound-by-data-source
+// view bind again at once, without end; here the rows take the fields' visibility and headers
+// the handler set, without a new bind.
 // Also, .NET fills DataKey before it raises DataBound; Mono's DataBind fills it only afterwards,
 // so a DataBound handler reading DataKey (bia_uc_IntakeFormEdit's check lists, and the lists of
 // bia_Edit_TestScenario_Popup's item form as they bind) sees no keys. This DetailsView gives the
@@ -16,6 +21,34 @@ namespace StandIn
 {
     public class DetailsView : System.Web.UI.WebControls.DetailsView
     {
+        int dataRowIndex;
+        bool inDataBound;
+
+        protected override void OnDataBound(System.EventArgs e)
+        {
+            inDataBound = true;
+            try { base.OnDataBound(e); }
+            finally { inDataBound = false; RequiresDataBinding = false; boundKey = null; }
+            foreach (DetailsViewRow row in Rows)
+            {
+                if (row.RowIndex < 0 || row.RowIndex >= Fields.Count) continue;
+                DataControlField field = Fields[row.RowIndex];
+                row.Visible = field.Visible;
+                if (field.ShowHeader && row.Cells.Count > 1) row.Cells[0].Text = field.HeaderText;
+            }
+        }
+
+        protected override void EnsureDataBound()
+        {
+            if (!inDataBound) base.EnsureDataBound();
+        }
+
+        protected override DetailsViewRow CreateRow(int rowIndex, DataControlRowType rowType, DataControlRowState rowState)
+        {
+            if (rowType == DataControlRowType.DataRow) rowIndex = dataRowIndex++;
+            return base.CreateRow(rowIndex, rowType, rowState);
+        }
+
         protected override void InitializeRow(DetailsViewRow row, DataControlField field)
         {
             base.InitializeRow(row, field);
@@ -38,6 +71,7 @@ namespace StandIn
 
         protected override int CreateChildControls(IEnumerable dataSource, bool dataBinding)
         {
+            dataRowIndex = 0;
             boundKey = null;
             if (dataBinding && dataSource != null && DataKeyNames.Length > 0)
             {
@@ -52,12 +86,6 @@ namespace StandIn
                 }
             }
             return base.CreateChildControls(dataSource, dataBinding);
-        }
-
-        protected override void OnDataBound(EventArgs e)
-        {
-            try { base.OnDataBound(e); }
-            finally { boundKey = null; }
         }
     }
 }
