@@ -119,6 +119,11 @@ namespace Phoenix.Tests
                 Db.Scalar("SELECT CONCAT_WS('|', AccountName, AuditStageNo, QRNo, PlatformNo, BenefitOptions, ProductList, BenefitLevelList, EffectiveDate, " +
                 "ClientReviewDate, MarketSegment, SalesMarket, FSO_CD, RVP, GSO_Name) FROM bia_IntakeForm WHERE Comments = 'new intake 23'"));
             Assert.Contains("Case Details", b.Html);
+            // Submit to QR sends the intake just saved on to stage 2.
+            b.Click(Bia.M + "btn_Return");
+            b.Click(Bia.M + "btn_NewIntake");
+            b.Click(Bia.M + "uc_IntakeFormNew$btn_Save");
+            Assert.Equal("2|QR|1", Db.Scalar("SELECT CONCAT_WS('|', i.AuditStageNo, r.RoleType, r.UserNo) FROM bia_IntakeForm i JOIN bia_ReviewRecord r ON r.UniqueInstanceNo = i.UniqueInstanceNo WHERE i.Comments = 'new intake 23'"));
         }
     }
 

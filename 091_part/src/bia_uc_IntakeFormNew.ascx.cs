@@ -408,7 +408,7 @@ public partial class bia_uc_IntakeFormNew : System.Web.UI.UserControl
         _parms0 = new String[] { "Option", "UniqueInstanceNo", "AuditorNo", "StageNo", "RoleType" };
         _parms1 = new String[] { "SubmitTo", hf_UniqueInstanceNo.Value, SamUserNo, "2", "QR" };
 
-        PhoenixUtils.sub_StoredProcedure_NonQuery("p11_Get_ReviewRecord", _parms0, _parms1);
+        PhoenixUtils.sub_StoredProcedure_NonQuery("bia_Get_ReviewRecord", _parms0, _parms1);
 
         sub_SendUniqueInstanceNo();
     }

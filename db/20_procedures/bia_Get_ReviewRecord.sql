@@ -2,8 +2,8 @@ USE smart;
 DELIMITER //
 
 -- BIA review records. Option:
---   SubmitTo (UniqueInstanceNo, AuditStageNo, RoleType, SequenceNo, UserNo): moves the intake to
---     that stage and logs it in bia_ReviewRecord.
+--   SubmitTo (UniqueInstanceNo, AuditStageNo or StageNo, RoleType, SequenceNo, UserNo or AuditorNo):
+--     moves the intake to that stage and logs it in bia_ReviewRecord.
 --   GetSequenceNo (UniqueInstanceNo): the intake's last sequence number (0 when none).
 --   GetPlatform / GetBenefitOptions (UniqueInstanceNo): the intake's PlatformNo / BenefitOptions.
 --   GetAllBOs (UniqueInstanceNo): the BONo of its test scenarios and of their errors.
@@ -29,17 +29,19 @@ CREATE PROCEDURE bia_Get_ReviewRecord(
   IN SequenceNo VARCHAR(20), IN UserNo VARCHAR(20), IN UniqueAuditTestScenarioNo VARCHAR(20),
   IN TestScenarioNo VARCHAR(50), IN PlatformNo VARCHAR(20), IN TestScenarioTypeNo VARCHAR(20),
   IN UniqueErrorNo VARCHAR(20), IN UniqueActivityNo VARCHAR(20), IN UniqueTestScenarioNo VARCHAR(20), IN Comments TEXT,
-  IN StageNo VARCHAR(20), IN ResponseNo VARCHAR(20), IN BOTeamNo VARCHAR(20), IN BONo VARCHAR(20))
+  IN StageNo VARCHAR(20), IN ResponseNo VARCHAR(20), IN BOTeamNo VARCHAR(20), IN BONo VARCHAR(20), IN AuditorNo VARCHAR(20))
 BEGIN
   IF `Option` = 'SubmitTo' THEN
+    SET AuditStageNo = IFNULL(NULLIF(AuditStageNo, ''), StageNo), UserNo = IFNULL(NULLIF(UserNo, ''), AuditorNo);
     UPDATE bia_IntakeForm i SET i.AuditStageNo = AuditStageNo, i.DateLastEdited = NOW(),
       i.DateReceived = IF(AuditStageNo = '2', IFNULL(i.DateReceived, NOW()), i.DateReceived),
       i.DateClosed = IF(AuditStageNo = '14', NOW(), i.DateClosed)
     WHERE i.UniqueInstanceNo = UniqueInstanceNo;
     INSERT INTO bia_ReviewRecord (UniqueInstanceNo, AuditStageNo, RoleType, SequenceNo, UserNo, DateCreated)
-    VALUES (UniqueInstanceNo, AuditStageNo, RoleType,
-      IFNULL(NULLIF(SequenceNo, ''), (SELECT IFNULL(MAX(r.SequenceNo), 0) + 1 FROM bia_ReviewRecord r WHERE r.UniqueInstanceNo = UniqueInstanceNo)),
-      NULLIF(UserNo, ''), NOW());
+    SELECT i.UniqueInstanceNo, AuditStageNo, RoleType,
+      IFNULL(NULLIF(SequenceNo, ''), (SELECT IFNULL(MAX(r.SequenceNo), 0) + 1 FROM bia_ReviewRecord r WHERE r.UniqueInstanceNo = i.UniqueInstanceNo)),
+      NULLIF(UserNo, ''), NOW()
+    FROM bia_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo;
   ELSEIF `Option` = 'GetSequenceNo' THEN
     SELECT IFNULL(MAX(r.SequenceNo), 0) FROM bia_ReviewRecord r WHERE r.UniqueInstanceNo = UniqueInstanceNo;
   ELSEIF `Option` = 'GetPlatform' THEN
