@@ -1,0 +1,86 @@
+-- Issue 13: call-audit records, claims and their maintenance pages (ids 13000-13999).
+USE smart;
+
+INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES
+  (13001, 'Ada Advocate', 'adv13a', 'E13001', 'adv13a@example.com', 1, 1),
+  (13002, 'Abe Advocate', 'adv13b', 'E13002', 'adv13b@example.com', 1, 1),
+  (13011, 'Ida Auditor', 'aud13a', 'E13011', 'aud13a@example.com', 1, 1),
+  (13021, 'Quinn QASupervisor', 'qas13a', 'E13021', 'qas13a@example.com', 1, 1),
+  (13031, 'Sid Supervisor', 'sup13a', 'E13031', 'sup13a@example.com', 1, 1),
+  (13032, 'Sal Supervisor', 'sup13b', 'E13032', 'sup13b@example.com', 1, 1);
+
+INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, EffectiveDate, Status) VALUES
+  (13001, 13031, '2020-01-01', 1),
+  (13002, 13032, '2020-01-01', 1);
+INSERT INTO sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, EffectiveDate) VALUES
+  (13001, 13001, '2020-01-01'),
+  (13002, 13001, '2021-01-01');
+
+-- Sample groups (audit streams), skip reasons (why an audit is deleted), audit stages, claim types.
+INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrder, Option1) VALUES
+  (13001, 'SampleGroup', 'Call Audit Stream', 131, NULL),
+  (13002, 'SampleGroup', 'Claim Audit Stream', 132, NULL),
+  (13011, 'SkipReason', 'Call dropped', 131, NULL),
+  (13012, 'SkipReason', 'Wrong sample', 132, NULL),
+  (13020, 'AuditStage', 'New', 1, NULL),
+  (13021, 'AuditStage', 'Auditor review', 2, NULL),
+  (13022, 'AuditStage', 'Closed', 3, NULL),
+  (13023, 'AuditStage', 'Final', 4, NULL),
+  (13031, 'ClaimType', 'Medical claim', 131, '13001'),
+  (13032, 'ClaimType', 'Dental claim', 132, '13002');
+UPDATE sam_System_CodeList SET LookupValue = CASE LookUpNo WHEN 13020 THEN '0' WHEN 13021 THEN '1' WHEN 13022 THEN '20' ELSE '99' END
+ WHERE LookUpNo BETWEEN 13020 AND 13023;
+
+INSERT INTO sam_Sample (SampleNo, SampleName, Status) VALUES (13001, 'Call Sample 13', 1);
+
+INSERT INTO Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo,
+  SupervisorGroupNo, AuditorNo, QASupervisorNo, AuditStageNo, CallDuration, CallTimeStamp, Score, Comments,
+  ErrorAttributes, Deleted, SkipReasonNo, DeletedComments, DateClosed) VALUES
+  (13001, 'CT13-0001', 13001, 13001, '2026-10-01', 13001, 13001, 13011, 13021, 20, 310, '2026-10-05 09:30:00', 95, 'Good call', 0, 0, NULL, NULL, '2026-10-07'),
+  (13002, 'CT13-0002', 13001, 13001, '2026-10-01', 13001, NULL, 13011, 13021, 10, 120, '2026-10-06 10:00:00', 80, 'Needs work', 1, 0, NULL, NULL, NULL),
+  (13003, 'CT13-0003', 13001, 13001, '2026-10-01', 13002, NULL, 13011, 13021, 0, NULL, NULL, NULL, NULL, 0, 1, 13011, 'Dropped after 5 s', NULL),
+  (13004, 'CT13-0004', 13001, 13002, '2026-09-01', 13002, NULL, 13011, 13021, 0, NULL, NULL, NULL, NULL, 0, 1, 13012, 'Not in scope', NULL),
+  (13005, 'CT13-0005', 13001, 13002, '2026-10-01', 13001, 13001, 13011, 13021, 10, NULL, NULL, NULL, NULL, 0, 0, NULL, NULL, NULL),
+  (13006, 'CT13-0006', 13001, 13002, '2026-11-01', 13002, 13002, 13011, 13021, 10, NULL, NULL, NULL, NULL, 0, 0, NULL, NULL, NULL),
+  (13007, 'CT13-0007', 13001, 13002, '2026-11-01', 13002, 13002, 13011, 13021, 20, NULL, NULL, NULL, NULL, 0, 0, NULL, NULL, NULL);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (13001, 'Close Call Record', 'closecallrecord.aspx', 1, 1, 131),
+  (13002, 'Find A Claim Admin', 'FindAClaim_Admin.aspx', 1, 1, 132),
+  (13003, 'Claims Without Supervisor', 'FindAClaim_NoSupervisor.aspx', 1, 1, 133),
+  (13004, 'Deleted Audit Report', 'DeletedAuditReport.aspx', 4, 1, 134),
+  (13005, 'Find A Claim', 'FindAClaim.aspx', 3, 1, 135),
+  (13006, 'Update Audits', 'UpdateAudits.aspx', 1, 1, 136);
+
+-- An evaluation form with questions; errors, comments and checklist answers on calls 13001 (error
+-- codes) and 13002 (error attributes).
+INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrder) VALUES
+  (13041, 'EvaluationForm', 'Call Evaluation 13', 131),
+  (13051, 'CheckList', 'Greeted the caller', 131),
+  (13052, 'CheckList', 'Verified the member', 132),
+  (13061, 'CallerType', 'Member', 131),
+  (13062, 'CallerType', 'Provider', 132),
+  (13071, 'LOB', 'Commercial', 131);
+UPDATE Audit_CallRecord SET EvaluationFormNo = 13041, CallerNo = 13061, LOBNo = 13071 WHERE UniqueCallNo IN (13001, 13002);
+
+INSERT INTO sam_EvaluationQuestion (QuestionNo, FormNo, GroupNo, QuestionName, Weight, SortOrder) VALUES
+  (13001, 13041, 1, 'Did the advocate greet the caller?', 10, 1),
+  (13002, 13041, 1, 'Did the advocate verify the member?', 20, 2),
+  (13003, 13041, 2, 'Was the claim explained correctly?', 30, 3);
+
+INSERT INTO sam_ErrorCode (ErrorCode, ErrorDetail) VALUES (13001, 'Greeting missing 13');
+INSERT INTO sam_DriverRCAttribute (UniqueAttributeNo, AttributeTypeNo, AttributeCategoryNo, DriverNo, AttributeName) VALUES
+  (13001, 5, -1, -1, 'Call Accuracy 13'),
+  (13002, 4, 13001, -1, 'Verification 13'),
+  (13003, 13081, 13001, 13002, 'Skipped ID check 13');
+INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrder) VALUES (13081, 'AttributeType', 'Root Cause 13', 131);
+INSERT INTO sam_SOPList (UniqueNo, SOPTitle, Status) VALUES (13001, 'Member verification SOP 13', 1);
+
+INSERT INTO Audit_Error (UniqueErrorNo, UniqueCallNo, GroupNo, QuestionNo, ErrorCode, AttributeCategoryNo, DriverNo, RC1No,
+  SOPNo, SOPStep, DeductPoint, Comments, UserNo) VALUES
+  (13001, 13001, 1, 13001, 13001, NULL, NULL, NULL, NULL, NULL, 5, 'No greeting given', 13011),
+  (13002, 13002, 1, 13002, NULL, 13001, 13002, 13003, 13001, 'Step 4', 20, 'ID not checked', 13011);
+INSERT INTO Audit_ErrorComment (UniqueErrorNo, UserNo, Comments, DateEntered) VALUES
+  (13001, 13001, 'I did greet, the line was bad', '2026-10-08 10:00:00'),
+  (13002, 13001, 'Member was known to me', '2026-10-08 11:00:00');
+INSERT INTO Audit_SessionCheckList (UniqueCallNo, CheckListNo, CheckListValue) VALUES (13001, 13051, 1), (13001, 13052, 0);
