@@ -1,6 +1,6 @@
 USE smart;
 
--- Comments users leave on an audit error (answers, rebuttals, removal requests).
+-- Comments users leave on an audit error (Audit_CallError.ErrorNo) (answers, rebuttals, removal requests).
 CREATE TABLE Audit_ErrorComment (
   CommentNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   UniqueErrorNo INT NOT NULL,

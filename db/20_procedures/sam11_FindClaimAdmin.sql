@@ -7,7 +7,7 @@ CREATE PROCEDURE sam11_FindClaimAdmin(IN `Option` VARCHAR(10), IN CallTransactio
   IN UniqueCallNo INT, IN UserNo INT, IN ReasonNo INT, IN Comments VARCHAR(1000), IN Deleted VARCHAR(10))
 BEGIN
   IF `Option` = 'S' THEN
-    SELECT c.UniqueCallNo, c.CallTransactionID, c.Deleted, DATE_FORMAT(c.ReportMonth, '%Y-%m') AS ReportMonth,
+    SELECT c.UniqueCallNo, c.CallTransactionID, c.Deleted + 0 AS Deleted, DATE_FORMAT(c.ReportMonth, '%Y-%m') AS ReportMonth,
            g.LookupTitle AS SampleGroup, a.UserName AS Advocate, c.AuditStageNo, r.LookupTitle AS Reason,
            c.DeletedComments
       FROM Audit_CallRecord c

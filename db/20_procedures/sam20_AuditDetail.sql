@@ -2,7 +2,7 @@ USE smart;
 DELIMITER //
 
 -- One audited call (CallAuditDetail). OptionNo 1: its header and score row; 2: its error codes;
--- 3: the comments on its errors; 4: its session checklist answers.
+-- (not removed); 3: the comments on its errors; 4: its session checklist answers.
 CREATE PROCEDURE sam20_AuditDetail(IN OptionNo VARCHAR(10), IN UniqueCallNo INT)
 BEGIN
   IF OptionNo = '1' THEN
@@ -23,15 +23,15 @@ BEGIN
      WHERE c.UniqueCallNo = UniqueCallNo;
   ELSEIF OptionNo = '2' THEN
     SELECT e.ErrorCode, ec.ErrorDetail, q.QuestionName, e.DeductPoint, e.Comments
-      FROM Audit_Error e
+      FROM Audit_CallError e
       LEFT JOIN sam_ErrorCode ec ON ec.ErrorCode = e.ErrorCode
       LEFT JOIN sam_EvaluationQuestion q ON q.QuestionNo = e.QuestionNo
-     WHERE e.UniqueCallNo = UniqueCallNo
-     ORDER BY e.GroupNo, e.QuestionNo, e.UniqueErrorNo;
+     WHERE e.UniqueCallNo = UniqueCallNo AND e.Removed = 0
+     ORDER BY e.GroupNo, e.QuestionNo, e.ErrorNo;
   ELSEIF OptionNo = '3' THEN
     SELECT u.UserName, c.Comments, c.DateEntered
       FROM Audit_ErrorComment c
-      JOIN Audit_Error e ON e.UniqueErrorNo = c.UniqueErrorNo
+      JOIN Audit_CallError e ON e.ErrorNo = c.UniqueErrorNo
       LEFT JOIN sam_User u ON u.UserNo = c.UserNo
      WHERE e.UniqueCallNo = UniqueCallNo
      ORDER BY c.DateEntered, c.CommentNo;

@@ -7,7 +7,7 @@ CREATE PROCEDURE sam6_AuditComments(IN UniqueErrorNo INT, IN UniqueCallNo INT, I
 BEGIN
   SELECT c.CommentNo, c.UniqueErrorNo, u.UserName, c.Comments, c.DateEntered
     FROM Audit_ErrorComment c
-    JOIN Audit_Error e ON e.UniqueErrorNo = c.UniqueErrorNo
+    JOIN Audit_CallError e ON e.ErrorNo = c.UniqueErrorNo
     LEFT JOIN sam_User u ON u.UserNo = c.UserNo
    WHERE (UniqueErrorNo IS NOT NULL AND c.UniqueErrorNo = UniqueErrorNo)
       OR (UniqueErrorNo IS NULL AND e.UniqueCallNo = UniqueCallNo AND e.QuestionNo = QuestionNo)

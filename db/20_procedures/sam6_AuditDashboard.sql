@@ -7,9 +7,9 @@ CREATE PROCEDURE sam6_AuditDashboard(IN `Option` VARCHAR(10), IN UniqueCallNo IN
 BEGIN
   IF `Option` = '1' THEN
     SELECT q.QuestionNo, q.QuestionName, q.GroupNo, COUNT(*) AS Errors
-      FROM Audit_Error e
+      FROM Audit_CallError e
       JOIN sam_EvaluationQuestion q ON q.QuestionNo = e.QuestionNo
-     WHERE e.UniqueCallNo = UniqueCallNo
+     WHERE e.UniqueCallNo = UniqueCallNo AND e.Removed = 0
      GROUP BY q.QuestionNo, q.QuestionName, q.GroupNo, q.SortOrder
      ORDER BY q.GroupNo, q.SortOrder, q.QuestionNo;
   END IF;

@@ -76,7 +76,7 @@ INSERT INTO sam_DriverRCAttribute (UniqueAttributeNo, AttributeTypeNo, Attribute
 INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrder) VALUES (13081, 'AttributeType', 'Root Cause 13', 131);
 INSERT INTO sam_SOPList (UniqueNo, SOPTitle, Status) VALUES (13001, 'Member verification SOP 13', 1);
 
-INSERT INTO Audit_Error (UniqueErrorNo, UniqueCallNo, GroupNo, QuestionNo, ErrorCode, AttributeCategoryNo, DriverNo, RC1No,
+INSERT INTO Audit_CallError (ErrorNo, UniqueCallNo, GroupNo, QuestionNo, ErrorCode, AttributeCategoryNo, DriverNo, RC1No,
   SOPNo, SOPStep, DeductPoint, Comments, UserNo) VALUES
   (13001, 13001, 1, 13001, 13001, NULL, NULL, NULL, NULL, NULL, 5, 'No greeting given', 13011),
   (13002, 13002, 1, 13002, NULL, 13001, 13002, 13003, 13001, 'Step 4', 20, 'ID not checked', 13011);
