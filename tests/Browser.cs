@@ -24,6 +24,17 @@ namespace Phoenix.Tests
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(ntid + ":" + password)));
         }
 
+        private Browser(HttpClient shared) { client = shared; }
+
+        /// <summary>Opens a page in a frame of this page: same sign-in, cookies and session, its own
+        /// page state (this page keeps its own for later postbacks).</summary>
+        public Browser Frame(string path)
+        {
+            var frame = new Browser(client) { Url = Url };
+            frame.Get(path);
+            return frame;
+        }
+
         /// <summary>Opens sam.aspx and follows it to login.aspx as its script does; returns the start page.</summary>
         public string SignIn()
         {

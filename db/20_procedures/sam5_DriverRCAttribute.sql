@@ -7,6 +7,7 @@ DELIMITER //
 --   L  the attributes of a category, driver and type (-1 or none: any);
 --   C  the categories, D  the drivers (of category AttributeCategoryNo; -1 or none: all), each
 --      after a prompt with number -1;
+--   R  the root causes of driver DriverNo (none for -1), after a prompt with number -1;
 --   S  one attribute;
 --   I  adds one; ReturnAttributeTypeNo is its type and ReturnMessage its number;
 --   U  changes one.
@@ -36,6 +37,14 @@ BEGIN
               FROM sam_DriverRCAttribute a
              WHERE a.AttributeTypeNo = IF(`Option` = 'C', 5, 4)
                AND (`Option` = 'C' OR IFNULL(AttributeCategoryNo, -1) = -1 OR a.AttributeCategoryNo = AttributeCategoryNo)) x
+     ORDER BY x.k, x.AttributeName;
+  ELSEIF `Option` = 'R' THEN
+    SELECT x.UniqueAttributeNo, x.AttributeName
+      FROM (SELECT -1 AS UniqueAttributeNo, '-- Select --' AS AttributeName, 0 AS k
+            UNION ALL
+            SELECT a.UniqueAttributeNo, a.AttributeName, 1
+              FROM sam_DriverRCAttribute a
+             WHERE a.AttributeTypeNo NOT IN (4, 5) AND IFNULL(DriverNo, -1) <> -1 AND a.DriverNo = DriverNo) x
      ORDER BY x.k, x.AttributeName;
   ELSEIF `Option` = 'I' THEN
     INSERT INTO sam_DriverRCAttribute (AttributeTypeNo, AttributeCategoryNo, DriverNo, AttributeName)

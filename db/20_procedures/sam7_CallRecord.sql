@@ -3,10 +3,15 @@ DELIMITER //
 
 -- Call records. Options: S search by SearchText (unique call number, caller, account, advocate);
 -- D one record; U update it; N the record of one unique call number with its advocate and supervisor.
+-- MI (call-audit dashboard, manual entry): audit call CallTransactionID of sample SampleNo, advocate
+-- EmployeeID, at CallTimeStamp, entered by auditor UserNo (stage 1, this month); UniqueNo is the new
+-- call (0 when the advocate is unknown or the call is already there) and FormNo its evaluation form.
 CREATE PROCEDURE sam7_CallRecord(IN `Option` VARCHAR(10), IN CallRecordNo INT, IN SearchText VARCHAR(100),
   IN UniqueCallNo VARCHAR(50), IN CallDate DATETIME, IN CallerName VARCHAR(150), IN AccountNo VARCHAR(50),
-  IN CallReason VARCHAR(255), IN Notes VARCHAR(1000), IN CurrentStatus INT)
+  IN CallReason VARCHAR(255), IN Notes VARCHAR(1000), IN CurrentStatus INT, IN SampleNo INT, IN UserNo INT,
+  IN EmployeeID VARCHAR(50), IN CallTransactionID VARCHAR(50), IN CallTimeStamp VARCHAR(30), OUT UniqueNo INT, OUT FormNo INT)
 BEGIN
+  DECLARE vAdvocate INT;
   IF `Option` = 'S' THEN
     SELECT c.CallRecordNo, c.UniqueCallNo, c.CallDate, c.CallerName, c.AccountNo, a.UserName AS Advocate, c.CurrentStatus
       FROM sam_CallRecord c
@@ -38,6 +43,20 @@ BEGIN
      WHERE c.UniqueCallNo = TRIM(UniqueCallNo)
      ORDER BY g.SupervisorGroupNo IS NULL
      LIMIT 1;
+  ELSEIF `Option` = 'MI' THEN
+    SELECT u.UserNo INTO vAdvocate FROM sam_User u WHERE u.EmployeeID = TRIM(EmployeeID) LIMIT 1;
+    SELECT MAX(q.FormNo) INTO FormNo FROM sam_EvaluationQuestion q WHERE q.Status = 1;
+    IF vAdvocate IS NULL OR IFNULL(TRIM(CallTransactionID), '') = ''
+       OR EXISTS (SELECT 1 FROM Audit_CallRecord c WHERE c.CallTransactionID = TRIM(CallTransactionID)) THEN
+      SET UniqueNo = 0;
+    ELSE
+      INSERT INTO Audit_CallRecord (CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditorNo,
+        AuditStageNo, EvaluationFormNo, CallTimeStamp, ErrorAttributes)
+      SELECT TRIM(CallTransactionID), s.SampleNo, s.SampleGroupNo, DATE_FORMAT(CURDATE(), '%Y-%m-01'), vAdvocate, UserNo, 1, FormNo,
+             STR_TO_DATE(CallTimeStamp, '%m/%d/%Y %H:%i'), 1
+        FROM sam_Sample s WHERE s.SampleNo = SampleNo;
+      SET UniqueNo = LAST_INSERT_ID();
+    END IF;
   END IF;
 END //
 

@@ -84,3 +84,22 @@ INSERT INTO Audit_ErrorComment (UniqueErrorNo, UserNo, Comments, DateEntered) VA
   (13001, 13001, 'I did greet, the line was bad', '2026-10-08 10:00:00'),
   (13002, 13001, 'Member was known to me', '2026-10-08 11:00:00');
 INSERT INTO Audit_SessionCheckList (UniqueCallNo, CheckListNo, CheckListValue) VALUES (13001, 13051, 1), (13001, 13052, 0);
+
+-- Call-audit dashboard: one menu entry per role (the page reads UserRole and JTN from its address);
+-- the buddy filter's choices; sample 13001 is scored with error attributes.
+INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, LookupValue, SortOrder) VALUES
+  (13091, 'ShowBuddy', 'My audits', '0', 1),
+  (13092, 'ShowBuddy', 'My QA team', '1', 2),
+  (13093, 'ShowBuddy', 'All', '2', 3),
+  (13095, 'RemovalReason', 'Error not supported by the SOP 13', NULL, 131);
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (13007, 'Call Audit Dashboard (Auditor)', 'New_Audit_Dashboard.aspx?UserRole=Auditor&JTN=1&MenuTitle=Call+Audit+Dashboard+(Auditor)&', 3, 1, 137),
+  (13008, 'Call Audit Dashboard (Advocate)', 'New_Audit_Dashboard.aspx?UserRole=Advocate&JTN=2&MenuTitle=Call+Audit+Dashboard+(Advocate)&', 3, 1, 138);
+INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrder) VALUES
+  (13101, 'SampleType', 'Call Audit 13', 131),
+  (13111, 'Product', 'Medical 13', 131);
+-- New calls to pick up on the dashboard (advocate: the administrator, so his advocate view shows them).
+INSERT INTO Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditStageNo, EvaluationFormNo) VALUES
+  (13008, 'CT13-0008', 13001, 13001, '2026-09-01', 1, 0, 13041),
+  (13009, 'CT13-0009', 13001, 13001, '2026-09-01', 1, 0, 13041),
+  (13010, 'CT13-0010', 13001, 13001, '2026-09-01', 1, 0, 13041);

@@ -1,0 +1,26 @@
+USE smart;
+DELIMITER //
+
+-- Answers to an audit error (Audit_Rebuttal). Option S: the answer to error UniqueErrorNo
+-- (Response N when none yet, RemovalReasonNo, Comments); 1: save the answer of UserNo (Response
+-- A, D or R with RemovalReasonNo, Comments) at stage StageNo; the comment is kept with the error's
+-- comments.
+CREATE PROCEDURE sam6_SaveRebuttal(IN `Option` VARCHAR(10), IN UniqueErrorNo INT, IN Response VARCHAR(10),
+  IN RemovalReasonNo INT, IN Comments VARCHAR(2000), IN UserNo INT, IN StageNo INT)
+BEGIN
+  IF `Option` = 'S' THEN
+    SELECT x.Response, x.RemovalReasonNo, x.Comments
+      FROM (SELECT b.Response, b.RemovalReasonNo, b.Comments, 1 AS k, b.RebuttalNo FROM Audit_Rebuttal b WHERE b.ErrorNo = UniqueErrorNo
+            UNION ALL SELECT 'N', NULL, '', 0, 0) x
+     ORDER BY x.k DESC, x.RebuttalNo DESC LIMIT 1;
+  ELSEIF `Option` = '1' THEN
+    INSERT INTO Audit_Rebuttal (UniqueCallNo, ErrorNo, RequestedBy, Response, Comments, RemovalReasonNo, Status)
+    SELECT e.UniqueCallNo, e.ErrorNo, UserNo, Response, Comments, IF(Response = 'R', NULLIF(RemovalReasonNo, -1), NULL), 0
+      FROM Audit_CallError e WHERE e.ErrorNo = UniqueErrorNo;
+    IF IFNULL(Comments, '') <> '' THEN
+      INSERT INTO Audit_ErrorComment (UniqueErrorNo, UserNo, Comments) VALUES (UniqueErrorNo, UserNo, Comments);
+    END IF;
+  END IF;
+END //
+
+DELIMITER ;
