@@ -33,7 +33,7 @@ namespace Phoenix.Tests
         {
             var b = Open(Auditor, "Call Audit Dashboard (Auditor)", "13001");
             Assert.Equal("Auditor: Admin User", b.Text("lbl_UserName"));
-            b.PostBack("dgv_Inventory", "0$0");
+            b.PostBack("dgv_Inventory$ctl02$lbt_S0");
             Assert.Contains("Did the advocate greet the caller?", b.Html);
             return b;
         }
@@ -98,7 +98,7 @@ namespace Phoenix.Tests
             Db.Scalar("insert into Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditorNo, AuditStageNo, EvaluationFormNo) values (13301, 'ADV13-0301', 13001, 13002, '2026-07-01', 1, 13011, 3, 13041)");
             Db.Scalar("insert into Audit_CallError (ErrorNo, UniqueCallNo, GroupNo, QuestionNo, AttributeCategoryNo, DriverNo, DeductPoint, Comments) values (13301, 13301, 1, 13002, 13001, 13002, 20, 'ID not checked')");
             var b = Open(Advocate, "Call Audit Dashboard (Advocate)", "13002");
-            b.PostBack("dgv_Inventory", "3$0");
+            b.PostBack("dgv_Inventory$ctl02$lbt_S3");
             Assert.Contains("ADV13-0301", b.Html);
             b.PostBack("dgv_Dashboard", "Open$0");
             Assert.Contains("ID not checked", b.Html);

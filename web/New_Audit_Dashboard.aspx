@@ -63,19 +63,19 @@
                     OnRowCommand="dgv_Inventory_RowCommand" EmptyDataText="No audit in this sample group.">
                     <Columns>
                 <asp:BoundField DataField="Month" HeaderText="Report Month" />
-                <asp:ButtonField DataTextField="S0" CommandName="0" HeaderText="New" />
-                <asp:ButtonField DataTextField="S1" CommandName="1" HeaderText="In Process" />
-                <asp:ButtonField DataTextField="S2" CommandName="2" HeaderText="Advocate Hold" />
-                <asp:ButtonField DataTextField="S3" CommandName="3" HeaderText="Advocate" />
-                <asp:ButtonField DataTextField="S4" CommandName="4" HeaderText="Auditor Hold" />
-                <asp:ButtonField DataTextField="S5" CommandName="5" HeaderText="Auditor" />
-                <asp:ButtonField DataTextField="S6" CommandName="6" HeaderText="QA Sup. Hold" />
-                <asp:ButtonField DataTextField="S7" CommandName="7" HeaderText="QA Supervisor" />
-                <asp:ButtonField DataTextField="S8" CommandName="8" HeaderText="Product Sup. Hold" />
-                <asp:ButtonField DataTextField="S9" CommandName="9" HeaderText="Product Sup." />
-                <asp:ButtonField DataTextField="S10" CommandName="10" HeaderText="Appeal Hold" />
-                <asp:ButtonField DataTextField="S11" CommandName="11" HeaderText="Appeal Panel" />
-                <asp:ButtonField DataTextField="S20" CommandName="20" HeaderText="Closed" />
+                <asp:TemplateField HeaderText="New"><ItemTemplate><asp:LinkButton ID="lbt_S0" runat="server" Text='<%# Eval("S0") %>' CommandName="0" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="In Process"><ItemTemplate><asp:LinkButton ID="lbt_S1" runat="server" Text='<%# Eval("S1") %>' CommandName="1" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Advocate Hold"><ItemTemplate><asp:LinkButton ID="lbt_S2" runat="server" Text='<%# Eval("S2") %>' CommandName="2" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Advocate"><ItemTemplate><asp:LinkButton ID="lbt_S3" runat="server" Text='<%# Eval("S3") %>' CommandName="3" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Auditor Hold"><ItemTemplate><asp:LinkButton ID="lbt_S4" runat="server" Text='<%# Eval("S4") %>' CommandName="4" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Auditor"><ItemTemplate><asp:LinkButton ID="lbt_S5" runat="server" Text='<%# Eval("S5") %>' CommandName="5" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="QA Sup. Hold"><ItemTemplate><asp:LinkButton ID="lbt_S6" runat="server" Text='<%# Eval("S6") %>' CommandName="6" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="QA Supervisor"><ItemTemplate><asp:LinkButton ID="lbt_S7" runat="server" Text='<%# Eval("S7") %>' CommandName="7" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Product Sup. Hold"><ItemTemplate><asp:LinkButton ID="lbt_S8" runat="server" Text='<%# Eval("S8") %>' CommandName="8" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Product Sup."><ItemTemplate><asp:LinkButton ID="lbt_S9" runat="server" Text='<%# Eval("S9") %>' CommandName="9" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Appeal Hold"><ItemTemplate><asp:LinkButton ID="lbt_S10" runat="server" Text='<%# Eval("S10") %>' CommandName="10" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Appeal Panel"><ItemTemplate><asp:LinkButton ID="lbt_S11" runat="server" Text='<%# Eval("S11") %>' CommandName="11" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Closed"><ItemTemplate><asp:LinkButton ID="lbt_S20" runat="server" Text='<%# Eval("S20") %>' CommandName="20" CommandArgument='<%# Container.DataItemIndex %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
                 <asp:BoundField DataField="Total" HeaderText="Total" />
                 <asp:BoundField DataField="InProcess" HeaderText="In Process" />
                 <asp:BoundField DataField="S99" HeaderText="Final" />

@@ -4,9 +4,10 @@ DELIMITER //
 -- Answers to an audit error (Audit_Rebuttal). Option S: the answer to error UniqueErrorNo
 -- (Response N when none yet, RemovalReasonNo, Comments); 1: save the answer of UserNo (Response
 -- A, D or R with RemovalReasonNo, Comments) at stage StageNo; the comment is kept with the error's
--- comments.
+-- comments; 4: submit call UniqueCallNo at stage StageNo (as sam6_AuditDashboard option 6); 5: skip
+-- it with SkipReasonNo and pick up the next (sam6_AuditDashboard option 5): FormNo, UniqueCallNo.
 CREATE PROCEDURE sam6_SaveRebuttal(IN `Option` VARCHAR(10), IN UniqueErrorNo INT, IN Response VARCHAR(10),
-  IN RemovalReasonNo INT, IN Comments VARCHAR(2000), IN UserNo INT, IN StageNo INT)
+  IN RemovalReasonNo INT, IN Comments VARCHAR(2000), IN UserNo INT, IN StageNo INT, IN UniqueCallNo INT, IN SkipReasonNo INT)
 BEGIN
   IF `Option` = 'S' THEN
     SELECT x.Response, x.RemovalReasonNo, x.Comments
@@ -15,11 +16,15 @@ BEGIN
      ORDER BY x.k DESC, x.RebuttalNo DESC LIMIT 1;
   ELSEIF `Option` = '1' THEN
     INSERT INTO Audit_Rebuttal (UniqueCallNo, ErrorNo, RequestedBy, Response, Comments, RemovalReasonNo, Status)
-    SELECT e.UniqueCallNo, e.ErrorNo, UserNo, Response, Comments, IF(Response = 'R', NULLIF(RemovalReasonNo, -1), NULL), 0
+    SELECT e.UniqueCallNo, e.ErrorNo, UserNo, Response, Comments, IF(Response = 'R', NULLIF(NULLIF(RemovalReasonNo, -1), 0), NULL), 0
       FROM Audit_CallError e WHERE e.ErrorNo = UniqueErrorNo;
     IF IFNULL(Comments, '') <> '' THEN
       INSERT INTO Audit_ErrorComment (UniqueErrorNo, UserNo, Comments) VALUES (UniqueErrorNo, UserNo, Comments);
     END IF;
+  ELSEIF `Option` = '4' THEN
+    CALL sam6_AuditDashboard('6', UniqueCallNo, NULL, NULL, StageNo, NULL, NULL, UserNo, NULL, NULL, NULL, 0, NULL, NULL);
+  ELSEIF `Option` = '5' THEN
+    CALL sam6_AuditDashboard('5', UniqueCallNo, NULL, NULL, NULL, NULL, NULL, UserNo, NULL, NULL, SkipReasonNo, NULL, NULL, NULL);
   END IF;
 END //
 

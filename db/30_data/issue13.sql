@@ -103,3 +103,6 @@ INSERT INTO Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleG
   (13008, 'CT13-0008', 13001, 13001, '2026-09-01', 1, 0, 13041),
   (13009, 'CT13-0009', 13001, 13001, '2026-09-01', 1, 0, 13041),
   (13010, 'CT13-0010', 13001, 13001, '2026-09-01', 1, 0, 13041);
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (13009, 'Audit Dashboard (Advocate)', 'Audit_Dashboard.aspx?UserRole=Advocate&JTN=1&MenuTitle=Audit+Dashboard+(Advocate)&', 3, 1, 139),
+  (13010, 'Audit Dashboard (Auditor)', 'Audit_Dashboard.aspx?UserRole=Auditor&JTN=1&MenuTitle=Audit+Dashboard+(Auditor)&', 3, 1, 140);
