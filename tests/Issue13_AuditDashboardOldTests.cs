@@ -37,5 +37,28 @@ namespace Phoenix.Tests
             // Every error answered, a disagreement sends the call to the auditor.
             Assert.Equal("5", Db.Scalar("select AuditStageNo from Audit_CallRecord where UniqueCallNo = 13401"));
         }
+
+        [Fact]
+        public void AuditorPicksUpAndSubmitsACallWithoutErrors()
+        {
+            Db.Scalar("insert into Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditStageNo, EvaluationFormNo) values (13501, 'EV13-0501', 13001, 13003, '2026-03-01', 13001, 0, 13041), (13502, 'EV13-0502', 13001, 13003, '2026-03-01', 13001, 0, 13041)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("Audit_Dashboard.aspx?UserRole=Auditor&JTN=1&MenuTitle=Audit+Dashboard+(Auditor)&", "Audit Dashboard (Auditor)");
+            b.PostBack("ddl_SampleGroup", "", new Dictionary<string, string> { ["ddl_SampleGroup"] = "13003" });
+            b.PostBack("dgv_Inventory$ctl02$lbt_S0");
+            Assert.Equal("13501", b.Value("hf_UniqueCallNo"));
+            Assert.Contains("Did the advocate verify the member?", b.Html);
+            // A question is scored in EvaluationQuestion.aspx, opened in the frame.
+            var score = System.Text.RegularExpressions.Regex.Match(b.Html, "name=\"([^\"]*btn_iframe)\"").Groups[1].Value;
+            b.Click(score);
+            Assert.Contains("src=\"EvaluationQuestion.aspx?PageName=NormalAudit\"", b.Html);
+            b.Click("btn_CloseQuestion");
+
+            b.Click("btn_ef_Submit", new Dictionary<string, string> { ["ddl_Caller"] = "13061" });
+            // No errors: closed with the full score; the next new call is picked up.
+            Assert.Equal("20 60.00 13061", Db.Scalar("select concat_ws(' ', AuditStageNo, Score, CallerNo) from Audit_CallRecord where UniqueCallNo = 13501"));
+            Assert.Equal("13502", b.Value("hf_UniqueCallNo"));
+        }
     }
 }

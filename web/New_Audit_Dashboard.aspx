@@ -108,7 +108,7 @@
                     <asp:ControlParameter Name="UserRole" ControlID="hf_UserRole" PropertyName="Value" />
                 </SelectParameters>
             </asp:PhoenixSqlDataSource>
-                    <standin:GridView ID="dgv_Dashboard" runat="server" AutoGenerateColumns="false" DataSourceID="sql_dgv_Dashboard"
+                    <standin:DashboardGridView ID="dgv_Dashboard" runat="server" AutoGenerateColumns="false" DataSourceID="sql_dgv_Dashboard"
                         DataKeyNames="UniqueCallNo,SessionNo,IsReady,EvaluationFormNo" OnRowCommand="dgv_Dashboard_RowCommand" OnDataBound="dgv_Dashboard_DataBound"
                         EmptyDataText="No call at this stage.">
                         <Columns>
@@ -123,7 +123,7 @@
                             <asp:BoundField DataField="Answered" HeaderText="Answered" />
                             <asp:ButtonField Text="Open" CommandName="Open" />
                         </Columns>
-                    </standin:GridView>
+                    </standin:DashboardGridView>
                 <asp:PhoenixSqlDataSource ID="sql_dgv_Dashboard" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>"
                 SelectCommandType="StoredProcedure" SelectCommand="[smart].sam6_AuditDashboard" CancelSelectOnNullParameter="false">
                 <SelectParameters>

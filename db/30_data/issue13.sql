@@ -20,6 +20,7 @@ INSERT INTO sam_SupervisorGroupAdvocate (SupervisorGroupNo, AdvocateNo, Effectiv
 INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrder, Option1) VALUES
   (13001, 'SampleGroup', 'Call Audit Stream', 131, NULL),
   (13002, 'SampleGroup', 'Claim Audit Stream', 132, NULL),
+  (13003, 'SampleGroup', 'Evaluation Stream', 133, NULL),
   (13011, 'SkipReason', 'Call dropped', 131, NULL),
   (13012, 'SkipReason', 'Wrong sample', 132, NULL),
   (13020, 'AuditStage', 'New', 1, NULL),

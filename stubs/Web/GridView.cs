@@ -6,10 +6,6 @@
 // Also, while it binds, .NET's Rows holds the data rows bound so far (a RowDataBound handler that
 // walks Rows sees the rows before its own, and the footer's sees them all); Mono's Rows is filled
 // only after binding. This GridView's Rows holds them as .NET's does (AuditorErrorRate).
-// And a DataBound handler that sets a column's HeaderText or Visible (New_Audit_Dashboard's
-// dgv_Dashboard) makes Mono's GridView bind again at once, inside the binding, without end (its
-// field setters report a change even when the value is the same); .NET only marks the grid for
-// binding. This GridView does not start a binding inside its own binding.
 using System;
 using System.Collections;
 using System.Web.UI.WebControls;
@@ -36,20 +32,6 @@ namespace StandIn
         }
 
         private ArrayList boundRows;
-        private bool binding;
-
-        protected override void PerformSelect()
-        {
-            bool outer = !binding;
-            binding = true;
-            try { base.PerformSelect(); }
-            finally { if (outer) binding = false; }
-        }
-
-        protected override void EnsureDataBound()
-        {
-            if (!binding) base.EnsureDataBound();
-        }
 
         protected override int CreateChildControls(IEnumerable dataSource, bool dataBinding)
         {
