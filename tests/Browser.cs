@@ -24,16 +24,10 @@ namespace Phoenix.Tests
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(ntid + ":" + password)));
         }
 
-        private Browser(HttpClient shared) { client = shared; }
+        private Browser(HttpClient client) { this.client = client; }
 
-        /// <summary>Opens a page in a frame of this page: same sign-in, cookies and session, its own
-        /// page state (this page keeps its own for later postbacks).</summary>
-        public Browser Frame(string path)
-        {
-            var frame = new Browser(client) { Url = Url };
-            frame.Get(path);
-            return frame;
-        }
+        /// <summary>Another window of this browser (same sign-in and cookies, so the same session), as a pop-up's frame is.</summary>
+        public Browser Window() => new Browser(client) { Url = Url };
 
         /// <summary>Opens sam.aspx and follows it to login.aspx as its script does; returns the start page.</summary>
         public string SignIn()
@@ -72,6 +66,13 @@ namespace Phoenix.Tests
             form["__EVENTTARGET"] = target;
             form["__EVENTARGUMENT"] = argument;
             return Post(form);
+        }
+
+        /// <summary>Goes back to a page read before (the host of a frame the test opened since), to post it back.</summary>
+        public void Return(Uri url, string html)
+        {
+            Url = url;
+            Html = html;
         }
 
         /// <summary>The current value of a form field (input, selected option, text area), or null.</summary>

@@ -11,7 +11,7 @@ namespace Phoenix.Tests
         public void AdvocateAnswersAnErrorCodeAndTheCallMovesOn()
         {
             Db.Scalar("insert into Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditorNo, AuditStageNo, EvaluationFormNo) values (13401, 'AD13-0401', 13001, 13002, '2026-04-01', 1, 13011, 3, 13041)");
-            Db.Scalar("insert into Audit_CallError (ErrorNo, UniqueCallNo, GroupNo, QuestionNo, ErrorCode, DeductPoint, Comments) values (13401, 13401, 1, 13001, 13001, 10, 'No greeting')");
+            Db.Scalar("insert into Audit_CallError (ErrorNo, UniqueCallNo, GroupNo, QuestionNo, ErrorCode, DeductPoint, Comments) values (13401, 13401, 13001, 13001, 13001, 10, 'No greeting')");
             Db.Scalar("insert into Audit_ErrorComment (UniqueErrorNo, UserNo, Comments) values (13401, 13011, 'Caller heard no greeting')");
             var b = new Browser("admin");
             b.SignIn();

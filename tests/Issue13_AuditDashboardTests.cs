@@ -50,7 +50,7 @@ namespace Phoenix.Tests
             var src = Frame(b, "ifm_Child");
             Assert.Equal($"New_Audit_Dashboard_Error.aspx?UCN={call}&SGN=13001&UEN=0&ASN=1&PageName=EF&Mode=0", src);
 
-            var p = b.Frame(src);
+            var p = b.Window(); p.Get(src);
             Assert.Equal("Did the advocate greet the caller?", p.Text("lbl_QuestionClass"));
             p.PostBack("ddl_AttributeCategory", "", new Dictionary<string, string> { ["ddl_AttributeCategory"] = "13001" });
             p.PostBack("ddl_Driver", "", new Dictionary<string, string> { ["ddl_Driver"] = "13002" });
@@ -61,7 +61,7 @@ namespace Phoenix.Tests
             p.Click("btn_Save", new Dictionary<string, string> { ["ddl_RC1"] = "13003", ["lb_SOPName"] = "13001", ["tb_SOPStep"] = "Step 2",
                 ["txt_Comments"] = "No greeting", ["cb_NoCustomerImpact"] = "on" });
             Assert.Contains("[id$=btn_SaveQuestion_EF]').click()", p.Html);
-            Assert.Equal("1 13001 13001 13002 13003 13001 1 0 10.00 No greeting", Db.Scalar(
+            Assert.Equal("13001 13001 13001 13002 13003 13001 1 0 10.00 No greeting", Db.Scalar(
                 $"select concat_ws(' ', GroupNo, QuestionNo, AttributeCategoryNo, DriverNo, RC1No, SOPNo, NoCustomerImpact, Division, DeductPoint, Comments) from Audit_CallError where UniqueCallNo = {call}"));
 
             b.Click("btn_SaveQuestion_EF");
@@ -79,7 +79,7 @@ namespace Phoenix.Tests
             var call = int.Parse(b.Value("hf_UniqueCallNo"));
             var add = Regex.Match(b.Html, "name=\"([^\"]*btn_iframe)\"").Groups[1].Value;
             b.PostBack("", "", new Dictionary<string, string> { [add + ".x"] = "2", [add + ".y"] = "2" });
-            var p = b.Frame(Frame(b, "ifm_Child"));
+            var p = b.Window(); p.Get(Frame(b, "ifm_Child"));
             // Until a category is chosen the driver and root causes stay locked.
             Assert.Contains("aspNetDisabled", Regex.Match(p.Html, "<select[^>]*name=\"ddl_Driver\"[^>]*>").Value);
             p.Click("btn_Cancel");
@@ -96,7 +96,7 @@ namespace Phoenix.Tests
         public void AdvocateAnswersTheErrorsBeforeSubmitting()
         {
             Db.Scalar("insert into Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditorNo, AuditStageNo, EvaluationFormNo) values (13301, 'ADV13-0301', 13001, 13002, '2026-07-01', 1, 13011, 3, 13041)");
-            Db.Scalar("insert into Audit_CallError (ErrorNo, UniqueCallNo, GroupNo, QuestionNo, AttributeCategoryNo, DriverNo, DeductPoint, Comments) values (13301, 13301, 1, 13002, 13001, 13002, 20, 'ID not checked')");
+            Db.Scalar("insert into Audit_CallError (ErrorNo, UniqueCallNo, GroupNo, QuestionNo, AttributeCategoryNo, DriverNo, DeductPoint, Comments) values (13301, 13301, 13001, 13002, 13001, 13002, 20, 'ID not checked')");
             var b = Open(Advocate, "Call Audit Dashboard (Advocate)", "13002");
             b.PostBack("dgv_Inventory$ctl02$lbt_S3");
             Assert.Contains("ADV13-0301", b.Html);
@@ -110,7 +110,7 @@ namespace Phoenix.Tests
             b.PostBack(Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]*lbt_Response)&#39;").Groups[1].Value);
             var src = Frame(b, "iframe_New_Audit_Dashboard_Response");
             Assert.Equal("./New_Audit_Dashboard_Response.aspx?UEN=13301&UCN=13301&ASN=3&JTN=2", src);
-            var p = b.Frame(src);
+            var p = b.Window(); p.Get(src);
             Assert.Null(p.Value("cldd_RemovalReason"));
             p.PostBack("rbl_Response", "", new Dictionary<string, string> { ["rbl_Response"] = "R" });
             p.Click("bt_Response", new Dictionary<string, string> { ["cldd_RemovalReason"] = "13095", ["tb_Comment"] = "Member was known" });

@@ -267,7 +267,7 @@
                         </asp:TemplateField>
                         <asp:BoundField DataField="QuestionName" HeaderText="Question" />
                         <asp:BoundField DataField="Weight" HeaderText="Weight" />
-                        <asp:BoundField DataField="Deduct" HeaderText="Deduct" />
+                        <asp:TemplateField HeaderText="Deduct" />
                         <asp:TemplateField HeaderText="Score">
                             <ItemTemplate>
                                 <asp:Label ID="lbl_Score" runat="server" /><asp:Label ID="lbl_OptionNo" runat="server" Visible="false" />
@@ -285,7 +285,7 @@
                                 </asp:GridView>
                             </ItemTemplate>
                         </asp:TemplateField>
-                        <asp:BoundField DataField="OptionGroupNo" HeaderText="Group" />
+                        <asp:BoundField DataField="GroupNo" HeaderText="Group" />
                         <asp:BoundField DataField="QuestionNo" HeaderText="Question No" />
                         <asp:TemplateField /><asp:TemplateField /><asp:TemplateField /><asp:TemplateField /><asp:TemplateField /><asp:TemplateField /><asp:TemplateField /><asp:TemplateField />
                     </Columns>

@@ -174,8 +174,8 @@
                         </asp:TemplateField>
                         <asp:BoundField DataField="QuestionName" HeaderText="Question" />
                         <asp:BoundField DataField="Weight" HeaderText="Weight" />
-                        <asp:BoundField DataField="MaxWeight" HeaderText="Points" />
-                        <asp:BoundField DataField="Lost" HeaderText="Lost" />
+                        <asp:BoundField DataField="Weight" HeaderText="Points" />
+                        <asp:TemplateField HeaderText="Lost" />
                         <asp:TemplateField HeaderText="Score"><ItemTemplate><asp:Label ID="lbl_Score" runat="server" /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="GroupNo" HeaderText="Group" />
                         <asp:BoundField DataField="GroupNo" HeaderText="Group No" />

@@ -7,14 +7,14 @@ CREATE PROCEDURE sam20_AuditDetail(IN OptionNo VARCHAR(10), IN UniqueCallNo INT)
 BEGIN
   IF OptionNo = '1' THEN
     SELECT c.UniqueCallNo, c.CallTransactionID, c.SampleNo, s.SampleName, DATE_FORMAT(c.ReportMonth, '%Y-%m') AS ReportMonth,
-           ct.LookupTitle AS CallerType, ef.LookupTitle AS EvaluationForm, c.CallDuration, c.CallTimeStamp,
+           ct.LookupTitle AS CallerType, ef.FormName AS EvaluationForm, c.CallDuration, c.CallTimeStamp,
            lob.LookupTitle AS LOB, IF(c.ErrorAttributes = 1, 'Error Attributes', 'Error Codes') AS AuditType,
            c.DateEntered, c.DateClosed, c.Score, a.UserName AS Advocate, au.UserName AS Auditor,
            su.UserName AS Supervisor, c.Comments
       FROM Audit_CallRecord c
       LEFT JOIN sam_Sample s ON s.SampleNo = c.SampleNo
       LEFT JOIN sam_System_CodeList ct ON ct.LookUpNo = c.CallerNo
-      LEFT JOIN sam_System_CodeList ef ON ef.LookUpNo = c.EvaluationFormNo
+      LEFT JOIN sam_EvaluationForm ef ON ef.FormNo = c.EvaluationFormNo
       LEFT JOIN sam_System_CodeList lob ON lob.LookUpNo = c.LOBNo
       LEFT JOIN sam_User a ON a.UserNo = c.AdvocateNo
       LEFT JOIN sam_User au ON au.UserNo = c.AuditorNo

@@ -26,12 +26,12 @@ BEGIN
   DECLARE vErrors INT;
   DECLARE vNext INT;
   IF `Option` = '1' THEN
-    SELECT q.QuestionNo, q.QuestionName, q.GroupNo, COUNT(*) AS Errors
+    SELECT q.QuestionNo, q.QuestionName, e.GroupNo, COUNT(*) AS Errors
       FROM Audit_CallError e
       JOIN sam_EvaluationQuestion q ON q.QuestionNo = e.QuestionNo
      WHERE e.UniqueCallNo = UniqueCallNo AND e.Removed = 0
-     GROUP BY q.QuestionNo, q.QuestionName, q.GroupNo, q.SortOrder
-     ORDER BY q.GroupNo, q.SortOrder, q.QuestionNo;
+     GROUP BY q.QuestionNo, q.QuestionName, e.GroupNo
+     ORDER BY e.GroupNo, q.QuestionNo;
   ELSEIF `Option` IN ('L', 'SV', 'AV') THEN
     DROP TEMPORARY TABLE IF EXISTS tmp_AuditDashboard;
     CREATE TEMPORARY TABLE tmp_AuditDashboard AS
@@ -87,7 +87,7 @@ BEGIN
     ELSEIF StageNo IN (0, 1) THEN
       SET vNext = IF(vErrors > 0, 3, 20);
       UPDATE Audit_CallRecord c
-         SET c.Score = GREATEST((SELECT IFNULL(SUM(q.Weight), 0) FROM sam_EvaluationQuestion q WHERE q.FormNo = c.EvaluationFormNo AND q.Status = 1)
+         SET c.Score = GREATEST((SELECT IFNULL(SUM(d.Score), 0) FROM sam_EvaluationFormDetail d WHERE d.FormNo = c.EvaluationFormNo AND d.QuestionNo = 0 AND d.Deleted = 0 AND d.Excluded = 0)
                        - (SELECT IFNULL(SUM(x.d), 0) FROM (SELECT MAX(e.DeductPoint) AS d FROM Audit_CallError e
                            WHERE e.UniqueCallNo = UniqueCallNo AND e.Removed = 0 GROUP BY e.GroupNo, e.QuestionNo) x), 0),
              c.AuditorNo = IFNULL(c.AuditorNo, UserNo)

@@ -1,24 +1,20 @@
 USE smart;
 DELIMITER //
 
--- The questions of evaluation form FormNo (OptionNo 2), each group led by a row with QuestionNo 0
--- that carries the group's maximum weight; TotalScore is the form's total weight. UniqueNo and
--- OptionGroupNo repeat QuestionNo and GroupNo for Audit_Dashboard; Checklist 0: a scored question.
-CREATE PROCEDURE sam6_EvaluationQuestion(IN FormNo INT, IN OptionNo VARCHAR(10))
+-- uc_EvaluationForm_PTO: the lines of a form (OptionNo 2): each category line (QuestionNo 0, Weight = its points)
+-- followed by its questions; No is the line's number, TotalScore the form's points (sum of its categories).
+CREATE PROCEDURE sam6_EvaluationQuestion(IN FormNo VARCHAR(20), IN OptionNo VARCHAR(10))
 BEGIN
-  DECLARE vTotal DECIMAL(8,2);
-  SELECT SUM(q.Weight) INTO vTotal FROM sam_EvaluationQuestion q WHERE q.FormNo = FormNo AND q.Status = 1;
-  IF OptionNo = '2' THEN
-    SELECT x.TotalScore, x.QuestionNo, x.QuestionName, x.GroupNo, x.Weight, x.Weight AS MaxWeight, '' AS Lost,
-           x.QuestionNo AS UniqueNo, x.GroupNo AS OptionGroupNo, 0 AS Checklist, '' AS Deduct
-      FROM (SELECT vTotal AS TotalScore, 0 AS QuestionNo, CONCAT('Group ', q.GroupNo) AS QuestionName, q.GroupNo,
-                   SUM(q.Weight) AS Weight, 0 AS k, 0 AS SortOrder
-              FROM sam_EvaluationQuestion q WHERE q.FormNo = FormNo AND q.Status = 1 GROUP BY q.GroupNo
-            UNION ALL
-            SELECT vTotal, q.QuestionNo, q.QuestionName, q.GroupNo, q.Weight, 1, q.SortOrder
-              FROM sam_EvaluationQuestion q WHERE q.FormNo = FormNo AND q.Status = 1) x
-     ORDER BY x.GroupNo, x.k, x.SortOrder, x.QuestionNo;
-  END IF;
+  SELECT d.UniqueNo AS `No`, IF(d.QuestionNo = 0, g.GroupName, q.QuestionName) AS QuestionName, d.Score AS Weight,
+         d.GroupNo, d.QuestionNo, d.UniqueNo, IFNULL(q.OptionGroupNo, 0) AS OptionGroupNo,
+         IF(EXISTS (SELECT 1 FROM sam_QuestionChecklist c WHERE c.QuestionNo = d.QuestionNo AND d.QuestionNo <> 0), 1, 0) AS Checklist,
+         (SELECT IFNULL(SUM(t.Score), 0) FROM sam_EvaluationFormDetail t WHERE t.FormNo = d.FormNo AND t.QuestionNo = 0 AND t.Deleted = 0 AND t.Excluded = 0) AS TotalScore
+    FROM sam_EvaluationFormDetail d
+    JOIN sam_EvaluationGroup g ON g.GroupNo = d.GroupNo
+    LEFT JOIN sam_EvaluationQuestion q ON q.QuestionNo = d.QuestionNo
+    JOIN sam_EvaluationFormDetail h ON h.FormNo = d.FormNo AND h.GroupNo = d.GroupNo AND h.QuestionNo = 0
+   WHERE d.FormNo = FormNo AND d.Deleted = 0 AND d.Excluded = 0
+   ORDER BY h.SortOrderNo, h.UniqueNo, IF(d.QuestionNo = 0, 0, 1), d.SortOrderNo, d.UniqueNo;
 END //
 
 DELIMITER ;

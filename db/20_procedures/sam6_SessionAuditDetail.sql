@@ -9,8 +9,7 @@ BEGIN
   DECLARE vTotal DECIMAL(8,2);
   DECLARE vLost DECIMAL(8,2);
   IF `Option` = '1' THEN
-    SELECT SUM(q.Weight) INTO vTotal FROM Audit_CallRecord c JOIN sam_EvaluationQuestion q ON q.FormNo = c.EvaluationFormNo
-     WHERE c.UniqueCallNo = UniqueCallNo AND q.Status = 1;
+    SELECT (SELECT IFNULL(SUM(d.Score), 0) FROM sam_EvaluationFormDetail d WHERE d.FormNo = c.EvaluationFormNo AND d.QuestionNo = 0 AND d.Deleted = 0 AND d.Excluded = 0) INTO vTotal FROM Audit_CallRecord c WHERE c.UniqueCallNo = UniqueCallNo;
     SELECT SUM(x.d) INTO vLost FROM (SELECT MAX(e.DeductPoint) AS d FROM Audit_CallError e
      WHERE e.UniqueCallNo = UniqueCallNo AND e.Removed = 0 GROUP BY e.GroupNo, e.QuestionNo) x;
     SELECT e.GroupNo, e.QuestionNo, MAX(e.DeductPoint) AS DeductPoint, 1 AS OptionNo, 'S' AS `Transaction`,

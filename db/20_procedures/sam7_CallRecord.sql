@@ -45,7 +45,7 @@ BEGIN
      LIMIT 1;
   ELSEIF `Option` = 'MI' THEN
     SELECT u.UserNo INTO vAdvocate FROM sam_User u WHERE u.EmployeeID = TRIM(EmployeeID) LIMIT 1;
-    SELECT MAX(q.FormNo) INTO FormNo FROM sam_EvaluationQuestion q WHERE q.Status = 1;
+    SELECT MAX(d.FormNo) INTO FormNo FROM sam_EvaluationFormDetail d WHERE d.Deleted = 0;
     IF vAdvocate IS NULL OR IFNULL(TRIM(CallTransactionID), '') = ''
        OR EXISTS (SELECT 1 FROM Audit_CallRecord c WHERE c.CallTransactionID = TRIM(CallTransactionID)) THEN
       SET UniqueNo = 0;

@@ -56,7 +56,6 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
 -- An evaluation form with questions; errors, comments and checklist answers on calls 13001 (error
 -- codes) and 13002 (error attributes).
 INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrder) VALUES
-  (13041, 'EvaluationForm', 'Call Evaluation 13', 131),
   (13051, 'CheckList', 'Greeted the caller', 131),
   (13052, 'CheckList', 'Verified the member', 132),
   (13061, 'CallerType', 'Member', 131),
@@ -64,10 +63,15 @@ INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrde
   (13071, 'LOB', 'Commercial', 131);
 UPDATE Audit_CallRecord SET EvaluationFormNo = 13041, CallerNo = 13061, LOBNo = 13071 WHERE UniqueCallNo IN (13001, 13002);
 
-INSERT INTO sam_EvaluationQuestion (QuestionNo, FormNo, GroupNo, QuestionName, Weight, SortOrder) VALUES
-  (13001, 13041, 1, 'Did the advocate greet the caller?', 10, 1),
-  (13002, 13041, 1, 'Did the advocate verify the member?', 20, 2),
-  (13003, 13041, 2, 'Was the claim explained correctly?', 30, 3);
+INSERT INTO sam_EvaluationForm (FormNo, FormName) VALUES (13041, 'Call Evaluation 13');
+INSERT INTO sam_EvaluationGroup (GroupNo, GroupName) VALUES (13001, 'Greeting 13'), (13002, 'Explanation 13');
+INSERT INTO sam_EvaluationQuestion (QuestionNo, QuestionName) VALUES
+  (13001, 'Did the advocate greet the caller?'),
+  (13002, 'Did the advocate verify the member?'),
+  (13003, 'Was the claim explained correctly?');
+INSERT INTO sam_EvaluationFormDetail (UniqueNo, FormNo, GroupNo, QuestionNo, Score, SortOrderNo) VALUES
+  (13001, 13041, 13001, 0, 30, 1), (13002, 13041, 13001, 13001, 10, 1), (13003, 13041, 13001, 13002, 20, 2),
+  (13004, 13041, 13002, 0, 30, 2), (13005, 13041, 13002, 13003, 30, 1);
 
 INSERT INTO sam_ErrorCode (ErrorCode, ErrorDetail) VALUES (13001, 'Greeting missing 13');
 INSERT INTO sam_DriverRCAttribute (UniqueAttributeNo, AttributeTypeNo, AttributeCategoryNo, DriverNo, AttributeName) VALUES
@@ -79,8 +83,8 @@ INSERT INTO sam_SOPList (UniqueNo, SOPTitle, Status) VALUES (13001, 'Member veri
 
 INSERT INTO Audit_CallError (ErrorNo, UniqueCallNo, GroupNo, QuestionNo, ErrorCode, AttributeCategoryNo, DriverNo, RC1No,
   SOPNo, SOPStep, DeductPoint, Comments, UserNo) VALUES
-  (13001, 13001, 1, 13001, 13001, NULL, NULL, NULL, NULL, NULL, 5, 'No greeting given', 13011),
-  (13002, 13002, 1, 13002, NULL, 13001, 13002, 13003, 13001, 'Step 4', 20, 'ID not checked', 13011);
+  (13001, 13001, 13001, 13001, 13001, NULL, NULL, NULL, NULL, NULL, 5, 'No greeting given', 13011),
+  (13002, 13002, 13001, 13002, NULL, 13001, 13002, 13003, 13001, 'Step 4', 20, 'ID not checked', 13011);
 INSERT INTO Audit_ErrorComment (UniqueErrorNo, UserNo, Comments, DateEntered) VALUES
   (13001, 13001, 'I did greet, the line was bad', '2026-10-08 10:00:00'),
   (13002, 13001, 'Member was known to me', '2026-10-08 11:00:00');
