@@ -24,6 +24,15 @@ DELIMITER //
 --   QRTeamList (SampleRoutingNo): "-- Select QR Team --" (0), then the routing's active teams.
 --   BOTeamMemberList / QRTeamMemberList (TeamNo): "-- Select --" (0), then the team's active members.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
+--   QRTeamListBySamples (SampleList "3,7"): "-- Select QR Team --" (0), then the samples' active QR
+--     teams (classification 1).
+--   BOTeamListByLocationSite (SampleList, LocationSiteNo, 0 = any): "-- Select BO Team --" (0), then
+--     the samples' active BM (4) teams; a LocationSite row (Option1 = LocationNo, Option2 = SiteNo or
+--     empty) narrows them to its location and site.
+--   ReportMonth (Target): "-- Select --" (0), then the months errors were removed in, newest
+--     first (title 'YYYY-MM', value its first day); Target "From" lists them as months to start from.
+--   LookupWithSortByWithoutSelectWithoutSampleNo / LookUpWithSortBy (LookupCategory): "-- All --" (0),
+--     then the category's active titles in sort order, for any sample (the pages relabel the first row).
 --   SampleCopyingErrors (SampleNo): 1 when the sample is active (its auditors may copy an error to other checklists).
 --   SMETeam (SampleNo, TeamClassificationNo): "-- Select SME Team --" (0), then the sample's active teams of that classification.
 CREATE PROCEDURE p11_List_LookupCode(
@@ -31,7 +40,7 @@ CREATE PROCEDURE p11_List_LookupCode(
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
-  IN TeamClassificationNo VARCHAR(20))
+  IN TeamClassificationNo VARCHAR(20), IN SampleList VARCHAR(4000), IN LocationSiteNo VARCHAR(20), IN Target VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -134,6 +143,35 @@ BEGIN
       SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
       WHERE c.LookupCategory = 'Site' AND c.Option1 = LocationNo AND c.CurrentStatus = 1 AND c.Deleted = 0
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('QRTeamListBySamples', 'BOTeamListByLocationSite') THEN
+    SELECT IF(`Option` LIKE 'QR%', '-- Select QR Team --', '-- Select BO Team --') AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+      WHERE t.CurrentStatus = 1 AND t.Deleted = 0
+        AND FIND_IN_SET(t.SampleNo, REPLACE(IFNULL(SampleList, ''), ' ', '')) > 0
+        AND t.TeamClassificationNo = IF(`Option` LIKE 'QR%', 1, 4)
+        AND (IFNULL(NULLIF(LocationSiteNo, ''), '0') = '0' OR EXISTS (SELECT 1 FROM p11_Codelist l
+              WHERE l.LookupCategory = 'LocationSite' AND l.LookupNo = LocationSiteNo AND l.Option1 = t.LocationNo
+                AND (IFNULL(l.Option2, '') = '' OR l.Option2 = t.SiteNo)))
+      ORDER BY t.TeamName, t.TeamNo LIMIT 100000) x;
+
+  ELSEIF `Option` = 'ReportMonth' THEN
+    SELECT '-- Select --' AS LookupTitle, '0' AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT DISTINCT DATE_FORMAT(f.UpdatedDate, '%Y-%m') AS LookupTitle, DATE_FORMAT(f.UpdatedDate, '%Y-%m-01') AS LookupNo
+      FROM p11_AuditField f WHERE f.AuditorResponseNo = 3 AND f.UpdatedDate IS NOT NULL
+      ORDER BY LookupTitle DESC LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('LookupWithSortByWithoutSelectWithoutSampleNo', 'LookUpWithSortBy') THEN
+    SELECT '-- All --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = LookupCategory AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupNo LIMIT 100000) x;
 
   ELSEIF `Option` IN ('Sample', 'SampleListBox', 'SampleByGatekeeper', 'SampleByRole') THEN
     SELECT x.LookupTitle, x.LookupNo FROM (
