@@ -10,14 +10,14 @@ namespace Phoenix.Tests
         [Fact]
         public void AdvocateAnswersAnErrorCodeAndTheCallMovesOn()
         {
-            Db.Scalar("insert into Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditorNo, AuditStageNo, EvaluationFormNo) values (13401, 'AD13-0401', 13001, 13002, '2026-04-01', 1, 13011, 3, 13041)");
+            Db.Scalar("insert into Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditorNo, AuditStageNo, EvaluationFormNo) values (13401, 'AD13-0401', 13001, 13003, '2026-04-01', 1, 13011, 3, 13041)");
             Db.Scalar("insert into Audit_CallError (ErrorNo, UniqueCallNo, GroupNo, QuestionNo, ErrorCode, DeductPoint, Comments) values (13401, 13401, 13001, 13001, 13001, 10, 'No greeting')");
             Db.Scalar("insert into Audit_ErrorComment (UniqueErrorNo, UserNo, Comments) values (13401, 13011, 'Caller heard no greeting')");
             var b = new Browser("admin");
             b.SignIn();
             b.Open("Audit_Dashboard.aspx?UserRole=Advocate&JTN=1&MenuTitle=Audit+Dashboard+(Advocate)&", "Audit Dashboard (Advocate)");
             Assert.Equal("Advocate: Admin User", b.Text("lbl_UserName"));
-            b.PostBack("ddl_SampleGroup", "", new Dictionary<string, string> { ["ddl_SampleGroup"] = "13002" });
+            b.PostBack("ddl_SampleGroup", "", new Dictionary<string, string> { ["ddl_SampleGroup"] = "13003" });
             b.PostBack("dgv_Inventory$ctl02$lbt_S3");
             Assert.Contains("AD13-0401", b.Html);
             b.PostBack("dgv_Dashboard", "Open$0");
