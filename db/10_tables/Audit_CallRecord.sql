@@ -1,10 +1,13 @@
 USE smart;
 
 -- A call audit: the call (sample, sample group, advocate, call date, call transaction id) and the
--- auditor's review of it (audit date, report month, score). AuditStageNo is the stage the audit
--- is in (20 and 99 closed). Deleted 1 keeps a deleted audit on record, with SkipReasonNo (code
--- list SkipReason) and DeletedComments. ErrorAttributes 1 marks a call scored with error
--- attributes per question, 0 one scored with error codes.
+-- auditor's review of it (audit date, report month, score). Deleted 1 keeps a deleted audit on
+-- record, with SkipReasonNo (code list SkipReason) and DeletedComments. ErrorAttributes 1 marks a
+-- call scored with error attributes per question, 0 one scored with error codes.
+-- The call-audit dashboards (issue 13) keep their stage in AuditStageNo (0 new, 1-11 the answer
+-- stages, 20 closed, 99 final) and DateClosed; issue 15's reports read StageNo (1 New .. 8 Closed,
+-- 10 Skipped), ClosedDate, errors, supervisor and QA team, and the flags and fields the inventory,
+-- PG and GSP reports filter on.
 CREATE TABLE Audit_CallRecord (
   UniqueCallNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   CallTransactionID VARCHAR(50) NULL,
@@ -34,6 +37,24 @@ CREATE TABLE Audit_CallRecord (
   DateDeleted DATETIME NULL,
   DateEntered DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   DateClosed DATETIME NULL,
+  UCK VARCHAR(50) NULL,
+  LineOfBusinessNo INT NOT NULL DEFAULT 0,
+  ProductNo INT NOT NULL DEFAULT 0,
+  SupervisorNo INT NULL,
+  QATeamNo INT NULL,
+  BuddyGroupNo INT NULL,
+  ClosedDate DATE NULL,
+  StageNo INT NOT NULL DEFAULT 1,
+  AccuracyGoal DECIMAL(6,2) NOT NULL DEFAULT 95,
+  ErrorCount INT NOT NULL DEFAULT 0,
+  Leveraged TINYINT(1) NOT NULL DEFAULT 0,
+  ManualEntry TINYINT(1) NOT NULL DEFAULT 0,
+  GSPOffice TINYINT(1) NOT NULL DEFAULT 0,
+  Vendor VARCHAR(100) NULL,
+  GSPAuditStream INT NULL,
+  ErrorTitle VARCHAR(200) NULL,
+  SOPTitle VARCHAR(200) NULL,
+  Comment VARCHAR(500) NULL,
   KEY (ReportMonth),
   KEY (AuditorNo),
   KEY (CallTransactionID)

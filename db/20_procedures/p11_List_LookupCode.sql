@@ -21,7 +21,8 @@ DELIMITER //
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
 --   BOTeamList (SampleNo): "-- Select BO Team --" (0), then the sample's active BM (4) teams.
---   QRTeamList (SampleRoutingNo): "-- Select QR Team --" (0), then the routing's active teams.
+--   QRTeamList (SampleRoutingNo): "-- Select QR Team --" (0), then the routing's active teams; without a
+--     routing, with TeamClassificationNo: the active teams of that classification (p11_Report_48Hours).
 --   BOTeamMemberList / QRTeamMemberList (TeamNo): "-- Select --" (0), then the team's active members.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
 --   QRTeamListBySamples (SampleList "3,7"): "-- Select QR Team --" (0), then the samples' active QR
@@ -29,8 +30,17 @@ DELIMITER //
 --   BOTeamListByLocationSite (SampleList, LocationSiteNo, 0 = any): "-- Select BO Team --" (0), then
 --     the samples' active BM (4) teams; a LocationSite row (Option1 = LocationNo, Option2 = SiteNo or
 --     empty) narrows them to its location and site.
---   ReportMonth (Target): "-- Select --" (0), then the months errors were removed in, newest
---     first (title 'YYYY-MM', value its first day); Target "From" lists them as months to start from.
+--   ReportMonth (Target): "-- Select --" (0), then the months errors were removed in and the last 24
+--     months, newest first (title 'YYYY-MM', value its first day); Target "From" lists them as months
+--     to start from, "To" as months to end with.
+--   Audit Stage: "-- All Stages --" (0), then the "Audit Stage" titles, numbered by their LookupValue (the case's StageNo).
+--   NotInScopeBM: "-- Select --" (0), then the active business managers (RoleType 10) of teams.
+--   QMList (SampleNo): "-- All QM --" (0), then the sample's active quality managers (RoleType 9).
+--   SampleRoutingTitle (SampleNo): "-- All Routings --" (0), then the sample's active routings.
+--   SampleByFeed (SampleNo): "-- Select Sample --" (0), then the active samples of that sample's group.
+--   UserRole: "-- Select Role --" (0), then the role types.
+--   TeamList (SampleList, UserRoleNo): the active teams of those samples with an active member of that role.
+--   UserList (SampleList, TeamList, UserRoleNo): the active members of that role on those teams of those samples.
 --   LookupWithSortByWithoutSelectWithoutSampleNo / LookUpWithSortBy (LookupCategory): "-- All --" (0),
 --     then the category's active titles in sort order, for any sample (the pages relabel the first row).
 --   SampleCopyingErrors (SampleNo): 1 when the sample is active (its auditors may copy an error to other checklists).
@@ -40,7 +50,8 @@ CREATE PROCEDURE p11_List_LookupCode(
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
-  IN TeamClassificationNo VARCHAR(20), IN SampleList VARCHAR(4000), IN LocationSiteNo VARCHAR(20), IN Target VARCHAR(20))
+  IN TeamClassificationNo VARCHAR(20), IN SampleList VARCHAR(4000), IN LocationSiteNo VARCHAR(20), IN Target VARCHAR(20),
+  IN TeamList VARCHAR(2000), IN UserRoleNo VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -71,7 +82,8 @@ BEGIN
        WHERE t.CurrentStatus = 1 AND t.Deleted = 0
          AND ((`Option` = 'BOTeamList' AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 4)
            OR (`Option` = 'QRTeamList' AND t.TeamNo IN (SELECT rt.TeamNo FROM p11_SampleRoutingTeam rt
-                                                         WHERE rt.SampleRoutingNo = IFNULL(NULLIF(SampleRoutingNo, ''), 0))))
+                                                         WHERE rt.SampleRoutingNo = IFNULL(NULLIF(SampleRoutingNo, ''), 0)))
+           OR (`Option` = 'QRTeamList' AND IFNULL(SampleRoutingNo, '') = '' AND t.TeamClassificationNo = NULLIF(TeamClassificationNo, '')))
        ORDER BY t.TeamName, t.TeamNo LIMIT 100000) x;
 
   ELSEIF `Option` IN ('BOTeamMemberList', 'QRTeamMemberList') THEN
@@ -161,9 +173,66 @@ BEGIN
     SELECT '-- Select --' AS LookupTitle, '0' AS LookupNo
     UNION ALL
     SELECT x.LookupTitle, x.LookupNo FROM (
-      SELECT DISTINCT DATE_FORMAT(f.UpdatedDate, '%Y-%m') AS LookupTitle, DATE_FORMAT(f.UpdatedDate, '%Y-%m-01') AS LookupNo
+      SELECT DATE_FORMAT(f.UpdatedDate, '%Y-%m') AS LookupTitle, DATE_FORMAT(f.UpdatedDate, '%Y-%m-01') AS LookupNo
       FROM p11_AuditField f WHERE f.AuditorResponseNo = 3 AND f.UpdatedDate IS NOT NULL
+      UNION
+      SELECT DATE_FORMAT(CURDATE() - INTERVAL m.n MONTH, '%Y-%m'), DATE_FORMAT(CURDATE() - INTERVAL m.n MONTH, '%Y-%m-01')
+      FROM (WITH RECURSIVE r(n) AS (SELECT 0 UNION ALL SELECT n + 1 FROM r WHERE n < 23) SELECT n FROM r) m
       ORDER BY LookupTitle DESC LIMIT 100000) x;
+
+  ELSEIF `Option` = 'Audit Stage' THEN
+    SELECT '-- All Stages --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, CAST(IFNULL(c.LookupValue, c.LookupNo) AS INT) AS LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = 'Audit Stage' AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupNo LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('NotInScopeBM', 'QMList') THEN
+    SELECT IF(`Option` = 'QMList', '-- All QM --', '-- Select --') AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT DISTINCT u.UserName AS LookupTitle, u.UserNo AS LookupNo FROM p11_TeamMember m
+        JOIN p11_Team t ON t.TeamNo = m.TeamNo AND t.Deleted = 0
+        JOIN sam_User u ON u.UserNo = m.UserNo
+      WHERE m.CurrentStatus = 1 AND m.Deleted = 0
+        AND IF(`Option` = 'NotInScopeBM', m.RoleTypeNo = 10, m.RoleTypeNo = 9 AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0))
+      ORDER BY u.UserName, u.UserNo LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SampleRoutingTitle' THEN
+    SELECT '-- All Routings --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT r.SampleRoutingTitle AS LookupTitle, r.SampleRoutingNo AS LookupNo FROM p11_SampleRouting r
+      WHERE r.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND r.CurrentStatus = 1 AND r.Deleted = 0
+      ORDER BY r.SortOrder, r.SampleRoutingNo LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SampleByFeed' THEN
+    SELECT '-- Select Sample --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT s.SampleTitle AS LookupTitle, s.SampleNo AS LookupNo FROM p11_Sample s
+        JOIN p11_Sample f ON f.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND f.SampleGroupNo = s.SampleGroupNo
+      WHERE s.CurrentStatus = 1 AND s.Deleted = 0
+      ORDER BY s.SampleTitle, s.SampleNo LIMIT 100000) x;
+
+  ELSEIF `Option` = 'UserRole' THEN
+    SELECT '-- Select Role --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = 'RoleType' AND c.CurrentStatus = 1 AND c.Deleted = 0
+      ORDER BY c.SortOrder, c.LookupNo LIMIT 100000) x;
+
+  ELSEIF `Option` IN ('TeamList', 'UserList') THEN
+    SELECT DISTINCT IF(`Option` = 'TeamList', t.TeamName, u.UserName) AS LookupTitle, IF(`Option` = 'TeamList', t.TeamNo, u.UserNo) AS LookupNo
+      FROM p11_Team t
+      JOIN p11_TeamMember m ON m.TeamNo = t.TeamNo AND m.CurrentStatus = 1 AND m.Deleted = 0
+      JOIN sam_User u ON u.UserNo = m.UserNo
+     WHERE FIND_IN_SET(t.SampleNo, REPLACE(IFNULL(SampleList, ''), ' ', '')) > 0 AND t.CurrentStatus = 1 AND t.Deleted = 0
+       AND m.RoleTypeNo = IFNULL(NULLIF(UserRoleNo, ''), 0)
+       AND (`Option` = 'TeamList' OR FIND_IN_SET(t.TeamNo, REPLACE(IFNULL(TeamList, ''), ' ', '')) > 0)
+     ORDER BY LookupTitle, LookupNo;
 
   ELSEIF `Option` IN ('LookupWithSortByWithoutSelectWithoutSampleNo', 'LookUpWithSortBy') THEN
     SELECT '-- All --' AS LookupTitle, 0 AS LookupNo

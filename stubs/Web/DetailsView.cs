@@ -7,6 +7,14 @@
 // handler that shows and hides fields (p11_uc_IntakeFormNew) makes Mono's bound-by-data-source
 // view bind again at once, without end; here the rows take the fields' visibility and headers
 // the handler set, without a new bind.
+// Also, .NET fills DataKey before it raises DataBound; Mono's DataBind fills it only afterwards,
+// so a DataBound handler reading DataKey (bia_uc_IntakeFormEdit's check lists, and the lists of
+// bia_Edit_TestScenario_Popup's item form as they bind) sees no keys. This DetailsView gives the
+// binding the bound item's keys, as .NET does.
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.Web.UI;
 using System.Web.UI.WebControls;
 
 namespace StandIn
@@ -20,7 +28,7 @@ namespace StandIn
         {
             inDataBound = true;
             try { base.OnDataBound(e); }
-            finally { inDataBound = false; RequiresDataBinding = false; }
+            finally { inDataBound = false; RequiresDataBinding = false; boundKey = null; }
             foreach (DetailsViewRow row in Rows)
             {
                 if (row.RowIndex < 0 || row.RowIndex >= Fields.Count) continue;
@@ -33,12 +41,6 @@ namespace StandIn
         protected override void EnsureDataBound()
         {
             if (!inDataBound) base.EnsureDataBound();
-        }
-
-        protected override int CreateChildControls(System.Collections.IEnumerable data, bool dataBinding)
-        {
-            dataRowIndex = 0;
-            return base.CreateChildControls(data, dataBinding);
         }
 
         protected override DetailsViewRow CreateRow(int rowIndex, DataControlRowType rowType, DataControlRowState rowState)
@@ -61,6 +63,29 @@ namespace StandIn
             if (!field.ShowHeader) cell.ColumnSpan = 2;
             row.Cells.Add(cell);
             field.InitializeCell(cell, DataControlCellType.DataCell, row.RowState, row.RowIndex);
+        }
+
+        private DataKey boundKey;
+
+        public override DataKey DataKey { get { return boundKey ?? base.DataKey; } }
+
+        protected override int CreateChildControls(IEnumerable dataSource, bool dataBinding)
+        {
+            dataRowIndex = 0;
+            boundKey = null;
+            if (dataBinding && dataSource != null && DataKeyNames.Length > 0)
+            {
+                int i = 0;
+                foreach (object item in dataSource)
+                {
+                    if (i++ < PageIndex) continue;
+                    var values = new OrderedDictionary();
+                    foreach (string name in DataKeyNames) values[name] = DataBinder.GetPropertyValue(item, name);
+                    boundKey = new DataKey(values, DataKeyNames);
+                    break;
+                }
+            }
+            return base.CreateChildControls(dataSource, dataBinding);
         }
     }
 }

@@ -1,8 +1,12 @@
-// Stand-in for .NET's GridView selection on the project's telririx.PhoenixGridView (see
-// GridView.cs): Mono's GridView binds its data again after a Select command, so a page whose
-// grid DataBound handler hides the selection's detail (p11_Report_DailyProduction hides its
-// intake forms) would lose every selection under Mono. This one selects as .NET does:
-// RowCommand, SelectedIndexChanging, SelectedIndex and SelectedIndexChanged, without binding again.
+// Stand-in for two things .NET's GridView does that Mono's does not, for telririx.PhoenixGridView
+// (markup: <standin:PhoenixGridView>, namespace StandIn).
+// 1. ShowFooter: .NET's setter asks for a new binding only when the value changes; Mono's always
+//    does. PhoenixGridView sets ShowFooter in OnDataBound, so under Mono a grid bound through
+//    DataSourceID binds itself again from inside its own binding without end (a stack overflow
+//    that ends the host). This grid sets it only when it changes.
+// 2. Selection, as StandIn.GridView: Mono binds the rows again after a Select command; .NET keeps
+//    them and only changes SelectedIndex (a DataBound handler that hides a detail grid would hide
+//    it again right after the row that shows it is picked).
 using System;
 using System.Web.UI.WebControls;
 
@@ -10,6 +14,12 @@ namespace StandIn
 {
     public class PhoenixGridView : telririx.PhoenixGridView
     {
+        public override bool ShowFooter
+        {
+            get { return base.ShowFooter; }
+            set { if (base.ShowFooter != value) base.ShowFooter = value; }
+        }
+
         protected override void RaisePostBackEvent(string eventArgument)
         {
             if (eventArgument != null && eventArgument.StartsWith("Select$"))
