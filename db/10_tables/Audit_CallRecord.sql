@@ -1,21 +1,42 @@
 USE smart;
 
--- A call audit: the call (sample, sample group, advocate, call date) and the auditor's review of
--- it (audit date, report month, score). Deleted 1 keeps a deleted audit on record. Issue 15's
--- reports also read the audit's stage (1 New .. 8 Closed, 10 Skipped), closing date, errors,
--- supervisor and QA team, and the flags and fields the inventory, PG and GSP reports filter on.
+-- A call audit: the call (sample, sample group, advocate, call date, call transaction id) and the
+-- auditor's review of it (audit date, report month, score). Deleted 1 keeps a deleted audit on
+-- record, with SkipReasonNo (code list SkipReason) and DeletedComments. ErrorAttributes 1 marks a
+-- call scored with error attributes per question, 0 one scored with error codes.
+-- The call-audit dashboards (issue 13) keep their stage in AuditStageNo (0 new, 1-11 the answer
+-- stages, 20 closed, 99 final) and DateClosed; issue 15's reports read StageNo (1 New .. 8 Closed,
+-- 10 Skipped), ClosedDate, errors, supervisor and QA team, and the flags and fields the inventory,
+-- PG and GSP reports filter on.
 CREATE TABLE Audit_CallRecord (
   UniqueCallNo INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  CallTransactionID VARCHAR(50) NULL,
   SampleNo INT NOT NULL DEFAULT 0,
   SampleGroupNo INT NOT NULL DEFAULT 0,
   AdvocateNo INT NULL,
+  SupervisorGroupNo INT NULL,
   AuditorNo INT NULL,
+  QASupervisorNo INT NULL,
   ReportMonth DATE NOT NULL,
   CallDate DATE NULL,
   AuditDate DATETIME NULL,
   Score DECIMAL(6,2) NULL,
-  ErrorAttributes VARCHAR(1000) NULL,
+  AuditStageNo INT NOT NULL DEFAULT 0,
+  EvaluationFormNo INT NULL,
+  ClaimTypeNo INT NULL,
+  CallerNo INT NULL,
+  LOBNo INT NULL,
+  CallDuration INT NULL,
+  CallTimeStamp DATETIME NULL,
+  Comments VARCHAR(2000) NULL,
+  ErrorAttributes TINYINT(1) NOT NULL DEFAULT 0,
   Deleted TINYINT(1) NOT NULL DEFAULT 0,
+  SkipReasonNo INT NULL,
+  DeletedComments VARCHAR(1000) NULL,
+  DeletedBy INT NULL,
+  DateDeleted DATETIME NULL,
+  DateEntered DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  DateClosed DATETIME NULL,
   UCK VARCHAR(50) NULL,
   LineOfBusinessNo INT NOT NULL DEFAULT 0,
   ProductNo INT NOT NULL DEFAULT 0,
@@ -35,5 +56,6 @@ CREATE TABLE Audit_CallRecord (
   SOPTitle VARCHAR(200) NULL,
   Comment VARCHAR(500) NULL,
   KEY (ReportMonth),
-  KEY (AuditorNo)
+  KEY (AuditorNo),
+  KEY (CallTransactionID)
 ) AUTO_INCREMENT = 100000;
