@@ -147,7 +147,7 @@ public partial class p11_uc_IntakeFormRecord_All : System.Web.UI.UserControl
     protected void dgv_Primary_DataBound(object sender, EventArgs e)
     {
         //'If Child stage, highlight header row
-        if (Session["StageNo"].ToString() == "2")
+        if (Convert.ToString(Session["StageNo"]) == "2")
         {
             // HeaderRow is not rendered when the grid has no rows, so the row check must come
             // before styling the header.

@@ -1,0 +1,26 @@
+public partial class p11_IM_Review
+{
+    protected global::System.Web.UI.WebControls.Menu MenuMain;
+    protected global::System.Web.UI.WebControls.MultiView MultiViewMain;
+    protected global::p11_uc_SampleDropDown uc_SampleDropDownMain;
+    protected global::p11_uc_Inventory uc_Inventory_Main;
+    protected global::p11_uc_CaseHeader uc_CaseHeader;
+    protected global::p11_uc_ReviewPage uc_ReviewPage;
+    protected global::p11_uc_SampleDropDown uc_SampleDropDownInventory;
+    protected global::p11_uc_Inventory uc_Inventory;
+    protected global::p11_uc_IntakeFormEdit uc_CaseDetail;
+    protected global::p11_uc_Checklist_ShowAll uc_Checklist;
+    protected global::System.Web.UI.WebControls.HiddenField hf_SamUserNo;
+    protected global::System.Web.UI.WebControls.HiddenField hf_UniqueInstanceNo;
+    protected global::System.Web.UI.WebControls.HiddenField hf_StageNo;
+    protected global::System.Web.UI.WebControls.HiddenField hf_ViewNo;
+    protected global::System.Web.UI.WebControls.HiddenField hf_RoleType;
+    protected global::System.Web.UI.WebControls.HiddenField hf_InventoryNoInventory;
+    protected global::System.Web.UI.WebControls.HiddenField hf_SampleGroupNoInventory;
+    protected global::System.Web.UI.WebControls.HiddenField hf_FunctionTypeNoInventory;
+    protected global::System.Web.UI.WebControls.HiddenField hf_SampleNoInventory;
+    protected global::System.Web.UI.WebControls.HiddenField hf_SampleGroupNoMain;
+    protected global::System.Web.UI.WebControls.HiddenField hf_FunctionTypeNoMain;
+    protected global::System.Web.UI.WebControls.HiddenField hf_SampleNoMain;
+    public new global::Site Master { get { return (global::Site)base.Master; } }
+}
