@@ -155,7 +155,34 @@ namespace Phoenix.Tests
             var weekAgo = Db.Scalar("SELECT DATE_FORMAT(NOW() - INTERVAL 7 DAY, '%m/%d/%Y')");
             b.Click(P + "uc_Inventory_Closed$btn_Search", F("uc_Inventory_Closed$txt_StartDate", weekAgo, "uc_Inventory_Closed$txt_EndDate", today));
             Assert.True(RowOf(b.Html, "uc_Inventory_Closed_dgv_Primary", "ACC20152") >= 0);
-            Assert.Contains("Average Days:", b.Html);
+            var footer = Regex.Matches(Regex.Match(b.Html, "<table[^>]*uc_Inventory_Closed_dgv_Primary.*?</table>", RegexOptions.Singleline).Value, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Last().Value;
+            var cells = Regex.Matches(footer, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            Assert.Equal("Average Days: ", cells[34]);
+            Assert.Matches(@"^\d+\.\d\d$", cells[39]);   // the average of the total days, not their sum
+        }
+            [Fact]
+        public void BmReviewSearchesByAccountOpensTheCaseAndListsRebuttalsByStage()
+        {
+            Case(20161, 4);
+            Case(20162, 12);
+            var b = SignedIn();
+            b.Open("p11_BM_Review.aspx", "BO Manager Review");
+            var from = Db.Scalar("SELECT DATE_FORMAT(NOW() - INTERVAL 5 DAY, '%c/%e/%Y')");
+            var to = Db.Scalar("SELECT DATE_FORMAT(NOW(), '%c/%e/%Y')");
+            b.Click(P + "btn_UniqueInstanceNo", F("txt_UniqueInstanceNo", "abc", "txt_FromDate", from, "txt_ToDate", to));
+            Assert.True(Shown(b.Html, "cv_UniqueInstanceNo"));
+            Assert.DoesNotContain("ACC20161", b.Html);
+            b.Click(P + "btn_AccountNo", F("txt_UniqueInstanceNo", "", "txt_AccountNo", "ACC20161", "txt_FromDate", from, "txt_ToDate", to));
+            int row = RowOf(b.Html, "dgv_Search", "ACC20161");
+            Assert.Equal(0, row);
+            b.PostBack(P + "dgv_Search", "Select$0");
+            Assert.Equal("20161", b.Value(P + "hf_UniqueInstanceNo"));
+            Assert.Contains("ctl00_MainContent_uc_ReviewPage", b.Html);
+            b.PostBack(P + "MenuMain", "3");
+            Assert.True(RowOf(b.Html, "dgv_RebuttalReview", "ACC20162") >= 0);
+            Assert.True(RowOf(b.Html, "dgv_RebuttalOpened", "ACC20162") < 0);
+            b.PostBack(P + "dgv_RebuttalReview", "Open$" + RowOf(b.Html, "dgv_RebuttalReview", "ACC20162"));
+            Assert.Equal("20162", b.Value(P + "hf_UniqueInstanceNo"));
         }
     }
 }

@@ -113,9 +113,9 @@ public partial class p11_uc_Inventory_Closed : System.Web.UI.UserControl
                     i++;
                 }
             }
-            gv.FooterRow.Cells[36].Text = string.Format("{0:0.00}", Convert.ToDouble(gv.FooterRow.Cells[37].Text) / i);
-            gv.FooterRow.Cells[37].Text = string.Format("{0:0.00}", Convert.ToDouble(gv.FooterRow.Cells[38].Text) / i);
-            gv.FooterRow.Cells[38].Text = string.Format("{0:0.00}", Convert.ToDouble(gv.FooterRow.Cells[39].Text) / i);
+            gv.FooterRow.Cells[37].Text = string.Format("{0:0.00}", Convert.ToDouble(gv.FooterRow.Cells[37].Text) / i);
+            gv.FooterRow.Cells[38].Text = string.Format("{0:0.00}", Convert.ToDouble(gv.FooterRow.Cells[38].Text) / i);
+            gv.FooterRow.Cells[39].Text = string.Format("{0:0.00}", Convert.ToDouble(gv.FooterRow.Cells[39].Text) / i);
         }
         else
         {

@@ -130,6 +130,24 @@ BEGIN
               WHERE t.SampleNo = s.SampleNo AND t.Deleted = 0 AND m.UserNo = vUser
                 AND m.CurrentStatus = 1 AND m.Deleted = 0 AND (r.LookupTitle = `Role` OR r.LookupValue = `Role`)))
     ) x ORDER BY x.Seq, x.LookupTitle;
+  -- Issue 20 (BM / BO review): AllPriority: the priorities with a "-- Select --" row; Priority (SampleNo):
+  -- the same (priorities are not kept per sample); BoTeamList (SampleNo): the BO teams of the sample;
+  -- BoTeamMemberList (TeamNo): the team's current members.
+  ELSEIF `Option` IN ('AllPriority', 'Priority') THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = 'Priority' AND c.Deleted = 0 ORDER BY c.SortOrder, c.LookupNo) x;
+  ELSEIF `Option` = 'BoTeamList' THEN
+    SELECT '-- Select BO Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.TeamName, x.TeamNo FROM (SELECT t.TeamName, t.TeamNo FROM p11_Team t
+      WHERE t.SampleNo = SampleNo AND t.Deleted = 0 ORDER BY t.TeamName, t.TeamNo) x;
+  ELSEIF `Option` = 'BoTeamMemberList' THEN
+    SELECT '-- Select Team Member --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.UserName, x.UserNo FROM (SELECT u.UserName, u.UserNo FROM p11_TeamMember m JOIN sam_User u ON u.UserNo = m.UserNo
+      WHERE m.TeamNo = TeamNo AND m.Deleted = 0 AND m.CurrentStatus = 1 ORDER BY u.UserName, u.UserNo) x;
   END IF;
 END //
 

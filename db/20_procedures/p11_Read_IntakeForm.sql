@@ -4,7 +4,12 @@ DELIMITER //
 -- A case's intake form (UniqueInstanceNo). SampleNo / SampleGroupNo: that number alone. BOTeam: its
 -- BO team and BO (none kept yet: 0) with the sample group. Any other
 -- Option (IntakeForm, Account, Contact, Indicator): the case's row with the titles of its numbers.
-CREATE PROCEDURE p11_Read_IntakeForm(IN `Option` VARCHAR(20), IN UniqueInstanceNo VARCHAR(20))
+-- Issue 20 (BM / BO review): RebuttalBusinessDay: the business days a rebuttal may be opened in.
+-- RebuttalOpenedBM (RebuttalStageNo) / RebuttalReview (RebuttalStageNo, SampleNo): the cases in that
+-- rebuttal stage (1 opened = stage 11, 2 SME review = 12, 3 final = 20, 10 disapproved = closed
+-- after a rebuttal); Rebuttal (SampleNo): the closed cases that may be rebutted. SampleNo 0 = any.
+CREATE PROCEDURE p11_Read_IntakeForm(IN `Option` VARCHAR(20), IN UniqueInstanceNo VARCHAR(20),
+  IN UserNo VARCHAR(20), IN BONo VARCHAR(20), IN RebuttalStageNo VARCHAR(20), IN SampleNo VARCHAR(20))
 BEGIN
   DECLARE vNo INT DEFAULT IFNULL(NULLIF(UniqueInstanceNo, ''), 0);
   IF `Option` = 'SampleNo' THEN
@@ -13,6 +18,20 @@ BEGIN
     SELECT s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
   ELSEIF `Option` = 'BOTeam' THEN
     SELECT 0 AS BONo, 0 AS BOTeamNo, s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
+  ELSEIF `Option` = 'RebuttalBusinessDay' THEN
+    SELECT IFNULL((SELECT c.LookupTitle FROM p11_Codelist c WHERE c.LookupCategory = 'Rebuttal Business Day'
+                   AND c.Deleted = 0 ORDER BY c.LookupNo LIMIT 1), '0') AS RebuttalBusinessDay;
+  ELSEIF `Option` IN ('RebuttalOpenedBM', 'RebuttalReview', 'Rebuttal') THEN
+    SELECT i.UniqueInstanceNo, i.StageNo, s.SampleTitle, i.AccountNo, i.AccountName,
+           DATE_FORMAT(i.ReleasedDate, '%c/%e/%Y') AS ReleasedDate
+      FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo
+     WHERE i.Deleted = 0 AND i.Released = 1
+       AND (IFNULL(NULLIF(SampleNo, ''), '0') = '0' OR i.SampleNo = SampleNo)
+       AND ((`Option` = 'Rebuttal' AND i.StageNo = 10 AND i.ClosedYN = 1 AND i.RebuttalAllowed = 0)
+         OR (`Option` <> 'Rebuttal' AND
+             ((RebuttalStageNo = '1' AND i.StageNo = 11) OR (RebuttalStageNo = '2' AND i.StageNo = 12)
+           OR (RebuttalStageNo = '3' AND i.StageNo = 20) OR (RebuttalStageNo = '10' AND i.StageNo = 10 AND i.RebuttalAllowed = 1))))
+     ORDER BY i.UniqueInstanceNo;
   ELSE
     SELECT i.*, IFNULL(i.ProductList, '') AS ProductList, IFNULL(i.PlatformList, '') AS PlatformList,
            s.SampleTitle, IFNULL(g.LookupTitle, '') AS SampleGroupTitle, IFNULL(ft.LookupTitle, '') AS FunctionTypeTitle,

@@ -7,7 +7,12 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
   (20003, 'SME Rebuttal Review', 'p11_SME_Review.aspx', 3, 1, 2003),
   (20004, 'SME QA Journal', 'p11_SME_QA_Journal.aspx', 3, 1, 2004),
   (20005, 'Inventory Report', 'p11_InventoryGridView.aspx', 4, 1, 2005),
-  (20006, 'Inventory Aging', 'p11_Inventory_Aging.aspx', 4, 1, 2006);
+  (20006, 'Inventory Aging', 'p11_Inventory_Aging.aspx', 4, 1, 2006),
+  (20007, 'BO Manager Review', 'p11_BM_Review.aspx', 3, 1, 2007),
+  (20008, 'Business Owner Review', 'p11_BO_Review.aspx', 3, 1, 2008);
+
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
+  (20001, 'Rebuttal Business Day', '5', 1);
 
 -- A sample with cases in the review stages (InventoryNo = StageNo), released over the last days.
 INSERT INTO p11_Sample (SampleNo, SampleTitle) VALUES (20000, 'Issue20 Review Sample');
