@@ -2,22 +2,31 @@ USE smart;
 DELIMITER //
 
 -- A case's intake form (UniqueInstanceNo). SampleNo / SampleGroupNo: that number alone. BOTeam: its
--- BO team and BO (none kept yet: 0) with the sample group. Any other
+-- BO team and BO with the sample group. Any other
 -- Option (IntakeForm, Account, Contact, Indicator): the case's row with the titles of its numbers.
+-- Select (Released Yes/No): the intake forms released to QA, or those still in progress.
 -- Issue 20 (BM / BO review): RebuttalBusinessDay: the business days a rebuttal may be opened in.
 -- RebuttalOpenedBM (RebuttalStageNo) / RebuttalReview (RebuttalStageNo, SampleNo): the cases in that
 -- rebuttal stage (1 opened = stage 11, 2 SME review = 12, 3 final = 20, 10 disapproved = closed
 -- after a rebuttal); Rebuttal (SampleNo): the closed cases that may be rebutted. SampleNo 0 = any.
 CREATE PROCEDURE p11_Read_IntakeForm(IN `Option` VARCHAR(20), IN UniqueInstanceNo VARCHAR(20),
-  IN UserNo VARCHAR(20), IN BONo VARCHAR(20), IN RebuttalStageNo VARCHAR(20), IN SampleNo VARCHAR(20))
+  IN Released VARCHAR(10), IN UserNo VARCHAR(20), IN BONo VARCHAR(20), IN RebuttalStageNo VARCHAR(20), IN SampleNo VARCHAR(20))
 BEGIN
   DECLARE vNo INT DEFAULT IFNULL(NULLIF(UniqueInstanceNo, ''), 0);
   IF `Option` = 'SampleNo' THEN
     SELECT i.SampleNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = vNo;
   ELSEIF `Option` = 'SampleGroupNo' THEN
     SELECT s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
+  ELSEIF `Option` = 'Select' THEN
+    SELECT i.UniqueInstanceNo, i.SampleNo, s.SampleTitle, i.AccountNo, i.AccountName, i.TransactionNo, i.CreatedDate,
+           i.ReleasedDate, IFNULL(u.UserName, '') AS CreatedByName
+      FROM p11_IntakeForm i
+      JOIN p11_Sample s ON s.SampleNo = i.SampleNo
+      LEFT JOIN sam_User u ON u.UserNo = i.CreatedBy
+     WHERE i.Deleted = 0 AND i.InScope = 1 AND i.Released = IF(Released = 'Yes', 1, 0)
+     ORDER BY i.UniqueInstanceNo DESC;
   ELSEIF `Option` = 'BOTeam' THEN
-    SELECT 0 AS BONo, 0 AS BOTeamNo, s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
+    SELECT i.BONo, i.BOTeamNo, s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
   ELSEIF `Option` = 'RebuttalBusinessDay' THEN
     SELECT IFNULL((SELECT c.LookupTitle FROM p11_Codelist c WHERE c.LookupCategory = 'Rebuttal Business Day'
                    AND c.Deleted = 0 ORDER BY c.LookupNo LIMIT 1), '0') AS RebuttalBusinessDay;
