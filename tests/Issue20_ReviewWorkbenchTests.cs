@@ -184,5 +184,27 @@ namespace Phoenix.Tests
             b.PostBack(P + "dgv_RebuttalReview", "Open$" + RowOf(b.Html, "dgv_RebuttalReview", "ACC20162"));
             Assert.Equal("20162", b.Value(P + "hf_UniqueInstanceNo"));
         }
+            [Fact]
+        public void BoReviewCountsPrioritiesFiltersByOneAndOpensAClosedCaseForRebuttal()
+        {
+            Case(20181, 4);
+            Case(20182, 5);
+            Db.Scalar("UPDATE p11_IntakeForm SET PriorityNo = 2 WHERE UniqueInstanceNo = 20181");
+            Db.Scalar("INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, ClosedYN, AccountNo, UpdatedDate) VALUES (20183, 20100, 10, 1, NOW(), 1, 'ACC20183', NOW())");
+            var b = SignedIn();
+            b.Open("p11_BO_Review.aspx", "Business Owner Review");
+            Assert.Matches("Escalated: [1-9]", b.Value("__submit:" + P + "btn_Priority2"));
+            Assert.True(RowOf(b.Html, "uc_Inventory_Main_dgv_IntakeForm", "ACC20182") >= 0);
+            b.Click(P + "btn_Priority2");
+            Assert.True(RowOf(b.Html, "uc_Inventory_Main_dgv_IntakeForm", "ACC20181") >= 0);
+            Assert.True(RowOf(b.Html, "uc_Inventory_Main_dgv_IntakeForm", "ACC20182") < 0);
+            b.PostBack(P + "MenuMain", "3");
+            Assert.Equal("5", b.Text("ctl00_MainContent_lbl_Allowed"));
+            int row = RowOf(b.Html, "dgv_Rebuttal", "ACC20183");
+            Assert.True(row >= 0);
+            b.PostBack(P + "dgv_Rebuttal", "Select$" + row);
+            Assert.Equal("20183", b.Value(P + "hf_UniqueInstanceNo"));
+            Assert.Contains("ctl00_MainContent_uc_ReviewPage", b.Html);
+        }
     }
 }

@@ -3,7 +3,8 @@ DELIMITER //
 
 -- The intake forms behind one count of p11_uc_Inventory: released cases in stage InventoryNo,
 -- released on DateReleased (1/1/2018 = any day), of priority PriorityNo (0 = any), with the
--- user and sample filters of p11_Get_Inventory.
+-- user and sample filters of p11_Get_Inventory. InventoryNo 100 (the BO workbench): the BO review
+-- stages 4-6.
 CREATE PROCEDURE p11_Get_InventoryIntake(
   IN RoleType VARCHAR(10), IN UserNo INT, IN InventoryNo INT, IN DateReleased VARCHAR(30),
   IN PriorityNo INT, IN ShowBuddy VARCHAR(5), IN SampleNo INT, IN SampleGroupNo INT,
@@ -17,7 +18,7 @@ BEGIN
            WHEN 12 THEN 'Rebuttal Review' WHEN 20 THEN 'Rebuttal Final' WHEN 30 THEN 'QM Review' ELSE '' END AS Stage,
          i.PriorityNo AS Priority, DATE_FORMAT(i.ReleasedDate, '%c/%e/%Y') AS ReleasedDate
     FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo
-   WHERE i.Deleted = 0 AND i.Released = 1 AND i.StageNo = InventoryNo
+   WHERE i.Deleted = 0 AND i.Released = 1 AND (i.StageNo = InventoryNo OR (InventoryNo = 100 AND i.StageNo IN (4, 5, 6)))
      AND (vDay IS NULL OR vDay = '2018-01-01' OR DATE(i.ReleasedDate) = vDay)
      AND (IFNULL(PriorityNo, 0) = 0 OR i.PriorityNo = PriorityNo)
      AND (IFNULL(SampleNo, 0) = 0 OR i.SampleNo = SampleNo)

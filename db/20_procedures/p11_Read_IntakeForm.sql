@@ -32,8 +32,11 @@ BEGIN
                    AND c.Deleted = 0 ORDER BY c.LookupNo LIMIT 1), '0') AS RebuttalBusinessDay;
   ELSEIF `Option` IN ('RebuttalOpenedBM', 'RebuttalReview', 'Rebuttal') THEN
     SELECT i.UniqueInstanceNo, i.StageNo, s.SampleTitle, i.AccountNo, i.AccountName,
-           DATE_FORMAT(i.ReleasedDate, '%c/%e/%Y') AS ReleasedDate
+           DATE_FORMAT(i.ReleasedDate, '%c/%e/%Y') AS ReleasedDate, i.TransactionNo, i.PriorityNo,
+           DATE_FORMAT(i.UpdatedDate, '%c/%e/%Y') AS ClosedDate, IFNULL(u.UserName, '') AS Auditor,
+           i.ClientID, IF(i.PriorityNo = 2, 'True', 'False') AS Escalated
       FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo
+      LEFT JOIN sam_User u ON u.UserNo = i.AuditorNo
      WHERE i.Deleted = 0 AND i.Released = 1
        AND (IFNULL(NULLIF(SampleNo, ''), '0') = '0' OR i.SampleNo = SampleNo)
        AND ((`Option` = 'Rebuttal' AND i.StageNo = 10 AND i.ClosedYN = 1 AND i.RebuttalAllowed = 0)
