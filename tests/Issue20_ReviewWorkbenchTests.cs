@@ -206,5 +206,26 @@ namespace Phoenix.Tests
             Assert.Equal("20183", b.Value(P + "hf_UniqueInstanceNo"));
             Assert.Contains("ctl00_MainContent_uc_ReviewPage", b.Html);
         }
+            [Fact]
+        public void QmReviewFindsACaseByIdAndReassignsItsBusinessOwner()
+        {
+            Case(20191, 4);
+            Db.Scalar("INSERT INTO p11_Team (TeamNo, TeamName, SampleNo, TeamClassificationNo) VALUES (20191, 'Issue20 BO Team', 20100, 4)");
+            Db.Scalar("INSERT INTO p11_TeamMember (TeamNo, UserNo) VALUES (20191, 1)");
+            var b = SignedIn();
+            b.Open("p11_QM_Review.aspx", "QM Review");
+            var from = Db.Scalar("SELECT DATE_FORMAT(NOW() - INTERVAL 5 DAY, '%c/%e/%Y')");
+            b.Click(P + "btn_UniqueInstanceNo", F("txt_UniqueInstanceNo", "x20191", "txt_FromDate", from));
+            Assert.True(Shown(b.Html, "cv_UniqueInstanceNo"));
+            b.Click(P + "btn_UniqueInstanceNo", F("txt_UniqueInstanceNo", "20191", "txt_FromDate", from));
+            Assert.Equal(0, RowOf(b.Html, "dgv_Search", "ACC20191"));
+            b.PostBack(P + "dgv_Search", "Select$0");
+            Assert.Equal("20191", b.Value(P + "hf_UniqueInstanceNo"));
+            Assert.Equal("4", b.Value(P + "hf_StageNo"));
+            b.PostBack(P + "ddl_BOTeam", "", F("ddl_BOTeam", "20191"));
+            b.PostBack(P + "ddl_BOTeamMember", "", F("ddl_BOTeam", "20191", "ddl_BOTeamMember", "1"));
+            b.Click(P + "btn_BOReassign", F("ddl_BOTeam", "20191", "ddl_BOTeamMember", "1"));
+            Assert.Equal("1 20191", Db.Scalar("SELECT CONCAT(BONo, ' ', BOTeamNo) FROM p11_IntakeForm WHERE UniqueInstanceNo = 20191"));
+        }
     }
 }

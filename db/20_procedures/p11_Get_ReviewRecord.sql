@@ -35,7 +35,8 @@ BEGIN
                         AND r.SequenceNo = vSeq AND r.RoleType = RoleType), 'True', 'False') AS Responded,
            vSeq AS SequenceNo, '' AS RebuttalBy, '' AS RebuttalComments, '' AS RebuttalResponse,
            IF(f.ErrorYN = 1, 'True', 'False') AS ErrorActive,
-           IFNULL(u.UserName, '') AS UpdatedBy, f.UpdatedDate, f.BONo, 1 AS CanEdit
+           IFNULL(u.UserName, '') AS UpdatedBy, f.UpdatedDate, f.BONo, 1 AS CanEdit,
+           (SELECT i.StageNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo) AS StageNo
       FROM p11_AuditField f
       JOIN p11_AuditChecklist a ON a.UniqueAuditChecklistNo = f.UniqueAuditChecklistNo
       JOIN p11_ChecklistSection s ON s.SectionNo = a.SectionNo

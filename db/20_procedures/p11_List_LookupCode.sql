@@ -31,7 +31,7 @@ CREATE PROCEDURE p11_List_LookupCode(
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
-  IN TeamClassificationNo VARCHAR(20))
+  IN TeamClassificationNo VARCHAR(20), IN UniqueInstanceNo VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -152,24 +152,29 @@ BEGIN
               WHERE t.SampleNo = s.SampleNo AND t.Deleted = 0 AND m.UserNo = vUser
                 AND m.CurrentStatus = 1 AND m.Deleted = 0 AND (r.LookupTitle = `Role` OR r.LookupValue = `Role`)))
     ) x ORDER BY x.Seq, x.LookupTitle;
-  -- Issue 20 (BM / BO review): AllPriority: the priorities with a "-- Select --" row; Priority (SampleNo):
-  -- the same (priorities are not kept per sample); BoTeamList (SampleNo): the BO teams of the sample;
-  -- BoTeamMemberList (TeamNo): the team's current members.
-  ELSEIF `Option` IN ('AllPriority', 'Priority') THEN
+  -- Issue 20 (BM / BO / QM review): AllPriority: the priorities with a "-- Select --" row; Priority (SampleNo):
+  -- the same (priorities are not kept per sample); PriorityByInstanceNo (UniqueNo): the same, for a case.
+  -- MyQRTeamList (SampleRoutingNo) / MyBOTeamList (UniqueInstanceNo): the QR teams of the routing and the BO
+  -- teams of the case's sample, after a select row.
+  -- (BoTeamList / BoTeamMemberList of p11_BO_Review are served by BOTeamList / BOTeamMemberList.)
+  ELSEIF `Option` = 'MyQRTeamList' THEN
+    SELECT '-- Select QR Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.TeamName, x.TeamNo FROM (SELECT t.TeamName, t.TeamNo FROM p11_Team t
+      WHERE t.CurrentStatus = 1 AND t.Deleted = 0 AND t.TeamNo IN (SELECT rt.TeamNo FROM p11_SampleRoutingTeam rt
+            WHERE rt.SampleRoutingNo = IFNULL(NULLIF(SampleRoutingNo, ''), 0)) ORDER BY t.TeamName, t.TeamNo) x;
+  ELSEIF `Option` = 'MyBOTeamList' THEN
+    SELECT '-- Select BO Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.TeamName, x.TeamNo FROM (SELECT t.TeamName, t.TeamNo FROM p11_Team t
+      WHERE t.CurrentStatus = 1 AND t.Deleted = 0 AND t.TeamClassificationNo = 4
+        AND t.SampleNo = (SELECT i.SampleNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo)
+      ORDER BY t.TeamName, t.TeamNo) x;
+  ELSEIF `Option` IN ('AllPriority', 'Priority', 'PriorityByInstanceNo') THEN
     SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
     UNION ALL
     SELECT x.LookupTitle, x.LookupNo FROM (SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
       WHERE c.LookupCategory = 'Priority' AND c.Deleted = 0 ORDER BY c.SortOrder, c.LookupNo) x;
-  ELSEIF `Option` = 'BoTeamList' THEN
-    SELECT '-- Select BO Team --' AS LookupTitle, 0 AS LookupNo
-    UNION ALL
-    SELECT x.TeamName, x.TeamNo FROM (SELECT t.TeamName, t.TeamNo FROM p11_Team t
-      WHERE t.SampleNo = SampleNo AND t.Deleted = 0 ORDER BY t.TeamName, t.TeamNo) x;
-  ELSEIF `Option` = 'BoTeamMemberList' THEN
-    SELECT '-- Select Team Member --' AS LookupTitle, 0 AS LookupNo
-    UNION ALL
-    SELECT x.UserName, x.UserNo FROM (SELECT u.UserName, u.UserNo FROM p11_TeamMember m JOIN sam_User u ON u.UserNo = m.UserNo
-      WHERE m.TeamNo = TeamNo AND m.Deleted = 0 AND m.CurrentStatus = 1 ORDER BY u.UserName, u.UserNo) x;
   END IF;
 END //
 

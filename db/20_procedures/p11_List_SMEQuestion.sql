@@ -10,7 +10,7 @@ DELIMITER //
 --   Remove (UniqueQANo): withdraw a question.
 --   MyQuestion / MyAnswer (SAMUserNo, StartDate, EndDate; M/d/yyyy): the open questions sent to the SME
 --   (or to a team of theirs, or to nobody in particular), and the SME's answers given in the range
---   (p11_SME_QA_Journal). InsertMyAnswer from there sends the answer as Question and the SME as SAMUserNo.
+--   (p11_SME_QA_Journal). Journal (UniqueInstanceNo): all questions of a case (p11_QM_Review). InsertMyAnswer from there sends the answer as Question and the SME as SAMUserNo.
 CREATE PROCEDURE p11_List_SMEQuestion(IN `Option` VARCHAR(30), IN UniqueQANo INT, IN SAMUserNo INT, IN SMENo INT,
   IN StageNo INT, IN Question VARCHAR(4000), IN TeamNo INT, IN UniqueAuditChecklistNo INT, IN SMETeamNo INT,
   IN FieldNo INT, IN UniqueInstanceNo INT, IN Answer VARCHAR(4000),
@@ -39,6 +39,16 @@ BEGIN
        AND q.Deleted = 0 AND q.Confirmed = 0;
   ELSEIF `Option` = 'Remove' THEN
     UPDATE p11_SMEQuestion q SET q.Deleted = 1 WHERE q.UniqueQANo = UniqueQANo;
+  ELSEIF `Option` = 'Journal' THEN
+    SELECT q.UniqueQANo, IFNULL(f.Title, '') AS FieldName, q.Question, q.Answer, IFNULL(u.UserName, '') AS AskedBy,
+           IFNULL(sme.UserName, '') AS SMEName, DATE_FORMAT(q.CreatedDate, '%c/%e/%Y') AS CreatedDate,
+           DATE_FORMAT(q.AnsweredDate, '%c/%e/%Y') AS AnsweredDate
+      FROM p11_SMEQuestion q JOIN p11_AuditChecklist a ON a.UniqueAuditChecklistNo = q.UniqueAuditChecklistNo
+      LEFT JOIN p11_ChecklistField f ON f.FieldNo = q.FieldNo
+      LEFT JOIN sam_User u ON u.UserNo = q.SAMUserNo
+      LEFT JOIN sam_User sme ON sme.UserNo = q.SMENo
+     WHERE a.UniqueInstanceNo = UniqueInstanceNo AND q.Deleted = 0
+     ORDER BY q.UniqueQANo;
   ELSEIF `Option` IN ('MyQuestion', 'MyAnswer') THEN
     SELECT q.UniqueQANo, a.UniqueInstanceNo, IFNULL(f.Title, '') AS FieldName, q.Question, q.Answer,
            IFNULL(u.UserName, '') AS AskedBy, DATE_FORMAT(q.CreatedDate, '%c/%e/%Y') AS CreatedDate,

@@ -5,6 +5,8 @@ DELIMITER //
 -- BO team and BO with the sample group. Any other
 -- Option (IntakeForm, Account, Contact, Indicator): the case's row with the titles of its numbers.
 -- Select (Released Yes/No): the intake forms released to QA, or those still in progress.
+-- Issue 20 (QM review): ErrorPoint (errors charged), ReOpenAllowed (1 when closed), StageNo, SequenceNo,
+-- PriorityNo, IsReOpened / IsAutoMoved (not kept: 0), SampleRoutingNo: that value of the case.
 -- Issue 20 (BM / BO review): RebuttalBusinessDay: the business days a rebuttal may be opened in.
 -- RebuttalOpenedBM (RebuttalStageNo) / RebuttalReview (RebuttalStageNo, SampleNo): the cases in that
 -- rebuttal stage (1 opened = stage 11, 2 SME review = 12, 3 final = 20, 10 disapproved = closed
@@ -27,6 +29,14 @@ BEGIN
      ORDER BY i.UniqueInstanceNo DESC;
   ELSEIF `Option` = 'BOTeam' THEN
     SELECT i.BONo, i.BOTeamNo, s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
+  ELSEIF `Option` IN ('ErrorPoint', 'ReOpenAllowed', 'StageNo', 'SequenceNo', 'PriorityNo', 'IsReOpened', 'IsAutoMoved', 'SampleRoutingNo') THEN
+    SELECT CASE `Option`
+             WHEN 'ErrorPoint' THEN (SELECT COUNT(*) FROM p11_AuditField f JOIN p11_AuditChecklist a ON a.UniqueAuditChecklistNo = f.UniqueAuditChecklistNo
+                                      WHERE a.UniqueInstanceNo = vNo AND f.ErrorYN = 1)
+             WHEN 'ReOpenAllowed' THEN IF(i.Deleted = 0 AND i.StageNo = 10, 1, 0)
+             WHEN 'StageNo' THEN i.StageNo WHEN 'SequenceNo' THEN i.SequenceNo WHEN 'PriorityNo' THEN i.PriorityNo
+             WHEN 'IsReOpened' THEN 0 WHEN 'IsAutoMoved' THEN 0 ELSE i.SampleRoutingNo END AS Value
+      FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = vNo;
   ELSEIF `Option` = 'RebuttalBusinessDay' THEN
     SELECT IFNULL((SELECT c.LookupTitle FROM p11_Codelist c WHERE c.LookupCategory = 'Rebuttal Business Day'
                    AND c.Deleted = 0 ORDER BY c.LookupNo LIMIT 1), '0') AS RebuttalBusinessDay;

@@ -9,10 +9,14 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
   (20005, 'Inventory Report', 'p11_InventoryGridView.aspx', 4, 1, 2005),
   (20006, 'Inventory Aging', 'p11_Inventory_Aging.aspx', 4, 1, 2006),
   (20007, 'BO Manager Review', 'p11_BM_Review.aspx', 3, 1, 2007),
-  (20008, 'Business Owner Review', 'p11_BO_Review.aspx', 3, 1, 2008);
+  (20008, 'Business Owner Review', 'p11_BO_Review.aspx', 3, 1, 2008),
+  (20009, 'QM Review', 'p11_QM_Review.aspx', 3, 1, 2009);
 
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
-  (20001, 'Rebuttal Business Day', '5', 1);
+  (20001, 'Rebuttal Business Day', '5', 1),
+  -- QM reopen targets; 3 = QR 1st Review (the code sends a case with errors charged there only).
+  (3, 'ReOpen', 'QR 1st Review', 1),
+  (4, 'ReOpen', 'BO 1st Level Review', 2);
 
 -- A sample with cases in the review stages (InventoryNo = StageNo), released over the last days.
 INSERT INTO p11_Sample (SampleNo, SampleTitle) VALUES (20000, 'Issue20 Review Sample');
