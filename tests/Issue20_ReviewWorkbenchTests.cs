@@ -210,6 +210,8 @@ namespace Phoenix.Tests
         public void QmReviewFindsACaseByIdAndReassignsItsBusinessOwner()
         {
             Case(20191, 4);
+            Case(20192, 4);
+            Db.Scalar("UPDATE p11_IntakeForm SET PriorityNo = 2 WHERE UniqueInstanceNo = 20192");
             Db.Scalar("INSERT INTO p11_Team (TeamNo, TeamName, SampleNo, TeamClassificationNo) VALUES (20191, 'Issue20 BO Team', 20100, 4)");
             Db.Scalar("INSERT INTO p11_TeamMember (TeamNo, UserNo) VALUES (20191, 1)");
             var b = SignedIn();
@@ -217,6 +219,9 @@ namespace Phoenix.Tests
             var from = Db.Scalar("SELECT DATE_FORMAT(NOW() - INTERVAL 5 DAY, '%c/%e/%Y')");
             b.Click(P + "btn_UniqueInstanceNo", F("txt_UniqueInstanceNo", "x20191", "txt_FromDate", from));
             Assert.True(Shown(b.Html, "cv_UniqueInstanceNo"));
+            b.PostBack(P + "ddl_PriorityMain", "", F("ddl_PriorityMain", "2", "txt_FromDate", from));
+            Assert.True(RowOf(b.Html, "dgv_Search", "ACC20192") >= 0);
+            Assert.True(RowOf(b.Html, "dgv_Search", "ACC20191") < 0);
             b.Click(P + "btn_UniqueInstanceNo", F("txt_UniqueInstanceNo", "20191", "txt_FromDate", from));
             Assert.Equal(0, RowOf(b.Html, "dgv_Search", "ACC20191"));
             b.PostBack(P + "dgv_Search", "Select$0");

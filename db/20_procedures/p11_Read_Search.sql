@@ -3,10 +3,11 @@ DELIMITER //
 
 -- Search (SampleNo, FromDate, ToDate and one key: UniqueInstanceNo, AccountNo, AccountName or
 -- TransactionNo): the cases created in the date range (0 = any sample) that match the key given
--- (a key of "0" or "" is not given; the account name matches in part).
+-- (a key of "0" or "" is not given; the account name matches in part). PriorityNo (p11_BM_Review,
+-- p11_QM_Review; 0 or none = any): the cases of that priority.
 CREATE PROCEDURE p11_Read_Search(IN `Option` VARCHAR(20), IN CompanyNo VARCHAR(20), IN SampleNo VARCHAR(20),
   IN FromDate DATETIME, IN ToDate DATETIME, IN TransactionNo VARCHAR(50), IN AccountNo VARCHAR(50),
-  IN AccountName VARCHAR(255), IN UniqueInstanceNo VARCHAR(20))
+  IN AccountName VARCHAR(255), IN UniqueInstanceNo VARCHAR(20), IN PriorityNo VARCHAR(20))
 BEGIN
   DECLARE vSample INT DEFAULT IFNULL(NULLIF(SampleNo, ''), 0);
   DECLARE vTx VARCHAR(50) DEFAULT IF(IFNULL(TransactionNo, '') IN ('', '0'), '', TransactionNo);
@@ -30,6 +31,7 @@ BEGIN
      AND (vAcct = '' OR i.AccountNo = vAcct)
      AND (vName = '' OR i.AccountName LIKE CONCAT('%', vName, '%'))
      AND (vTx = '' OR i.TransactionNo = vTx)
+     AND (IFNULL(PriorityNo, '') IN ('', '0') OR i.PriorityNo = PriorityNo)
    ORDER BY i.UniqueInstanceNo DESC;
 END //
 
