@@ -191,6 +191,7 @@ namespace Phoenix.Tests
             Case(20182, 5);
             Db.Scalar("UPDATE p11_IntakeForm SET PriorityNo = 2 WHERE UniqueInstanceNo = 20181");
             Db.Scalar("INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, ClosedYN, AccountNo, UpdatedDate) VALUES (20183, 20100, 10, 1, NOW(), 1, 'ACC20183', NOW())");
+            Case(20184, 10, 3, 1);
             var b = SignedIn();
             b.Open("p11_BO_Review.aspx", "Business Owner Review");
             Assert.Matches("Escalated: [1-9]", b.Value("__submit:" + P + "btn_Priority2"));
@@ -205,6 +206,13 @@ namespace Phoenix.Tests
             b.PostBack(P + "dgv_Rebuttal", "Select$" + row);
             Assert.Equal("20183", b.Value(P + "hf_UniqueInstanceNo"));
             Assert.Contains("ctl00_MainContent_uc_ReviewPage", b.Html);
+
+            // A disapproved rebuttal is listed, and opening it makes it the case of the detail tabs.
+            b.PostBack(P + "MenuMain", "3");
+            row = RowOf(b.Html, "dgv_RebuttalDisapproved", "ACC20184");
+            Assert.True(row >= 0);
+            b.PostBack(P + "dgv_RebuttalDisapproved", "Select$" + row);
+            Assert.Equal("20184", b.Value(P + "hf_UniqueInstanceNo"));
         }
             [Fact]
         public void QmReviewFindsACaseByIdAndReassignsItsBusinessOwner()

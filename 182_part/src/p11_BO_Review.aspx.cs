@@ -498,7 +498,7 @@ public partial class p11_BO_Review : System.Web.UI.Page
     {
         if (dgv_RebuttalDisapproved.Rows.Count > 0)
         {
-            pnl_Disapproved.Visible = false;
+            pnl_Disapproved.Visible = true;
             dgv_RebuttalDisapproved.HeaderRow.BackColor = System.Drawing.Color.Yellow;
         }
         else
@@ -515,6 +515,7 @@ public partial class p11_BO_Review : System.Web.UI.Page
     protected void sub_GoToReviewPage(string UniqueInstanceNo, string InventoryNo)
     {
 
+        hf_UniqueInstanceNo.Value = UniqueInstanceNo;
         hf_StageNo.Value = Session["StageNo"].ToString();
 
         String Key = "Existing";
