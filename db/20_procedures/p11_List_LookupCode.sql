@@ -51,7 +51,7 @@ CREATE PROCEDURE p11_List_LookupCode(
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
   IN TeamClassificationNo VARCHAR(20), IN SampleList VARCHAR(4000), IN LocationSiteNo VARCHAR(20), IN Target VARCHAR(20),
-  IN TeamList VARCHAR(2000), IN UserRoleNo VARCHAR(20))
+  IN TeamList VARCHAR(2000), IN UserRoleNo VARCHAR(20), IN UniqueInstanceNo VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -259,6 +259,29 @@ BEGIN
               WHERE t.SampleNo = s.SampleNo AND t.Deleted = 0 AND m.UserNo = vUser
                 AND m.CurrentStatus = 1 AND m.Deleted = 0 AND (r.LookupTitle = `Role` OR r.LookupValue = `Role`)))
     ) x ORDER BY x.Seq, x.LookupTitle;
+  -- Issue 20 (BM / BO / QM review): AllPriority: the priorities with a "-- Select --" row; Priority (SampleNo):
+  -- the same (priorities are not kept per sample); PriorityByInstanceNo (UniqueNo): the same, for a case.
+  -- MyQRTeamList (SampleRoutingNo) / MyBOTeamList (UniqueInstanceNo): the QR teams of the routing and the BO
+  -- teams of the case's sample, after a select row.
+  -- (BoTeamList / BoTeamMemberList of p11_BO_Review are served by BOTeamList / BOTeamMemberList.)
+  ELSEIF `Option` = 'MyQRTeamList' THEN
+    SELECT '-- Select QR Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.TeamName, x.TeamNo FROM (SELECT t.TeamName, t.TeamNo FROM p11_Team t
+      WHERE t.CurrentStatus = 1 AND t.Deleted = 0 AND t.TeamNo IN (SELECT rt.TeamNo FROM p11_SampleRoutingTeam rt
+            WHERE rt.SampleRoutingNo = IFNULL(NULLIF(SampleRoutingNo, ''), 0)) ORDER BY t.TeamName, t.TeamNo) x;
+  ELSEIF `Option` = 'MyBOTeamList' THEN
+    SELECT '-- Select BO Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.TeamName, x.TeamNo FROM (SELECT t.TeamName, t.TeamNo FROM p11_Team t
+      WHERE t.CurrentStatus = 1 AND t.Deleted = 0 AND t.TeamClassificationNo = 4
+        AND t.SampleNo = (SELECT i.SampleNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo)
+      ORDER BY t.TeamName, t.TeamNo) x;
+  ELSEIF `Option` IN ('AllPriority', 'Priority', 'PriorityByInstanceNo') THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.LookupCategory = 'Priority' AND c.Deleted = 0 ORDER BY c.SortOrder, c.LookupNo) x;
   END IF;
 END //
 
