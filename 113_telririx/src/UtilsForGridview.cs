@@ -154,9 +154,6 @@ public class p11_GridView
                 //
                 table.RenderControl(hw);
                 HttpContext.Current.Response.Write(sw.ToString());
-                // Sent and the rest suppressed first: under Mono, End does not always stop the page.
-                HttpContext.Current.Response.Flush();
-                HttpContext.Current.Response.SuppressContent = true;
                 HttpContext.Current.Response.End();
 
             }

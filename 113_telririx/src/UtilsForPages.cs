@@ -24,9 +24,6 @@ public class UtilsForPages
         control.RenderControl(htmlWriter);
 
         HttpContext.Current.Response.Write(stringWriter.ToString());
-        // Sent and the rest suppressed first: under Mono, End does not always stop the page.
-        HttpContext.Current.Response.Flush();
-        HttpContext.Current.Response.SuppressContent = true;
         HttpContext.Current.Response.End();
     }
 
@@ -45,9 +42,6 @@ public class UtilsForPages
         HttpContext.Current.Response.Write(@"<html xmlns:x='urn:schemas-microsoft-com:office:word'><head><style>@page    {mso-page-border-surround-header:no;    mso-page-border-surround-footer:no;}@page Section1    {size:11.0in 8.5in;    mso-page-orientation:landscape;    margin:.5in .5in .5in .5in;    mso-header-margin:.5in;    mso-footer-margin:.5in;    mso-paper-source:0;}div.Section1    {page:Section1;}</style></head><body> <div class=Section1>");
         HttpContext.Current.Response.Write(stringWriter.ToString());
         HttpContext.Current.Response.Write("</div></body>");
-        // Sent and the rest suppressed first: under Mono, End does not always stop the page.
-        HttpContext.Current.Response.Flush();
-        HttpContext.Current.Response.SuppressContent = true;
         HttpContext.Current.Response.End();
     }
 
