@@ -20,6 +20,8 @@ DELIMITER //
 --   PreSelect (Category, Option1): the titles of Category with CurrentStatus Option1; Option2, the
 --     preselect choice, does not narrow them.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
+--   QRTeamList (SampleNo): "-- Select QR Team --" (0), then the sample's active QR teams (classification 1).
+--   QRTeamMemberList (TeamNo): "-- Select Team Member --" (0), then the team's active members.
 --   SampleCopyingErrors (SampleNo): 1 when the sample is active (its auditors may copy an error to other checklists).
 --   SMETeam (SampleNo, TeamClassificationNo): "-- Select SME Team --" (0), then the sample's active teams of that classification.
 CREATE PROCEDURE p11_List_LookupCode(
@@ -81,6 +83,22 @@ BEGIN
       WHERE t.Deleted = 0 AND t.CurrentStatus = 1 AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
         AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
       ORDER BY t.TeamName LIMIT 100000) x;
+
+  ELSEIF `Option` = 'QRTeamList' THEN
+    SELECT '-- Select QR Team --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT t.TeamName AS LookupTitle, t.TeamNo AS LookupNo FROM p11_Team t
+      WHERE t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 1 AND t.CurrentStatus = 1 AND t.Deleted = 0
+      ORDER BY t.TeamName LIMIT 100000) x;
+
+  ELSEIF `Option` = 'QRTeamMemberList' THEN
+    SELECT '-- Select Team Member --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT u.UserName AS LookupTitle, u.UserNo AS LookupNo FROM p11_TeamMember m JOIN sam_User u ON u.UserNo = m.UserNo
+      WHERE m.TeamNo = IFNULL(NULLIF(TeamNo, ''), 0) AND m.CurrentStatus = 1 AND m.Deleted = 0
+      ORDER BY u.UserName LIMIT 100000) x;
 
   ELSEIF `Option` = 'SampleCopyingErrors' THEN
     SELECT IF(EXISTS (SELECT 1 FROM p11_Sample s WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND s.CurrentStatus = 1), 1, 0) AS IsSelected;
