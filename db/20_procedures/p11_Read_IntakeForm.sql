@@ -1,7 +1,8 @@
 USE smart;
 DELIMITER //
 
--- A case's intake form (UniqueInstanceNo). SampleNo / SampleGroupNo: that number alone. Any other
+-- A case's intake form (UniqueInstanceNo). SampleNo / SampleGroupNo: that number alone. BOTeam: its
+-- BO team and BO (none kept yet: 0) with the sample group. Any other
 -- Option (IntakeForm, Account, Contact, Indicator): the case's row with the titles of its numbers.
 CREATE PROCEDURE p11_Read_IntakeForm(IN `Option` VARCHAR(20), IN UniqueInstanceNo VARCHAR(20))
 BEGIN
@@ -10,6 +11,8 @@ BEGIN
     SELECT i.SampleNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = vNo;
   ELSEIF `Option` = 'SampleGroupNo' THEN
     SELECT s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
+  ELSEIF `Option` = 'BOTeam' THEN
+    SELECT 0 AS BONo, 0 AS BOTeamNo, s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
   ELSE
     SELECT i.*, IFNULL(i.ProductList, '') AS ProductList, IFNULL(i.PlatformList, '') AS PlatformList,
            s.SampleTitle, IFNULL(g.LookupTitle, '') AS SampleGroupTitle, IFNULL(ft.LookupTitle, '') AS FunctionTypeTitle,

@@ -6,6 +6,9 @@
 // Also, while it binds, .NET's Rows holds the data rows bound so far (a RowDataBound handler that
 // walks Rows sees the rows before its own, and the footer's sees them all); Mono's Rows is filled
 // only after binding. This GridView's Rows holds them as .NET's does (AuditorErrorRate).
+// Also, .NET's HeaderRow is the grid's own header row; Mono's is the first header-type row of the
+// table, which is an extra group-header row when a RowCreated handler inserts one above it
+// (p11_uc_ReviewPage). This GridView's HeaderRow is the header row it created.
 using System;
 using System.Collections;
 using System.Web.UI.WebControls;
@@ -32,9 +35,22 @@ namespace StandIn
         }
 
         private ArrayList boundRows;
+        private GridViewRow headerRow;
+
+        protected override void OnRowCreated(GridViewRowEventArgs e)
+        {
+            if (e.Row.RowType == DataControlRowType.Header) headerRow = e.Row;
+            base.OnRowCreated(e);
+        }
+
+        public override GridViewRow HeaderRow
+        {
+            get { EnsureChildControls(); return headerRow ?? base.HeaderRow; }
+        }
 
         protected override int CreateChildControls(IEnumerable dataSource, bool dataBinding)
         {
+            headerRow = null;
             if (!dataBinding) return base.CreateChildControls(dataSource, dataBinding);
             boundRows = new ArrayList();
             try { return base.CreateChildControls(dataSource, dataBinding); }

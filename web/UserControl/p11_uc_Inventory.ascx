@@ -26,7 +26,7 @@
     </asp:GridView>
 </asp:Panel>
 <asp:Label ID="lbl_Inventory" runat="server" Font-Bold="true" />
-<telririx:PhoenixGridView ID="dgv_IntakeForm" runat="server" DataSourceID="sql_IntakeForm" AutoGenerateColumns="false" ShowFooter="true" Visible="false"
+<telririx:PhoenixGridView ID="dgv_IntakeForm" runat="server" DataSourceID="sql_IntakeForm" AutoGenerateColumns="false" ShowFooter="true"
     DataKeyNames="UniqueInstanceNo,SampleNo,StageNo" OnSelectedIndexChanged="dgv_IntakeForm_SelectedIndexChanged" OnDataBound="dgv_IntakeForm_DataBound" EmptyDataText="No intake forms">
     <Columns>
         <asp:CommandField ShowSelectButton="true" SelectText="Open" />

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="p11_uc_ReviewPage" %>
+<%@ Register TagPrefix="standin" Namespace="StandIn" Assembly="Phoenix" %>
 <style type="text/css">.hideGridColumn, .hideExcelButton { display: none; }</style>
 <asp:Label ID="lbl_ReviewStage" runat="server" Font-Bold="true" />
 <asp:ImageButton ID="ibt_Plus" runat="server" ImageUrl="~/images/plus.gif" AlternateText="Hide summary" OnClick="ibt_Plus_Click" />
@@ -22,7 +23,7 @@
 <asp:Panel ID="pnl_Excel_ReviewInProgress" runat="server">
     <asp:ImageButton ID="ibt_ExcelReviewInProgress" runat="server" ImageUrl="~/images/excel.gif" AlternateText="Excel" OnClick="ibt_ExcelReviewInProgress_Click" />
 </asp:Panel>
-<asp:GridView ID="dgv_Primary" runat="server" DataSourceID="sql_Primary" AutoGenerateColumns="false" ShowFooter="true" EmptyDataText="No audited fields to review"
+<standin:GridView ID="dgv_Primary" runat="server" DataSourceID="sql_Primary" AutoGenerateColumns="false" ShowFooter="true" EmptyDataText="No audited fields to review"
     DataKeyNames="UniqueAuditFieldNo,AuditorResponseNo,BOResponseNo,IMResponseNo,CSEResponseNo,QMResponseNo,BOTeamNo,BOTeamName"
     OnDataBound="dgv_Primary_DataBound" OnRowCommand="dgv_Primary_RowCommand" OnRowCreated="dgv_Primary_RowCreated">
     <Columns>
@@ -57,7 +58,7 @@
             <asp:BoundField DataField="BONo" HeaderText="BONo" ItemStyle-CssClass="hideGridColumn" HeaderStyle-CssClass="hideGridColumn" FooterStyle-CssClass="hideGridColumn" />
             <asp:BoundField DataField="CanEdit" HeaderText="CanEdit" ItemStyle-CssClass="hideGridColumn" HeaderStyle-CssClass="hideGridColumn" FooterStyle-CssClass="hideGridColumn" />
     </Columns>
-</asp:GridView>
+</standin:GridView>
 <asp:Label ID="lbl_Warning" runat="server" ForeColor="Red" Visible="false" Text="Enter a comment (at least 3 characters) to reopen the checklist." />
 <br />
 <asp:TextBox ID="txt_ReOpenComment" runat="server" TextMode="MultiLine" Rows="3" Columns="60" Visible="false" />

@@ -1,0 +1,64 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Phoenix.Tests
+{
+    // Issue 19: the QR recheck workbench and the shared review controls it hosts (p11_uc_Inventory,
+    // p11_uc_ReviewPage, p11_uc_Checklist_ShowAll).
+    public class Issue19_QRRecheckTests
+    {
+        const string P = "ctl00$MainContent$";
+        const string Intakes = P + "uc_Inventory_Main$dgv_IntakeForm";
+
+        // A case of sample 19003 in QR recheck (stage 7, round 1) for admin, with an audited field in
+        // error (answered by the BO) and one whose error the auditor removed.
+        static void RecheckCase(int id, int priority)
+        {
+            Db.Scalar("INSERT IGNORE INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo) VALUES (19003, 'Recheck Sample', 17001)");
+            Db.Scalar($"INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, AuditorNo, SequenceNo, PriorityNo, AccountNo) VALUES ({id}, 19003, 7, 1, NOW(), 1, 1, {priority}, 'ACC{id}')");
+            Db.Scalar($"INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES ({id}, 0, 'Recheck Checklist {id}')");
+            Db.Scalar($"INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title, SortOrder) VALUES ({id}, {id}, 'Eligibility {id}', 1), ({id + 50}, {id}, 'Billing {id}', 2)");
+            Db.Scalar($"INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title, SortOrder) VALUES ({id}, {id}, 'Member ID', 1), ({id + 50}, {id}, 'Group No', 2)");
+            Db.Scalar($"INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES ({id}, {id}, {id}, 'Plan A')");
+            Db.Scalar($"INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES ({id}, {id}, {id}, {id})");
+            Db.Scalar($"INSERT INTO p11_AuditField (UniqueAuditFieldNo, UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN, AuditorResponseNo, Comments) VALUES ({id}, {id}, {id}, {id}, 1, 1, 1, 'wrong id'), ({id + 50}, {id}, {id}, {id + 50}, 1, 0, 3, 'fixed')");
+            Db.Scalar($"INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, ResponseNo, Comments, UserNo) VALUES ({id}, {id}, 1, 4, 'BO', 2, 'id is right', 1), ({id + 50}, {id}, 1, 4, 'BO', 1, 'ok', 1)");
+        }
+
+        static Browser OpenRecheck()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_QR_Recheck.aspx", "QR ReCheck");
+            return b;
+        }
+
+        // Opens the case from the recheck list (the row that shows its instance number).
+        static void OpenCase(Browser b, int id)
+        {
+            var row = Regex.Split(b.Html, "<tr").Select((r, i) => (r, i)).First(x => x.r.Contains("<td>" + id + "</td>"));
+            var arg = Regex.Match(row.r, "Select\\$(\\d+)").Groups[0].Value;
+            b.PostBack(Intakes, arg);
+        }
+
+        [Fact]
+        public void RecheckListOpensTheCaseReviewAndSendsItToTheNextBoLevel()
+        {
+            RecheckCase(19501, 2);
+            var b = OpenRecheck();
+            Assert.Equal("QR ReCheck", b.Text("ctl00_lbl_MenuTitle"));
+            Assert.Contains("ACC19501", b.Text("ctl00_MainContent_uc_Inventory_Main_dgv_IntakeForm"));
+            OpenCase(b, 19501);
+            Assert.Contains("- QR Recheck -", b.Text("ctl00_MainContent_uc_ReviewPage_lbl_ReviewStage"));
+            Assert.Contains("Member ID", b.Html);
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*uc_ReviewPage\\$btn_Send\"[^>]*>").Value);
+
+            Db.Scalar("INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, ResponseNo, Comments, UserNo) VALUES (19501, 19501, 1, 7, 'QR', 1, 'upheld', 1)");
+            b.PostBack(P + "MenuMain", "1");
+            Assert.DoesNotContain("disabled", Regex.Match(b.Html, "<input[^>]*uc_ReviewPage\\$btn_Send\"[^>]*>").Value);
+            b.Click(P + "uc_ReviewPage$btn_Send");
+            Assert.Equal("5 2", Db.Scalar("SELECT CONCAT(StageNo, ' ', SequenceNo) FROM p11_IntakeForm WHERE UniqueInstanceNo = 19501"));
+            Assert.DoesNotContain("ACC19501", b.Text("ctl00_MainContent_uc_Inventory_Main_dgv_IntakeForm") ?? "");
+        }
+    }
+}
