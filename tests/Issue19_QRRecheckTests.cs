@@ -60,5 +60,65 @@ namespace Phoenix.Tests
             Assert.Equal("5 2", Db.Scalar("SELECT CONCAT(StageNo, ' ', SequenceNo) FROM p11_IntakeForm WHERE UniqueInstanceNo = 19501"));
             Assert.DoesNotContain("ACC19501", b.Text("ctl00_MainContent_uc_Inventory_Main_dgv_IntakeForm") ?? "");
         }
+
+        static string Button(Browser b, string name) => Regex.Match(b.Html, "<input[^>]*name=\"" + Regex.Escape(name) + "\"[^>]*>").Value;
+
+        [Fact]
+        public void CaseWithEveryErrorRemovedIsClosedOrItsChecklistReopened()
+        {
+            RecheckCase(19502, 1);
+            RecheckCase(19503, 2);
+            Db.Scalar("UPDATE p11_AuditField SET ErrorYN = 0, AuditorResponseNo = 10 WHERE UniqueInstanceNo IN (19502, 19503)");
+            var b = OpenRecheck();
+            Assert.Contains("value=\"Top Claim Hold: ", Button(b, P + "btn_Priority1"));
+            b.Click(P + "btn_Priority1");
+            var list = b.Text("ctl00_MainContent_uc_Inventory_Main_dgv_IntakeForm");
+            Assert.Contains("ACC19502", list);
+            Assert.DoesNotContain("ACC19503", list);
+
+            OpenCase(b, 19502);
+            Assert.Contains("Close Case", Button(b, P + "uc_ReviewPage$btn_Close"));
+            Assert.Contains("disabled", Button(b, P + "uc_ReviewPage$btn_Send"));
+            b.Click(P + "uc_ReviewPage$btn_Close");
+            Assert.Equal("10", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 19502"));
+
+            b = OpenRecheck();
+            OpenCase(b, 19503);
+            b.Click(P + "uc_ReviewPage$btn_Checklist");
+            b.Click(P + "uc_ReviewPage$btn_Save", new Dictionary<string, string> { [P + "uc_ReviewPage$txt_ReOpenComment"] = "ok" });
+            Assert.Contains("Enter a comment", b.Html);
+            // Reopening goes on to QR review (p11_QR_Review.aspx), not joined yet.
+            try { b.Click(P + "uc_ReviewPage$btn_Save", new Dictionary<string, string> { [P + "uc_ReviewPage$txt_ReOpenComment"] = "check the group again" }); }
+            catch (HttpRequestException e) when (e.Message.Contains("p11_QR_Review.aspx")) { }
+            Assert.Equal("3", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 19503"));
+            Assert.Equal("check the group again", Db.Scalar("SELECT Comments FROM p11_ReviewRecord WHERE UniqueInstanceNo = 19503 AND UniqueAuditFieldNo = 0"));
+        }
+
+        [Fact]
+        public void InventoryCountOpensItsCasesAndTheChecklistShowsSelectedAndOtherSections()
+        {
+            RecheckCase(19504, 5);
+            var b = OpenRecheck();
+            b.PostBack(P + "MenuMain", "2");
+            var footer = Regex.Split(b.Html, "<tr").Last(r => r.Contains("uc_Inventory$dgv_Inventory$"));
+            var cells = Regex.Split(footer, "<td");
+            var target = Regex.Match(cells[9], "__doPostBack\\(&#39;([^&]*)&#39;").Groups[1].Value;
+            b.PostBack(target);
+            Assert.Equal("ReCheck", b.Text("ctl00_MainContent_uc_Inventory_lbl_Inventory"));
+            var row = Regex.Split(b.Html, "<tr").First(r => r.Contains("<td>19504</td>"));
+            b.PostBack(P + "uc_Inventory$dgv_IntakeForm", Regex.Match(row, "Select\\$\\d+").Value);
+            Assert.Contains("- QR Recheck -", b.Text("ctl00_MainContent_uc_ReviewPage_lbl_ReviewStage"));
+
+            b.PostBack(P + "MenuMain", "4");
+            Assert.Contains("Recheck Checklist 19504", b.Text("ctl00_MainContent_uc_Checklist_dgv_Checklist"));
+            b.PostBack(P + "uc_Checklist$dgv_Checklist", "Select$0");
+            Assert.Contains("Eligibility 19504", b.Text("ctl00_MainContent_uc_Checklist_dgv_Section"));
+            Assert.Contains("Not Selected", b.Text("ctl00_MainContent_uc_Checklist_dgv_SectionX"));
+            Assert.Contains("Billing 19504", b.Text("ctl00_MainContent_uc_Checklist_dgv_SectionX"));
+            b.PostBack(P + "uc_Checklist$dgv_Section", "Select$0");
+            Assert.Contains("Member ID", b.Text("ctl00_MainContent_uc_Checklist_dgv_Field"));
+            b.PostBack(P + "uc_Checklist$dgv_Field", "QuickTip$0");
+            Assert.Contains("p11_QuickTipEdit.aspx?SourceDocumentNo=0&amp;SectionNo=0&amp;FieldNo=19504&amp;ReadOnly=Yes&amp;LevelNo=1", b.Html);
+        }
     }
 }
