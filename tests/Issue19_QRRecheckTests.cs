@@ -120,5 +120,34 @@ namespace Phoenix.Tests
             b.PostBack(P + "uc_Checklist$dgv_Field", "QuickTip$0");
             Assert.Contains("p11_QuickTipEdit.aspx?SourceDocumentNo=0&amp;SectionNo=0&amp;FieldNo=19504&amp;ReadOnly=Yes&amp;LevelNo=1", b.Html);
         }
+
+        [Fact]
+        public void RecheckResponseIsRecordedInTheReviewPopupAndLetsTheCaseBeSent()
+        {
+            RecheckCase(19505, 2);
+            var b = OpenRecheck();
+            OpenCase(b, 19505);
+            var detail = Regex.Split(b.Html, "<tr").First(r => r.Contains("Member ID"));
+            b.Click(Regex.Match(detail, "name=\"([^\"]*btn_Detail)\"").Groups[1].Value);
+            var src = System.Net.WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(p11_ReviewPage_PopUp\\.aspx[^\"]*)\"").Groups[1].Value);
+            Assert.Contains("ButtonText=Comments", src);
+
+            var popup = new Browser("admin");
+            popup.SignIn();
+            popup.Url = new Uri(Browser.Site, "p11_QR_Recheck.aspx");
+            popup.Get(src);
+            Assert.Equal("Member ID", popup.Text("ctl00_MainContent_lbl_FieldName"));
+            Assert.Contains("id is right", popup.Html);
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "error stands" });
+            Assert.Equal("-- Please choose your response. --", popup.Text("ctl00_MainContent_lbl_Warning"));
+            popup.PostBack(P + "rbt_Response$1", "", new Dictionary<string, string> { [P + "rbt_Response"] = "2" });
+            Assert.Equal("Comments for Disagree", popup.Text("ctl00_MainContent_lbl_Comments"));
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "error stands" });
+            Assert.Contains("btn_ClosePopUp]').click()", popup.Html);
+            Assert.Equal("2 1 error stands", Db.Scalar("SELECT CONCAT_WS(' ', ResponseNo, SequenceNo, Comments) FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = 19505 AND RoleType = 'QR'"));
+
+            b.Click(P + "btn_ClosePopUp");
+            Assert.DoesNotContain("disabled", Regex.Match(b.Html, "<input[^>]*uc_ReviewPage\\$btn_Send\"[^>]*>").Value);
+        }
     }
 }

@@ -17,6 +17,8 @@ CREATE TABLE p11_AuditField (
   NetworkNo INT NOT NULL DEFAULT 0,
   BOTeamNo INT NOT NULL DEFAULT 0,
   BONo INT NOT NULL DEFAULT 0,
+  OnHold TINYINT(1) NOT NULL DEFAULT 0,
+  HoldReasonNo INT NOT NULL DEFAULT 0,
   UpdatedBy INT NULL,
   UpdatedDate DATETIME NULL,
   KEY (UniqueAuditChecklistNo),

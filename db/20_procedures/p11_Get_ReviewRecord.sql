@@ -10,8 +10,17 @@ DELIMITER //
 --   SubmitTo (UniqueInstanceNo, SequenceNo, StageNo, RoleType): send the case on - BO review (4-6)
 --     to QR recheck (7); QR recheck and IM/CSE (8, 9) to the next BO level (round + 1).
 --   Close (UniqueInstanceNo, StageNo): close the case (stage 10).
+--   GetDriver (UniqueAuditFieldNo, RoleType): the role's latest driver, root causes, business owner,
+--     removal and hold reasons on the field, with each role's latest response (zeros when none).
+--   SaveDriver (UniqueInstanceNo, UniqueAuditFieldNo, ResponseNo, UserNo, Comments, SequenceNo, DriverNo,
+--     RootCauseNo1-3, StageNo, RemoveReason, HoldReason, RoleType, BONo): the reviewer's response; a
+--     QR's removal (3, 10) takes the error off the field, an upheld error (4) puts it back.
+--   UpdateBO (+ BONo): the field's business owner, noted as the role's review record.
+--   RebuttalOpened (UniqueAuditFieldNo, UserNo, Comments, StageNo, ResponseNo): the BO opens a rebuttal.
 CREATE PROCEDURE p11_Get_ReviewRecord(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN UniqueAuditFieldNo INT,
-  IN RoleType VARCHAR(10), IN SequenceNo INT, IN StageNo INT)
+  IN RoleType VARCHAR(10), IN SequenceNo INT, IN StageNo INT, IN ResponseNo INT, IN UserNo INT,
+  IN Comments VARCHAR(4000), IN DriverNo INT, IN RootCauseNo1 INT, IN RootCauseNo2 INT, IN RootCauseNo3 INT,
+  IN RemoveReason INT, IN HoldReason INT, IN BONo INT, IN SampleNo INT)
 BEGIN
   DECLARE vSeq INT DEFAULT IFNULL((SELECT i.SequenceNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo), 0);
   IF `Option` = 'SequenceNo' THEN
@@ -73,7 +82,7 @@ BEGIN
      WHERE p.UniqueInstanceNo = UniqueInstanceNo
      ORDER BY c.SortOrder, c.Title, p.UniquePlanSelectionNo;
   ELSEIF `Option` = 'FullList' THEN
-    SELECT r.UniqueReviewNo, c.Title AS ChecklistTitle, s.Title AS SectionTitle, cf.Title AS FieldName,
+    SELECT r.UniqueReviewNo, r.RoleType AS UserRole, 'True' AS Submitted, r.StageNo, c.Title AS ChecklistTitle, s.Title AS SectionTitle, cf.Title AS FieldName,
            IFNULL(NULLIF(f.PlanNameList, ''), IFNULL(p.PlanName, '')) AS PlanNameList,
            r.SequenceNo, r.RoleType,
            CASE r.ResponseNo WHEN 1 THEN 'Agree' WHEN 2 THEN 'Disagree' WHEN 3 THEN 'Error removed' WHEN 10 THEN 'Not an error' ELSE '' END AS Response,
@@ -95,6 +104,41 @@ BEGIN
       UPDATE p11_IntakeForm i SET i.SequenceNo = IFNULL(SequenceNo, vSeq) + 1,
              i.StageNo = LEAST(4 + IFNULL(SequenceNo, vSeq), 6), i.UpdatedDate = NOW()
        WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+    END IF;
+  ELSEIF `Option` = 'GetDriver' THEN
+    SELECT IFNULL(bu.UserName, '') AS BusinessOwner, IFNULL(d.LookupTitle, '') AS Driver,
+           IFNULL(r1.LookupTitle, '') AS RootCause1, IFNULL(r2.LookupTitle, '') AS RootCause2, IFNULL(r3.LookupTitle, '') AS RootCause3,
+           IFNULL(x.BONo, f.BONo) AS BONo, IFNULL(x.DriverNo, 0) AS DriverNo, IFNULL(x.RootCauseNo1, 0) AS RootCauseNo1,
+           IFNULL(x.RootCauseNo2, 0) AS RootCauseNo2, IFNULL(x.RootCauseNo3, 0) AS RootCauseNo3,
+           IFNULL(x.RemoveReasonNo, 0) AS RemoveReasonNo, IFNULL(x.HoldReasonNo, 0) AS HoldReasonNo, 0 AS RebuttalStageNo,
+           IF(f.AuditorResponseNo = 1, 0, f.AuditorResponseNo) AS AuditorResponseNo,
+           IFNULL((SELECT r.ResponseNo FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'BO' ORDER BY r.UniqueReviewNo DESC LIMIT 1), 0) AS BOResponseNo,
+           IFNULL((SELECT r.ResponseNo FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'IM' ORDER BY r.UniqueReviewNo DESC LIMIT 1), 0) AS IMResponseNo,
+           IFNULL((SELECT r.ResponseNo FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'CSE' ORDER BY r.UniqueReviewNo DESC LIMIT 1), 0) AS CSEResponseNo,
+           IFNULL((SELECT r.ResponseNo FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'QM' ORDER BY r.UniqueReviewNo DESC LIMIT 1), 0) AS QMResponseNo
+      FROM p11_AuditField f
+      LEFT JOIN p11_ReviewRecord x ON x.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
+             WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = RoleType)
+      LEFT JOIN sam_User bu ON bu.UserNo = IFNULL(x.BONo, f.BONo)
+      LEFT JOIN p11_Codelist d ON d.LookupCategory = 'Driver' AND d.LookupNo = x.DriverNo
+      LEFT JOIN p11_Codelist r1 ON r1.LookupCategory = 'Root Cause' AND r1.LookupNo = x.RootCauseNo1
+      LEFT JOIN p11_Codelist r2 ON r2.LookupCategory = 'Root Cause 2' AND r2.LookupNo = x.RootCauseNo2
+      LEFT JOIN p11_Codelist r3 ON r3.LookupCategory = 'Root Cause 3' AND r3.LookupNo = x.RootCauseNo3
+     WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
+  ELSEIF `Option` IN ('SaveDriver', 'UpdateBO', 'RebuttalOpened') THEN
+    INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, ResponseNo, Comments,
+           BONo, DriverNo, RootCauseNo1, RootCauseNo2, RootCauseNo3, RemoveReasonNo, HoldReasonNo, UserNo, CreatedDate)
+    SELECT f.UniqueAuditFieldNo, f.UniqueInstanceNo, IFNULL(SequenceNo, vSeq), IFNULL(StageNo, 0),
+           IF(`Option` = 'RebuttalOpened', 'BO', IFNULL(RoleType, '')), IFNULL(ResponseNo, 0), Comments,
+           IFNULL(BONo, 0), IFNULL(DriverNo, 0), IFNULL(RootCauseNo1, 0), IFNULL(RootCauseNo2, 0), IFNULL(RootCauseNo3, 0),
+           IFNULL(RemoveReason, 0), IFNULL(HoldReason, 0), UserNo, NOW()
+      FROM p11_AuditField f WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
+    IF `Option` = 'UpdateBO' THEN
+      UPDATE p11_AuditField f SET f.BONo = IFNULL(BONo, f.BONo) WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
+    ELSEIF `Option` = 'SaveDriver' AND RoleType = 'QR' AND ResponseNo IN (3, 4, 10) THEN
+      UPDATE p11_AuditField f SET f.ErrorYN = IF(ResponseNo = 4, 1, 0), f.AuditorResponseNo = IF(ResponseNo = 4, 1, ResponseNo),
+             f.UpdatedBy = UserNo, f.UpdatedDate = NOW()
+       WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
     END IF;
   ELSEIF `Option` = 'Close' THEN
     UPDATE p11_IntakeForm i SET i.StageNo = 10, i.ClosedYN = 1, i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;

@@ -3,8 +3,12 @@ DELIMITER //
 
 -- Single values of a p11 case. InventoryNo (UniqueInstanceNo): the inventory stage it stands in.
 -- BOResponseNo (UniqueInstanceNo, FieldNo, UniqueAuditChecklistNo): the BO's latest response to the
--- field's error (0: none yet).
-CREATE PROCEDURE p11_Get_SystemValue(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN FieldNo INT, IN UniqueAuditChecklistNo INT)
+-- field's error (0: none yet). Rebuttal (UniqueInstanceNo): "Yes" when the closed case allows a
+-- rebuttal. By UniqueAuditFieldNo: RebuttalOpened ("Yes" once a BO opened one), RebuttalStageNo and
+-- BMRebuttalStatus (0: none), QMClosedStatus / RebuttalStatus (the QM's and SME's responses, removal
+-- reason, rebuttal steps).
+CREATE PROCEDURE p11_Get_SystemValue(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN FieldNo INT, IN UniqueAuditChecklistNo INT,
+  IN UniqueAuditFieldNo INT)
 BEGIN
   IF `Option` = 'InventoryNo' THEN
     SELECT IFNULL((SELECT i.StageNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo), 0) AS InventoryNo;
@@ -12,6 +16,20 @@ BEGIN
     SELECT IFNULL((SELECT r.ResponseNo FROM p11_ReviewRecord r JOIN p11_AuditField f ON f.UniqueAuditFieldNo = r.UniqueAuditFieldNo
                     WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo AND r.RoleType = 'BO'
                     ORDER BY r.UniqueReviewNo DESC LIMIT 1), 0) AS BOResponseNo;
+  ELSEIF `Option` = 'Rebuttal' THEN
+    SELECT IF(EXISTS (SELECT 1 FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo AND i.ClosedYN = 1 AND i.RebuttalAllowed = 1), 'Yes', 'No') AS Rebuttal;
+  ELSEIF `Option` = 'RebuttalOpened' THEN
+    SELECT IF(EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = UniqueAuditFieldNo AND r.ResponseNo = 5), 'Yes', 'No') AS RebuttalOpened;
+  ELSEIF `Option` IN ('RebuttalStageNo', 'BMRebuttalStatus') THEN
+    SELECT IF(EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = UniqueAuditFieldNo AND r.ResponseNo = 5)
+              AND `Option` = 'RebuttalStageNo', 1, 0) AS Value;
+  ELSEIF `Option` IN ('QMClosedStatus', 'RebuttalStatus') THEN
+    SELECT IFNULL((SELECT r.ResponseNo FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = UniqueAuditFieldNo AND r.RoleType = 'SME' ORDER BY r.UniqueReviewNo DESC LIMIT 1), 0) AS SMEResponseNo,
+           IFNULL((SELECT r.ResponseNo FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = UniqueAuditFieldNo AND r.RoleType = 'QM' ORDER BY r.UniqueReviewNo DESC LIMIT 1), 0) AS QMResponseNo,
+           IFNULL((SELECT r.RemoveReasonNo FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = UniqueAuditFieldNo ORDER BY r.UniqueReviewNo DESC LIMIT 1), 0) AS RemoveReasonNo,
+           0 AS RebuttalApprovalNo,
+           IF(EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = UniqueAuditFieldNo AND r.ResponseNo = 5), 1, 0) AS RebuttalOpened,
+           0 AS RebuttalApproved, 0 AS RebuttalClosed;
   END IF;
 END //
 

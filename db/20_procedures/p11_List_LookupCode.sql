@@ -23,6 +23,14 @@ DELIMITER //
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
 --   QRTeamList (SampleNo): "-- Select QR Team --" (0), then the sample's active QR teams (classification 1).
 --   QRTeamMemberList (TeamNo): "-- Select Team Member --" (0), then the team's active members.
+--   DriverList / RootCauseNo1 (LookupCategory "Driver" / "Root Cause"): a select row (0), then its titles.
+--   RootCauseNo2 (RootCauseNo1) / RootCauseNo3 (RootCauseNo2): a select row, then the "Root Cause 2" /
+--     "Root Cause 3" rows under that root cause (Option1 = its LookupNo).
+--   RemovalReasonList / HoldReasonBO / HoldReasonQR: a select row, then "Removal Reason" /
+--     "Hold Reason BO" / "Hold Reason QR" titles.
+--   SampleBenOptLevel (SampleNo, UniqueAuditFieldNo): "No" (no sample keeps benefit-option levels here).
+--   SampleCopyingResponses (SampleNo): as SampleCopyingErrors.
+--   BOTeamMemberList (TeamNo): "-- Select --" (0), then the team's active members.
 --   SampleCopyingErrors (SampleNo): 1 when the sample is active (its auditors may copy an error to other checklists).
 --   SMETeam (SampleNo, TeamClassificationNo): "-- Select SME Team --" (0), then the sample's active teams of that classification.
 CREATE PROCEDURE p11_List_LookupCode(
@@ -30,7 +38,7 @@ CREATE PROCEDURE p11_List_LookupCode(
   IN FunctionTypeNo VARCHAR(20), IN SampleNo VARCHAR(20), IN UserNo VARCHAR(20), IN `Role` VARCHAR(50),
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
-  IN TeamClassificationNo VARCHAR(20))
+  IN TeamClassificationNo VARCHAR(20), IN RootCauseNo1 VARCHAR(20), IN RootCauseNo2 VARCHAR(20), IN UniqueAuditFieldNo VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -86,6 +94,32 @@ BEGIN
         AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
       ORDER BY t.TeamName LIMIT 100000) x;
 
+  ELSEIF `Option` IN ('DriverList', 'RootCauseNo1', 'RootCauseNo2', 'RootCauseNo3', 'RemovalReasonList', 'HoldReasonBO', 'HoldReasonQR') THEN
+    SELECT CASE `Option` WHEN 'DriverList' THEN '-- Select Driver --' WHEN 'RemovalReasonList' THEN '-- Select Removal Reason --'
+             WHEN 'HoldReasonBO' THEN '-- Select Hold Reason --' WHEN 'HoldReasonQR' THEN '-- Select Hold Reason --'
+             ELSE '-- Select Root Cause --' END AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.CurrentStatus = 1 AND c.Deleted = 0
+        AND c.LookupCategory = CASE `Option` WHEN 'DriverList' THEN 'Driver' WHEN 'RootCauseNo1' THEN 'Root Cause'
+              WHEN 'RootCauseNo2' THEN 'Root Cause 2' WHEN 'RootCauseNo3' THEN 'Root Cause 3' WHEN 'RemovalReasonList' THEN 'Removal Reason'
+              WHEN 'HoldReasonBO' THEN 'Hold Reason BO' ELSE 'Hold Reason QR' END
+        AND (`Option` NOT IN ('RootCauseNo2', 'RootCauseNo3')
+             OR c.Option1 = IF(`Option` = 'RootCauseNo2', RootCauseNo1, RootCauseNo2))
+      ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SampleBenOptLevel' THEN
+    SELECT 'No' AS SampleBenOptLevel;
+
+  ELSEIF `Option` = 'BOTeamMemberList' THEN
+    SELECT '-- Select --' AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT u.UserName AS LookupTitle, u.UserNo AS LookupNo FROM p11_TeamMember m JOIN sam_User u ON u.UserNo = m.UserNo
+      WHERE m.TeamNo = IFNULL(NULLIF(TeamNo, ''), 0) AND m.CurrentStatus = 1 AND m.Deleted = 0
+      ORDER BY u.UserName LIMIT 100000) x;
+
   ELSEIF `Option` = 'QRTeamList' THEN
     SELECT '-- Select QR Team --' AS LookupTitle, 0 AS LookupNo
     UNION ALL
@@ -102,7 +136,7 @@ BEGIN
       WHERE m.TeamNo = IFNULL(NULLIF(TeamNo, ''), 0) AND m.CurrentStatus = 1 AND m.Deleted = 0
       ORDER BY u.UserName LIMIT 100000) x;
 
-  ELSEIF `Option` = 'SampleCopyingErrors' THEN
+  ELSEIF `Option` IN ('SampleCopyingErrors', 'SampleCopyingResponses') THEN
     SELECT IF(EXISTS (SELECT 1 FROM p11_Sample s WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND s.CurrentStatus = 1), 1, 0) AS IsSelected;
 
   ELSEIF `Option` = 'SMETeam' THEN

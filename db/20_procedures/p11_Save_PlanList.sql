@@ -11,10 +11,13 @@ DELIMITER //
 --   ThisChecklist (UniquePlanSelectionNo) / CopyList (UniqueInstanceNo, UniquePlanSelectionNo, FieldNo):
 --     the plan selection, and the case's other plan selections whose chosen sections hold the field.
 --   CopyError (UniquePlanSelectionNo = the target, FieldNo, UniqueInstanceNo): the same error there.
+--   By UniqueAuditFieldNo (p11_ReviewPage_PopUp): ThisField (its checklist and field), CopyResponseList
+--   (the case's other fields in error), PlanNameByFieldNo (its plans: UniqueNo, PlanName); RemovePlan
+--   (UniqueNo, UniqueInstanceNo, RemovedByUserNo, RemovedInventoryNo) takes a plan off the field's error.
 CREATE PROCEDURE p11_Save_PlanList(IN `Option` VARCHAR(30), IN UniqueAuditChecklistNo INT, IN FieldNo INT,
   IN UniquePlanSelectionNo INT, IN UniqueInstanceNo INT, IN UniqueAuditFieldNo INT, IN PlanNameList VARCHAR(1000),
   IN ErrorComments VARCHAR(4000), IN NetworkNo VARCHAR(20), IN BOTeamNoList VARCHAR(1000), IN BOTeamNo VARCHAR(20),
-  IN BONo VARCHAR(20))
+  IN BONo VARCHAR(20), IN UniqueNo INT, IN RemovedByUserNo INT, IN RemovedInventoryNo INT)
 BEGIN
   DECLARE vCase INT DEFAULT (SELECT a.UniqueInstanceNo FROM p11_AuditChecklist a WHERE a.UniqueAuditChecklistNo = UniqueAuditChecklistNo);
   IF `Option` = 'PlanName' THEN
@@ -70,6 +73,25 @@ BEGIN
        SET t.Audited = 1, t.ErrorYN = s.ErrorYN, t.AuditorResponseNo = s.AuditorResponseNo, t.Comments = s.Comments,
            t.NetworkNo = s.NetworkNo, t.BOTeamNo = s.BOTeamNo, t.BONo = s.BONo, t.UpdatedDate = NOW()
      WHERE t.FieldNo = FieldNo;
+  ELSEIF `Option` IN ('ThisField', 'CopyResponseList') THEN
+    SELECT f.UniqueAuditFieldNo, c.Title AS ChecklistTitle, cf.Title AS FieldName
+      FROM p11_AuditField f JOIN p11_ChecklistField cf ON cf.FieldNo = f.FieldNo
+      JOIN p11_ChecklistSection s ON s.SectionNo = cf.SectionNo JOIN p11_Checklist c ON c.ChecklistNo = s.ChecklistNo
+     WHERE (`Option` = 'ThisField' AND f.UniqueAuditFieldNo = UniqueAuditFieldNo)
+        OR (`Option` = 'CopyResponseList' AND f.ErrorYN = 1 AND f.UniqueAuditFieldNo <> UniqueAuditFieldNo
+            AND f.UniqueInstanceNo = (SELECT x.UniqueInstanceNo FROM p11_AuditField x WHERE x.UniqueAuditFieldNo = UniqueAuditFieldNo))
+     ORDER BY c.Title, cf.SortOrder, f.UniqueAuditFieldNo;
+  ELSEIF `Option` = 'PlanNameByFieldNo' THEN
+    SELECT n.UniquePlanNameNo AS UniqueNo, n.PlanName FROM p11_AuditField f
+      JOIN p11_PlanName n ON FIND_IN_SET(n.UniquePlanNameNo, f.PlanNameNoList) > 0
+     WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo ORDER BY n.PlanName;
+  ELSEIF `Option` = 'RemovePlan' THEN
+    UPDATE p11_AuditField f SET f.PlanNameNoList = REPLACE(CONCAT(',', f.PlanNameNoList), CONCAT(',', UniqueNo, ','), ',')
+     WHERE f.UniqueInstanceNo = UniqueInstanceNo AND FIND_IN_SET(UniqueNo, f.PlanNameNoList) > 0;
+    UPDATE p11_AuditField f SET f.PlanNameNoList = TRIM(LEADING ',' FROM f.PlanNameNoList),
+           f.PlanNameList = (SELECT GROUP_CONCAT(n.PlanName ORDER BY n.PlanName SEPARATOR ', ') FROM p11_PlanName n
+                              WHERE FIND_IN_SET(n.UniquePlanNameNo, TRIM(LEADING ',' FROM f.PlanNameNoList)) > 0)
+     WHERE f.UniqueInstanceNo = UniqueInstanceNo;
   END IF;
 END //
 
