@@ -9,6 +9,8 @@ CREATE TABLE p11_AuditField (
   UniqueInstanceNo INT NOT NULL,
   FieldNo INT NOT NULL,
   Audited TINYINT(1) NOT NULL DEFAULT 0,
+  ManuallyOverridden TINYINT(1) NOT NULL DEFAULT 0,
+  Acknowledged TINYINT(1) NOT NULL DEFAULT 0,
   ErrorYN TINYINT(1) NOT NULL DEFAULT 0,
   Comments VARCHAR(4000) NULL,
   AuditorResponseNo INT NOT NULL DEFAULT 1,

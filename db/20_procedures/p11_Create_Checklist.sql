@@ -2,8 +2,10 @@ USE smart;
 DELIMITER //
 
 -- FromRecheck (UniqueInstanceNo, Comments, UserNo): QR recheck reopens the case's checklist (stage 3,
--- AIP), the comment kept as a QR review record of the case.
-CREATE PROCEDURE p11_Create_Checklist(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN Comments VARCHAR(4000), IN UserNo INT)
+-- AIP), the comment kept as a QR review record of the case. SendToChecklist (UniqueInstanceNo,
+-- SampleNo): the case goes back to its checklist selection (stage 3).
+CREATE PROCEDURE p11_Create_Checklist(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN Comments VARCHAR(4000), IN UserNo INT,
+  IN SampleNo INT)
 BEGIN
   IF `Option` = 'FromRecheck' THEN
     INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, Comments, UserNo, CreatedDate)
@@ -11,6 +13,8 @@ BEGIN
       FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo;
     UPDATE p11_IntakeForm i SET i.StageNo = 3, i.UpdatedBy = UserNo, i.UpdatedDate = NOW()
      WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+  ELSEIF `Option` = 'SendToChecklist' THEN
+    UPDATE p11_IntakeForm i SET i.StageNo = 3, i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
   END IF;
 END //
 

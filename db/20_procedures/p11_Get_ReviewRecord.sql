@@ -7,7 +7,8 @@ DELIMITER //
 --     latest response this round (the columns p11_uc_ReviewPage reads by position).
 --   Summary (UniqueInstanceNo): per plan selection, sections, fields, audited fields and errors.
 --   FullList (UniqueAuditFieldNo): the field's review history, newest first.
---   SubmitTo (UniqueInstanceNo, SequenceNo, StageNo, RoleType): send the case on - BO review (4-6)
+--   SubmitTo (UniqueInstanceNo, SequenceNo, StageNo, RoleType): send the case on - the QR's audit
+--     (1-3) to the first BO level (4, round 1), BO review (4-6)
 --     to QR recheck (7); QR recheck and IM/CSE (8, 9) to the next BO level (round + 1).
 --   Close (UniqueInstanceNo, StageNo): close the case (stage 10).
 --   GetDriver (UniqueAuditFieldNo, RoleType): the role's latest driver, root causes, business owner,
@@ -98,7 +99,9 @@ BEGIN
      WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo
      ORDER BY r.UniqueReviewNo DESC;
   ELSEIF `Option` = 'SubmitTo' THEN
-    IF StageNo IN (4, 5, 6) AND RoleType = 'BO' THEN
+    IF StageNo IN (1, 2, 3) AND RoleType = 'QR' THEN
+      UPDATE p11_IntakeForm i SET i.StageNo = 4, i.SequenceNo = 1, i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+    ELSEIF StageNo IN (4, 5, 6) AND RoleType = 'BO' THEN
       UPDATE p11_IntakeForm i SET i.StageNo = 7, i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
     ELSEIF (StageNo = 7 AND RoleType = 'QR') OR (StageNo IN (8, 9) AND RoleType IN ('IM', 'CSE')) THEN
       UPDATE p11_IntakeForm i SET i.SequenceNo = IFNULL(SequenceNo, vSeq) + 1,

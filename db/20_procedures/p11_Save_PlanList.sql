@@ -12,7 +12,8 @@ DELIMITER //
 --     the plan selection, and the case's other plan selections whose chosen sections hold the field.
 --   CopyError (UniquePlanSelectionNo = the target, FieldNo, UniqueInstanceNo): the same error there.
 --   By UniqueAuditFieldNo (p11_ReviewPage_PopUp): ThisField (its checklist and field), CopyResponseList
---   (the case's other fields in error), PlanNameByFieldNo (its plans: UniqueNo, PlanName); RemovePlan
+--   (the case's other fields in error), ErrorCharged (UniqueAuditChecklistNo: FieldNo, PlanCount of
+--   the fields in error), PlanNameByFieldNo (its plans: UniqueNo, PlanName); RemovePlan
 --   (UniqueNo, UniqueInstanceNo, RemovedByUserNo, RemovedInventoryNo) takes a plan off the field's error.
 CREATE PROCEDURE p11_Save_PlanList(IN `Option` VARCHAR(30), IN UniqueAuditChecklistNo INT, IN FieldNo INT,
   IN UniquePlanSelectionNo INT, IN UniqueInstanceNo INT, IN UniqueAuditFieldNo INT, IN PlanNameList VARCHAR(1000),
@@ -81,6 +82,9 @@ BEGIN
         OR (`Option` = 'CopyResponseList' AND f.ErrorYN = 1 AND f.UniqueAuditFieldNo <> UniqueAuditFieldNo
             AND f.UniqueInstanceNo = (SELECT x.UniqueInstanceNo FROM p11_AuditField x WHERE x.UniqueAuditFieldNo = UniqueAuditFieldNo))
      ORDER BY c.Title, cf.SortOrder, f.UniqueAuditFieldNo;
+  ELSEIF `Option` = 'ErrorCharged' THEN
+    SELECT f.FieldNo, (LENGTH(IFNULL(f.PlanNameNoList, '')) - LENGTH(REPLACE(IFNULL(f.PlanNameNoList, ''), ',', ''))) AS PlanCount
+      FROM p11_AuditField f WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.ErrorYN = 1;
   ELSEIF `Option` = 'PlanNameByFieldNo' THEN
     SELECT n.UniquePlanNameNo AS UniqueNo, n.PlanName FROM p11_AuditField f
       JOIN p11_PlanName n ON FIND_IN_SET(n.UniquePlanNameNo, f.PlanNameNoList) > 0
