@@ -15,7 +15,7 @@ BEGIN
            WHEN 5 THEN 'BO 2nd Level Review' WHEN 6 THEN 'BO 3rd+ Level Review' WHEN 7 THEN 'QR ReCheck'
            WHEN 8 THEN 'IM/CSE Review' WHEN 9 THEN 'IM/CSE ReCheck' WHEN 10 THEN 'Closed' WHEN 11 THEN 'Rebuttal New'
            WHEN 12 THEN 'Rebuttal Review' WHEN 20 THEN 'Rebuttal Final' WHEN 30 THEN 'QM Review' ELSE '' END AS Stage,
-         i.PriorityNo AS Priority, DATE_FORMAT(i.ReleasedDate, '%c/%e/%Y') AS ReleasedDate
+         i.PriorityNo AS Priority, DATE_FORMAT(i.ReleasedDate, '%c/%e/%Y') AS ReleasedDate, IF(i.StageNo = 2, 'True', 'False') AS HoldStatus
     FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo
    WHERE i.Deleted = 0 AND i.Released = 1 AND i.StageNo = InventoryNo
      AND (vDay IS NULL OR vDay = '2018-01-01' OR DATE(i.ReleasedDate) = vDay)

@@ -31,6 +31,7 @@ DELIMITER //
 --     "Root Cause 3" rows under that root cause (Option1 = its LookupNo).
 --   RemovalReasonList / HoldReasonBO / HoldReasonQR: a select row, then "Removal Reason" /
 --     "Hold Reason BO" / "Hold Reason QR" titles.
+--   SampleChecklistTemplates (SampleNo): 1 when the sample's checklists have templates.
 --   SampleBenOptLevel (SampleNo, UniqueAuditFieldNo): "No" (no sample keeps benefit-option levels here).
 --   SampleCopyingResponses (SampleNo): as SampleCopyingErrors.
 --   BOTeamMemberList (TeamNo): "-- Select --" (0), then the team's active members.
@@ -130,6 +131,11 @@ BEGIN
         AND (`Option` NOT IN ('RootCauseNo2', 'RootCauseNo3')
              OR c.Option1 = IF(`Option` = 'RootCauseNo2', RootCauseNo1, RootCauseNo2))
       ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SampleChecklistTemplates' THEN
+    SELECT IF(EXISTS (SELECT 1 FROM p11_Sample s JOIN p11_Checklist c ON c.ChecklistGroupNo = s.ChecklistGroupNo
+                        JOIN p11_ChecklistTemplate t ON t.ChecklistNo = c.ChecklistNo AND t.CurrentStatus = 1
+                       WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)), 1, 0) AS IncludeTemplate;
 
   ELSEIF `Option` = 'SampleBenOptLevel' THEN
     SELECT 'No' AS SampleBenOptLevel;

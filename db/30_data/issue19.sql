@@ -21,3 +21,6 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, Option1, SortOr
   (19052, 'Removal Reason', 'Documentation found', NULL, 2),
   (19061, 'Hold Reason BO', 'Waiting on client', NULL, 1),
   (19071, 'Hold Reason QR', 'Waiting on BO answer', NULL, 1);
+
+INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
+  (19002, 'QR Review', 'p11_QR_Review.aspx', 3, 1, 19002);
