@@ -9,11 +9,12 @@ namespace Phoenix.Tests
         const string P = "ctl00$MainContent$";
 
         // A released case of sample 19004 for admin in the given stage, with a plan selection of a
-        // two-section checklist whose sections are both chosen.
+        // two-section checklist whose sections are both chosen. Its high priority puts it first in
+        // the auditor's lists, so cases other tests add while it is open don't move its row.
         static void AuditCase(int id, int stage)
         {
             Db.Scalar("INSERT IGNORE INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo, ChecklistGroupNo) VALUES (19004, 'QR Review Sample 19', 17001, 19004)");
-            Db.Scalar($"INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, AuditorNo, AccountNo) VALUES ({id}, 19004, {stage}, 1, NOW(), 1, 'ACC{id}')");
+            Db.Scalar($"INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, AuditorNo, AccountNo, PriorityNo) VALUES ({id}, 19004, {stage}, 1, NOW(), 1, 'ACC{id}', 99)");
             Db.Scalar($"INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES ({id}, 19004, 'Audit Checklist {id}')");
             Db.Scalar($"INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title, SortOrder) VALUES ({id}, {id}, 'Eligibility {id}', 1), ({id + 50}, {id}, 'Billing {id}', 2)");
             Db.Scalar($"INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title, SortOrder) VALUES ({id}, {id}, 'Member ID', 1), ({id + 50}, {id + 50}, 'Amount', 1)");
@@ -53,6 +54,36 @@ namespace Phoenix.Tests
             Assert.DoesNotContain("disabled", Button(b, P + "uc_Checklist$btn_Submit"));
             b.Click(P + "uc_Checklist$btn_Submit");
             Assert.Equal("4 1", Db.Scalar("SELECT CONCAT(StageNo, ' ', SequenceNo) FROM p11_IntakeForm WHERE UniqueInstanceNo = 19701"));
+        }
+
+        [Fact]
+        public void NewCaseGetsItsChecklistAndPlansAndMovesToTheAudit()
+        {
+            AuditCase(19702, 1);
+            Db.Scalar("DELETE FROM p11_AuditChecklist WHERE UniqueInstanceNo = 19702");
+            Db.Scalar("DELETE FROM p11_PlanSelection WHERE UniqueInstanceNo = 19702");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_QR_Review.aspx", "QR Review");
+            var row = Regex.Split(b.Html, "<tr").First(r => r.Contains("ACC19702"));
+            var select = Regex.Match(row, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;(Select\\$\\d+)&#39;\\)");
+            b.PostBack(select.Groups[1].Value, select.Groups[2].Value);
+            Assert.Contains("Audit Checklist 19702", b.Html);
+
+            b.Click(P + "btn_Add", new Dictionary<string, string> { [P + "ddl_Checklist"] = "19702", [P + "txt_PlanNameList"] = "Plan A, plan a" });
+            Assert.Contains("* Duplicate Plan Names Not Allowed", b.Html);
+            b.Click(P + "btn_Add", new Dictionary<string, string> { [P + "ddl_Checklist"] = "19702", [P + "txt_PlanNameList"] = "Plan A, Plan B" });
+            Assert.Equal("Audit Checklist 19702 Plan A,Plan B 2", Db.Scalar("SELECT CONCAT(p.PlanType, ' ', p.PlanName, ' ', COUNT(n.UniquePlanNameNo)) FROM p11_PlanSelection p JOIN p11_PlanName n ON n.UniquePlanSelectionNo = p.UniquePlanSelectionNo WHERE p.UniqueInstanceNo = 19702 GROUP BY p.UniquePlanSelectionNo"));
+            Assert.Contains("disabled", Button(b, P + "btn_MoveToQA"));
+
+            b.Click(P + "dgv_Checklist$ctl02$btn_CheckList");
+            Assert.Contains("p11_QR_Review_PopUp.aspx?UniqueInstanceNo=19702", b.Html);
+            var plan = Db.Scalar("SELECT UniquePlanSelectionNo FROM p11_PlanSelection WHERE UniqueInstanceNo = 19702");
+            Db.Scalar($"INSERT INTO p11_AuditChecklist (UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES (19702, {plan}, 19702)");
+            b.Click(P + "btn_SavePopUp");
+            b.Click(P + "btn_MoveToQA");
+            Assert.Equal("3", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 19702"));
+            Assert.Contains("Audit Checklist 19702", b.Text("ctl00_MainContent_uc_Checklist_dgv_Primary"));
         }
     }
 }

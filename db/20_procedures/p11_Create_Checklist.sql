@@ -7,7 +7,7 @@ DELIMITER //
 -- ChecklistLevelNo): the chosen checklists go to the audit (stage 3, AIP); SetAuditedField: their
 -- sections not marked by hand count as audited.
 CREATE PROCEDURE p11_Create_Checklist(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN Comments VARCHAR(4000), IN UserNo INT,
-  IN SampleNo INT, IN ChecklistLevelNo INT)
+  IN SampleNo INT, IN ChecklistLevelNo VARCHAR(20))
 BEGIN
   IF `Option` = 'FromRecheck' THEN
     INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, Comments, UserNo, CreatedDate)
