@@ -85,5 +85,29 @@ namespace Phoenix.Tests
             Assert.Equal("3", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 19702"));
             Assert.Contains("Audit Checklist 19702", b.Text("ctl00_MainContent_uc_Checklist_dgv_Primary"));
         }
+
+        [Fact]
+        public void PrimaryHoldListsPendedCasesAndOpensTheirPendReasons()
+        {
+            AuditCase(19703, 2);
+            Db.Scalar("INSERT INTO p11_PendReason (UniqueInstanceNo, PendReasonList, PendReasonNotes, Pended) VALUES (19703, '-19001-,', 'documents missing', 1)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_QR_Review.aspx", "QR Review");
+            b.PostBack(P + "MenuMain", "2");
+            var row = Regex.Split(b.Html, "<tr").First(r => r.Contains("ACC19703"));
+            b.Click(Regex.Match(row, "name=\"([^\"]*btn_UnPend)\"").Groups[1].Value);
+            var src = System.Net.WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(p11_PendReason_PopUp\\.aspx[^\"]*)\"").Groups[1].Value);
+            Assert.Contains("UniqueInstanceNo=19703", src);
+            Assert.Contains("HoldStatus=true", src);
+
+            var popup = new Browser("admin");
+            popup.SignIn();
+            popup.Url = new Uri(Browser.Site, "p11_QR_Review.aspx");
+            popup.Get(src);
+            Assert.Contains("documents missing", popup.Html);
+            popup.Click(P + "btn_UnPend");
+            Assert.Equal("3", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 19703"));
+        }
     }
 }
