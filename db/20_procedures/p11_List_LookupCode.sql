@@ -22,7 +22,8 @@ DELIMITER //
 --     preselect choice, does not narrow them.
 --   BOTeamList (SampleNo): "-- Select BO Team --" (0), then the sample's active BM (4) teams.
 --   QRTeamList (SampleRoutingNo): "-- Select QR Team --" (0), then the routing's active teams; without a
---     routing, with TeamClassificationNo: the active teams of that classification (p11_Report_48Hours).
+--     routing, with TeamClassificationNo: the active teams of that classification (p11_Report_48Hours); with
+--     SampleNo alone: the sample's active QR teams (classification 1).
 --   BOTeamMemberList / QRTeamMemberList (TeamNo): "-- Select --" (0), then the team's active members.
 --   SampleIndicator: "-- Select --" (0), then the indicator categories (SampleIndicator.aspx).
 --   QRTeamListBySamples (SampleList "3,7"): "-- Select QR Team --" (0), then the samples' active QR
@@ -43,6 +44,14 @@ DELIMITER //
 --   UserList (SampleList, TeamList, UserRoleNo): the active members of that role on those teams of those samples.
 --   LookupWithSortByWithoutSelectWithoutSampleNo / LookUpWithSortBy (LookupCategory): "-- All --" (0),
 --     then the category's active titles in sort order, for any sample (the pages relabel the first row).
+--   DriverList / RootCauseNo1 (LookupCategory "Driver" / "Root Cause"): a select row (0), then its titles.
+--   RootCauseNo2 (RootCauseNo1) / RootCauseNo3 (RootCauseNo2): a select row, then the "Root Cause 2" /
+--     "Root Cause 3" rows under that root cause (Option1 = its LookupNo).
+--   RemovalReasonList / HoldReasonBO / HoldReasonQR: a select row, then "Removal Reason" /
+--     "Hold Reason BO" / "Hold Reason QR" titles.
+--   SampleChecklistTemplates (SampleNo): 1 when the sample's checklists have templates.
+--   SampleBenOptLevel (SampleNo, UniqueAuditFieldNo): "No" (no sample keeps benefit-option levels here).
+--   SampleCopyingResponses (SampleNo): as SampleCopyingErrors.
 --   SampleCopyingErrors (SampleNo): 1 when the sample is active (its auditors may copy an error to other checklists).
 --   SMETeam (SampleNo, TeamClassificationNo): "-- Select SME Team --" (0), then the sample's active teams of that classification.
 CREATE PROCEDURE p11_List_LookupCode(
@@ -51,7 +60,8 @@ CREATE PROCEDURE p11_List_LookupCode(
   IN RoleTypeNo VARCHAR(20), IN TeamNo VARCHAR(20), IN SampleRoutingNo VARCHAR(20), IN LocationNo VARCHAR(20),
   IN CurrentStatus VARCHAR(10), IN Category VARCHAR(100), IN Option1 VARCHAR(20), IN Option2 VARCHAR(20),
   IN TeamClassificationNo VARCHAR(20), IN SampleList VARCHAR(4000), IN LocationSiteNo VARCHAR(20), IN Target VARCHAR(20),
-  IN TeamList VARCHAR(2000), IN UserRoleNo VARCHAR(20), IN UniqueInstanceNo VARCHAR(20))
+  IN TeamList VARCHAR(2000), IN UserRoleNo VARCHAR(20), IN UniqueInstanceNo VARCHAR(20), IN RootCauseNo1 VARCHAR(20),
+  IN RootCauseNo2 VARCHAR(20), IN UniqueAuditFieldNo VARCHAR(20))
 BEGIN
   DECLARE vGroup INT DEFAULT IFNULL(NULLIF(SampleGroupNo, ''), 0);
   DECLARE vFunction INT DEFAULT IFNULL(NULLIF(FunctionTypeNo, ''), 0);
@@ -83,7 +93,9 @@ BEGIN
          AND ((`Option` = 'BOTeamList' AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND t.TeamClassificationNo = 4)
            OR (`Option` = 'QRTeamList' AND t.TeamNo IN (SELECT rt.TeamNo FROM p11_SampleRoutingTeam rt
                                                          WHERE rt.SampleRoutingNo = IFNULL(NULLIF(SampleRoutingNo, ''), 0)))
-           OR (`Option` = 'QRTeamList' AND IFNULL(SampleRoutingNo, '') = '' AND t.TeamClassificationNo = NULLIF(TeamClassificationNo, '')))
+           OR (`Option` = 'QRTeamList' AND IFNULL(SampleRoutingNo, '') = '' AND t.TeamClassificationNo = NULLIF(TeamClassificationNo, ''))
+           OR (`Option` = 'QRTeamList' AND IFNULL(SampleRoutingNo, '') = '' AND IFNULL(TeamClassificationNo, '') = ''
+               AND t.SampleNo = NULLIF(SampleNo, '') AND t.TeamClassificationNo = 1))
        ORDER BY t.TeamName, t.TeamNo LIMIT 100000) x;
 
   ELSEIF `Option` IN ('BOTeamMemberList', 'QRTeamMemberList') THEN
@@ -127,7 +139,30 @@ BEGIN
         AND t.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)
       ORDER BY t.TeamName LIMIT 100000) x;
 
-  ELSEIF `Option` = 'SampleCopyingErrors' THEN
+  ELSEIF `Option` IN ('DriverList', 'RootCauseNo1', 'RootCauseNo2', 'RootCauseNo3', 'RemovalReasonList', 'HoldReasonBO', 'HoldReasonQR') THEN
+    SELECT CASE `Option` WHEN 'DriverList' THEN '-- Select Driver --' WHEN 'RemovalReasonList' THEN '-- Select Removal Reason --'
+             WHEN 'HoldReasonBO' THEN '-- Select Hold Reason --' WHEN 'HoldReasonQR' THEN '-- Select Hold Reason --'
+             ELSE '-- Select Root Cause --' END AS LookupTitle, 0 AS LookupNo
+    UNION ALL
+    SELECT x.LookupTitle, x.LookupNo FROM (
+      SELECT c.LookupTitle, c.LookupNo FROM p11_Codelist c
+      WHERE c.CurrentStatus = 1 AND c.Deleted = 0
+        AND c.LookupCategory = CASE `Option` WHEN 'DriverList' THEN 'Driver' WHEN 'RootCauseNo1' THEN 'Root Cause'
+              WHEN 'RootCauseNo2' THEN 'Root Cause 2' WHEN 'RootCauseNo3' THEN 'Root Cause 3' WHEN 'RemovalReasonList' THEN 'Removal Reason'
+              WHEN 'HoldReasonBO' THEN 'Hold Reason BO' ELSE 'Hold Reason QR' END
+        AND (`Option` NOT IN ('RootCauseNo2', 'RootCauseNo3')
+             OR c.Option1 = IF(`Option` = 'RootCauseNo2', RootCauseNo1, RootCauseNo2))
+      ORDER BY c.SortOrder, c.LookupTitle LIMIT 100000) x;
+
+  ELSEIF `Option` = 'SampleChecklistTemplates' THEN
+    SELECT IF(EXISTS (SELECT 1 FROM p11_Sample s JOIN p11_Checklist c ON c.ChecklistGroupNo = s.ChecklistGroupNo
+                        JOIN p11_ChecklistTemplate t ON t.ChecklistNo = c.ChecklistNo AND t.CurrentStatus = 1
+                       WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)), 1, 0) AS IncludeTemplate;
+
+  ELSEIF `Option` = 'SampleBenOptLevel' THEN
+    SELECT 'No' AS SampleBenOptLevel;
+
+  ELSEIF `Option` IN ('SampleCopyingErrors', 'SampleCopyingResponses') THEN
     SELECT IF(EXISTS (SELECT 1 FROM p11_Sample s WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND s.CurrentStatus = 1), 1, 0) AS IsSelected;
 
   ELSEIF `Option` = 'SMETeam' THEN
