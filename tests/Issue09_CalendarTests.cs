@@ -173,6 +173,8 @@ namespace Phoenix.Tests
             Assert.Contains("name=\"btn_Reset\"", b.Html);
             // The page shows this month only; on its last day there is no tomorrow to change.
             if (DateTime.Today.AddDays(1).Month != DateTime.Today.Month) return;
+            // Only tomorrow's projection can be changed.
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(b.Html, "lbt_Select&#39;"));
             var link = System.Text.RegularExpressions.Regex.Match(b.Html, "<td>" + tomorrow + "</td>.*?__doPostBack\\(&#39;([^&]*lbt_Select)&#39;",
                 System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value;
             b.PostBack(link);

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="p13_AdjustProjection" %>
+<%@ Register TagPrefix="standin" Namespace="StandIn" Assembly="Phoenix" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -29,7 +30,7 @@
             </SelectParameters>
         </asp:PhoenixSqlDataSource>
         <asp:Button ID="btn_Reset" runat="server" Text="Recalculate Month" Visible="False" OnClick="btn_Reset_Click" />
-        <asp:GridView ID="dgv_Projection" runat="server" DataSourceID="sql_Projection" DataKeyNames="SampleSize,DayNo,UniqueNo"
+        <standin:GridView ID="dgv_Projection" runat="server" DataSourceID="sql_Projection" DataKeyNames="SampleSize,DayNo,UniqueNo"
             AutoGenerateColumns="False" ShowFooter="True" OnRowDataBound="dgv_Projection_RowDataBound"
             OnSelectedIndexChanged="dgv_Projection_SelectedIndexChanged" OnRowCommand="dgv_Projection_RowCommand">
             <Columns>
@@ -41,7 +42,7 @@
                     <ItemTemplate><asp:LinkButton ID="lbt_Select" runat="server" CommandName="Select" Text="Change" /></ItemTemplate>
                 </asp:TemplateField>
             </Columns>
-        </asp:GridView>
+        </standin:GridView>
         <asp:PhoenixSqlDataSource ID="sql_Projection" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>"
             SelectCommandType="StoredProcedure" SelectCommand="[smart].p13_Projection"
             UpdateCommandType="StoredProcedure" UpdateCommand="[smart].p13_Projection">
