@@ -21,7 +21,9 @@ namespace Phoenix.Tests
             Assert.Equal("6002", b.Value("lbx_Manager"));   // the only manager is chosen for the user
             b.PostBack("lbx_Supervisor", "", new Dictionary<string, string> { ["lbx_Supervisor"] = "6003" });
             Assert.Contains("Sue Supervisor", b.Html);
+            Assert.Contains("Pick$0&#39;)\" disabled", b.Html);   // no search text: no advocate can be picked
             b.Click("btn_Search", new Dictionary<string, string> { ["txt_Search"] = "Dee Adv" });
+            Assert.DoesNotContain("Pick$0&#39;)\" disabled", b.Html);
             Assert.Contains("Sam Supervisor", b.Html);       // Dee's group now
             b.PostBack("dgv_Primary", "Pick$0");
             Assert.Equal("Dee Advocate", b.Text("lbl_Advocate"));

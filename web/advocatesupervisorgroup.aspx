@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="AdvocateSupervisorGroup" %>
+<%@ Register TagPrefix="standin" Namespace="StandIn" Assembly="Phoenix" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -29,7 +30,7 @@
         </p>
         <asp:HiddenField ID="hf_SGNo" runat="server" />
         <asp:HiddenField ID="hf_AdvocateNo" runat="server" />
-        <asp:GridView ID="dgv_Primary" runat="server" AutoGenerateColumns="false" DataKeyNames="UserNo,Advocate" ShowFooter="true"
+        <standin:GridView ID="dgv_Primary" runat="server" AutoGenerateColumns="false" DataKeyNames="UserNo,Advocate" ShowFooter="true"
             OnRowCommand="dgv_Primary_RowCommand" OnDataBound="dgv_Primary_DataBound" OnRowDataBound="dgv_Primary_RowDataBound">
             <Columns>
                 <asp:BoundField DataField="Advocate" HeaderText="Advocate" />
@@ -37,7 +38,7 @@
                 <asp:BoundField DataField="Supervisor" HeaderText="Supervisor" />
                 <asp:ButtonField CommandName="Pick" Text="Select" ButtonType="Button" />
             </Columns>
-        </asp:GridView>
+        </standin:GridView>
     </form>
 </body>
 </html>
