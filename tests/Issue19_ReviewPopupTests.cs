@@ -201,5 +201,67 @@ namespace Phoenix.Tests
             b.Click(P + "btn_Submit", F("txt_Question", "Which ID counts?", "ddl_Team", "19107"));
             Assert.Equal("19107", Db.Scalar("SELECT SMETeamNo FROM p11_SMEQuestion WHERE UniqueAuditChecklistNo = 19106 AND Question = 'Which ID counts?'"));
         }
+            // The rebuttal tab of a closed case's field error: the BO opens it, the BM sends it to SME
+        // review, the SME upholds the error; each step shows the earlier ones' comments.
+        [Fact]
+        public void RebuttalIsOpenedApprovedAndReviewedByTheSme()
+        {
+            Case(33001, 10);
+            Db.Scalar("UPDATE p11_IntakeForm SET ClosedYN = 1, RebuttalAllowed = 1, SequenceNo = 2 WHERE UniqueInstanceNo = 33001");
+            AuditedField(33001);
+            string Url(string role) => "p11_ReviewPage_PopUp.aspx?UniqueAuditFieldNo=33001&StageNo=10&UniqueInstanceNo=33001&SequenceNo=2&ButtonText=View&UserNo=1&RoleType="
+                + role + "&InventoryNo=10&AuditorResponseNo=1&BOResponseNo=0&IMResponseNo=0&CSEResponseNo=0&QMResponseNo=0&BOTeamNo=0&BOTeamName=&IsAutoMoved=0";
+            string Stage() => Db.Scalar("SELECT CONCAT(COUNT(*), ' ', IFNULL(GROUP_CONCAT(CONCAT(RoleType, ResponseNo) ORDER BY UniqueReviewNo), '')) FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = 33001 AND StageNo = 10");
+            var b = SignedIn();
+            b.Get(Url("BO"));
+            b.PostBack(P + "MenuMain", "1");
+            b.Click(P + "btn_RebuttalSave", F("txt_RebuttalOpen", ""));
+            Assert.Equal("0 ", Stage());
+            b.Click(P + "btn_RebuttalSave", F("txt_RebuttalOpen", "the id was right"));
+            Assert.Contains("btn_ClosePopUp]').click()", b.Html);
+            Assert.Equal("1 BO5", Stage());
+            Assert.Equal("Rebuttal Open", Db.Scalar("SELECT ActivityType FROM p11_CaseActivity WHERE UniqueInstanceNo = 33001"));
+
+            b.Get(Url("BM"));
+            b.PostBack(P + "MenuMain", "1");
+            Assert.Equal("the id was right", b.Text("ctl00_MainContent_txt_RebuttalOpen"));
+            Assert.Contains("Send to SME Review or Disapprove", b.Html);
+            b.Click(P + "btn_RebuttalSave", F("rbt_Rebuttal", "1", "txt_RebuttalApproval", "please check"));
+            Assert.Equal("2 BO5,BM1", Stage());
+
+            b.Get(Url("SME"));
+            b.PostBack(P + "MenuMain", "1");
+            Assert.Equal("please check", b.Text("ctl00_MainContent_txt_RebuttalApproval"));
+            b.Click(P + "btn_RebuttalSave", F("rbt_SMEReview", "4", "txt_SMEReview", "error stands"));
+            Assert.Equal("3 BO5,BM1,SME4", Stage());
+
+            b.Get(Url("SME"));
+            b.PostBack(P + "MenuMain", "1");
+            Assert.Equal("error stands", b.Text("ctl00_MainContent_txt_SMEReview"));
+            Assert.DoesNotContain(P + "btn_RebuttalSave", b.Html);
+        }
+            // A sample whose checklist form has the "New Benefit Options Add" field shows the field's plan
+        // benefit-option levels (only the levels the form offers); another sample shows none.
+        [Fact]
+        public void ReviewPopupShowsTheBenefitOptionLevelsTheSampleKeeps()
+        {
+            Db.Scalar("INSERT INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo, DynamicChecklistFormNo) VALUES (33002, 'Ben Opt Sample', 17001, 33002)");
+            Db.Scalar("INSERT INTO p11_DynamicChecklistFields (DynamicChecklistFieldNo, DynamicChecklistFormNo, ChecklistFieldNo, ChecklistLevel) VALUES (33002, 33002, 33001, 1)");
+            Db.Scalar("INSERT INTO p11_DynamicChecklistOptions (DynamicChecklistFieldNo, ChecklistOptionNo) VALUES (33002, 33011), (33002, 33013)");
+            Db.Scalar("INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, AuditorNo, SequenceNo) VALUES (33002, 33002, 7, 1, NOW(), 1, 1)");
+            AuditedField(33002);
+            Db.Scalar("UPDATE p11_PlanSelection SET Schedule = '12', GEC = 'AB1' WHERE UniquePlanSelectionNo = 33002");
+            Case(33003, 7);
+            AuditedField(33003);
+            string Url(int id) => $"p11_ReviewPage_PopUp.aspx?UniqueAuditFieldNo={id}&StageNo=7&UniqueInstanceNo={id}&SequenceNo=1&ButtonText=View&UserNo=1&RoleType=QR"
+                + "&InventoryNo=7&AuditorResponseNo=1&BOResponseNo=0&IMResponseNo=0&CSEResponseNo=0&QMResponseNo=0&BOTeamNo=0&BOTeamName=&IsAutoMoved=0";
+            var b = SignedIn();
+            b.Get(Url(33002));
+            Assert.Equal("12", b.Value(P + "txt_Schedule"));
+            Assert.Equal("AB1", b.Value(P + "txt_GEC"));
+            Assert.DoesNotContain(P + "txt_Oploc", b.Html);
+            b.Get(Url(33003));
+            Assert.DoesNotContain(P + "txt_Schedule", b.Html);
+        }
     }
 }

@@ -29,15 +29,15 @@
   </asp:TableCell></asp:TableRow></asp:Table>
 </asp:Panel>
 <asp:Table ID="tbl_BenOptLevel" runat="server" Visible="false">
-  <asp:TableRow FieldValue="1"><asp:TableCell>Schedule</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_Schedule" runat="server" ReadOnly="true" />
+  <asp:TableRow FieldValue="33011"><asp:TableCell>Schedule</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_Schedule" runat="server" ReadOnly="true" />
     <asp:CustomValidator ID="cv_Schedule" runat="server" TextBoxID="txt_Schedule" OnServerValidate="cv_IsDigit_ServerValidate" ErrorMessage="Digits only." ForeColor="Red" Display="Dynamic" ValidationGroup="BenOpt" /></asp:TableCell></asp:TableRow>
-  <asp:TableRow FieldValue="2"><asp:TableCell>Oploc</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_Oploc" runat="server" ReadOnly="true" />
+  <asp:TableRow FieldValue="33012"><asp:TableCell>Oploc</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_Oploc" runat="server" ReadOnly="true" />
     <asp:CustomValidator ID="cv_Oploc" runat="server" TextBoxID="txt_Oploc" OnServerValidate="cv_IsDigit_ServerValidate" ErrorMessage="Digits only." ForeColor="Red" Display="Dynamic" ValidationGroup="BenOpt" /></asp:TableCell></asp:TableRow>
-  <asp:TableRow FieldValue="3"><asp:TableCell>GEC</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_GEC" runat="server" ReadOnly="true" />
+  <asp:TableRow FieldValue="33013"><asp:TableCell>GEC</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_GEC" runat="server" ReadOnly="true" />
     <asp:CustomValidator ID="cv_GEC" runat="server" TextBoxID="txt_GEC" OnServerValidate="cv_IsLetterOrDigit_ServerValidate" ErrorMessage="Letters and digits only." ForeColor="Red" Display="Dynamic" ValidationGroup="BenOpt" /></asp:TableCell></asp:TableRow>
-  <asp:TableRow FieldValue="4"><asp:TableCell>Doc No</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_DocNo" runat="server" ReadOnly="true" />
+  <asp:TableRow FieldValue="33014"><asp:TableCell>Doc No</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_DocNo" runat="server" ReadOnly="true" />
     <asp:CustomValidator ID="cv_DocNo" runat="server" TextBoxID="txt_DocNo" OnServerValidate="cv_IsLetterOrDigit_ServerValidate" ErrorMessage="Letters and digits only." ForeColor="Red" Display="Dynamic" ValidationGroup="BenOpt" /></asp:TableCell></asp:TableRow>
-  <asp:TableRow FieldValue="5"><asp:TableCell>Psuedo SSN</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_PsuedoSSN" runat="server" ReadOnly="true" />
+  <asp:TableRow FieldValue="33015"><asp:TableCell>Psuedo SSN</asp:TableCell><asp:TableCell><asp:TextBox ID="txt_PsuedoSSN" runat="server" ReadOnly="true" />
     <asp:CustomValidator ID="cv_PsuedoSSN" runat="server" TextBoxID="txt_PsuedoSSN" OnServerValidate="cv_IsDigit9_ServerValidate" ErrorMessage="Nine digits." ForeColor="Red" Display="Dynamic" ValidationGroup="BenOpt" /></asp:TableCell></asp:TableRow>
   <asp:TableRow><asp:TableCell ColumnSpan="2">
     <asp:Button ID="btn_EditBenOptLevel" runat="server" Text="Edit" OnClick="btn_EditBenOptLevel_Click" CausesValidation="false" />

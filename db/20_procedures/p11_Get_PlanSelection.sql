@@ -8,7 +8,7 @@ DELIMITER //
 --     DocNo, PsuedoSSN) / Update (UniquePlanSelectionNo, ...) / Delete (UniquePlanSelectionNo).
 --   ReadyToAudit (UniqueInstanceNo): 1 when a plan selection has sections chosen. PrimaryLevel: how many.
 --   SaveBenOptLevel (UniqueAuditFieldNo, Schedule, Oploc, GEC, DocNo, PsuedoSSN): the benefit-option
---     level of the field's plan selection.
+--     level of the field's plan selection. GetBenOptLevel (UniqueAuditFieldNo): that level.
 CREATE PROCEDURE p11_Get_PlanSelection(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN UniquePlanSelectionNo INT,
   IN ChecklistNo INT, IN PlanType VARCHAR(255), IN PlanNameList VARCHAR(1000), IN Existing VARCHAR(20),
   IN DocumentTypeNo VARCHAR(20), IN ProductTypeNo VARCHAR(20), IN BusinessTypeNo VARCHAR(20), IN FundingTypeNo VARCHAR(20),
@@ -63,6 +63,12 @@ BEGIN
     UPDATE p11_PlanSelection p JOIN p11_AuditChecklist a ON a.UniquePlanSelectionNo = p.UniquePlanSelectionNo
       JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
        SET p.Schedule = Schedule, p.Oploc = Oploc, p.GEC = GEC, p.DocNo = DocNo, p.PsuedoSSN = PsuedoSSN
+     WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
+  ELSEIF `Option` = 'GetBenOptLevel' THEN
+    SELECT IFNULL(p.Schedule, '') AS Schedule, IFNULL(p.Oploc, '') AS Oploc, IFNULL(p.GEC, '') AS GEC, IFNULL(p.DocNo, '') AS DocNo,
+           IFNULL(p.PsuedoSSN, '') AS PsuedoSSN
+      FROM p11_PlanSelection p JOIN p11_AuditChecklist a ON a.UniquePlanSelectionNo = p.UniquePlanSelectionNo
+      JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
      WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
   END IF;
 END //

@@ -50,7 +50,8 @@ DELIMITER //
 --   RemovalReasonList / HoldReasonBO / HoldReasonQR: a select row, then "Removal Reason" /
 --     "Hold Reason BO" / "Hold Reason QR" titles.
 --   SampleChecklistTemplates (SampleNo): 1 when the sample's checklists have templates.
---   SampleBenOptLevel (SampleNo, UniqueAuditFieldNo): "No" (no sample keeps benefit-option levels here).
+--   SampleBenOptLevel (SampleNo, UniqueAuditFieldNo): "Yes" when the sample's dynamic checklist form has the
+--     "New Benefit Options Add" field (its plans keep benefit-option levels, as p11_QR_Review shows), else "No".
 --   SampleCopyingResponses (SampleNo): as SampleCopyingErrors.
 --   SampleCopyingErrors (SampleNo): 1 when the sample is active (its auditors may copy an error to other checklists).
 --   SMETeam (SampleNo, TeamClassificationNo): "-- Select SME Team --" (0), then the sample's active teams of that classification.
@@ -160,7 +161,11 @@ BEGIN
                        WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0)), 1, 0) AS IncludeTemplate;
 
   ELSEIF `Option` = 'SampleBenOptLevel' THEN
-    SELECT 'No' AS SampleBenOptLevel;
+    SELECT IF(EXISTS (SELECT 1 FROM p11_Sample s
+                        JOIN p11_DynamicChecklistFields f ON f.DynamicChecklistFormNo = s.DynamicChecklistFormNo
+                        JOIN p11_Codelist c ON c.LookupCategory = 'Dynamic Checklist Field' AND c.LookupNo = f.ChecklistFieldNo
+                       WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND s.DynamicChecklistFormNo <> 0
+                         AND c.LookupTitle = 'New Benefit Options Add'), 'Yes', 'No') AS SampleBenOptLevel;
 
   ELSEIF `Option` IN ('SampleCopyingErrors', 'SampleCopyingResponses') THEN
     SELECT IF(EXISTS (SELECT 1 FROM p11_Sample s WHERE s.SampleNo = IFNULL(NULLIF(SampleNo, ''), 0) AND s.CurrentStatus = 1), 1, 0) AS IsSelected;
