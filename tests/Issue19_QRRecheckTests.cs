@@ -149,5 +149,44 @@ namespace Phoenix.Tests
             b.Click(P + "btn_ClosePopUp");
             Assert.DoesNotContain("disabled", Regex.Match(b.Html, "<input[^>]*uc_ReviewPage\\$btn_Send\"[^>]*>").Value);
         }
+
+        // A BO's (IM's) response on the review page of its workbench: respond in the popup, then Send moves
+        // the case to QR recheck (the next BO level, next round).
+        [Theory]
+        [InlineData(33101, "p11_BO_Review.aspx", "Business Owner Review", "BO", 4, "- BO Review -", "7 1")]
+        [InlineData(33102, "IM_Review.aspx", "IM Review", "IM", 8, "- IM/CSE Review -", "5 2")]
+        public void ReviewerRespondsInThePopupAndSendsTheCaseOn(int id, string page, string menu, string role, int stage, string title, string moved)
+        {
+            RecheckCase(id, 2);
+            Db.Scalar($"DELETE FROM p11_ReviewRecord WHERE UniqueInstanceNo = {id}");
+            Db.Scalar($"UPDATE p11_IntakeForm SET StageNo = {stage} WHERE UniqueInstanceNo = {id}");
+            Db.Scalar($"UPDATE p11_AuditField SET BONo = 1 WHERE UniqueInstanceNo = {id}");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open(page, menu);
+            OpenCase(b, id);
+            Assert.Contains(title, b.Text("ctl00_MainContent_uc_ReviewPage_lbl_ReviewStage"));
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*uc_ReviewPage\\$btn_Send\"[^>]*>").Value);
+            var detail = Regex.Split(b.Html, "<tr").First(r => r.Contains("Member ID"));
+            b.Click(Regex.Match(detail, "name=\"([^\"]*btn_Detail)\"").Groups[1].Value);
+            var src = System.Net.WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(p11_ReviewPage_PopUp\\.aspx[^\"]*)\"").Groups[1].Value);
+            Assert.Contains("RoleType=" + role, src);
+
+            var popup = new Browser("admin");
+            popup.SignIn();
+            popup.Url = new Uri(Browser.Site, page);
+            popup.Get(src);
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "" });
+            Assert.Equal("-- Please write comments before saving. --", popup.Text("ctl00_MainContent_lbl_Warning"));
+            popup.PostBack(P + "rbt_Response$1", "", new Dictionary<string, string> { [P + "rbt_Response"] = "2" });
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "the id is right" });
+            Assert.Contains("btn_ClosePopUp]').click()", popup.Html);
+            Assert.Equal("2 the id is right", Db.Scalar($"SELECT CONCAT_WS(' ', ResponseNo, Comments) FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = {id} AND RoleType = '{role}'"));
+
+            b.Click(P + "btn_ClosePopUp");
+            Assert.DoesNotContain("disabled", Regex.Match(b.Html, "<input[^>]*uc_ReviewPage\\$btn_Send\"[^>]*>").Value);
+            b.Click(P + "uc_ReviewPage$btn_Send");
+            Assert.Equal(moved, Db.Scalar($"SELECT CONCAT(StageNo, ' ', SequenceNo) FROM p11_IntakeForm WHERE UniqueInstanceNo = {id}"));
+        }
     }
 }
