@@ -239,6 +239,15 @@ namespace Phoenix.Tests
             b.PostBack(P + "MenuMain", "1");
             Assert.Equal("error stands", b.Text("ctl00_MainContent_txt_SMEReview"));
             Assert.DoesNotContain(P + "btn_RebuttalSave", b.Html);
+
+            // The review page of the case (from the BO workbench's rebuttal tab) shows the last rebuttal step.
+            b.Open("p11_BO_Review.aspx", "Business Owner Review");
+            b.PostBack(P + "MenuMain", "3");
+            var table = Regex.Match(b.Html, "<table[^>]*id=\"[^\"]*dgv_RebuttalDisapproved\".*?</table>", RegexOptions.Singleline).Value;
+            int row = Regex.Matches(table, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Skip(1).ToList().FindIndex(r => r.Value.Contains("ACC33001"));
+            b.PostBack(P + "dgv_RebuttalDisapproved", "Select$" + row);
+            var field = Regex.Split(b.Html, "<tr").First(r => r.Contains("Member ID"));
+            Assert.Contains("<td>error stands</td><td>Error upheld</td>", field);
         }
             // A sample whose checklist form has the "New Benefit Options Add" field shows the field's plan
         // benefit-option levels (only the levels the form offers); another sample shows none.

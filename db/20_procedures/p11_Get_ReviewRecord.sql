@@ -4,7 +4,8 @@ DELIMITER //
 -- The review of a p11 case's audited fields (p11_uc_ReviewPage, p11_ReviewPage_PopUp_View).
 --   SequenceNo (UniqueInstanceNo): the case's review round.
 --   List (UniqueInstanceNo, RoleType): its audited fields with an error or a review, with each role's
---     latest response this round (the columns p11_uc_ReviewPage reads by position).
+--     latest response this round (the columns p11_uc_ReviewPage reads by position); the rebuttal columns:
+--     the field's latest rebuttal step (stage-10 BO, BM or SME row), its user and comment.
 --   Summary (UniqueInstanceNo): per plan selection, sections, fields, audited fields and errors.
 --   FullList (UniqueAuditFieldNo): the field's review history, newest first.
 --   SubmitTo (UniqueInstanceNo, SequenceNo, StageNo, RoleType): send the case on - the QR's audit
@@ -43,7 +44,10 @@ BEGIN
            IF(f.ErrorYN = 0, 'True', 'False') AS Reviewed,
            IF(EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo
                         AND r.SequenceNo = vSeq AND r.RoleType = RoleType), 'True', 'False') AS Responded,
-           vSeq AS SequenceNo, '' AS RebuttalBy, '' AS RebuttalComments, '' AS RebuttalResponse,
+           vSeq AS SequenceNo, IFNULL(rbu.UserName, '') AS RebuttalBy, IFNULL(rb.Comments, '') AS RebuttalComments,
+           CASE WHEN rb.UniqueReviewNo IS NULL THEN '' WHEN rb.RoleType = 'BO' THEN 'Rebuttal opened'
+                WHEN rb.RoleType = 'BM' THEN IF(rb.ResponseNo = 2, 'Disapproved', 'Sent to SME review')
+                ELSE IF(rb.ResponseNo = 3, 'Error removed', 'Error upheld') END AS RebuttalResponse,
            IF(f.ErrorYN = 1, 'True', 'False') AS ErrorActive,
            IFNULL(u.UserName, '') AS UpdatedBy, f.UpdatedDate, f.BONo, 1 AS CanEdit,
            (SELECT i.StageNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo) AS StageNo
@@ -63,6 +67,9 @@ BEGIN
              WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'CSE' AND r.SequenceNo = vSeq)
       LEFT JOIN p11_ReviewRecord qm ON qm.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
              WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'QM' AND r.SequenceNo = vSeq)
+      LEFT JOIN p11_ReviewRecord rb ON rb.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
+             WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.StageNo = 10 AND r.RoleType IN ('BO', 'BM', 'SME'))
+      LEFT JOIN sam_User rbu ON rbu.UserNo = rb.UserNo
      WHERE f.UniqueInstanceNo = UniqueInstanceNo
        AND (f.ErrorYN = 1 OR f.AuditorResponseNo <> 1
             OR EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo))
