@@ -209,33 +209,36 @@ namespace Phoenix.Tests
             Case(33001, 10);
             Db.Scalar("UPDATE p11_IntakeForm SET ClosedYN = 1, RebuttalAllowed = 1, SequenceNo = 2 WHERE UniqueInstanceNo = 33001");
             AuditedField(33001);
-            string Url(string role) => "p11_ReviewPage_PopUp.aspx?UniqueAuditFieldNo=33001&StageNo=10&UniqueInstanceNo=33001&SequenceNo=2&ButtonText=View&UserNo=1&RoleType="
-                + role + "&InventoryNo=10&AuditorResponseNo=1&BOResponseNo=0&IMResponseNo=0&CSEResponseNo=0&QMResponseNo=0&BOTeamNo=0&BOTeamName=&IsAutoMoved=0";
+            string Url(string role, int stage) => $"p11_ReviewPage_PopUp.aspx?UniqueAuditFieldNo=33001&StageNo={stage}&UniqueInstanceNo=33001&SequenceNo=2&ButtonText=View&UserNo=1&RoleType="
+                + role + $"&InventoryNo={stage}&AuditorResponseNo=1&BOResponseNo=0&IMResponseNo=0&CSEResponseNo=0&QMResponseNo=0&BOTeamNo=0&BOTeamName=&IsAutoMoved=0";
             string Stage() => Db.Scalar("SELECT CONCAT(COUNT(*), ' ', IFNULL(GROUP_CONCAT(CONCAT(RoleType, ResponseNo) ORDER BY UniqueReviewNo), '')) FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = 33001 AND StageNo = 10");
             var b = SignedIn();
-            b.Get(Url("BO"));
+            b.Get(Url("BO", 10));
             b.PostBack(P + "MenuMain", "1");
             b.Click(P + "btn_RebuttalSave", F("txt_RebuttalOpen", ""));
             Assert.Equal("0 ", Stage());
             b.Click(P + "btn_RebuttalSave", F("txt_RebuttalOpen", "the id was right"));
             Assert.Contains("btn_ClosePopUp]').click()", b.Html);
             Assert.Equal("1 BO5", Stage());
+            Assert.Equal("11", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 33001"));
             Assert.Equal("Rebuttal Open", Db.Scalar("SELECT ActivityType FROM p11_CaseActivity WHERE UniqueInstanceNo = 33001"));
 
-            b.Get(Url("BM"));
+            b.Get(Url("BM", 11));
             b.PostBack(P + "MenuMain", "1");
             Assert.Equal("the id was right", b.Text("ctl00_MainContent_txt_RebuttalOpen"));
             Assert.Contains("Send to SME Review or Disapprove", b.Html);
             b.Click(P + "btn_RebuttalSave", F("rbt_Rebuttal", "1", "txt_RebuttalApproval", "please check"));
             Assert.Equal("2 BO5,BM1", Stage());
+            Assert.Equal("12", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 33001"));
 
-            b.Get(Url("SME"));
+            b.Get(Url("SME", 12));
             b.PostBack(P + "MenuMain", "1");
             Assert.Equal("please check", b.Text("ctl00_MainContent_txt_RebuttalApproval"));
             b.Click(P + "btn_RebuttalSave", F("rbt_SMEReview", "4", "txt_SMEReview", "error stands"));
             Assert.Equal("3 BO5,BM1,SME4", Stage());
+            Assert.Equal("20", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 33001"));
 
-            b.Get(Url("SME"));
+            b.Get(Url("SME", 20));
             b.PostBack(P + "MenuMain", "1");
             Assert.Equal("error stands", b.Text("ctl00_MainContent_txt_SMEReview"));
             Assert.DoesNotContain(P + "btn_RebuttalSave", b.Html);
@@ -243,9 +246,9 @@ namespace Phoenix.Tests
             // The review page of the case (from the BO workbench's rebuttal tab) shows the last rebuttal step.
             b.Open("p11_BO_Review.aspx", "Business Owner Review");
             b.PostBack(P + "MenuMain", "3");
-            var table = Regex.Match(b.Html, "<table[^>]*id=\"[^\"]*dgv_RebuttalDisapproved\".*?</table>", RegexOptions.Singleline).Value;
+            var table = Regex.Match(b.Html, "<table[^>]*id=\"[^\"]*dgv_RebuttalFinal\".*?</table>", RegexOptions.Singleline).Value;
             int row = Regex.Matches(table, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().Skip(1).ToList().FindIndex(r => r.Value.Contains("ACC33001"));
-            b.PostBack(P + "dgv_RebuttalDisapproved", "Select$" + row);
+            b.PostBack(P + "dgv_RebuttalFinal", "Select$" + row);
             var field = Regex.Split(b.Html, "<tr").First(r => r.Contains("Member ID"));
             Assert.Contains("<td>error stands</td><td>Error upheld</td>", field);
         }

@@ -8,6 +8,8 @@ DELIMITER //
 -- Rebuttal (the reviewer opens it on the closed case), Rebuttal Open (the BO's reasons, ResponseNo 5),
 -- Rebuttal Approval (the BM: ResponseNo 1 send to SME review, 2 disapprove), Rebuttal SME Review
 -- (the SME: 4 uphold, 3 remove the error, with removal reason, driver and root causes).
+-- Each step moves the closed case (10) on through the rebuttal stages the workbenches list: opened
+-- (11, the BM's), sent to SME review (12), reviewed (20); a disapproved one goes back to 10.
 -- RebuttalOpenComment, ApprovalComment, SMEReviewComment: the latest comment of that step.
 CREATE PROCEDURE p11_Update_Case(IN `Option` VARCHAR(30), IN UniqueInstanceNo VARCHAR(20), IN NewValue VARCHAR(255),
   IN Comments VARCHAR(2000), IN UserNo VARCHAR(20), IN ReasonCodeNo VARCHAR(20), IN DeleteReasonCode VARCHAR(20),
@@ -38,6 +40,14 @@ BEGIN
              IFNULL(NULLIF(DriverNo, ''), 0), IFNULL(NULLIF(RootCauseNo1, ''), 0), IFNULL(NULLIF(RootCauseNo2, ''), 0),
              IFNULL(NULLIF(RootCauseNo3, ''), 0), IFNULL(NULLIF(RemovalReasonNo, ''), 0), vUser, NOW()
         FROM p11_AuditField f WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
+    END IF;
+    IF `Option` IN ('Rebuttal', 'Rebuttal Open', 'Rebuttal Approval', 'Rebuttal SME Review') THEN
+      UPDATE p11_IntakeForm i
+         SET i.StageNo = CASE WHEN `Option` = 'Rebuttal Approval' THEN IF(ResponseNo = '2', 10, 12)
+                              WHEN `Option` = 'Rebuttal SME Review' THEN 20 ELSE 11 END,
+             i.UpdatedBy = vUser, i.UpdatedDate = NOW()
+       WHERE i.UniqueInstanceNo = vNo
+         AND i.StageNo = CASE `Option` WHEN 'Rebuttal Approval' THEN 11 WHEN 'Rebuttal SME Review' THEN 12 ELSE 10 END;
     END IF;
     INSERT INTO p11_CaseActivity (UniqueInstanceNo, ActivityType, NewValue, Comments, ReasonCodeNo, UserNo, ActivityDate)
     VALUES (vNo, `Option`, NewValue, Comments, IFNULL(NULLIF(ReasonCodeNo, ''), 0), vUser, NOW());
