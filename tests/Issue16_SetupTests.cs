@@ -198,17 +198,19 @@ namespace Phoenix.Tests
             Assert.Equal("0", b.Value(D + "ddl_SampleGroup")); // no group preselected
             b.PostBack(D + "ddl_SampleGroup", "", new Dictionary<string, string> { [D + "ddl_SampleGroup"] = "16001" });
             Assert.DoesNotContain("Enrollment Back Office", b.Html); // only the group's samples
-            b.PostBack(D + "cbx_Sample$0", "", new Dictionary<string, string> { [D + "cbx_Sample$0"] = "16001", [D + "cbx_Sample$1"] = "16002" });
+            // Other tests may add samples to the group: the boxes are found by their values.
+            string first = b.NameOf(D + "cbx_Sample$", "16001"), second = b.NameOf(D + "cbx_Sample$", "16002");
+            b.PostBack(first, "", new Dictionary<string, string> { [first] = "16001", [second] = "16002" });
             Assert.Equal("16001,16002", b.Value(D + "txt_SampleList"));
-            b.PostBack(D + "cbx_Sample$0", "", new Dictionary<string, string> { [D + "cbx_Sample$0"] = null, [D + "cbx_Sample$1"] = "16002" });
+            b.PostBack(first, "", new Dictionary<string, string> { [first] = null, [second] = "16002" });
             Assert.Equal("16002", b.Value(D + "txt_SampleList"));
             b.PostBack(D + "ctl01");
             Assert.Equal("16001,0,16002", Db.Scalar("select concat_ws(',', SampleGroupNo, FunctionTypeNo, SampleList) from p11_GateKeeper where UserNo = " + userNo));
             Assert.DoesNotContain(D + "ddl_SampleGroup", b.Html); // the details close
             // Editing again ticks the saved samples.
             b.PostBack(M + "dgv_Primary", "Select$0");
-            Assert.Equal("16002", b.Value(D + "cbx_Sample$1"));
-            Assert.Null(b.Value(D + "cbx_Sample$0"));
+            Assert.Equal("16002", b.Value(b.NameOf(D + "cbx_Sample$", "16002")));
+            Assert.Null(b.Value(b.NameOf(D + "cbx_Sample$", "16001")));
         }
     }
 
