@@ -22,16 +22,18 @@ namespace Phoenix.Tests
         [Fact]
         public void CloseCallRecordDeletesAndUndeletesTheNewestMonth()
         {
+            // Its own newest month: calls entered by hand elsewhere fall in the current month.
+            Db.Scalar("insert into Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleGroupNo, ReportMonth) values (32201, 'CT32-0201', 32201, '2099-12-01'), (32202, 'CT32-0202', 32201, '2099-12-01')");
             var b = Open("closecallrecord.aspx", "Close Call Record");
             b.Click("btn_Find");
-            Assert.Contains("CT13-0006", b.Html);
-            Assert.DoesNotContain("CT13-0001", b.Html);
+            Assert.Contains("CT32-0201", b.Html);
+            Assert.DoesNotContain("CT13-0006", b.Html);
             b.Click("btn_Save", new Dictionary<string, string> { ["rbt_Update"] = "1" });
-            Assert.Equal("1 1", Db.Scalar("select concat_ws(' ', min(Deleted), max(Deleted)) from Audit_CallRecord where UniqueCallNo in (13006, 13007)"));
-            Assert.Equal("0", Deleted(13001));
+            Assert.Equal("1 1", Db.Scalar("select concat_ws(' ', min(Deleted), max(Deleted)) from Audit_CallRecord where UniqueCallNo in (32201, 32202)"));
+            Assert.Equal("0", Deleted(13006));
             b.Click("btn_Save", new Dictionary<string, string> { ["rbt_Update"] = "0" });
-            Assert.Equal("0 0", Db.Scalar("select concat_ws(' ', min(Deleted), max(Deleted)) from Audit_CallRecord where UniqueCallNo in (13006, 13007)"));
-            Assert.Contains("CT13-0007", b.Html);
+            Assert.Equal("0 0", Db.Scalar("select concat_ws(' ', min(Deleted), max(Deleted)) from Audit_CallRecord where UniqueCallNo in (32201, 32202)"));
+            Assert.Contains("CT32-0202", b.Html);
         }
 
         [Fact]

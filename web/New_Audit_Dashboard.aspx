@@ -284,6 +284,7 @@
                         </Fields>
                     </asp:DetailsView>
                     <asp:PhoenixSqlDataSource ID="sql_CallRecord" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>"
+                        SelectCommand="SELECT NULL AS EmployeeID, NULL AS CallTransactionID, NULL AS CallTimeStamp FROM DUAL WHERE 1 = 0"
                         InsertCommandType="StoredProcedure" InsertCommand="[smart].sam7_CallRecord" OnInserted="sql_CallRecord_Inserted">
                         <InsertParameters>
                             <asp:Parameter Name="Option" DefaultValue="MI" />

@@ -3,9 +3,12 @@ DELIMITER //
 
 -- Call records. Options: S search by SearchText (unique call number, caller, account, advocate);
 -- D one record; U update it; N the record of one unique call number with its advocate and supervisor.
--- MI (call-audit dashboard, manual entry): audit call CallTransactionID of sample SampleNo, advocate
+-- MI (call-audit dashboards, manual entry): audit call CallTransactionID of sample SampleNo (scored as
+-- the sample is, with error attributes or codes; ManualEntry 1), advocate
 -- EmployeeID, at CallTimeStamp, entered by auditor UserNo (stage 1, this month); UniqueNo is the new
 -- call (0 when the advocate is unknown or the call is already there) and FormNo its evaluation form.
+-- UL (manual entry's Submit): the sample's calls entered by hand that have no supervisor group get
+-- their advocate's current team (supervisor group and supervisor).
 CREATE PROCEDURE sam7_CallRecord(IN `Option` VARCHAR(10), IN CallRecordNo INT, IN SearchText VARCHAR(100),
   IN UniqueCallNo VARCHAR(50), IN CallDate DATETIME, IN CallerName VARCHAR(150), IN AccountNo VARCHAR(50),
   IN CallReason VARCHAR(255), IN Notes VARCHAR(1000), IN CurrentStatus INT, IN SampleNo INT, IN UserNo INT,
@@ -51,12 +54,19 @@ BEGIN
       SET UniqueNo = 0;
     ELSE
       INSERT INTO Audit_CallRecord (CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditorNo,
-        AuditStageNo, EvaluationFormNo, CallTimeStamp, ErrorAttributes)
+        AuditStageNo, EvaluationFormNo, CallTimeStamp, ErrorAttributes, ManualEntry)
       SELECT TRIM(CallTransactionID), s.SampleNo, s.SampleGroupNo, DATE_FORMAT(CURDATE(), '%Y-%m-01'), vAdvocate, UserNo, 1, FormNo,
-             STR_TO_DATE(CallTimeStamp, '%m/%d/%Y %H:%i'), 1
+             STR_TO_DATE(CallTimeStamp, '%m/%d/%Y %H:%i'), s.ErrorAttributes, 1
         FROM sam_Sample s WHERE s.SampleNo = SampleNo;
       SET UniqueNo = LAST_INSERT_ID();
     END IF;
+  ELSEIF `Option` = 'UL' THEN
+    UPDATE Audit_CallRecord c
+      JOIN sam_SupervisorGroupAdvocate ga ON ga.AdvocateNo = c.AdvocateNo AND ga.EffectiveDate <= CURDATE()
+           AND (ga.EndDate IS NULL OR ga.EndDate > CURDATE())
+      JOIN sam_SupervisorGroup g ON g.SupervisorGroupNo = ga.SupervisorGroupNo AND g.Status = 1
+       SET c.SupervisorGroupNo = g.SupervisorGroupNo, c.SupervisorNo = g.SupervisorNo
+     WHERE c.SampleNo = SampleNo AND c.ManualEntry = 1 AND c.SupervisorGroupNo IS NULL;
   END IF;
 END //
 

@@ -1,0 +1,10 @@
+USE smart;
+
+-- Manual call entry on the call-audit dashboards (issue 13): a sample, an advocate in a team.
+INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, TeamNo, OfficeNo, CurrentStatus) VALUES
+  (32001, 'Manual Advocate 32', 'madv32', 'E32001', 'madv32@example.com', 1, 0, 0, 1),
+  (32002, 'Manual Supervisor 32', 'msup32', 'E32002', 'msup32@example.com', 1, 0, 0, 1);
+INSERT INTO sam_Sample (SampleNo, SampleName, Status, SampleGroupNo, ErrorAttributes) VALUES
+  (32001, 'Manual Sample 32', 1, 32001, 1), (32002, 'Manual Code Sample 32', 1, 32001, 0);
+INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, EffectiveDate, Status) VALUES (32001, 32002, '2020-01-01', 1);
+INSERT INTO sam_SupervisorGroupAdvocate (SGAdvocateNo, SupervisorGroupNo, AdvocateNo, EffectiveDate) VALUES (32001, 32001, 32001, '2020-01-01');
