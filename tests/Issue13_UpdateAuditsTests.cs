@@ -43,6 +43,21 @@ namespace Phoenix.Tests
         }
 
         [Fact]
+        public void SavesAnEditAndLogsIt()
+        {
+            Db.Scalar("insert into Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, ReportMonth, CallDuration, CallTimeStamp, Score) values (32101, 'CT32-0101', 32001, '2026-10-01', 200, '2026-10-05 09:30:00', 90)");
+            var b = Open();
+            b.Click("btn_Go", new Dictionary<string, string> { ["ddl_AuditType"] = "3", ["txt_UniqueInstanceNo"] = "32101" });
+            b.Click("ddv_SearchResults$btn_Edit");
+            Assert.Matches("<td>CallTransactionID</td><td><textarea[^>]*title=\"CallTransactionID\"[^>]*>\r?\nCT32-0101</textarea>", b.Html);
+            b.Click("ddv_SearchResults$btn_Update", new Dictionary<string, string> { [Field(b, "CallDuration")] = "240",
+                [Field(b, "CallTimeStamp")] = "10/6/2026 2:15:00 PM", [Field(b, "Score")] = "", ["ddv_SearchResults$txt_DefectNumber"] = "D-32" });
+            // Dates are shown and read as m/d/yyyy with AM/PM; an emptied field is NULL; the other fields keep their values.
+            Assert.Equal("240 2026-10-06 14:15:00 - CT32-0101", Db.Scalar("select concat_ws(' ', CallDuration, CallTimeStamp, ifnull(Score, '-'), CallTransactionID) from Audit_CallRecord where UniqueCallNo = 32101"));
+            Assert.Equal("CallDuration:240 CallTimeStamp:10/6/2026 2:15:00 PM", Db.Scalar("select group_concat(concat(ChangedField, ':', NewValue) order by ChangedField separator ' ') from AuditHistory where UniqueInstanceNo = 32101 and ChangedField like 'Call%'"));
+        }
+
+        [Fact]
         public void NeedsAnAuditType()
         {
             var b = Open();

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="UpdateAudits" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="UpdateAudits" Culture="en-US" %>
 <%@ Register TagPrefix="standin" Namespace="StandIn" Assembly="Phoenix" %>
 <!DOCTYPE html>
 <html>

@@ -381,6 +381,25 @@ sealed class Session
         else Tds.Done(o, DONEINPROC, ST_MORE | ST_ERROR, 0, 0);
     }
 
+    /// <summary>String parameters an UPDATE assigns to columns, converted to the columns' types as SQL Server does.</summary>
+    async Task<List<(string Name, object Value)>> ToColumnTypesAsync(string text, List<(string Name, object Value)> ps)
+    {
+        var m = TSql.UpdateTarget.Match(text);
+        if (!m.Success || !ps.Any(p => p.Value is string)) return ps;
+        var types = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        using (var q = new MySqlCommand("SELECT COLUMN_NAME, DATA_TYPE FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = @db AND LOWER(TABLE_NAME) = LOWER(@t)", my))
+        {
+            q.Parameters.AddWithValue("@db", m.Groups[1].Success ? m.Groups[1].Value : my.Database);
+            q.Parameters.AddWithValue("@t", m.Groups[2].Value);
+            using var rd = await q.ExecuteReaderAsync();
+            while (await rd.ReadAsync()) types[rd.GetString(0)] = rd.GetString(1);
+        }
+        var column = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        foreach (System.Text.RegularExpressions.Match a in TSql.Assignment.Matches(text)) column[a.Groups[2].Value] = a.Groups[1].Value;
+        return ps.Select(p => p.Value is string s && column.TryGetValue(p.Name.TrimStart('@'), out var c) && types.TryGetValue(c, out var t)
+            ? (p.Name, TSql.ToColumnType(s, t)) : p).ToList();
+    }
+
     /// <summary>Runs SQL on MariaDB and writes every result set; for RPCs (inProc) ends with RETURNSTATUS, the caller adds DONEPROC.</summary>
     /// <summary>Runs the SQL and sends its results; false where MariaDB refused it.</summary>
     async Task<bool> ExecuteAsync(TdsBuf o, string sql, List<(string Name, object Value)> ps, bool inProc, string proc, bool rewrite = true)
@@ -401,6 +420,7 @@ sealed class Session
         try
         {
             await EnsureOpenAsync();
+            if (ps.Count > 0) ps = await ToColumnTypesAsync(text, ps);
             using var cmd = new MySqlCommand(text, my);
             foreach (var (n, v) in ps)
                 cmd.Parameters.AddWithValue(n.StartsWith('@') ? n : "@" + n, v ?? DBNull.Value);

@@ -1,4 +1,5 @@
 // Stand-in for SQL Server (which cannot run here): the few T-SQL rewrites needed before statement text is handed on to MariaDB.
+using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -72,6 +73,28 @@ static class TSql
             else { o.Append(c); i++; }
         }
         return o.ToString();
+    }
+
+    /// <summary>The table of an UPDATE statement (schema, name) and its "column = @parameter" pairs.</summary>
+    public static readonly Regex UpdateTarget = new Regex(@"^\s*UPDATE\s+(?:`?(\w+)`?\.)?`?(\w+)`?\s+SET\b", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+    public static readonly Regex Assignment = new Regex(@"`?(\w+)`?\s*=\s*@(\w+)", RegexOptions.Compiled);
+
+    /// <summary>
+    /// SQL Server's implicit conversion of a string to a column's type, where MariaDB refuses the string:
+    /// '' is 0 for a number and 1900-01-01 for a date, 'True'/'False' a bit, dates are read month first, as us_english does (the invariant culture).
+    /// </summary>
+    public static object ToColumnType(string s, string dataType)
+    {
+        switch (dataType.ToLowerInvariant())
+        {
+            case "int": case "tinyint": case "smallint": case "mediumint": case "bigint": case "float": case "double":
+                if (s.Trim().Length == 0) return 0;
+                return bool.TryParse(s.Trim(), out var b) ? (b ? 1 : 0) : s;
+            case "date": case "datetime": case "timestamp":
+                if (s.Trim().Length == 0) return new DateTime(1900, 1, 1);
+                return DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out var d) ? d : s;
+        }
+        return s;
     }
 
     static char NextNonSpace(string s, int i)

@@ -11,6 +11,10 @@
 // so a DataBound handler reading DataKey (bia_uc_IntakeFormEdit's check lists, and the lists of
 // bia_Edit_TestScenario_Popup's item form as they bind) sees no keys. This DetailsView gives the
 // binding the bound item's keys, as .NET does.
+// Mono's multi-line TextBox writes its text on a new line indented with tabs, which a browser posts
+// back as part of the value (.NET writes no tabs there): the view renders without indentation.
+// .NET's bound and template fields give an empty edited value as null where ConvertEmptyStringToNull
+// is set (the default); Mono's pass the empty string on: here the values are extracted the .NET way.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -29,10 +33,12 @@ namespace StandIn
             inDataBound = true;
             try { base.OnDataBound(e); }
             finally { inDataBound = false; RequiresDataBinding = false; boundKey = null; }
+            // auto-generated rows (AutoGenerateRows) come before the declared fields
+            int auto = AutoGenerateRows ? dataRowIndex - Fields.Count : 0;
             foreach (DetailsViewRow row in Rows)
             {
-                if (row.RowIndex < 0 || row.RowIndex >= Fields.Count) continue;
-                DataControlField field = Fields[row.RowIndex];
+                if (row.RowIndex < auto || row.RowIndex - auto >= Fields.Count) continue;
+                DataControlField field = Fields[row.RowIndex - auto];
                 row.Visible = field.Visible;
                 if (field.ShowHeader && row.Cells.Count > 1) row.Cells[0].Text = field.HeaderText;
             }
@@ -63,6 +69,24 @@ namespace StandIn
             if (!field.ShowHeader) cell.ColumnSpan = 2;
             row.Cells.Add(cell);
             field.InitializeCell(cell, DataControlCellType.DataCell, row.RowState, row.RowIndex);
+        }
+
+        protected override void Render(HtmlTextWriter writer)
+        {
+            base.Render(new HtmlTextWriter(writer.InnerWriter, string.Empty));
+        }
+
+        protected override void ExtractRowValues(IOrderedDictionary fieldValues, bool includeReadOnlyFields, bool includeKeys)
+        {
+            base.ExtractRowValues(fieldValues, includeReadOnlyFields, includeKeys);
+            var keep = new System.Collections.Generic.List<string>();
+            foreach (DataControlField field in Fields)
+            {
+                if (field is BoundField && !((BoundField)field).ConvertEmptyStringToNull) keep.Add(((BoundField)field).DataField);
+                if (field is TemplateField && !((TemplateField)field).ConvertEmptyStringToNull) return;
+            }
+            foreach (object name in new ArrayList(fieldValues.Keys))
+                if (fieldValues[name] as string == "" && !keep.Contains(name as string)) fieldValues[name] = null;
         }
 
         private DataKey boundKey;
