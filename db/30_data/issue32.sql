@@ -8,3 +8,7 @@ INSERT INTO sam_Sample (SampleNo, SampleName, Status, SampleGroupNo, ErrorAttrib
   (32001, 'Manual Sample 32', 1, 32001, 1), (32002, 'Manual Code Sample 32', 1, 32001, 0);
 INSERT INTO sam_SupervisorGroup (SupervisorGroupNo, SupervisorNo, EffectiveDate, Status) VALUES (32001, 32002, '2020-01-01', 1);
 INSERT INTO sam_SupervisorGroupAdvocate (SGAdvocateNo, SupervisorGroupNo, AdvocateNo, EffectiveDate) VALUES (32001, 32001, 32001, '2020-01-01');
+-- An earlier, closed call of each sample: its evaluation form is the one manual calls take.
+INSERT INTO Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditorNo,
+  AuditStageNo, EvaluationFormNo, ErrorAttributes) VALUES (32001, '320000000000', 32001, 32001, '2020-01-01', 32001, 1, 99, 13041, 1),
+  (32002, '320000000099', 32002, 32001, '2020-01-01', 32001, 1, 99, 13041, 0);
