@@ -8,7 +8,7 @@
 set -u
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/.run
-HTTP_PORT=8080 FCGI_PORT=9000 TDS_PORT=14330 MYSQL_PORT=13306   # TDS_PORT is in web/web.config
+HTTP_PORT=${HTTP_PORT:-8080} FCGI_PORT=${FCGI_PORT:-9000} TDS_PORT=${TDS_PORT:-14330} MYSQL_PORT=${MYSQL_PORT:-13306}   # TDS_PORT is in web/web.config
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 install_missing() {
@@ -82,7 +82,7 @@ stop() {
 run_tests() {
   dotnet build "$ROOT/tests/Phoenix.Tests.csproj" -nologo -v q || exit 1
   start || exit 1
-  dotnet test "$ROOT/tests/Phoenix.Tests.csproj" --no-build -nologo --logger "trx;LogFileName=results.trx" \
+  PHOENIX_URL=http://127.0.0.1:$HTTP_PORT/ dotnet test "$ROOT/tests/Phoenix.Tests.csproj" --no-build -nologo --logger "trx;LogFileName=results.trx" \
     --results-directory "$RUN/tests" 2>&1 | tee "$RUN/tests.log"
   stop
   local trx="$RUN/tests/results.trx" passed=0 failed=1
