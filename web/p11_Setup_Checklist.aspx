@@ -98,7 +98,7 @@
     <asp:BoundField DataField="Title" HeaderText="Checklist" SortExpression="Title" />
     <asp:BoundField DataField="QuickTipLevel" HeaderText="Quick Tips" />
   </Columns>
-  <EmptyDataTemplate>No checklists. <asp:Button ID="btn_AddGroup" runat="server" Text="Add Checklist" OnClick="btn_AddGroup_Click" /></EmptyDataTemplate>
+  <EmptyDataTemplate>No checklists. <input type="submit" ID="btn_AddGroup" runat="server" value="Add Checklist" onserverclick="btn_AddGroup_Click" /></EmptyDataTemplate>
 </asp:GridView>
 <asp:Panel ID="pnl_ddv_Primary" runat="server" Visible="false">
   <asp:DetailsView ID="ddv_Primary" runat="server" AutoGenerateRows="false" DataSourceID="sql_PrimaryDV" DataKeyNames="ChecklistNo"

@@ -412,6 +412,7 @@ public class p11_Setup_Checklist : System.Web.UI.Page
     {
         dgv_Primary.Visible = false;
         pnl_ddv_Primary.Visible = true;
+        ddv_Primary.Visible = true;
         ddv_Primary.ChangeMode(DetailsViewMode.Insert);
 
     }
