@@ -13,7 +13,7 @@
         <asp:Label ID="lbl_Warning" runat="server" />
         <asp:HiddenField ID="hf_SampleNo" runat="server" />
         <asp:HiddenField ID="hf_CurrentMonth" runat="server" />
-        <asp:GridView ID="dgv_Search" runat="server" DataSourceID="sql_Search" DataKeyNames="SampleNo,SampleName" AutoGenerateColumns="False"
+        <standin:GridView ID="dgv_Search" runat="server" DataSourceID="sql_Search" DataKeyNames="SampleNo,SampleName" AutoGenerateColumns="False"
             OnDataBound="dgv_Search_DataBound" OnSelectedIndexChanged="dgv_Search_SelectedIndexChanged">
             <Columns>
                 <asp:BoundField DataField="SampleNo" HeaderText="Sample No" />
@@ -21,7 +21,7 @@
                 <asp:BoundField DataField="MonthlySampleSize" HeaderText="Monthly Size" />
                 <asp:CommandField ShowSelectButton="True" />
             </Columns>
-        </asp:GridView>
+        </standin:GridView>
         <asp:PhoenixSqlDataSource ID="sql_Search" runat="server" ConnectionString="<%$ ConnectionStrings:CORE_CEM %>"
             SelectCommandType="StoredProcedure" SelectCommand="[smart].p13_Projection">
             <SelectParameters>
