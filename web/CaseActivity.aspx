@@ -5,6 +5,7 @@
     protected void btn_Show_Click(object sender, EventArgs e)
     {
         Session["UniqueInstanceNo"] = txt_UniqueInstanceNo.Text;
+        uc_Activity.DataBind();
     }
 </script>
 <!DOCTYPE html>
