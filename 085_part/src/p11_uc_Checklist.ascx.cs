@@ -608,7 +608,7 @@ public partial class p11_uc_Checklist : System.Web.UI.UserControl
     {
         GridView V = dgv_Tertiary;
         // At this point SelectedDataKey still refers to the row selected before this command. The
-        // Select and Confirm branches read it again after SelectedIndex moves to the clicked row.
+        // Select, QuickTip and Confirm branches read it again after SelectedIndex moves to the clicked row.
         hf_FieldNo.Value = V.SelectedDataKey["FieldNo"].ToString();
         string strSectionNo = hf_SectionNo.Value;
 
@@ -625,6 +625,7 @@ public partial class p11_uc_Checklist : System.Web.UI.UserControl
 
             if (e.CommandName == "QuickTip")
             {
+                hf_FieldNo.Value = V.SelectedDataKey["FieldNo"].ToString();
                 pnl_QuickTip.Attributes.Add("class", "visible");
                 pnl_QuickTip.Visible = true;
                 ifm_QuickTip.Attributes.Add("src", "p11_QuickTip.aspx?" + "FieldNo=" + hf_FieldNo.Value + "&SectionNo=" + strSectionNo);
