@@ -101,7 +101,7 @@ namespace Phoenix.Tests
             b.PostBack("ddl_ReportMonth", "", f);
             Assert.Equal(new[] { "15003|GSP Vendor Calls|1|0|90.00|100.00", "15002|PG Claims Accuracy|1|2|80.00|0.00", "|2 Samples||||" },
                          Issue15Reports.Rows(b.Html, "dgv_Primary"));
-            b.PostBack("ddl_ReportPeriod", "", new Dictionary<string, string> { ["ddl_ReportPeriod"] = "15042" });
+            b.PostBack("ddl_ReportPeriod", "", new Dictionary<string, string> { ["ddl_ReportPeriod"] = "14113" });
             Assert.Contains("15002|PG Claims Accuracy|2|2|90.00|50.00", Issue15Reports.Rows(b.Html, "dgv_Primary"));
             b.PostBack("ddl_LOB", "", new Dictionary<string, string> { ["ddl_LOB"] = "15022" });
             Assert.Equal(new[] { "15002|PG Claims Accuracy|1|2|80.00|0.00", "|1 Samples||||" }, Issue15Reports.Rows(b.Html, "dgv_Primary"));

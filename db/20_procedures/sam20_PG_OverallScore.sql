@@ -4,16 +4,16 @@ DELIMITER //
 -- PG overall score. Option Month: report months of the audited calls ('yyyy-mm-01', newest
 -- first); SampleType: the sample types; LOB: '-- All --' (0) and the lines of business. Otherwise
 -- one row per sample of the sample type (and line of business, 0 = all) with its calls, errors
--- and scores over the report period (code list ReportPeriod, value 1 the month, 2 the year to
--- that month, 3 the rolling three months to it).
+-- and scores over the report period (code list ReportPeriod, value 1 the month, 2 the rolling
+-- three months to it, 3 the year to that month).
 CREATE PROCEDURE sam20_PG_OverallScore(IN `Option` VARCHAR(20), IN ReportMonth VARCHAR(30), IN SampleTypeNo VARCHAR(20),
                                        IN LineOfBusinessNo VARCHAR(20), IN ReportPeriodNo VARCHAR(20))
 BEGIN
   DECLARE m DATE DEFAULT DATE(NULLIF(ReportMonth, ''));
   DECLARE p VARCHAR(10) DEFAULT (SELECT IFNULL(r.LookupValue, '1') FROM sam_System_CodeList r
                                   WHERE r.LookUpCategory = 'ReportPeriod' AND r.LookUpNo = ReportPeriodNo);
-  DECLARE m0 DATE DEFAULT CASE IFNULL(p, '1') WHEN '2' THEN MAKEDATE(YEAR(m), 1)
-                                              WHEN '3' THEN DATE_SUB(m, INTERVAL 2 MONTH) ELSE m END;
+  DECLARE m0 DATE DEFAULT CASE IFNULL(p, '1') WHEN '3' THEN MAKEDATE(YEAR(m), 1)
+                                              WHEN '2' THEN DATE_SUB(m, INTERVAL 2 MONTH) ELSE m END;
   IF `Option` = 'Month' THEN
     SELECT DISTINCT DATE_FORMAT(c.ReportMonth, '%Y-%m-01') AS LookupNo, DATE_FORMAT(c.ReportMonth, '%Y-%m') AS LookupTitle
       FROM Audit_CallRecord c ORDER BY LookupNo DESC;
