@@ -59,9 +59,9 @@ BEGIN
       SET UniqueNo = 0;
     ELSE
       INSERT INTO Audit_CallRecord (CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditorNo,
-        AuditStageNo, EvaluationFormNo, CallTimeStamp, ErrorAttributes, ManualEntry)
+        AuditStageNo, EvaluationFormNo, CallTimeStamp, ErrorAttributes, ManualEntry, CallDate, AuditDate)
       SELECT TRIM(CallTransactionID), s.SampleNo, s.SampleGroupNo, DATE_FORMAT(CURDATE(), '%Y-%m-01'), vAdvocate, UserNo, 1, FormNo,
-             STR_TO_DATE(CallTimeStamp, '%m/%d/%Y %H:%i'), s.ErrorAttributes, 1
+             STR_TO_DATE(CallTimeStamp, '%m/%d/%Y %H:%i'), s.ErrorAttributes, 1, DATE(STR_TO_DATE(CallTimeStamp, '%m/%d/%Y %H:%i')), NOW()
         FROM sam_Sample s WHERE s.SampleNo = SampleNo;
       SET UniqueNo = LAST_INSERT_ID();
     END IF;
