@@ -9,8 +9,10 @@ DELIMITER //
 --   Summary (UniqueInstanceNo): per plan selection, sections, fields, audited fields and errors.
 --   FullList (UniqueAuditFieldNo): the field's review history, newest first.
 --   SubmitTo (UniqueInstanceNo, SequenceNo, StageNo, RoleType): send the case on - the QR's audit
---     (1-3) to the first BO level (4, round 1), BO review (4-6)
---     to QR recheck (7); QR recheck and IM/CSE (8, 9) to the next BO level (round + 1).
+--     (1-3) to the first BO level (4, round 1), or an E2E case (sample group 4) to IM/CSE review (8, round 0);
+--     BO review (4-6) to QR recheck (7); QR recheck and IM/CSE recheck (9) on to IM/CSE recheck (9, E2E
+--     from 7) or QM review (30), unless an error stands disputed this round (the BO's, at 9 the IM's/CSE's
+--     Disagree); a disputed case, IM/CSE review (8) and the QM's Send (30) go to the next BO level (round + 1).
 --   Close (UniqueInstanceNo, StageNo): close the case (stage 10).
 --   GetDriver (UniqueAuditFieldNo, RoleType): the role's latest driver, root causes, business owner,
 --     removal and hold reasons on the field, with each role's latest response (zeros when none).
@@ -25,6 +27,7 @@ CREATE PROCEDURE p11_Get_ReviewRecord(IN `Option` VARCHAR(30), IN UniqueInstance
   IN RemoveReason INT, IN HoldReason INT, IN BONo INT, IN SampleNo INT)
 BEGIN
   DECLARE vSeq INT DEFAULT IFNULL((SELECT i.SequenceNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo), 0);
+  DECLARE vE2E, vDisputed BOOLEAN DEFAULT FALSE;
   IF `Option` = 'SequenceNo' THEN
     SELECT vSeq AS SequenceNo;
   ELSEIF `Option` = 'List' THEN
@@ -107,11 +110,19 @@ BEGIN
      WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo
      ORDER BY r.UniqueReviewNo DESC;
   ELSEIF `Option` = 'SubmitTo' THEN
+    SET vE2E = IFNULL((SELECT s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo
+                        WHERE i.UniqueInstanceNo = UniqueInstanceNo), 0) = 4;
+    SET vDisputed = EXISTS (SELECT 1 FROM p11_AuditField f JOIN p11_ReviewRecord r ON r.UniqueReviewNo = (SELECT MAX(x.UniqueReviewNo)
+                      FROM p11_ReviewRecord x WHERE x.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND x.SequenceNo = vSeq
+                       AND x.RoleType IN (IF(StageNo = 7, 'BO', 'IM'), IF(StageNo = 7, 'BO', 'CSE')))
+                     WHERE f.UniqueInstanceNo = UniqueInstanceNo AND f.ErrorYN = 1 AND r.ResponseNo = 2);
     IF StageNo IN (1, 2, 3) AND RoleType = 'QR' THEN
-      UPDATE p11_IntakeForm i SET i.StageNo = 4, i.SequenceNo = 1, i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+      UPDATE p11_IntakeForm i SET i.StageNo = IF(vE2E, 8, 4), i.SequenceNo = IF(vE2E, 0, 1), i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
     ELSEIF StageNo IN (4, 5, 6) AND RoleType = 'BO' THEN
       UPDATE p11_IntakeForm i SET i.StageNo = 7, i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
-    ELSEIF (StageNo = 7 AND RoleType = 'QR') OR (StageNo IN (8, 9) AND RoleType IN ('IM', 'CSE')) THEN
+    ELSEIF ((StageNo = 7 AND RoleType = 'QR') OR (StageNo = 9 AND RoleType IN ('IM', 'CSE'))) AND NOT vDisputed THEN
+      UPDATE p11_IntakeForm i SET i.StageNo = IF(StageNo = 7 AND vE2E, 9, 30), i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+    ELSEIF (StageNo = 7 AND RoleType = 'QR') OR (StageNo IN (8, 9) AND RoleType IN ('IM', 'CSE')) OR (StageNo = 30 AND RoleType = 'QM') THEN
       UPDATE p11_IntakeForm i SET i.SequenceNo = IFNULL(SequenceNo, vSeq) + 1,
              i.StageNo = LEAST(4 + IFNULL(SequenceNo, vSeq), 6), i.UpdatedDate = NOW()
        WHERE i.UniqueInstanceNo = UniqueInstanceNo;

@@ -1,0 +1,104 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Phoenix.Tests
+{
+    // Issue 27: the p11 review stages past the BO: IM/CSE review (8) and recheck (9), QM review (30),
+    // closing with charged errors and the rebuttal chain (BO, BM, SME).
+    public class Issue27_ReviewStageTests
+    {
+        const string P = "ctl00$MainContent$";
+
+        // A released case (E2E sample 27004 when e2e, else 27001) in the given stage and round, with one
+        // audited field in error whose BO team 27001 has admin as its member.
+        static void Case(int id, int stage, int round, bool e2e)
+        {
+            Db.Scalar("INSERT IGNORE INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo) VALUES (27001, 'I27 Claims', 17001), (27004, 'I27 E2E', 4)");
+            Db.Scalar("INSERT IGNORE INTO p11_Team (TeamNo, TeamName) VALUES (27001, 'I27 BO Team')");
+            Db.Scalar("INSERT IGNORE INTO p11_TeamMember (UniqueNo, TeamNo, UserNo) VALUES (27001, 27001, 1)");
+            Db.Scalar($"INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, AuditorNo, SequenceNo, PriorityNo, AccountNo) VALUES ({id}, {(e2e ? 27004 : 27001)}, {stage}, 1, NOW(), 1, {round}, 90, 'ACC{id}')");
+            Db.Scalar($"INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES ({id}, 0, 'I27 Checklist {id}')");
+            Db.Scalar($"INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title, SortOrder) VALUES ({id}, {id}, 'Eligibility', 1)");
+            Db.Scalar($"INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title, SortOrder) VALUES ({id}, {id}, 'Member ID', 1)");
+            Db.Scalar($"INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES ({id}, {id}, {id}, 'Plan A')");
+            Db.Scalar($"INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES ({id}, {id}, {id}, {id})");
+            Db.Scalar($"INSERT INTO p11_AuditField (UniqueAuditFieldNo, UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN, AuditorResponseNo, Comments, BOTeamNo, BONo) VALUES ({id}, {id}, {id}, {id}, 1, 1, 1, 'wrong id', 27001, 1)");
+        }
+
+        static void Respond(int id, int round, int stage, string role, int response) =>
+            Db.Scalar($"INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, ResponseNo, DriverNo, RootCauseNo1, Comments, UserNo) VALUES ({id}, {id}, {round}, {stage}, '{role}', {response}, 19011, 19021, '{role} said {response}', 1)");
+
+        static string Stage(int id) => Db.Scalar($"SELECT CONCAT(StageNo, ' ', SequenceNo) FROM p11_IntakeForm WHERE UniqueInstanceNo = {id}");
+
+        static Browser Workbench(string page, string menu)
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open(page, menu);
+            return b;
+        }
+
+        // Opens the case from the workbench's list of intake forms (main list or an inventory count's).
+        static void OpenCase(Browser b, int id)
+        {
+            var row = Regex.Split(b.Html, "<tr").First(r => r.Contains("<td>" + id + "</td>"));
+            var select = Regex.Match(row, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;(Select\\$\\d+)&#39;\\)");
+            b.PostBack(select.Groups[1].Value, select.Groups[2].Value);
+        }
+
+        // Opens the review popup of the case's field (its Detail button on the review grid) in a second window.
+        static Browser Popup(Browser b, string page, string grid = "uc_ReviewPage$dgv_Primary")
+        {
+            var detail = Regex.Split(b.Html, "<tr").First(r => r.Contains("Member ID") && r.Contains(grid.Replace("$", "$")));
+            b.Click(Regex.Match(detail, "name=\"([^\"]*btn_Detail)\"").Groups[1].Value);
+            var src = System.Net.WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(p11_ReviewPage_PopUp\\.aspx[^\"]*)\"", RegexOptions.IgnoreCase).Groups[1].Value);
+            var popup = new Browser("admin");
+            popup.SignIn();
+            popup.Url = new Uri(Browser.Site, page);
+            popup.Get(src);
+            return popup;
+        }
+
+        static string Button(Browser b, string name) => Regex.Match(b.Html, "<input[^>]*name=\"" + Regex.Escape(name) + "\"[^>]*>").Value;
+
+        [Fact]
+        public void E2eCaseGoesFromQrRecheckToCseRecheckThenQmReviewAndFromImReviewToTheBo()
+        {
+            // QR recheck: the BO agreed with the error, the QR too; Send goes on to IM/CSE recheck (9).
+            Case(27101, 7, 1, true);
+            Respond(27101, 1, 4, "BO", 1);
+            Respond(27101, 1, 7, "QR", 1);
+            var b = Workbench("p11_QR_Recheck.aspx", "QR ReCheck");
+            OpenCase(b, 27101);
+            b.Click(P + "uc_ReviewPage$btn_Send");
+            Assert.Equal("9 1", Stage(27101));
+
+            // The CSE finds it under the IM/CSE ReCheck count, agrees naming the BO, and sends it to QM review (30).
+            b = Workbench("p11_CSE_Review.aspx", "CSE Review");
+            b.PostBack(P + "MenuMain", "2");
+            var footer = Regex.Split(b.Html, "<tr").Last(r => r.Contains("uc_Inventory$dgv_Inventory$"));
+            b.PostBack(Regex.Match(Regex.Split(footer, "<td")[10], "__doPostBack\\(&#39;([^&]*)&#39;").Groups[1].Value);
+            Assert.Equal("IM/CSE ReCheck", b.Text("ctl00_MainContent_uc_Inventory_lbl_Inventory"));
+            OpenCase(b, 27101);
+            Assert.Contains("- IM/CSE Review -", b.Text("ctl00_MainContent_uc_ReviewPage_lbl_ReviewStage"));
+            var popup = Popup(b, "p11_CSE_Review.aspx");
+            popup.PostBack(P + "rbt_Response$0", "", new Dictionary<string, string> { [P + "rbt_Response"] = "1" });
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "ddl_Driver"] = "19011", [P + "ddl_RootCause1"] = "19021", [P + "txt_Comments"] = "error confirmed" });
+            Assert.Equal("1 19011 1", Db.Scalar("SELECT CONCAT_WS(' ', ResponseNo, DriverNo, BONo) FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = 27101 AND RoleType = 'CSE'"));
+            b.Click(P + "btn_ClosePopUp");
+            b.Click(P + "uc_ReviewPage$btn_Send");
+            Assert.Equal("30 1", Stage(27101));
+
+            // IM review (8, round 0, where the QR's audit sends an E2E case): the IM disagrees and sends it to the first BO level.
+            Case(27102, 8, 0, true);
+            b = Workbench("IM_Review.aspx", "IM Review");
+            OpenCase(b, 27102);
+            popup = Popup(b, "IM_Review.aspx");
+            popup.PostBack(P + "rbt_Response$1", "", new Dictionary<string, string> { [P + "rbt_Response"] = "2" });
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "not this team's error" });
+            b.Click(P + "btn_ClosePopUp");
+            b.Click(P + "uc_ReviewPage$btn_Send");
+            Assert.Equal("4 1", Stage(27102));
+        }
+    }
+}
