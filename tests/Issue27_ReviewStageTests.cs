@@ -16,7 +16,7 @@ namespace Phoenix.Tests
             Db.Scalar("INSERT IGNORE INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo) VALUES (27001, 'I27 Claims', 17001), (27004, 'I27 E2E', 4)");
             Db.Scalar("INSERT IGNORE INTO p11_Team (TeamNo, TeamName) VALUES (27001, 'I27 BO Team')");
             Db.Scalar("INSERT IGNORE INTO p11_TeamMember (UniqueNo, TeamNo, UserNo) VALUES (27001, 27001, 1)");
-            Db.Scalar($"INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, AuditorNo, SequenceNo, PriorityNo, AccountNo) VALUES ({id}, {(e2e ? 27004 : 27001)}, {stage}, 1, NOW(), 1, {round}, 90, 'ACC{id}')");
+            Db.Scalar($"INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, AuditorNo, SequenceNo, PriorityNo, AccountNo, CreatedDate) VALUES ({id}, {(e2e ? 27004 : 27001)}, {stage}, 1, NOW(), 1, {round}, 90, 'ACC{id}', NOW())");
             Db.Scalar($"INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES ({id}, 0, 'I27 Checklist {id}')");
             Db.Scalar($"INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title, SortOrder) VALUES ({id}, {id}, 'Eligibility', 1)");
             Db.Scalar($"INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title, SortOrder) VALUES ({id}, {id}, 'Member ID', 1)");
@@ -99,6 +99,64 @@ namespace Phoenix.Tests
             b.Click(P + "btn_ClosePopUp");
             b.Click(P + "uc_ReviewPage$btn_Send");
             Assert.Equal("4 1", Stage(27102));
+        }
+
+        // Opens the case in QM Review (found by its instance number) on its errors-charged view.
+        static Browser QmCase(int id)
+        {
+            var b = Workbench("p11_QM_Review.aspx", "QM Review");
+            b.Click(P + "btn_UniqueInstanceNo", new Dictionary<string, string> { [P + "txt_UniqueInstanceNo"] = id.ToString(), [P + "txt_FromDate"] = "1/1/2020" });
+            b.PostBack(P + "dgv_Search", "Select$0");
+            return b;
+        }
+
+        [Fact]
+        public void QmHoldsTheChargedErrorAndClosesTheCaseOrUpholdsItAndSendsItToTheBo()
+        {
+            // An undisputed QR recheck of a case that is not E2E goes to QM review (30).
+            Case(27201, 7, 1, false);
+            Respond(27201, 1, 4, "BO", 1);
+            Respond(27201, 1, 7, "QR", 1);
+            var b = Workbench("p11_QR_Recheck.aspx", "QR ReCheck");
+            OpenCase(b, 27201);
+            b.Click(P + "uc_ReviewPage$btn_Send");
+            Assert.Equal("30 1", Stage(27201));
+
+            b = QmCase(27201);
+            Assert.Equal("30", b.Value(P + "hf_StageNo"));
+            Assert.Equal("", Button(b, P + "btn_Close"));
+            var popup = Popup(b, "p11_QM_Review.aspx", "dgv_ErrorCharged");
+            popup.PostBack(P + "rbt_Response$1", "", new Dictionary<string, string> { [P + "rbt_Response"] = "9" });
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "keep it charged" });
+            Assert.Equal("-- Please select hold reason --", popup.Text("ctl00_MainContent_lbl_Warning"));
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "keep it charged", [P + "ddl_HoldReason_BO"] = "19061" });
+            Assert.Equal("9 30", Db.Scalar("SELECT CONCAT_WS(' ', ResponseNo, StageNo) FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = 27201 AND RoleType = 'QM'"));
+            b.Click(P + "btn_ClosePopUp");
+            b.Click(P + "btn_Close");
+            Assert.Equal("10 1 1", Db.Scalar("SELECT CONCAT_WS(' ', i.StageNo, i.ClosedYN, f.ErrorYN) FROM p11_IntakeForm i JOIN p11_AuditField f ON f.UniqueInstanceNo = i.UniqueInstanceNo WHERE i.UniqueInstanceNo = 27201"));
+
+            // An E2E case: the QM upholds the error naming the BO, and Send gives it to the next BO level.
+            Case(27202, 30, 1, true);
+            b = QmCase(27202);
+            popup = Popup(b, "p11_QM_Review.aspx", "dgv_ErrorCharged");
+            popup.PostBack(P + "rbt_Response$0", "", new Dictionary<string, string> { [P + "rbt_Response"] = "4" });
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "ddl_Driver"] = "19011", [P + "ddl_RootCause1"] = "19021", [P + "txt_Comments"] = "error stands" });
+            Assert.Equal("4", Db.Scalar("SELECT ResponseNo FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = 27202 AND RoleType = 'QM'"));
+            b.Click(P + "btn_ClosePopUp");
+            Assert.Equal("", Button(b, P + "btn_Close"));
+            b.Click(P + "btn_Send");
+            Assert.Equal("5 2", Stage(27202));
+
+            // The QM removes the E2E case's error (with a removal reason) and may then close it.
+            Case(27203, 30, 1, true);
+            b = QmCase(27203);
+            popup = Popup(b, "p11_QM_Review.aspx", "dgv_ErrorCharged");
+            popup.PostBack(P + "rbt_Response$1", "", new Dictionary<string, string> { [P + "rbt_Response"] = "3" });
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "documents found", [P + "ddl_RemoveReason"] = "19052" });
+            b.Click(P + "btn_ClosePopUp");
+            Assert.Equal("", Button(b, P + "btn_Send"));
+            b.Click(P + "btn_Close");
+            Assert.Equal("10 0 3", Db.Scalar("SELECT CONCAT_WS(' ', i.StageNo, f.ErrorYN, f.AuditorResponseNo) FROM p11_IntakeForm i JOIN p11_AuditField f ON f.UniqueInstanceNo = i.UniqueInstanceNo WHERE i.UniqueInstanceNo = 27203"));
         }
     }
 }

@@ -18,7 +18,7 @@ DELIMITER //
 --     removal and hold reasons on the field, with each role's latest response (zeros when none).
 --   SaveDriver (UniqueInstanceNo, UniqueAuditFieldNo, ResponseNo, UserNo, Comments, SequenceNo, DriverNo,
 --     RootCauseNo1-3, StageNo, RemoveReason, HoldReason, RoleType, BONo): the reviewer's response; a
---     QR's removal (3, 10) takes the error off the field, an upheld error (4) puts it back.
+--     QR's or QM's removal (3, 10) takes the error off the field, an upheld error (4) puts it back.
 --   UpdateBO (+ BONo): the field's business owner, noted as the role's review record.
 --   RebuttalOpened (UniqueAuditFieldNo, UserNo, Comments, StageNo, ResponseNo): the BO opens a rebuttal.
 CREATE PROCEDURE p11_Get_ReviewRecord(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN UniqueAuditFieldNo INT,
@@ -157,7 +157,7 @@ BEGIN
       FROM p11_AuditField f WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
     IF `Option` = 'UpdateBO' THEN
       UPDATE p11_AuditField f SET f.BONo = IFNULL(BONo, f.BONo) WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
-    ELSEIF `Option` = 'SaveDriver' AND RoleType = 'QR' AND ResponseNo IN (3, 4, 10) THEN
+    ELSEIF `Option` = 'SaveDriver' AND RoleType IN ('QR', 'QM') AND ResponseNo IN (3, 4, 10) THEN
       UPDATE p11_AuditField f SET f.ErrorYN = IF(ResponseNo = 4, 1, 0), f.AuditorResponseNo = IF(ResponseNo = 4, 1, ResponseNo),
              f.UpdatedBy = UserNo, f.UpdatedDate = NOW()
        WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
