@@ -191,7 +191,9 @@ namespace Phoenix.Tests
             Case(20182, 5);
             Db.Scalar("UPDATE p11_IntakeForm SET PriorityNo = 2 WHERE UniqueInstanceNo = 20181");
             Db.Scalar("INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, ClosedYN, AccountNo, UpdatedDate) VALUES (20183, 20100, 10, 1, NOW(), 1, 'ACC20183', NOW())");
+            Db.Scalar("UPDATE p11_IntakeForm SET RebuttalAllowed = 1 WHERE UniqueInstanceNo = 20183");
             Case(20184, 10, 3, 1);
+            Db.Scalar("INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, ResponseNo, UserNo) VALUES (0, 20184, 1, 10, 'BM', 2, 1)");
             var b = SignedIn();
             b.Open("p11_BO_Review.aspx", "Business Owner Review");
             Assert.Matches("Escalated: [1-9]", b.Value("__submit:" + P + "btn_Priority2"));

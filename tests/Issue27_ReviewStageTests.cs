@@ -158,5 +158,71 @@ namespace Phoenix.Tests
             b.Click(P + "btn_Close");
             Assert.Equal("10 0 3", Db.Scalar("SELECT CONCAT_WS(' ', i.StageNo, f.ErrorYN, f.AuditorResponseNo) FROM p11_IntakeForm i JOIN p11_AuditField f ON f.UniqueInstanceNo = i.UniqueInstanceNo WHERE i.UniqueInstanceNo = 27203"));
         }
+
+        // The popup's rebuttal tab, saved with the given fields.
+        static void SaveRebuttal(Browser popup, Dictionary<string, string> fields)
+        {
+            popup.PostBack(P + "MenuMain", "1");
+            popup.Click(P + "btn_RebuttalSave", fields);
+            Assert.Contains("btn_ClosePopUp]').click()", popup.Html);
+        }
+
+        static string Rebuttal(int id) => Db.Scalar($"SELECT CONCAT_WS(' ', i.StageNo, f.ErrorYN, r.RoleType, r.ResponseNo) FROM p11_IntakeForm i JOIN p11_AuditField f ON f.UniqueInstanceNo = i.UniqueInstanceNo LEFT JOIN p11_ReviewRecord r ON r.UniqueReviewNo = (SELECT MAX(x.UniqueReviewNo) FROM p11_ReviewRecord x WHERE x.UniqueAuditFieldNo = f.UniqueAuditFieldNo) WHERE i.UniqueInstanceNo = {id}");
+
+        // A closed case with its error charged: the QM allows a rebuttal, the BO opens it, the BO manager answers.
+        static Browser OpenedAndAnswered(int id, string answer)
+        {
+            Case(id, 10, 1, false);
+            Db.Scalar($"UPDATE p11_IntakeForm SET ClosedYN = 1 WHERE UniqueInstanceNo = {id}");
+            var b = QmCase(id);
+            b.Click(P + "btn_Rebuttal");
+            var notes = new Browser("admin");
+            notes.SignIn();
+            notes.Get(System.Net.WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(p11_User_Notes_PopUp\\.aspx[^\"]*)\"").Groups[1].Value));
+            notes.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "rebuttal allowed" });
+            Assert.Equal("1", Db.Scalar($"SELECT RebuttalAllowed FROM p11_IntakeForm WHERE UniqueInstanceNo = {id}"));
+
+            b = Workbench("p11_BO_Review.aspx", "Business Owner Review");
+            b.PostBack(P + "MenuMain", "3");
+            var rows = Regex.Matches(Regex.Match(b.Html, "<table[^>]*id=\"ctl00_MainContent_dgv_Rebuttal\".*?</table>", RegexOptions.Singleline).Value, "<tr.*?</tr>", RegexOptions.Singleline);
+            b.PostBack(P + "dgv_Rebuttal", "Select$" + (rows.ToList().FindIndex(r => r.Value.Contains("<td>" + id + "</td>")) - 1));
+            SaveRebuttal(Popup(b, "p11_BO_Review.aspx"), new Dictionary<string, string> { [P + "txt_RebuttalOpen"] = "the id was right" });
+            Assert.Equal("11 1 BO 5", Rebuttal(id));
+
+            b = Workbench("p11_BM_Review.aspx", "BO Manager Review");
+            b.PostBack(P + "MenuMain", "3");
+            var row = Regex.Split(b.Html, "<tr").First(r => r.Contains("<td>" + id + "</td>"));
+            b.PostBack(P + "dgv_RebuttalOpened", Regex.Match(row, "Open\\$\\d+").Value);
+            SaveRebuttal(Popup(b, "p11_BM_Review.aspx"), new Dictionary<string, string> { [P + "rbt_Rebuttal"] = answer, [P + "txt_RebuttalApproval"] = "answered " + answer });
+            return b;
+        }
+
+        [Fact]
+        public void RebuttalApprovedByTheBoManagerIsDecidedByTheSme()
+        {
+            OpenedAndAnswered(27301, "1");
+            Assert.Equal("12 1 BM 1", Rebuttal(27301));
+            var b = Workbench("p11_SME_Review.aspx", "SME Rebuttal Review");
+            OpenCase(b, 27301);
+            var popup = Popup(b, "p11_SME_Review.aspx");
+            popup.PostBack(P + "MenuMain", "1");
+            popup.PostBack(P + "rbt_SMEReview$1", "", new Dictionary<string, string> { [P + "rbt_SMEReview"] = "3" });
+            popup.Click(P + "btn_RebuttalSave", new Dictionary<string, string> { [P + "ddl_RemovalReason2"] = "19052", [P + "txt_SMEReview"] = "documents found" });
+            Assert.Equal("20 0 SME 3", Rebuttal(27301));
+            b = Workbench("p11_BO_Review.aspx", "Business Owner Review");
+            b.PostBack(P + "MenuMain", "3");
+            Assert.Contains("27301", b.Text("ctl00_MainContent_dgv_RebuttalFinal"));
+        }
+
+        [Fact]
+        public void RebuttalDisapprovedByTheBoManagerGoesBackToTheClosedCase()
+        {
+            OpenedAndAnswered(27302, "2");
+            Assert.Equal("10 1 BM 2", Rebuttal(27302));
+            var b = Workbench("p11_BO_Review.aspx", "Business Owner Review");
+            b.PostBack(P + "MenuMain", "3");
+            Assert.Contains("27302", b.Text("ctl00_MainContent_dgv_RebuttalDisapproved"));
+            Assert.DoesNotContain("27302", b.Text("ctl00_MainContent_dgv_Rebuttal") ?? "");
+        }
     }
 }

@@ -10,7 +10,8 @@ DELIMITER //
 -- Issue 20 (BM / BO review): RebuttalBusinessDay: the business days a rebuttal may be opened in.
 -- RebuttalOpenedBM (RebuttalStageNo) / RebuttalReview (RebuttalStageNo, SampleNo): the cases in that
 -- rebuttal stage (1 opened = stage 11, 2 SME review = 12, 3 final = 20, 10 disapproved = closed
--- after a rebuttal); Rebuttal (SampleNo): the closed cases that may be rebutted. SampleNo 0 = any.
+-- again by the BM's disapproval); Rebuttal (SampleNo): the closed cases whose rebuttal the QM allowed
+-- and no BO opened yet. SampleNo 0 = any.
 CREATE PROCEDURE p11_Read_IntakeForm(IN `Option` VARCHAR(20), IN UniqueInstanceNo VARCHAR(20),
   IN Released VARCHAR(10), IN UserNo VARCHAR(20), IN BONo VARCHAR(20), IN RebuttalStageNo VARCHAR(20), IN SampleNo VARCHAR(20))
 BEGIN
@@ -49,10 +50,12 @@ BEGIN
       LEFT JOIN sam_User u ON u.UserNo = i.AuditorNo
      WHERE i.Deleted = 0 AND i.Released = 1
        AND (IFNULL(NULLIF(SampleNo, ''), '0') = '0' OR i.SampleNo = SampleNo)
-       AND ((`Option` = 'Rebuttal' AND i.StageNo = 10 AND i.ClosedYN = 1 AND i.RebuttalAllowed = 0)
+       AND ((`Option` = 'Rebuttal' AND i.StageNo = 10 AND i.ClosedYN = 1 AND i.RebuttalAllowed = 1
+             AND NOT EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueInstanceNo = i.UniqueInstanceNo AND r.StageNo = 10 AND r.RoleType = 'BO'))
          OR (`Option` <> 'Rebuttal' AND
              ((RebuttalStageNo = '1' AND i.StageNo = 11) OR (RebuttalStageNo = '2' AND i.StageNo = 12)
-           OR (RebuttalStageNo = '3' AND i.StageNo = 20) OR (RebuttalStageNo = '10' AND i.StageNo = 10 AND i.RebuttalAllowed = 1))))
+           OR (RebuttalStageNo = '3' AND i.StageNo = 20) OR (RebuttalStageNo = '10' AND i.StageNo = 10
+           AND EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueInstanceNo = i.UniqueInstanceNo AND r.StageNo = 10 AND r.RoleType = 'BM' AND r.ResponseNo = 2)))))
      ORDER BY i.UniqueInstanceNo;
   ELSE
     SELECT i.*, IFNULL(i.ProductList, '') AS ProductList, IFNULL(i.PlatformList, '') AS PlatformList,

@@ -7,7 +7,7 @@ DELIMITER //
 -- The rebuttal of an audited field's error (UniqueAuditFieldNo), recorded as stage-10 review rows:
 -- Rebuttal (the reviewer opens it on the closed case), Rebuttal Open (the BO's reasons, ResponseNo 5),
 -- Rebuttal Approval (the BM: ResponseNo 1 send to SME review, 2 disapprove), Rebuttal SME Review
--- (the SME: 4 uphold, 3 remove the error, with removal reason, driver and root causes).
+-- (the SME: 4 uphold, 3 remove the error from the field, with removal reason, driver and root causes).
 -- Each step moves the closed case (10) on through the rebuttal stages the workbenches list: opened
 -- (11, the BM's), sent to SME review (12), reviewed (20); a disapproved one goes back to 10.
 -- RebuttalOpenComment, ApprovalComment, SMEReviewComment: the latest comment of that step.
@@ -40,6 +40,10 @@ BEGIN
              IFNULL(NULLIF(DriverNo, ''), 0), IFNULL(NULLIF(RootCauseNo1, ''), 0), IFNULL(NULLIF(RootCauseNo2, ''), 0),
              IFNULL(NULLIF(RootCauseNo3, ''), 0), IFNULL(NULLIF(RemovalReasonNo, ''), 0), vUser, NOW()
         FROM p11_AuditField f WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
+      IF `Option` = 'Rebuttal SME Review' AND ResponseNo = '3' THEN
+        UPDATE p11_AuditField f SET f.ErrorYN = 0, f.AuditorResponseNo = 3, f.UpdatedBy = vUser, f.UpdatedDate = NOW()
+         WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
+      END IF;
     END IF;
     IF `Option` IN ('Rebuttal', 'Rebuttal Open', 'Rebuttal Approval', 'Rebuttal SME Review') THEN
       UPDATE p11_IntakeForm i
