@@ -224,5 +224,29 @@ namespace Phoenix.Tests
             Assert.Contains("27302", b.Text("ctl00_MainContent_dgv_RebuttalDisapproved"));
             Assert.DoesNotContain("27302", b.Text("ctl00_MainContent_dgv_Rebuttal") ?? "");
         }
+
+        [Fact]
+        public void SmeQaJournalListsTheQuestionAskedOnTheChecklistAndAnswersIt()
+        {
+            Case(27401, 3, 0, false);
+            Db.Scalar("INSERT INTO p11_Team (TeamNo, TeamName, SampleNo, TeamClassificationNo) VALUES (27401, 'I27 SME Team', 27001, 4)");
+            Db.Scalar("INSERT INTO p11_TeamMember (TeamNo, UserNo) VALUES (27401, 1)");
+            var qr = new Browser("admin");
+            qr.SignIn();
+            qr.Get("p11_MyChecklist_PopUp.aspx?UniqueInstanceNo=27401&UniqueAuditChecklistNo=27401&UniquePlanSelectionNo=27401&FieldName=Member ID&FieldNo=27401&ChecklistNo=27401&UserNo=1");
+            qr.Click(P + "btn_Submit", new Dictionary<string, string> { [P + "txt_Question"] = "Which member id counts?", [P + "ddl_Team"] = "27401" });
+
+            var b = Workbench("p11_SME_QA_Journal.aspx", "SME QA Journal");
+            var rows = Regex.Matches(Regex.Match(b.Html, "<table[^>]*id=\"ctl00_MainContent_dgv_Question\".*?</table>", RegexOptions.Singleline).Value, "<tr.*?</tr>", RegexOptions.Singleline);
+            int row = rows.ToList().FindIndex(r => r.Value.Contains("Which member id counts?")) - 1;
+            Assert.True(row >= 0);
+            b.PostBack(P + "dgv_Question", "Detail$" + row);
+            Assert.Contains("ACC27401", b.Html);
+            b.Click(P + "btn_Return");
+            b.PostBack(P + "dgv_Question", "Answer$" + row);
+            b.Click(P + "btn_Submit", new Dictionary<string, string> { [P + "txt_Question"] = "The one on the card" });
+            Assert.Equal("The one on the card 1", Db.Scalar("SELECT CONCAT_WS(' ', Answer, SMENo) FROM p11_SMEQuestion WHERE Question = 'Which member id counts?'"));
+            Assert.Contains("The one on the card", b.Text("ctl00_MainContent_dgv_Answer"));
+        }
     }
 }
