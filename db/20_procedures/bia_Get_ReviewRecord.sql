@@ -3,7 +3,8 @@ DELIMITER //
 
 -- BIA review records. Option:
 --   SubmitTo (UniqueInstanceNo, AuditStageNo or StageNo, RoleType, SequenceNo, UserNo or AuditorNo):
---     moves the intake to that stage and logs it in bia_ReviewRecord.
+--     moves the intake to that stage and logs it in bia_ReviewRecord; the QR's release (stage 2) of an
+--     intake whose scenarios charge errors sends it on to the BO's review (8, role BO).
 --   GetSequenceNo (UniqueInstanceNo): the intake's last sequence number (0 when none).
 --   GetPlatform / GetBenefitOptions (UniqueInstanceNo): the intake's PlatformNo / BenefitOptions.
 --   GetAllBOs (UniqueInstanceNo): the BONo of its test scenarios and of their errors.
@@ -33,12 +34,17 @@ CREATE PROCEDURE bia_Get_ReviewRecord(
 BEGIN
   IF `Option` = 'SubmitTo' THEN
     SET AuditStageNo = IFNULL(NULLIF(AuditStageNo, ''), StageNo), UserNo = IFNULL(NULLIF(UserNo, ''), AuditorNo);
-    UPDATE bia_IntakeForm i SET i.AuditStageNo = AuditStageNo, i.DateLastEdited = NOW(),
+    IF AuditStageNo = '2' AND RoleType = 'QR' AND EXISTS (SELECT 1 FROM bia_AuditTestScenario a JOIN bia_IntentClarificationErrorItems e
+         ON e.UniqueAuditTestScenarioNo = a.UniqueAuditTestScenarioNo AND e.Deleted = 0 AND e.ItemTypeNo = 3
+         WHERE a.UniqueInstanceNo = UniqueInstanceNo AND a.Deleted = 0) THEN
+      SET RoleType = 'BO';
+    END IF;
+    UPDATE bia_IntakeForm i SET i.AuditStageNo = IF(RoleType = 'BO' AND AuditStageNo = '2', '8', AuditStageNo), i.DateLastEdited = NOW(),
       i.DateReceived = IF(AuditStageNo = '2', IFNULL(i.DateReceived, NOW()), i.DateReceived),
       i.DateClosed = IF(AuditStageNo = '14', NOW(), i.DateClosed)
     WHERE i.UniqueInstanceNo = UniqueInstanceNo;
     INSERT INTO bia_ReviewRecord (UniqueInstanceNo, AuditStageNo, RoleType, SequenceNo, UserNo, DateCreated)
-    SELECT i.UniqueInstanceNo, AuditStageNo, RoleType,
+    SELECT i.UniqueInstanceNo, IF(RoleType = 'BO' AND AuditStageNo = '2', '8', AuditStageNo), RoleType,
       IFNULL(NULLIF(SequenceNo, ''), (SELECT IFNULL(MAX(r.SequenceNo), 0) + 1 FROM bia_ReviewRecord r WHERE r.UniqueInstanceNo = i.UniqueInstanceNo)),
       NULLIF(UserNo, ''), NOW()
     FROM bia_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo;
