@@ -61,20 +61,29 @@ namespace Phoenix.Tests
 
         static string Button(Browser b, string name) => Regex.Match(b.Html, "<input[^>]*name=\"" + Regex.Escape(name) + "\"[^>]*>").Value;
 
+        // QR ReCheck: the QR agrees in the popup with the BO's driver, then sends the case on.
+        static void RecheckAgreeAndSend(int id)
+        {
+            var b = Workbench("p11_QR_Recheck.aspx", "QR ReCheck");
+            OpenCase(b, id);
+            var popup = Popup(b, "p11_QR_Recheck.aspx");
+            popup.PostBack(P + "rbt_Response$0", "", new Dictionary<string, string> { [P + "rbt_Response"] = "1" });
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "agreed" });
+            b.Click(P + "btn_ClosePopUp");
+            b.Click(P + "uc_ReviewPage$btn_Send");
+        }
+
         [Fact]
         public void E2eCaseGoesFromQrRecheckToCseRecheckThenQmReviewAndFromImReviewToTheBo()
         {
-            // QR recheck: the BO agreed with the error, the QR too; Send goes on to IM/CSE recheck (9).
+            // QR recheck: the BO agreed with the error, the QR agrees; Send goes on to IM/CSE recheck (9).
             Case(27101, 7, 1, true);
             Respond(27101, 1, 4, "BO", 1);
-            Respond(27101, 1, 7, "QR", 1);
-            var b = Workbench("p11_QR_Recheck.aspx", "QR ReCheck");
-            OpenCase(b, 27101);
-            b.Click(P + "uc_ReviewPage$btn_Send");
+            RecheckAgreeAndSend(27101);
             Assert.Equal("9 1", Stage(27101));
 
             // The CSE finds it under the IM/CSE ReCheck count, agrees naming the BO, and sends it to QM review (30).
-            b = Workbench("p11_CSE_Review.aspx", "CSE Review");
+            var b = Workbench("p11_CSE_Review.aspx", "CSE Review");
             b.PostBack(P + "MenuMain", "2");
             var footer = Regex.Split(b.Html, "<tr").Last(r => r.Contains("uc_Inventory$dgv_Inventory$"));
             b.PostBack(Regex.Match(Regex.Split(footer, "<td")[10], "__doPostBack\\(&#39;([^&]*)&#39;").Groups[1].Value);
@@ -83,14 +92,24 @@ namespace Phoenix.Tests
             Assert.Contains("- IM/CSE Review -", b.Text("ctl00_MainContent_uc_ReviewPage_lbl_ReviewStage"));
             var popup = Popup(b, "p11_CSE_Review.aspx");
             popup.PostBack(P + "rbt_Response$0", "", new Dictionary<string, string> { [P + "rbt_Response"] = "1" });
-            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "ddl_Driver"] = "19011", [P + "ddl_RootCause1"] = "19021", [P + "txt_Comments"] = "error confirmed" });
+            var agree = new Dictionary<string, string> { [P + "ddl_Driver"] = "19011", [P + "ddl_RootCause1"] = "19021", [P + "txt_Comments"] = "error confirmed", [P + "ddl_BO"] = "0" };
+            popup.Click(P + "btn_Save", agree);
+            Assert.Equal("-- Please select a Business Owner --", popup.Text("ctl00_MainContent_lbl_Warning"));
+            agree[P + "ddl_BO"] = "1";
+            popup.Click(P + "btn_Save", agree);
             Assert.Equal("1 19011 1", Db.Scalar("SELECT CONCAT_WS(' ', ResponseNo, DriverNo, BONo) FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = 27101 AND RoleType = 'CSE'"));
             b.Click(P + "btn_ClosePopUp");
             b.Click(P + "uc_ReviewPage$btn_Send");
             Assert.Equal("30 1", Stage(27101));
 
-            // IM review (8, round 0, where the QR's audit sends an E2E case): the IM disagrees and sends it to the first BO level.
-            Case(27102, 8, 0, true);
+            // The QR's audit of an E2E case goes to IM review (8, round 0); the IM disagrees and sends it to the first BO level.
+            Case(27102, 2, 0, true);
+            Db.Scalar("UPDATE p11_AuditChecklist SET Finalized = 1 WHERE UniqueInstanceNo = 27102");
+            b = Workbench("p11_QR_Review.aspx", "QR Review");
+            b.PostBack(P + "MenuMain", "1");
+            OpenCase(b, 27102);
+            b.Click(P + "uc_Checklist$btn_Submit");
+            Assert.Equal("8 0", Stage(27102));
             b = Workbench("IM_Review.aspx", "IM Review");
             OpenCase(b, 27102);
             popup = Popup(b, "IM_Review.aspx");
@@ -116,13 +135,10 @@ namespace Phoenix.Tests
             // An undisputed QR recheck of a case that is not E2E goes to QM review (30).
             Case(27201, 7, 1, false);
             Respond(27201, 1, 4, "BO", 1);
-            Respond(27201, 1, 7, "QR", 1);
-            var b = Workbench("p11_QR_Recheck.aspx", "QR ReCheck");
-            OpenCase(b, 27201);
-            b.Click(P + "uc_ReviewPage$btn_Send");
+            RecheckAgreeAndSend(27201);
             Assert.Equal("30 1", Stage(27201));
 
-            b = QmCase(27201);
+            var b = QmCase(27201);
             Assert.Equal("30", b.Value(P + "hf_StageNo"));
             Assert.Equal("", Button(b, P + "btn_Close"));
             var popup = Popup(b, "p11_QM_Review.aspx", "dgv_ErrorCharged");
