@@ -9,14 +9,17 @@ DELIMITER //
 --   Summary (UniqueInstanceNo): per plan selection, sections, fields, audited fields and errors.
 --   FullList (UniqueAuditFieldNo): the field's review history, newest first.
 --   SubmitTo (UniqueInstanceNo, SequenceNo, StageNo, RoleType): send the case on - the QR's audit
---     (1-3) to the first BO level (4, round 1), BO review (4-6)
---     to QR recheck (7); QR recheck and IM/CSE (8, 9) to the next BO level (round + 1).
+--     (1-3) to the first BO level (4, round 1), or an E2E case (sample group 4) to IM/CSE review (8, round 0);
+--     BO review (4-6) to QR recheck (7); QR recheck and IM/CSE recheck (9) on to IM/CSE recheck (9, E2E
+--     from 7) or QM review (30), unless an error stands disputed this round (the BO's, at 9 the IM's/CSE's
+--     Disagree); a disputed case, IM/CSE review (8) and the QM's Send (30) go to the next BO level (round + 1).
 --   Close (UniqueInstanceNo, StageNo): close the case (stage 10).
---   GetDriver (UniqueAuditFieldNo, RoleType): the role's latest driver, root causes, business owner,
---     removal and hold reasons on the field, with each role's latest response (zeros when none).
+--   GetDriver (UniqueAuditFieldNo, RoleType): the field's latest driver, root causes and business owner
+--     (the earlier response, whichever role gave it), the role's latest removal and hold reasons,
+--     with each role's latest response (zeros when none).
 --   SaveDriver (UniqueInstanceNo, UniqueAuditFieldNo, ResponseNo, UserNo, Comments, SequenceNo, DriverNo,
 --     RootCauseNo1-3, StageNo, RemoveReason, HoldReason, RoleType, BONo): the reviewer's response; a
---     QR's removal (3, 10) takes the error off the field, an upheld error (4) puts it back.
+--     QR's or QM's removal (3, 10) takes the error off the field, an upheld error (4) puts it back.
 --   UpdateBO (+ BONo): the field's business owner, noted as the role's review record.
 --   RebuttalOpened (UniqueAuditFieldNo, UserNo, Comments, StageNo, ResponseNo): the BO opens a rebuttal.
 CREATE PROCEDURE p11_Get_ReviewRecord(IN `Option` VARCHAR(30), IN UniqueInstanceNo INT, IN UniqueAuditFieldNo INT,
@@ -25,6 +28,7 @@ CREATE PROCEDURE p11_Get_ReviewRecord(IN `Option` VARCHAR(30), IN UniqueInstance
   IN RemoveReason INT, IN HoldReason INT, IN BONo INT, IN SampleNo INT)
 BEGIN
   DECLARE vSeq INT DEFAULT IFNULL((SELECT i.SequenceNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo), 0);
+  DECLARE vE2E, vDisputed BOOLEAN DEFAULT FALSE;
   IF `Option` = 'SequenceNo' THEN
     SELECT vSeq AS SequenceNo;
   ELSEIF `Option` = 'List' THEN
@@ -107,11 +111,19 @@ BEGIN
      WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo
      ORDER BY r.UniqueReviewNo DESC;
   ELSEIF `Option` = 'SubmitTo' THEN
+    SET vE2E = IFNULL((SELECT s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo
+                        WHERE i.UniqueInstanceNo = UniqueInstanceNo), 0) = 4;
+    SET vDisputed = EXISTS (SELECT 1 FROM p11_AuditField f JOIN p11_ReviewRecord r ON r.UniqueReviewNo = (SELECT MAX(x.UniqueReviewNo)
+                      FROM p11_ReviewRecord x WHERE x.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND x.SequenceNo = vSeq
+                       AND x.RoleType IN (IF(StageNo = 7, 'BO', 'IM'), IF(StageNo = 7, 'BO', 'CSE')))
+                     WHERE f.UniqueInstanceNo = UniqueInstanceNo AND f.ErrorYN = 1 AND r.ResponseNo = 2);
     IF StageNo IN (1, 2, 3) AND RoleType = 'QR' THEN
-      UPDATE p11_IntakeForm i SET i.StageNo = 4, i.SequenceNo = 1, i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+      UPDATE p11_IntakeForm i SET i.StageNo = IF(vE2E, 8, 4), i.SequenceNo = IF(vE2E, 0, 1), i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
     ELSEIF StageNo IN (4, 5, 6) AND RoleType = 'BO' THEN
       UPDATE p11_IntakeForm i SET i.StageNo = 7, i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
-    ELSEIF (StageNo = 7 AND RoleType = 'QR') OR (StageNo IN (8, 9) AND RoleType IN ('IM', 'CSE')) THEN
+    ELSEIF ((StageNo = 7 AND RoleType = 'QR') OR (StageNo = 9 AND RoleType IN ('IM', 'CSE'))) AND NOT vDisputed THEN
+      UPDATE p11_IntakeForm i SET i.StageNo = IF(StageNo = 7 AND vE2E, 9, 30), i.UpdatedDate = NOW() WHERE i.UniqueInstanceNo = UniqueInstanceNo;
+    ELSEIF (StageNo = 7 AND RoleType = 'QR') OR (StageNo IN (8, 9) AND RoleType IN ('IM', 'CSE')) OR (StageNo = 30 AND RoleType = 'QM') THEN
       UPDATE p11_IntakeForm i SET i.SequenceNo = IFNULL(SequenceNo, vSeq) + 1,
              i.StageNo = LEAST(4 + IFNULL(SequenceNo, vSeq), 6), i.UpdatedDate = NOW()
        WHERE i.UniqueInstanceNo = UniqueInstanceNo;
@@ -119,8 +131,8 @@ BEGIN
   ELSEIF `Option` = 'GetDriver' THEN
     SELECT IFNULL(bu.UserName, '') AS BusinessOwner, IFNULL(d.LookupTitle, '') AS Driver,
            IFNULL(r1.LookupTitle, '') AS RootCause1, IFNULL(r2.LookupTitle, '') AS RootCause2, IFNULL(r3.LookupTitle, '') AS RootCause3,
-           IFNULL(x.BONo, f.BONo) AS BONo, IFNULL(x.DriverNo, 0) AS DriverNo, IFNULL(x.RootCauseNo1, 0) AS RootCauseNo1,
-           IFNULL(x.RootCauseNo2, 0) AS RootCauseNo2, IFNULL(x.RootCauseNo3, 0) AS RootCauseNo3,
+           IFNULL(dr.BONo, f.BONo) AS BONo, IFNULL(dr.DriverNo, 0) AS DriverNo, IFNULL(dr.RootCauseNo1, 0) AS RootCauseNo1,
+           IFNULL(dr.RootCauseNo2, 0) AS RootCauseNo2, IFNULL(dr.RootCauseNo3, 0) AS RootCauseNo3,
            IFNULL(x.RemoveReasonNo, 0) AS RemoveReasonNo, IFNULL(x.HoldReasonNo, 0) AS HoldReasonNo, 0 AS RebuttalStageNo,
            IF(f.AuditorResponseNo = 1, 0, f.AuditorResponseNo) AS AuditorResponseNo,
            IFNULL((SELECT r.ResponseNo FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'BO' ORDER BY r.UniqueReviewNo DESC LIMIT 1), 0) AS BOResponseNo,
@@ -130,11 +142,13 @@ BEGIN
       FROM p11_AuditField f
       LEFT JOIN p11_ReviewRecord x ON x.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
              WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = RoleType)
-      LEFT JOIN sam_User bu ON bu.UserNo = IFNULL(x.BONo, f.BONo)
-      LEFT JOIN p11_Codelist d ON d.LookupCategory = 'Driver' AND d.LookupNo = x.DriverNo
-      LEFT JOIN p11_Codelist r1 ON r1.LookupCategory = 'Root Cause' AND r1.LookupNo = x.RootCauseNo1
-      LEFT JOIN p11_Codelist r2 ON r2.LookupCategory = 'Root Cause 2' AND r2.LookupNo = x.RootCauseNo2
-      LEFT JOIN p11_Codelist r3 ON r3.LookupCategory = 'Root Cause 3' AND r3.LookupNo = x.RootCauseNo3
+      LEFT JOIN p11_ReviewRecord dr ON dr.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
+             WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.DriverNo <> 0)
+      LEFT JOIN sam_User bu ON bu.UserNo = IFNULL(dr.BONo, f.BONo)
+      LEFT JOIN p11_Codelist d ON d.LookupCategory = 'Driver' AND d.LookupNo = dr.DriverNo
+      LEFT JOIN p11_Codelist r1 ON r1.LookupCategory = 'Root Cause' AND r1.LookupNo = dr.RootCauseNo1
+      LEFT JOIN p11_Codelist r2 ON r2.LookupCategory = 'Root Cause 2' AND r2.LookupNo = dr.RootCauseNo2
+      LEFT JOIN p11_Codelist r3 ON r3.LookupCategory = 'Root Cause 3' AND r3.LookupNo = dr.RootCauseNo3
      WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
   ELSEIF `Option` IN ('SaveDriver', 'UpdateBO', 'RebuttalOpened') THEN
     INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, ResponseNo, Comments,
@@ -146,7 +160,7 @@ BEGIN
       FROM p11_AuditField f WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
     IF `Option` = 'UpdateBO' THEN
       UPDATE p11_AuditField f SET f.BONo = IFNULL(BONo, f.BONo) WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
-    ELSEIF `Option` = 'SaveDriver' AND RoleType = 'QR' AND ResponseNo IN (3, 4, 10) THEN
+    ELSEIF `Option` = 'SaveDriver' AND RoleType IN ('QR', 'QM') AND ResponseNo IN (3, 4, 10) THEN
       UPDATE p11_AuditField f SET f.ErrorYN = IF(ResponseNo = 4, 1, 0), f.AuditorResponseNo = IF(ResponseNo = 4, 1, ResponseNo),
              f.UpdatedBy = UserNo, f.UpdatedDate = NOW()
        WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
