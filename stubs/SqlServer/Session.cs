@@ -15,7 +15,7 @@ sealed class Session
     const int ST_MORE = 0x01, ST_ERROR = 0x02, ST_COUNT = 0x10, ST_ATTN = 0x20;
     const int CMD_SELECT = 0xC1, CMD_INSERT = 0xC3;
 
-    sealed record ProcParam(string Name, string Mode);
+    sealed record ProcParam(string Name, string Mode, string Type);
     static readonly ConcurrentDictionary<string, (DateTime At, List<ProcParam> Ps)> procCache = new();
 
     readonly TcpClient client;
@@ -301,7 +301,7 @@ sealed class Session
         {
             if (i > 0) call.Append(", ");
             bool has = sent.TryGetValue(pps[i].Name, out var v);
-            if (has) ps.Add(("@__p" + i, v));
+            if (has) ps.Add(("@__p" + i, v is string s ? TSql.ToColumnType(s, pps[i].Type) : v)); // converted to the parameter's type as SQL Server does
             if (pps[i].Mode == "IN") call.Append(has ? "@__p" + i : "NULL");
             else { pre.Append($"SET @__o{i} = {(has ? "@__p" + i : "NULL")}; "); call.Append("@__o" + i); }
         }
@@ -344,13 +344,13 @@ sealed class Session
         string key = db + "." + proc.ToLowerInvariant();
         if (procCache.TryGetValue(key, out var e) && (DateTime.UtcNow - e.At).TotalSeconds < 10) return e.Ps;
         var list = new List<ProcParam>();
-        using (var cmd = new MySqlCommand("SELECT PARAMETER_NAME, PARAMETER_MODE FROM information_schema.PARAMETERS " +
+        using (var cmd = new MySqlCommand("SELECT PARAMETER_NAME, PARAMETER_MODE, DATA_TYPE FROM information_schema.PARAMETERS " +
             "WHERE SPECIFIC_SCHEMA = @db AND SPECIFIC_NAME = @name AND ROUTINE_TYPE = 'PROCEDURE' AND ORDINAL_POSITION > 0 ORDER BY ORDINAL_POSITION", my))
         {
             cmd.Parameters.AddWithValue("@db", db);
             cmd.Parameters.AddWithValue("@name", proc);
             using var rd = await cmd.ExecuteReaderAsync();
-            while (await rd.ReadAsync()) list.Add(new ProcParam(rd.GetString(0), rd.IsDBNull(1) ? "IN" : rd.GetString(1).ToUpperInvariant()));
+            while (await rd.ReadAsync()) list.Add(new ProcParam(rd.GetString(0), rd.IsDBNull(1) ? "IN" : rd.GetString(1).ToUpperInvariant(), rd.GetString(2)));
         }
         procCache[key] = (DateTime.UtcNow, list);
         return list;

@@ -80,7 +80,7 @@ static class TSql
     public static readonly Regex Assignment = new Regex(@"`?(\w+)`?\s*=\s*@(\w+)", RegexOptions.Compiled);
 
     /// <summary>
-    /// SQL Server's implicit conversion of a string to a column's type, where MariaDB refuses the string:
+    /// SQL Server's implicit conversion of a string to a column's (or procedure parameter's) type, where MariaDB refuses the string:
     /// '' is 0 for a number and 1900-01-01 for a date, 'True'/'False' a bit, dates are read month first, as us_english does (the invariant culture).
     /// </summary>
     public static object ToColumnType(string s, string dataType)
