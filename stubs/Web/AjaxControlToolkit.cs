@@ -1,6 +1,6 @@
 // Stand-in for AjaxControlToolkit, which no package registry here serves. It holds only the
 // extenders and members the project's code and markup use, and does their work on the server:
-// the modal popup shows or hides its panel, the collapsible panel hides its panel while collapsed,
+// the modal popup shows or hides its panel when told to, the collapsible panel hides its panel while collapsed,
 // and the calendar leaves its text box for typing the date.
 using System;
 using System.Web.UI;
@@ -64,13 +64,20 @@ namespace AjaxControlToolkit
             set { ViewState["Shown"] = value; }
         }
 
-        public void Show() { Shown = true; }
+        public void Show() { Shown = true; Apply(); }
 
-        public void Hide() { Shown = false; }
+        public void Hide() { Shown = false; Apply(); }
 
-        protected override void OnPreRender(EventArgs e)
+        // The popup is shown or hidden at once (and on load as last left), before the controls in it
+        // prepare to render: hidden later, its check boxes would await post data the page never sends.
+        protected override void OnLoad(EventArgs e)
         {
-            base.OnPreRender(e);
+            base.OnLoad(e);
+            Apply();
+        }
+
+        private void Apply()
+        {
             Control popup = FindSibling(PopupControlID);
             if (popup != null) popup.Visible = Shown;
         }
