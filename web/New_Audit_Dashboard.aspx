@@ -135,6 +135,7 @@
                     <asp:ControlParameter Name="UserRole" ControlID="hf_UserRole" PropertyName="Value" />
                     <asp:ControlParameter Name="SupervisorNo" ControlID="ddl_Supervisor" PropertyName="SelectedValue" />
                     <asp:ControlParameter Name="AdvocateNo" ControlID="ddl_Advocate" PropertyName="SelectedValue" />
+                    <asp:ControlParameter Name="ShowBuddy" ControlID="rbt_ShowBuddy" PropertyName="SelectedValue" />
                 </SelectParameters>
             </asp:PhoenixSqlDataSource>
                 </asp:Panel>

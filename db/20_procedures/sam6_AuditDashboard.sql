@@ -3,8 +3,9 @@ DELIMITER //
 
 -- Call-audit dashboard (New_Audit_Dashboard, CallAuditDetail). Option
 --   1  the questions of call UniqueCallNo that have errors (QuestionNo, QuestionName, GroupNo, Errors);
---   L  the calls of SampleGroupNo and ReportMonth at stage StageNo (0 with 1) for UserRole/UserNo
---      (an Advocate his, an Auditor those he audits), narrowed by SupervisorNo and AdvocateNo (0: all);
+--   L  the calls of SampleGroupNo and ReportMonth at stage StageNo (0 with 1, an inbox with its held
+--      stage below it) for UserRole/UserNo (an Advocate his, an Auditor the ones his inventory counts
+--      for ShowBuddy), narrowed by SupervisorNo and AdvocateNo (0: all);
 --   SV, AV  the supervisors / advocates of those calls (LookupTitle/LookupNo after "-- All --" 0);
 --   4  the SampleTypeNo of sample SampleNo;
 --   5  skip call UniqueCallNo (deleted with SkipReasonNo by UserNo) and pick up the auditor's next new
@@ -20,7 +21,8 @@ DELIMITER //
 --   8, 9  mark / clear question GroupNo/QuestionNo of the call as not applicable; 10 the marked ones.
 CREATE PROCEDURE sam6_AuditDashboard(IN `Option` VARCHAR(10), IN UniqueCallNo INT, IN SampleGroupNo INT,
   IN ReportMonth VARCHAR(20), IN StageNo INT, IN SupervisorNo INT, IN AdvocateNo INT, IN UserNo INT,
-  IN UserRole VARCHAR(50), IN SampleNo INT, IN SkipReasonNo INT, IN OnHold INT, IN GroupNo INT, IN QuestionNo INT)
+  IN UserRole VARCHAR(50), IN SampleNo INT, IN SkipReasonNo INT, IN OnHold INT, IN GroupNo INT, IN QuestionNo INT,
+  IN ShowBuddy INT)
 BEGIN
   DECLARE vStage INT;
   DECLARE vErrors INT;
@@ -46,9 +48,13 @@ BEGIN
       LEFT JOIN sam_SupervisorGroup g ON g.SupervisorGroupNo = c.SupervisorGroupNo
       LEFT JOIN sam_User s ON s.UserNo = g.SupervisorNo
      WHERE c.Deleted = 0 AND c.SampleGroupNo = SampleGroupNo AND c.ReportMonth = ReportMonth
-       AND (c.AuditStageNo = StageNo OR (StageNo IN (0, 1) AND c.AuditStageNo = 1))
+       AND (c.AuditStageNo = StageNo OR (StageNo IN (0, 1) AND c.AuditStageNo = 1)
+            OR (StageNo IN (3, 5, 7, 9, 11) AND c.AuditStageNo = StageNo - 1))
        AND (UserRole <> 'Advocate' OR c.AdvocateNo = UserNo)
-       AND (UserRole <> 'Auditor' OR c.AuditorNo = UserNo);
+       AND (UserRole <> 'Auditor' OR (c.AuditorNo IS NULL AND c.AuditStageNo <> 1) OR c.AuditorNo = UserNo OR IFNULL(ShowBuddy, 0) = 2
+            OR (IFNULL(ShowBuddy, 0) = 1 AND c.AuditorNo IN (SELECT m2.UserNo FROM sam_BuddyGroupMember m1
+                JOIN sam_BuddyGroupMember m2 ON m2.TeamNo = m1.TeamNo AND m2.CurrentStatus = 1
+                WHERE m1.UserNo = UserNo AND m1.CurrentStatus = 1)));
     IF `Option` = 'L' THEN
       SELECT * FROM tmp_AuditDashboard t
        WHERE (IFNULL(SupervisorNo, 0) IN (0, -1) OR t.SupervisorNo = SupervisorNo)

@@ -22,9 +22,9 @@ BEGIN
       INSERT INTO Audit_ErrorComment (UniqueErrorNo, UserNo, Comments) VALUES (UniqueErrorNo, UserNo, Comments);
     END IF;
   ELSEIF `Option` = '4' THEN
-    CALL sam6_AuditDashboard('6', UniqueCallNo, NULL, NULL, StageNo, NULL, NULL, UserNo, NULL, NULL, NULL, 0, NULL, NULL);
+    CALL sam6_AuditDashboard('6', UniqueCallNo, NULL, NULL, StageNo, NULL, NULL, UserNo, NULL, NULL, NULL, 0, NULL, NULL, NULL);
   ELSEIF `Option` = '5' THEN
-    CALL sam6_AuditDashboard('5', UniqueCallNo, NULL, NULL, NULL, NULL, NULL, UserNo, NULL, NULL, SkipReasonNo, NULL, NULL, NULL);
+    CALL sam6_AuditDashboard('5', UniqueCallNo, NULL, NULL, NULL, NULL, NULL, UserNo, NULL, NULL, SkipReasonNo, NULL, NULL, NULL, NULL);
   END IF;
 END //
 
