@@ -48,11 +48,11 @@ BEGIN
      LIMIT 1;
   ELSEIF `Option` = 'MI' THEN
     SELECT u.UserNo INTO vAdvocate FROM sam_User u WHERE u.EmployeeID = TRIM(EmployeeID) LIMIT 1;
-    -- The form of the sample's latest call with one; a sample without calls takes the newest form.
-    SELECT c.EvaluationFormNo INTO FormNo FROM Audit_CallRecord c
+    -- The active form of the sample's latest call with one; else the newest active form.
+    SELECT c.EvaluationFormNo INTO FormNo FROM Audit_CallRecord c JOIN sam_EvaluationForm f ON f.FormNo = c.EvaluationFormNo AND f.Deleted = 0
      WHERE c.SampleNo = SampleNo AND c.EvaluationFormNo IS NOT NULL ORDER BY c.UniqueCallNo DESC LIMIT 1;
     IF FormNo IS NULL THEN
-      SELECT MAX(d.FormNo) INTO FormNo FROM sam_EvaluationFormDetail d WHERE d.Deleted = 0;
+      SELECT MAX(d.FormNo) INTO FormNo FROM sam_EvaluationFormDetail d JOIN sam_EvaluationForm f ON f.FormNo = d.FormNo AND f.Deleted = 0 WHERE d.Deleted = 0;
     END IF;
     IF vAdvocate IS NULL OR IFNULL(TRIM(CallTransactionID), '') = ''
        OR EXISTS (SELECT 1 FROM Audit_CallRecord c WHERE c.CallTransactionID = TRIM(CallTransactionID)) THEN
