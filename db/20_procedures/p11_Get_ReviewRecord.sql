@@ -12,8 +12,9 @@ DELIMITER //
 --     (1-3) to the first BO level (4, round 1), BO review (4-6)
 --     to QR recheck (7); QR recheck and IM/CSE (8, 9) to the next BO level (round + 1).
 --   Close (UniqueInstanceNo, StageNo): close the case (stage 10).
---   GetDriver (UniqueAuditFieldNo, RoleType): the role's latest driver, root causes, business owner,
---     removal and hold reasons on the field, with each role's latest response (zeros when none).
+--   GetDriver (UniqueAuditFieldNo, RoleType): the field's latest driver, root causes and business owner
+--     (the earlier response, whichever role gave it), the role's latest removal and hold reasons,
+--     with each role's latest response (zeros when none).
 --   SaveDriver (UniqueInstanceNo, UniqueAuditFieldNo, ResponseNo, UserNo, Comments, SequenceNo, DriverNo,
 --     RootCauseNo1-3, StageNo, RemoveReason, HoldReason, RoleType, BONo): the reviewer's response; a
 --     QR's removal (3, 10) takes the error off the field, an upheld error (4) puts it back.
@@ -119,8 +120,8 @@ BEGIN
   ELSEIF `Option` = 'GetDriver' THEN
     SELECT IFNULL(bu.UserName, '') AS BusinessOwner, IFNULL(d.LookupTitle, '') AS Driver,
            IFNULL(r1.LookupTitle, '') AS RootCause1, IFNULL(r2.LookupTitle, '') AS RootCause2, IFNULL(r3.LookupTitle, '') AS RootCause3,
-           IFNULL(x.BONo, f.BONo) AS BONo, IFNULL(x.DriverNo, 0) AS DriverNo, IFNULL(x.RootCauseNo1, 0) AS RootCauseNo1,
-           IFNULL(x.RootCauseNo2, 0) AS RootCauseNo2, IFNULL(x.RootCauseNo3, 0) AS RootCauseNo3,
+           IFNULL(dr.BONo, f.BONo) AS BONo, IFNULL(dr.DriverNo, 0) AS DriverNo, IFNULL(dr.RootCauseNo1, 0) AS RootCauseNo1,
+           IFNULL(dr.RootCauseNo2, 0) AS RootCauseNo2, IFNULL(dr.RootCauseNo3, 0) AS RootCauseNo3,
            IFNULL(x.RemoveReasonNo, 0) AS RemoveReasonNo, IFNULL(x.HoldReasonNo, 0) AS HoldReasonNo, 0 AS RebuttalStageNo,
            IF(f.AuditorResponseNo = 1, 0, f.AuditorResponseNo) AS AuditorResponseNo,
            IFNULL((SELECT r.ResponseNo FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = 'BO' ORDER BY r.UniqueReviewNo DESC LIMIT 1), 0) AS BOResponseNo,
@@ -130,11 +131,13 @@ BEGIN
       FROM p11_AuditField f
       LEFT JOIN p11_ReviewRecord x ON x.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
              WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.RoleType = RoleType)
-      LEFT JOIN sam_User bu ON bu.UserNo = IFNULL(x.BONo, f.BONo)
-      LEFT JOIN p11_Codelist d ON d.LookupCategory = 'Driver' AND d.LookupNo = x.DriverNo
-      LEFT JOIN p11_Codelist r1 ON r1.LookupCategory = 'Root Cause' AND r1.LookupNo = x.RootCauseNo1
-      LEFT JOIN p11_Codelist r2 ON r2.LookupCategory = 'Root Cause 2' AND r2.LookupNo = x.RootCauseNo2
-      LEFT JOIN p11_Codelist r3 ON r3.LookupCategory = 'Root Cause 3' AND r3.LookupNo = x.RootCauseNo3
+      LEFT JOIN p11_ReviewRecord dr ON dr.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
+             WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.DriverNo <> 0)
+      LEFT JOIN sam_User bu ON bu.UserNo = IFNULL(dr.BONo, f.BONo)
+      LEFT JOIN p11_Codelist d ON d.LookupCategory = 'Driver' AND d.LookupNo = dr.DriverNo
+      LEFT JOIN p11_Codelist r1 ON r1.LookupCategory = 'Root Cause' AND r1.LookupNo = dr.RootCauseNo1
+      LEFT JOIN p11_Codelist r2 ON r2.LookupCategory = 'Root Cause 2' AND r2.LookupNo = dr.RootCauseNo2
+      LEFT JOIN p11_Codelist r3 ON r3.LookupCategory = 'Root Cause 3' AND r3.LookupNo = dr.RootCauseNo3
      WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo;
   ELSEIF `Option` IN ('SaveDriver', 'UpdateBO', 'RebuttalOpened') THEN
     INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, ResponseNo, Comments,

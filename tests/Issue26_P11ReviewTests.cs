@@ -1,0 +1,47 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Phoenix.Tests
+{
+    // Issue 26: QR ReCheck's Agree, QM Review's Reopen and errors export, QR Review's Remove plan,
+    // the inventory counts and lists.
+    public class Issue26_P11ReviewTests
+    {
+        const string P = "ctl00$MainContent$";
+
+        static string Send(Browser b) => Regex.Match(b.Html, "<input[^>]*uc_ReviewPage\\$btn_Send\"[^>]*>").Value;
+
+        // The BO agreed (stage 4) with a driver and root cause; the QR agrees at recheck with that driver.
+        [Fact]
+        public void QrAgreesAtRecheckWithTheBosDriverAndSendsTheCaseOn()
+        {
+            Db.Scalar("INSERT IGNORE INTO p11_Sample (SampleNo, SampleTitle, SampleGroupNo) VALUES (26001, 'Recheck 26', 17001)");
+            Db.Scalar("INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, AuditorNo, SequenceNo, PriorityNo, AccountNo) VALUES (26101, 26001, 7, 1, NOW(), 1, 1, 2, 'ACC26101')");
+            Db.Scalar("INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES (26101, 0, 'Checklist 26101')");
+            Db.Scalar("INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title, SortOrder) VALUES (26101, 26101, 'Eligibility', 1)");
+            Db.Scalar("INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title, SortOrder) VALUES (26101, 26101, 'Member ID', 1)");
+            Db.Scalar("INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES (26101, 26101, 26101, 'Plan A')");
+            Db.Scalar("INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES (26101, 26101, 26101, 26101)");
+            Db.Scalar("INSERT INTO p11_AuditField (UniqueAuditFieldNo, UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN, AuditorResponseNo, Comments, BONo) VALUES (26101, 26101, 26101, 26101, 1, 1, 1, 'wrong id', 1)");
+            Db.Scalar("INSERT INTO p11_ReviewRecord (UniqueAuditFieldNo, UniqueInstanceNo, SequenceNo, StageNo, RoleType, ResponseNo, Comments, BONo, DriverNo, RootCauseNo1, UserNo) VALUES (26101, 26101, 1, 4, 'BO', 1, 'our error', 1, 19012, 19021, 1)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_QR_Recheck.aspx", "QR ReCheck");
+            var row = Regex.Split(b.Html, "<tr").First(r => r.Contains("<td>26101</td>"));
+            b.PostBack(P + "uc_Inventory_Main$dgv_IntakeForm", Regex.Match(row, "Select\\$\\d+").Value);
+            var detail = Regex.Split(b.Html, "<tr").First(r => r.Contains("Member ID"));
+            b.Click(Regex.Match(detail, "name=\"([^\"]*btn_Detail)\"").Groups[1].Value);
+            var popup = b.Window();
+            popup.Get(System.Net.WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(p11_ReviewPage_PopUp\\.aspx[^\"]*)\"").Groups[1].Value));
+            popup.PostBack(P + "rbt_Response$0", "", new Dictionary<string, string> { [P + "rbt_Response"] = "1" });
+            popup.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "agreed" });
+            Assert.Contains("btn_ClosePopUp]').click()", popup.Html);
+            Assert.Equal("1 19012 19021 agreed", Db.Scalar("SELECT CONCAT_WS(' ', ResponseNo, DriverNo, RootCauseNo1, Comments) FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = 26101 AND RoleType = 'QR'"));
+
+            b.Click(P + "btn_ClosePopUp");
+            Assert.DoesNotContain("disabled", Send(b));
+            b.Click(P + "uc_ReviewPage$btn_Send");
+            Assert.NotEqual("7", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 26101"));
+        }
+    }
+}
