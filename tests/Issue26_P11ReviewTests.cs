@@ -43,5 +43,40 @@ namespace Phoenix.Tests
             b.Click(P + "uc_ReviewPage$btn_Send");
             Assert.NotEqual("7", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 26101"));
         }
+
+        // A released case of sample 26002 for admin (closed at stage 10 by default).
+        static void Case(int id, int stage = 10, int closed = 1)
+        {
+            Db.Scalar("INSERT IGNORE INTO p11_Sample (SampleNo, SampleTitle) VALUES (26002, 'Issue26 Sample')");
+            Db.Scalar($"INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, Released, ReleasedDate, ClosedYN, AuditorNo, AccountNo, CreatedDate, UpdatedDate) VALUES ({id}, 26002, {stage}, 1, NOW(), {closed}, 1, 'ACC{id}', NOW(), NOW())");
+        }
+
+        static Browser QmCase(int id)
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_QM_Review.aspx", "QM Review");
+            var from = Db.Scalar("SELECT DATE_FORMAT(NOW() - INTERVAL 5 DAY, '%c/%e/%Y')");
+            b.Click(P + "btn_UniqueInstanceNo", new Dictionary<string, string> { [P + "txt_UniqueInstanceNo"] = id.ToString(), [P + "txt_FromDate"] = from });
+            b.PostBack(P + "dgv_Search", "Select$0");
+            Assert.Equal(id.ToString(), b.Value(P + "hf_UniqueInstanceNo"));
+            return b;
+        }
+
+        // QM reopens a closed case to the workbench the choice names: QR 1st Review (3) or BO 1st Level Review (4).
+        [Theory]
+        [InlineData(26201, "3")]
+        [InlineData(26202, "4")]
+        public void QmReopensAClosedCaseInTheChosenWorkbench(int id, string choice)
+        {
+            Case(id);
+            var b = QmCase(id);
+            b.PostBack(P + "ddl_ReOpen", "", new Dictionary<string, string> { [P + "ddl_ReOpen"] = choice });
+            b.Click(P + "btn_ReOpen");
+            var notes = b.Window();
+            notes.Get(System.Net.WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(p11_User_Notes_PopUp\\.aspx[^\"]*)\"").Groups[1].Value));
+            notes.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "look again" });
+            Assert.Equal("0 " + choice, Db.Scalar($"SELECT CONCAT(ClosedYN, ' ', StageNo) FROM p11_IntakeForm WHERE UniqueInstanceNo = {id}"));
+        }
     }
 }

@@ -12,11 +12,11 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
   (20008, 'Business Owner Review', 'p11_BO_Review.aspx', 3, 1, 2008),
   (20009, 'QM Review', 'p11_QM_Review.aspx', 3, 1, 2009);
 
-INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
-  (20001, 'Rebuttal Business Day', '5', 1),
-  -- QM reopen targets; 3 = QR 1st Review (the code sends a case with errors charged there only).
-  (3, 'ReOpen', 'QR 1st Review', 1),
-  (4, 'ReOpen', 'BO 1st Level Review', 2);
+INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, SortOrder) VALUES
+  (20001, 'Rebuttal Business Day', '5', NULL, 1),
+  -- QM reopen targets, LookupValue the stage they name; 3 = QR 1st Review (the code sends a case with errors charged there only).
+  (3, 'ReOpen', 'QR 1st Review', '3', 1),
+  (4, 'ReOpen', 'BO 1st Level Review', '4', 2);
 
 -- A sample with cases in the review stages (InventoryNo = StageNo), released over the last days.
 INSERT INTO p11_Sample (SampleNo, SampleTitle) VALUES (20000, 'Issue20 Review Sample');
