@@ -78,5 +78,23 @@ namespace Phoenix.Tests
             notes.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "look again" });
             Assert.Equal("0 " + choice, Db.Scalar($"SELECT CONCAT(ClosedYN, ' ', StageNo) FROM p11_IntakeForm WHERE UniqueInstanceNo = {id}"));
         }
+
+        // The errors charged of a case as an Excel file: its header row and the field in error.
+        [Fact]
+        public void QmExportsTheCasesErrorsChargedToExcel()
+        {
+            Case(26301);
+            Db.Scalar("INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES (26301, 0, 'Checklist 26301')");
+            Db.Scalar("INSERT INTO p11_ChecklistSection (SectionNo, ChecklistNo, Title, SortOrder) VALUES (26301, 26301, 'Eligibility', 1)");
+            Db.Scalar("INSERT INTO p11_ChecklistField (FieldNo, SectionNo, Title, SortOrder) VALUES (26301, 26301, 'Member ID', 1)");
+            Db.Scalar("INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES (26301, 26301, 26301, 'Plan A')");
+            Db.Scalar("INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES (26301, 26301, 26301, 26301)");
+            Db.Scalar("INSERT INTO p11_AuditField (UniqueAuditFieldNo, UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN, AuditorResponseNo, Comments) VALUES (26301, 26301, 26301, 26301, 1, 1, 1, 'wrong id')");
+            var b = QmCase(26301);
+            Reports.Image(b, P + "ibt_ExcelErrorsCharged");
+            var rows = Reports.Excel(b, "Errors_Charged");
+            Assert.StartsWith("Reviewed|Checklist|Section|Field|Plans", rows[0]);
+            Assert.Contains(rows, r => r.Contains("Checklist 26301|Eligibility|Member ID|Plan A") && r.Contains("wrong id"));
+        }
     }
 }

@@ -1,4 +1,5 @@
 <%@ Page Title="QM Review" Language="C#" MasterPageFile="~/Site.master" AutoEventWireup="true" Inherits="p11_QM_Review" %>
+<%@ Register TagPrefix="standin" Namespace="StandIn" Assembly="Phoenix" %>
 <%@ Register Src="UserControl/p11_uc_SampleDropDown.ascx" TagName="p11_uc_SampleDropDown" TagPrefix="uc1" %>
 <%@ Register Src="UserControl/p11_uc_IntakeFormRecord_All.ascx" TagName="p11_uc_IntakeFormRecord_All" TagPrefix="uc1" %>
 <%@ Register Src="UserControl/p11_uc_CaseHeader.ascx" TagName="p11_uc_CaseHeader" TagPrefix="uc1" %>
@@ -102,7 +103,7 @@
                 <asp:Label ID="lbl_ViewExcelOpenAging" runat="server" Text="Export to Excel" />
             </asp:Panel>
             <asp:Label ID="Label3" runat="server" Text="Errors Charged" Font-Bold="true" />
-            <asp:GridView ID="dgv_ErrorCharged" runat="server" DataSourceID="sql_ErrorCharged" AutoGenerateColumns="false" EmptyDataText="No errors charged"
+            <standin:GridView ID="dgv_ErrorCharged" runat="server" DataSourceID="sql_ErrorCharged" AutoGenerateColumns="false" EmptyDataText="No errors charged"
                 DataKeyNames="UniqueAuditFieldNo,AuditorResponseNo,BOResponseNo,IMResponseNo,CSEResponseNo,QMResponseNo,BOTeamNo,BOTeamName,SequenceNo,StageNo"
                 OnRowCreated="dgv_ErrorCharged_RowCreated" OnRowCommand="dgv_ErrorCharged_RowCommand" OnDataBound="dgv_ErrorCharged_DataBound">
                 <Columns>
@@ -125,7 +126,7 @@
                     <asp:BoundField DataField="BOResponseNo" HeaderText="BOResponseNo" ItemStyle-CssClass="hideGridColumn" HeaderStyle-CssClass="hideGridColumn" />
                     <asp:BoundField DataField="QMResponseNo" HeaderText="QMResponseNo" ItemStyle-CssClass="hideGridColumn" HeaderStyle-CssClass="hideGridColumn" />
                 </Columns>
-            </asp:GridView>
+            </standin:GridView>
             <telririx:PhoenixButton ID="btn_Close" runat="server" Text="Close Case" OnClick="btn_Close_Click" Visible="false" CausesValidation="false" />
             <telririx:PhoenixButton ID="btn_Send" runat="server" Text="Send" OnClick="btn_Send_Click" Visible="false" CausesValidation="false" />
         </asp:Panel>
