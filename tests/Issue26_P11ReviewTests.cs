@@ -96,5 +96,25 @@ namespace Phoenix.Tests
             Assert.StartsWith("Reviewed|Checklist|Section|Field|Plans", rows[0]);
             Assert.Contains(rows, r => r.Contains("Checklist 26301|Eligibility|Member ID|Plan A") && r.Contains("wrong id"));
         }
+
+        // Remove on the last plan, then on the first, of a new case's three plans: each removes that plan alone.
+        [Fact]
+        public void QrRemovesOnePlanOfACaseAndListsTheRest()
+        {
+            Case(26401, 1, 0);
+            Db.Scalar("INSERT INTO p11_Checklist (ChecklistNo, ChecklistGroupNo, Title) VALUES (26401, 0, 'Checklist 26401')");
+            Db.Scalar("INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES (26401, 26401, 26401, 'Plan A'), (26402, 26401, 26401, 'Plan B'), (26403, 26401, 26401, 'Plan C')");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_QR_Review.aspx", "QR Review");
+            var select = Regex.Match(Regex.Split(b.Html, "<tr").First(r => r.Contains("ACC26401")), "__doPostBack\\(&#39;([^&]*)&#39;,&#39;(Select\\$\\d+)&#39;\\)");
+            b.PostBack(select.Groups[1].Value, select.Groups[2].Value);
+            b.Click(P + "dgv_Checklist$ctl04$btn_Delete");
+            b.Click(P + "dgv_Checklist$ctl02$btn_Delete");
+            Assert.Equal("Plan B", Db.Scalar("SELECT GROUP_CONCAT(PlanName) FROM p11_PlanSelection WHERE UniqueInstanceNo = 26401"));
+            var grid = b.Text("ctl00_MainContent_dgv_Checklist");
+            Assert.Contains("Plan B", grid);
+            Assert.DoesNotContain("Plan A", grid);
+        }
     }
 }

@@ -565,7 +565,6 @@ public partial class p11_QR_Review : System.Web.UI.Page {
             if (e.CommandName == "Delete") {
                 this.sql_Checklist.DeleteParameters["UniquePlanSelectionNo"].DefaultValue = hf_UniquePlanSelectionNo.Value;              
                 sql_Checklist.Delete();
-                gv.DataBind();
                 txt_PlanNameList.Text = "";
                 btn_Add.Enabled = true;
                 btn_Update.Enabled = false;
