@@ -116,5 +116,28 @@ namespace Phoenix.Tests
             Assert.Contains("Plan B", grid);
             Assert.DoesNotContain("Plan A", grid);
         }
+
+        // A case made on the screens carries its stage only (InventoryNo 0): the Inventory Report and
+        // QM Review's Inventory tab count it in its stage on its release day, and the count lists it.
+        [Fact]
+        public void InventoryCountsACaseInItsStageAndTheCountListsIt()
+        {
+            Case(26501, 4, 0);
+            Db.Scalar("UPDATE p11_IntakeForm SET ReleasedDate = NOW() - INTERVAL 50 DAY WHERE UniqueInstanceNo = 26501");
+            var day = Db.Scalar("SELECT DATE_FORMAT(NOW() - INTERVAL 50 DAY, '%c/%e/%Y')");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_InventoryGridView.aspx", "Inventory Report");
+            b.Click(P + "btn_Search", new Dictionary<string, string> { [P + "txt_StartDate"] = day, [P + "txt_EndDate"] = day });
+            Assert.EndsWith("|0|0|0|0|1|0|0|0|0|0", Reports.Rows(b.Html, "ctl00_MainContent_dgv_Inventory")[1]);
+            b.PostBack(P + "dgv_Inventory", "4$0");
+            Assert.Contains("ACC26501", b.Html);
+
+            b.Open("p11_QM_Review.aspx", "QM Review");
+            b.PostBack(P + "MenuMain", "3", new Dictionary<string, string> { [P + "txt_FromDate"] = day, [P + "txt_ToDate"] = day });
+            Assert.EndsWith("|0|0|0|0|1|0|0|0|0|0", Reports.Rows(b.Html, "ctl00_MainContent_dgv_Inventory")[1]);
+            b.PostBack(P + "dgv_Inventory", "4$0");
+            Assert.Contains("ACC26501", b.Text("ctl00_MainContent_uc_IntakeFormRecord_All_dgv_Primary"));
+        }
     }
 }

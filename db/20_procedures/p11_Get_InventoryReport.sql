@@ -3,7 +3,7 @@ DELIMITER //
 
 -- The inventory report of p11_InventoryGridView: released cases counted per day (ReportOptionNo 1:
 -- release day, 2: creation day; DateKey yyyy-mm-dd) and inventory bucket (columns named by the
--- bucket, the stage number), days FromMonth..ToMonth (M/d/yyyy). Sample filters: 0/empty = all.
+-- bucket: the case's stage, as p11_Get_SystemValue's InventoryNo), days FromMonth..ToMonth (M/d/yyyy). Sample filters: 0/empty = all.
 CREATE PROCEDURE p11_Get_InventoryReport(IN FromMonth VARCHAR(30), IN ToMonth VARCHAR(30), IN ReportOptionNo VARCHAR(5),
   IN SampleNo VARCHAR(20), IN SampleGroupNo VARCHAR(20), IN FunctionTypeNo VARCHAR(20), IN OpenClose VARCHAR(5))
 BEGIN
@@ -15,7 +15,7 @@ BEGIN
          SUM(d.Inv = 9) AS `9`, SUM(d.Inv = 30) AS `30`, SUM(d.Inv = 10) AS `10`, SUM(d.Inv = 11) AS `11`,
          SUM(d.Inv = 12) AS `12`, SUM(d.Inv = 20) AS `20`
     FROM (SELECT DATE_FORMAT(IF(IFNULL(ReportOptionNo, '1') = '2', DATE(i.CreatedDate), DATE(i.ReleasedDate)), '%Y-%m-%d') AS DateKey,
-                 i.InventoryNo AS Inv
+                 i.StageNo AS Inv
             FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo
            WHERE i.Deleted = 0 AND i.Released = 1
              AND IF(IFNULL(ReportOptionNo, '1') = '2', DATE(i.CreatedDate), DATE(i.ReleasedDate)) BETWEEN vFrom AND vTo

@@ -5,7 +5,7 @@ DELIMITER //
 -- SampleNo, SampleGroupNo, FunctionTypeNo (0 = any).
 --   Checklist (AuditorNo, StageNo): the auditor's released, open cases in that stage.
 --   Inventory (AuditorNo, InventoryNo, DateReleased, Mode, ShowBuddy): the released, open cases of
---     the inventory bucket (0 = any); ShowBuddy "Yes" adds the cases of the auditor's team mates;
+--     the inventory bucket (the stage; 0 = any) and auditor (0 = any); ShowBuddy "Yes" adds the cases of the auditor's team mates;
 --     DateReleased, when a date, keeps those released on it; Mode "Unassigned" keeps cases with no auditor.
 CREATE PROCEDURE p11_Read_IntakeFormRecord(IN `Option` VARCHAR(20), IN AuditorNo VARCHAR(20), IN StageNo VARCHAR(20),
   IN SampleNo VARCHAR(20), IN SampleGroupNo VARCHAR(20), IN FunctionTypeNo VARCHAR(20), IN DateReleased VARCHAR(30),
@@ -29,10 +29,10 @@ BEGIN
      AND (vGroup = 0 OR s.SampleGroupNo = vGroup)
      AND (vFunction = 0 OR s.FunctionTypeNo = vFunction)
      AND ((`Option` = 'Checklist' AND i.AuditorNo = vUser AND i.StageNo = IFNULL(NULLIF(StageNo, ''), 0))
-       OR (`Option` = 'Inventory' AND (vInv = 0 OR i.InventoryNo = vInv)
+       OR (`Option` = 'Inventory' AND (vInv = 0 OR i.StageNo = vInv)
            AND (vDate IS NULL OR DATE(i.ReleasedDate) = vDate)
            AND (IFNULL(`Mode`, '') <> 'Unassigned' OR i.AuditorNo = 0)
-           AND (IFNULL(`Mode`, '') = 'Unassigned' OR i.AuditorNo = vUser
+           AND (IFNULL(`Mode`, '') = 'Unassigned' OR vUser = 0 OR i.AuditorNo = vUser
                 OR (ShowBuddy = 'Yes' AND i.AuditorNo IN (SELECT m2.UserNo FROM p11_TeamMember m1
                     JOIN p11_TeamMember m2 ON m2.TeamNo = m1.TeamNo AND m2.Deleted = 0
                     WHERE m1.UserNo = vUser AND m1.Deleted = 0)))))
