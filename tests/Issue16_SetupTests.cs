@@ -505,9 +505,9 @@ namespace Phoenix.Tests
         [Fact]
         public void FieldsAndOptionsAreSavedWithTheirRulesAndLoadedAgain()
         {
-            Db.Scalar("insert into p11_DynamicIntakeForm (DynamicIntakeFormTitle, SampleGroupNo) values ('T16 Fields Form', 16003)");
+            Db.Scalar("insert into p11_DynamicIntakeForm (DynamicIntakeFormTitle, SampleGroupNo) values ('T16 Fields Form', 4)");
             var form = Db.Scalar("select DynamicIntakeFormNo from p11_DynamicIntakeForm where DynamicIntakeFormTitle = 'T16 Fields Form'");
-            var b = OpenGroup("16003");
+            var b = OpenGroup("4");
             b.PostBack(M + "dgv_Primary", Issue16_SetupSampleTests.RowArg(b, "dgv_Primary", "T16 Fields Form", "Edit Fields"));
             b.PostBack(M + "cbx_Selected_Count", "", new Dictionary<string, string> { [M + "cbx_Selected_Count"] = "on" });
             b.PostBack(M + "rbt_PreSelectOptions_Count$1", "", new Dictionary<string, string> { [M + "rbt_PreSelectOptions_Count"] = "2" });

@@ -4,9 +4,11 @@ DELIMITER //
 -- The review of a p11 case's audited fields (p11_uc_ReviewPage, p11_ReviewPage_PopUp_View).
 --   SequenceNo (UniqueInstanceNo): the case's review round.
 --   List (UniqueInstanceNo, RoleType): its audited fields with an error or a review, with each role's
---     latest response this round (the columns p11_uc_ReviewPage reads by position); the rebuttal columns:
+--     latest response this round (the columns p11_uc_ReviewPage reads by position), its business owner (the
+--     one a reviewer named last, else the field's); the rebuttal columns:
 --     the field's latest rebuttal step (stage-10 BO, BM or SME row), its user and comment.
---   Summary (UniqueInstanceNo): per plan selection, sections, fields, audited fields and errors.
+--   Summary (UniqueInstanceNo): per plan selection, sections, fields, audited fields and errors (a field
+--     charged to several BO teams counts once).
 --   FullList (UniqueAuditFieldNo): the field's review history, newest first.
 --   SubmitTo (UniqueInstanceNo, SequenceNo, StageNo, RoleType): send the case on - the QR's audit
 --     (1-3) to the first BO level (4, round 1), or an E2E case (sample group 4) to IM/CSE review (8, round 0);
@@ -53,7 +55,7 @@ BEGIN
                 WHEN rb.RoleType = 'BM' THEN IF(rb.ResponseNo = 2, 'Disapproved', 'Sent to SME review')
                 ELSE IF(rb.ResponseNo = 3, 'Error removed', 'Error upheld') END AS RebuttalResponse,
            IF(f.ErrorYN = 1, 'True', 'False') AS ErrorActive,
-           IFNULL(u.UserName, '') AS UpdatedBy, f.UpdatedDate, f.BONo, 1 AS CanEdit,
+           IFNULL(u.UserName, '') AS UpdatedBy, f.UpdatedDate, IFNULL(bn.BONo, f.BONo) AS BONo, 1 AS CanEdit,
            (SELECT i.StageNo FROM p11_IntakeForm i WHERE i.UniqueInstanceNo = UniqueInstanceNo) AS StageNo
       FROM p11_AuditField f
       JOIN p11_AuditChecklist a ON a.UniqueAuditChecklistNo = f.UniqueAuditChecklistNo
@@ -74,6 +76,8 @@ BEGIN
       LEFT JOIN p11_ReviewRecord rb ON rb.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
              WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.StageNo = 10 AND r.RoleType IN ('BO', 'BM', 'SME'))
       LEFT JOIN sam_User rbu ON rbu.UserNo = rb.UserNo
+      LEFT JOIN p11_ReviewRecord bn ON bn.UniqueReviewNo = (SELECT MAX(r.UniqueReviewNo) FROM p11_ReviewRecord r
+             WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo AND r.BONo <> 0)
      WHERE f.UniqueInstanceNo = UniqueInstanceNo
        AND (f.ErrorYN = 1 OR f.AuditorResponseNo <> 1
             OR EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo))
@@ -85,11 +89,11 @@ BEGIN
            (SELECT COUNT(*) FROM p11_AuditChecklist a WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo) AS SelectedSections,
            (SELECT COUNT(*) FROM p11_AuditChecklist a JOIN p11_ChecklistField cf ON cf.SectionNo = a.SectionNo AND cf.CurrentStatus = 1
              WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo) AS Fields,
-           (SELECT COUNT(*) FROM p11_AuditChecklist a JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
+           (SELECT COUNT(DISTINCT a.UniqueAuditChecklistNo, f.FieldNo) FROM p11_AuditChecklist a JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
              WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo AND f.Audited = 1) AS FieldsAudited,
-           (SELECT COUNT(*) FROM p11_AuditChecklist a JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
+           (SELECT COUNT(DISTINCT a.UniqueAuditChecklistNo, f.FieldNo) FROM p11_AuditChecklist a JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
              WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo AND f.Audited = 1) AS Opportunities,
-           (SELECT COUNT(*) FROM p11_AuditChecklist a JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
+           (SELECT COUNT(DISTINCT a.UniqueAuditChecklistNo, f.FieldNo) FROM p11_AuditChecklist a JOIN p11_AuditField f ON f.UniqueAuditChecklistNo = a.UniqueAuditChecklistNo
              WHERE a.UniquePlanSelectionNo = p.UniquePlanSelectionNo AND f.ErrorYN = 1) AS Errors
       FROM p11_PlanSelection p JOIN p11_Checklist c ON c.ChecklistNo = p.ChecklistNo
      WHERE p.UniqueInstanceNo = UniqueInstanceNo

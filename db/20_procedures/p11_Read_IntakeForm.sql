@@ -2,7 +2,8 @@ USE smart;
 DELIMITER //
 
 -- A case's intake form (UniqueInstanceNo). SampleNo / SampleGroupNo: that number alone. BOTeam: its
--- BO team and BO with the sample group. Any other
+-- BO team and BO with the sample group. E2EBOHierarchy: the BO teams its errors are charged to (BOTeamName),
+-- in the order they answer an E2E case: the order they were charged in. Any other
 -- Option (IntakeForm, Account, Contact, Indicator): the case's row with the titles of its numbers.
 -- Select (Released Yes/No): the intake forms released to QA, or those still in progress.
 -- Issue 20 (QM review): ErrorPoint (errors charged), ReOpenAllowed (1 when closed), StageNo, SequenceNo,
@@ -30,6 +31,9 @@ BEGIN
      ORDER BY i.UniqueInstanceNo DESC;
   ELSEIF `Option` = 'BOTeam' THEN
     SELECT i.BONo, i.BOTeamNo, s.SampleGroupNo FROM p11_IntakeForm i JOIN p11_Sample s ON s.SampleNo = i.SampleNo WHERE i.UniqueInstanceNo = vNo;
+  ELSEIF `Option` = 'E2EBOHierarchy' THEN
+    SELECT t.TeamName AS BOTeamName FROM p11_AuditField f JOIN p11_Team t ON t.TeamNo = f.BOTeamNo
+     WHERE f.UniqueInstanceNo = vNo GROUP BY t.TeamNo, t.TeamName ORDER BY MIN(f.UniqueAuditFieldNo);
   ELSEIF `Option` IN ('ErrorPoint', 'ReOpenAllowed', 'StageNo', 'SequenceNo', 'PriorityNo', 'IsReOpened', 'IsAutoMoved', 'SampleRoutingNo') THEN
     SELECT CASE `Option`
              WHEN 'ErrorPoint' THEN (SELECT COUNT(*) FROM p11_AuditField f JOIN p11_AuditChecklist a ON a.UniqueAuditChecklistNo = f.UniqueAuditChecklistNo

@@ -6,7 +6,9 @@ DELIMITER //
 --   MyComments / MyPlanNameList / MyNetwork: the field's error comments (ErrorComments), chosen plans
 --     (UniquePlanNameNo) and network (NetworkNo; also by UniqueAuditFieldNo).
 --   PlanNameList (PlanNameList "n,m,"): the plans the error touches.
---   Disjoints (ErrorComments, NetworkNo, UniqueInstanceNo, BOTeamNo, BONo): record the error.
+--   Disjoints (ErrorComments, NetworkNo, UniqueInstanceNo, BOTeamNo, BONo): record the error. An E2E error
+--     (BOTeamNoList "n,m", the BO teams the QR ticked) has a row of the field for each of those teams: a row of
+--     a team no longer ticked takes a newly ticked one, other new teams get a copy, the rest of those rows go.
 --   Remove: take the error off the field.
 --   ThisChecklist (UniquePlanSelectionNo) / CopyList (UniqueInstanceNo, UniquePlanSelectionNo, FieldNo):
 --     the plan selection, and the case's other plan selections whose chosen sections hold the field.
@@ -14,13 +16,17 @@ DELIMITER //
 --   By UniqueAuditFieldNo (p11_ReviewPage_PopUp): ThisField (its checklist and field), CopyResponseList
 --   (the case's other fields in error), ErrorCharged (UniqueAuditChecklistNo: FieldNo, PlanCount of
 --   the fields in error), PlanNameByFieldNo (its plans: UniqueNo, PlanName); RemovePlan
---   (UniqueNo, UniqueInstanceNo, RemovedByUserNo, RemovedInventoryNo) takes a plan off the field's error.
+--   (UniqueNo, UniqueInstanceNo, RemovedByUserNo, RemovedInventoryNo) takes a plan off the field's error;
+--   CopyErrorByFieldList (BOTeamNo, UserNo) charges the field's error to one more BO team (a copy of its row).
 CREATE PROCEDURE p11_Save_PlanList(IN `Option` VARCHAR(30), IN UniqueAuditChecklistNo INT, IN FieldNo INT,
   IN UniquePlanSelectionNo INT, IN UniqueInstanceNo INT, IN UniqueAuditFieldNo INT, IN PlanNameList VARCHAR(1000),
   IN ErrorComments VARCHAR(4000), IN NetworkNo VARCHAR(20), IN BOTeamNoList VARCHAR(1000), IN BOTeamNo VARCHAR(20),
-  IN BONo VARCHAR(20), IN UniqueNo INT, IN RemovedByUserNo INT, IN RemovedInventoryNo INT)
+  IN BONo VARCHAR(20), IN UniqueNo INT, IN RemovedByUserNo INT, IN RemovedInventoryNo INT, IN UserRole VARCHAR(10),
+  IN StageNo INT, IN UserNo INT)
 BEGIN
   DECLARE vCase INT DEFAULT (SELECT a.UniqueInstanceNo FROM p11_AuditChecklist a WHERE a.UniqueAuditChecklistNo = UniqueAuditChecklistNo);
+  DECLARE vFirst INT;
+  DECLARE vTeam, vList VARCHAR(1000);
   IF `Option` = 'PlanName' THEN
     SELECT n.UniquePlanNameNo, n.PlanName FROM p11_PlanName n WHERE n.UniquePlanSelectionNo = UniquePlanSelectionNo
      ORDER BY n.PlanName, n.UniquePlanNameNo;
@@ -45,10 +51,38 @@ BEGIN
        WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo;
     ELSE
       UPDATE p11_AuditField f SET f.Audited = 1, f.ErrorYN = 1, f.AuditorResponseNo = 1, f.Comments = ErrorComments,
-             f.NetworkNo = IFNULL(NULLIF(NetworkNo, ''), 0), f.BOTeamNo = IFNULL(NULLIF(BOTeamNo, ''), 0),
+             f.NetworkNo = IFNULL(NULLIF(NetworkNo, ''), 0),
+             f.BOTeamNo = IF(IFNULL(BOTeamNoList, '') = '', IFNULL(NULLIF(BOTeamNo, ''), 0), f.BOTeamNo),
              f.BONo = IFNULL(NULLIF(BONo, ''), 0), f.UpdatedDate = NOW()
        WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo;
+      SET vList = IFNULL(BOTeamNoList, '');
+      WHILE vList <> '' DO
+        SET vTeam = SUBSTRING_INDEX(vList, ',', 1), vList = SUBSTRING(vList, LENGTH(vTeam) + 2);
+        SET vFirst = (SELECT MIN(f.UniqueAuditFieldNo) FROM p11_AuditField f WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo
+                       AND f.FieldNo = FieldNo AND FIND_IN_SET(f.BOTeamNo, BOTeamNoList) = 0);
+        IF NOT EXISTS (SELECT 1 FROM p11_AuditField f WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo AND f.BOTeamNo = vTeam) THEN
+          IF vFirst IS NOT NULL THEN
+            UPDATE p11_AuditField f SET f.BOTeamNo = vTeam WHERE f.UniqueAuditFieldNo = vFirst;
+          ELSE
+            INSERT INTO p11_AuditField (UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ManuallyOverridden, Acknowledged, ErrorYN,
+                   Comments, AuditorResponseNo, PlanNameList, PlanNameNoList, NetworkNo, BOTeamNo, BONo, UpdatedDate)
+            SELECT f.UniqueAuditChecklistNo, f.UniqueInstanceNo, f.FieldNo, f.Audited, f.ManuallyOverridden, f.Acknowledged, f.ErrorYN,
+                   f.Comments, f.AuditorResponseNo, f.PlanNameList, f.PlanNameNoList, f.NetworkNo, vTeam, f.BONo, NOW()
+              FROM p11_AuditField f WHERE f.UniqueAuditChecklistNo = UniqueAuditChecklistNo AND f.FieldNo = FieldNo LIMIT 1;
+          END IF;
+        END IF;
+      END WHILE;
+      DELETE FROM p11_AuditField WHERE IFNULL(BOTeamNoList, '') <> '' AND p11_AuditField.UniqueAuditChecklistNo = UniqueAuditChecklistNo
+         AND p11_AuditField.FieldNo = FieldNo AND FIND_IN_SET(p11_AuditField.BOTeamNo, BOTeamNoList) = 0;
     END IF;
+  ELSEIF `Option` = 'CopyErrorByFieldList' THEN
+    INSERT INTO p11_AuditField (UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ManuallyOverridden, Acknowledged, ErrorYN,
+           Comments, AuditorResponseNo, PlanNameList, PlanNameNoList, NetworkNo, BOTeamNo, BONo, UpdatedBy, UpdatedDate)
+    SELECT f.UniqueAuditChecklistNo, f.UniqueInstanceNo, f.FieldNo, f.Audited, f.ManuallyOverridden, f.Acknowledged, f.ErrorYN,
+           f.Comments, f.AuditorResponseNo, f.PlanNameList, f.PlanNameNoList, f.NetworkNo, BOTeamNo, IFNULL(NULLIF(BONo, ''), 0),
+           IFNULL(UserNo, f.UpdatedBy), NOW()
+      FROM p11_AuditField f WHERE f.UniqueAuditFieldNo = UniqueAuditFieldNo
+       AND NOT EXISTS (SELECT 1 FROM p11_AuditField x WHERE x.UniqueAuditChecklistNo = f.UniqueAuditChecklistNo AND x.FieldNo = f.FieldNo AND x.BOTeamNo = BOTeamNo);
   ELSEIF `Option` = 'Remove' THEN
     UPDATE p11_AuditField f SET f.ErrorYN = 0, f.Comments = ErrorComments, f.PlanNameNoList = NULL, f.PlanNameList = NULL,
            f.AuditorResponseNo = IF(EXISTS (SELECT 1 FROM p11_ReviewRecord r WHERE r.UniqueAuditFieldNo = f.UniqueAuditFieldNo), 3, 1),

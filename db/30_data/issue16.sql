@@ -1,9 +1,9 @@
 -- Issue 16: p11 code-list rows, samples and menus of the p11 setup pages.
 USE smart;
 
--- Sample group 4 ("Single Sample") is named by number in the code (HideSingleSampleGroup("4")).
+-- Sample group 4 ("E2E") is named by number in the review code, and by title in Sample Setup's Goal row.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
-  (4, 'Sample Group', 'Single Sample', 4),
+  (4, 'Sample Group', 'E2E', 4),
   (16001, 'Sample Group', 'Claims', 1),
   (16002, 'Sample Group', 'Enrollment', 2),
   (16011, 'Function Type', 'Back Office', 1),
@@ -26,7 +26,6 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
 -- p11_Setup_Sample: code-list rows. FeedType 1, FeedSource 2/4, Relationship 1 and Sample Method
 -- 14-17 are named by number in the code.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, Option1, SortOrder) VALUES
-  (16003, 'Sample Group', 'E2E', NULL, NULL, 3),
   (1, 'FeedType', 'Automated', NULL, NULL, 1),
   (2, 'FeedType', 'Manual', NULL, NULL, 2),
   (1, 'FeedSource', 'File', NULL, NULL, 1),
