@@ -49,7 +49,7 @@ namespace Phoenix.Tests
         }
 
         [Fact]
-        public void SampleWeekTableAddsAWeekAfterNumberingTheChosenSample()
+        public void SampleWeekTableNumbersTheChosenSampleOnceAWeekIsAdded()
         {
             I9.Sql("INSERT INTO sam_SampleWeekTable VALUES (9111, 9901, 0, '2026-12-14', '2026-12-20', 5), (9112, 9901, 0, '2026-12-07', '2026-12-13', 5)");
             var b = new Browser("admin");
@@ -59,12 +59,13 @@ namespace Phoenix.Tests
             b.Go(I9.RowLink(b.Html, "dgv_Primary", "9111", "View"));
             Assert.Equal("9111", b.Value("hf_UniqueNo"));
             b.Click("btn_Add");
-            // Opening the add form numbers the chosen sample's weeks by start date.
-            Assert.Equal("2", I9.Sql("SELECT WeekNo FROM sam_SampleWeekTable WHERE UniqueNo = 9111"));
-            Assert.Equal("1", I9.Sql("SELECT WeekNo FROM sam_SampleWeekTable WHERE UniqueNo = 9112"));
-            b.Go(I9.Link(b.Html, "Insert"), new() { ["ddv_Update$ctl01"] = "9901", ["ddv_Update$ctl02"] = "3",
+            // Opening the add form saves nothing and numbers nothing.
+            Assert.Equal("0", I9.Sql("SELECT WeekNo FROM sam_SampleWeekTable WHERE UniqueNo = 9111"));
+            b.Go(I9.Link(b.Html, "Insert"), new() { ["ddv_Update$ctl01"] = "9901", ["ddv_Update$ctl02"] = "0",
                 ["ddv_Update$ctl03"] = "2026-12-21", ["ddv_Update$ctl04"] = "2026-12-27", ["ddv_Update$ctl05"] = "8" });
             Assert.Equal("1", I9.Sql("SELECT COUNT(*) FROM sam_SampleWeekTable WHERE SampleNo = 9901 AND StartDate = '2026-12-21' AND SampleSize = 8"));
+            // The saved week and the chosen sample's others are numbered by start date.
+            Assert.Equal("1,2,3", I9.Sql("SELECT GROUP_CONCAT(WeekNo ORDER BY StartDate) FROM sam_SampleWeekTable WHERE SampleNo = 9901"));
             Assert.Contains("<td>2026-12-27</td>", b.Html);
         }
 

@@ -35,18 +35,11 @@ public partial class SampleWeekTable : System.Web.UI.Page
     }
 
     /// <summary>
-    /// Runs after every bind of the details form; in Insert mode it fires as soon as the empty
-    /// insert form is bound, before anything is saved, so the routine receives whatever UniqueNo
-    /// the hidden field last held.
+    /// Runs after every bind of the details form; the add routine is run only once an insert
+    /// has been saved, in sql_Update_Inserted.
     /// </summary>
     protected void ddv_Update_DataBound(object sender, EventArgs e)
     {
-        if (ddv_Update.CurrentMode == DetailsViewMode.Insert)
-        {
-            string[] columns = { "UniqueNo" };
-            string[] values = { hf_UniqueNo.Value };
-            PhoenixUtils.sub_StoredProcedure_DataTable("sam6_AddSampleWeek", columns, values);
-        }
     }
 
     protected void dgv_Primary_RowCommand(object sender, GridViewCommandEventArgs e)
@@ -86,6 +79,12 @@ public partial class SampleWeekTable : System.Web.UI.Page
 
     protected void sql_Update_Inserted(object sender, SqlDataSourceStatusEventArgs e)
     {
+        if (e.Exception == null && !string.IsNullOrEmpty(hf_UniqueNo.Value))
+        {
+            string[] columns = { "UniqueNo" };
+            string[] values = { hf_UniqueNo.Value };
+            PhoenixUtils.sub_StoredProcedure_DataTable("sam6_AddSampleWeek", columns, values);
+        }
         dgv_Primary.DataBind();
     }
 }

@@ -1,7 +1,7 @@
 USE smart;
 DELIMITER //
 
--- SampleWeekTable.aspx, when the add form opens: numbers the weeks of the sample of week
+-- SampleWeekTable.aspx, once a week is added: numbers the weeks of the sample of week
 -- UniqueNo 1, 2, ... in the order of their start dates. No week (empty UniqueNo): nothing.
 CREATE PROCEDURE sam6_AddSampleWeek(IN UniqueNo VARCHAR(20))
 BEGIN
