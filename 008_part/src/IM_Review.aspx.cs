@@ -51,8 +51,9 @@ public partial class p11_IM_Review : System.Web.UI.Page
             }
             else
             {
-                // This session is for testing ONLY
-                Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = Cur_UserNo;
+                // No authenticated session user: send to sign-in
+                FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
             Master.setUserName(hf_SamUserNo.Value);
