@@ -256,16 +256,16 @@ public partial class AdvocateSupervisorGroup : System.Web.UI.Page
         // an empty search box cannot be picked from.
         if (txt_Search.Text.Length == 0)
         {
-            foreach (GridViewRow row in dgv_Primary.Rows)
+            if (e.Row.RowType == DataControlRowType.DataRow)
             {
-                row.Cells[3].Enabled = false;
+                e.Row.Cells[3].Enabled = false;
             }
         }
         else
         {
-            foreach (GridViewRow row in dgv_Primary.Rows)
+            if (e.Row.RowType == DataControlRowType.DataRow)
             {
-                row.Cells[3].Enabled = true;
+                e.Row.Cells[3].Enabled = true;
             }
         }
     }
