@@ -28,7 +28,10 @@ public partial class p11_Setup_User : System.Web.UI.Page
 			if (Session["UserNo"] != null && Session["FakeUserNo"] == null)
 				hf_SamUserNo.Value = Session["UserNo"].ToString();
 			else
-				((System.Web.SessionState.HttpSessionState)Session)["UserNo"] = ((System.Web.SessionState.HttpSessionState)Session)["FakeUserNo"] = hf_SamUserNo.Value = id;
+			{
+				System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+				return;
+			}
 
 			// Login by current user
 			Master.setUserName(hf_SamUserNo.Value);
