@@ -25,6 +25,7 @@ public partial class bia_uc_IntakeFormEdit : System.Web.UI.UserControl
         sql_IntakeForm.SelectParameters["UniqueInstanceNo"].DefaultValue = vUniqueInstanceNo;
         sql_Account.SelectParameters["UniqueInstanceNo"].DefaultValue = vUniqueInstanceNo;
         sql_Contact.SelectParameters["UniqueInstanceNo"].DefaultValue = vUniqueInstanceNo;
+        sql_Comments.SelectParameters["UniqueInstanceNo"].DefaultValue = vUniqueInstanceNo;
 
         hf_UniqueInstanceNo.Value = vUniqueInstanceNo;
         hf_SamUserNo.Value = vSamUserNo;
@@ -204,7 +205,7 @@ public partial class bia_uc_IntakeFormEdit : System.Web.UI.UserControl
                 btnUpdate.Visible = false;                
             }
         }
-        if (hf_Released.Value == "Yes")
+        if (hf_Released.Value == "Yes" && btnEdit != null)
         {
             btnEdit.Visible = false;
         }
