@@ -45,6 +45,10 @@ public partial class p11_uc_ReviewPage : System.Web.UI.UserControl
         hf_UniqueInstanceNo.Value = vUniqueInstanceNo;
         hf_StageNo.Value = vStageNo;
         hf_RoleType.Value = vRoleType;
+        ViewState["UserNo"] = vUserNo;
+        ViewState["UniqueInstanceNo"] = vUniqueInstanceNo;
+        ViewState["StageNo"] = vStageNo;
+        ViewState["RoleType"] = vRoleType;
         sql_Primary.SelectParameters["RoleType"].DefaultValue = vRoleType;
 
         // Get inventorty no. from stored procedure
@@ -57,6 +61,7 @@ public partial class p11_uc_ReviewPage : System.Web.UI.UserControl
             string[] pNames = { "Option", "UniqueInstanceNo" };
             string[] pValues = { "SequenceNo", hf_UniqueInstanceNo.Value };
             hf_SequenceNo.Value = PhoenixUtils.sub_StoredProcedure_Scalar("p11_Get_ReviewRecord", pNames, pValues);
+            ViewState["SequenceNo"] = hf_SequenceNo.Value;
         }
         {
             string[] pNames = { "Option", "UniqueInstanceNo" };
@@ -469,7 +474,7 @@ public partial class p11_uc_ReviewPage : System.Web.UI.UserControl
         if (btn_Send.Enabled && btn_Send.Visible)
         {
             string[] pNames = { "Option", "UniqueInstanceNo", "SequenceNo", "StageNo", "RoleType" };
-            string[] pValues = { "SubmitTo", hf_UniqueInstanceNo.Value, hf_SequenceNo.Value, hf_StageNo.Value, hf_RoleType.Value };
+            string[] pValues = { "SubmitTo", (string)ViewState["UniqueInstanceNo"], (string)ViewState["SequenceNo"], (string)ViewState["StageNo"], (string)ViewState["RoleType"] };
             PhoenixUtils.sub_StoredProcedure_NonQuery("p11_Get_ReviewRecord", pNames, pValues);
             sub_SendUniqueInstanceNo();
         }
@@ -595,7 +600,7 @@ public partial class p11_uc_ReviewPage : System.Web.UI.UserControl
     protected void btn_Close_Click(object sender, EventArgs e)
     {
         string[] pNames = { "Option", "UniqueInstanceNo", "StageNo" };
-        string[] pValues = { "Close", hf_UniqueInstanceNo.Value, hf_StageNo.Value };
+        string[] pValues = { "Close", (string)ViewState["UniqueInstanceNo"], (string)ViewState["StageNo"] };
         PhoenixUtils.sub_StoredProcedure_NonQuery("p11_Get_ReviewRecord", pNames, pValues);
         sub_SendUniqueInstanceNo();
     }
@@ -634,7 +639,7 @@ public partial class p11_uc_ReviewPage : System.Web.UI.UserControl
         if (txt_ReOpenComment.Text.Length > 2)
         {
             string[] pNames = { "Option", "UniqueInstanceNo", "Comments", "UserNo" };
-            string[] pValues = { "FromRecheck", hf_UniqueInstanceNo.Value, txt_ReOpenComment.Text, hf_SamUserNo.Value };
+            string[] pValues = { "FromRecheck", (string)ViewState["UniqueInstanceNo"], txt_ReOpenComment.Text, (string)ViewState["UserNo"] };
             PhoenixUtils.sub_StoredProcedure_NonQuery("p11_Create_Checklist", pNames, pValues);
             Response.Redirect("p11_QR_Review.aspx");
         }
