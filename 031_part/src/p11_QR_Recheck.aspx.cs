@@ -54,13 +54,14 @@ public partial class p11_QR_Recheck : System.Web.UI.Page
 
             string UserNo = "0";
 
-            if (Session["UserNo"] != null && Session["FakeUserNo"] == null)
+            if (Session["UserNo"] != null)
             {
                 this.hf_SamUserNo.Value = Session["UserNo"].ToString();
             }
             else
             {
-                Session["FakeUserNo"] = Session["UserNo"] = this.hf_SamUserNo.Value = UserNo;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
             #endregion
