@@ -125,10 +125,11 @@ public partial class bia_uc_ReviewPage : System.Web.UI.UserControl
     {
         GridView gv = dgv_Primary;
         var myGridViewRows = gv.Rows.Cast<GridViewRow>();
+        string otherKey = key == "BOResponse" ? "CSEResponse" : "BOResponse";
         int respondedCount = 0;
 
         myGridViewRows = (from r in gv.Rows.Cast<GridViewRow>() where (gv.DataKeys[r.RowIndex][key] != DBNull.Value && gv.DataKeys[r.RowIndex][key].ToString() != "Hold")
-                                                                    || (gv.DataKeys[r.RowIndex][key] == DBNull.Value && gv.DataKeys[r.RowIndex][key].ToString() == "Remove")
+                                                                    || (gv.DataKeys[r.RowIndex][key] == DBNull.Value && gv.DataKeys[r.RowIndex][otherKey].ToString() == "Remove")
                                                                     select r).ToList();
 
         foreach (GridViewRow row in myGridViewRows)
