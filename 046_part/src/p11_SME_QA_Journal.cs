@@ -128,8 +128,8 @@ public partial class p11_SME_QA_Journal : System.Web.UI.Page
         {
             DateTime startDate_Out;
             DateTime endDate_Out;
-            bool s = DateTime.TryParseExact(txt_StartDate.Text, "MM/dd/yyyy", new CultureInfo("en-US"), DateTimeStyles.None, out startDate_Out);
-            bool r = DateTime.TryParseExact(txt_EndDate.Text, "MM/dd/yyyy", new CultureInfo("en-US"), DateTimeStyles.None, out endDate_Out);
+            bool s = DateTime.TryParseExact(txt_StartDate.Text, "M/d/yyyy", new CultureInfo("en-US"), DateTimeStyles.None, out startDate_Out);
+            bool r = DateTime.TryParseExact(txt_EndDate.Text, "M/d/yyyy", new CultureInfo("en-US"), DateTimeStyles.None, out endDate_Out);
             if (!s || !r)
             {
                 txt_StartDate.Text = DateTime.Today.AddDays(-7).ToShortDateString();
