@@ -92,7 +92,8 @@ public class p11_Setup_SampleRouting : System.Web.UI.Page, IRequiresSessionState
       }
       else
       {
-        Session["UserNo"] = Session["FakeUserNo"] = this.hf_UserNo.Value = UserNo;
+        System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+        return;
       }
       this.Master.setUserName(this.hf_UserNo.Value);
       //Initialize SampleList
