@@ -82,10 +82,11 @@ public partial class p13_AdjustProjection :System.Web.UI.Page
     {
         GridView dgv = dgv_Projection;
 
-        // This loops over all rows already added to the grid on each row event. Rows bound later
-        // get their turn on later events, which gives the last row its state only when it binds.
-        foreach (GridViewRow dgvRow in dgv.Rows)
+        // Each data row gets its state on its own row event, so every row, the last included,
+        // is processed as it binds.
+        if (e.Row.RowType == DataControlRowType.DataRow)
         {
+            GridViewRow dgvRow = e.Row;
             //Only tomorrow's projection can be adjusted
             DateTime _Day = Convert.ToDateTime(dgvRow.Cells[0].Text);
 
