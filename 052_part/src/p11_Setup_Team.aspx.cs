@@ -563,7 +563,8 @@ public partial class p11_Setup_Team : System.Web.UI.Page, System.Web.SessionStat
         for (int r = 0; r < gv.Rows.Count; r++)
             gv.Rows[r].Visible = true;
 
-        gv.FooterRow.Cells[2].Visible = true;
+        if (gv.FooterRow != null)
+            gv.FooterRow.Cells[2].Visible = true;
     }
 
     protected void dgv_Secondary_SelectedIndexChanged(object sender, EventArgs e)
