@@ -81,7 +81,11 @@ namespace Phoenix.Tests
             });
             b.Click(Uc + "btn_SaveQuestion");
             Assert.Matches("Total Scores: 100</td><td>80</td><td>20<", b.Html);
-            b.Click(Uc + "btn_Save");
+            // Without a caller nothing is saved and Save stays on.
+            b.Click(Uc + "btn_Save", I11.F(Uc + "ddl_Caller", "0"));
+            Assert.Equal("0", I11.Sql("SELECT COUNT(*) FROM sam_EvaluationScore WHERE SessionNo = 11101"));
+            Assert.DoesNotMatch("<input(?=[^>]*id=\"uc_EvaluationForm_btn_Save\")[^>]*disabled", b.Html);
+            b.Click(Uc + "btn_Save", I11.F(Uc + "ddl_Caller", "11001"));
             Assert.Equal("1", I11.Sql("SELECT Completed FROM sam_Evaluation WHERE SessionNo = 11101"));
             Assert.Equal("11002 20 claim left open", I11.Sql("SELECT CONCAT_WS(' ', ErrorCode, DeductPoint, Comments) FROM sam_EvaluationScore WHERE SessionNo = 11101"));
 

@@ -446,7 +446,7 @@ public partial class uc_EvaluationForm_PTO : System.Web.UI.UserControl
             if (grow.Cells[7].Text == "0")
             {
 
-                ckList.Add(new OptionGroup() { GroupNo = grow.Cells[6].Text, MaximumWeight = Convert.ToDecimal(grow.Cells[2].Text) });
+                ckList.Add(new OptionGroup() { GroupNo = grow.Cells[6].Text, MaximumWeight = grow.Cells[2].Text.Length == 0 ? 0 : Convert.ToDecimal(grow.Cells[2].Text) });
             }
 
             bool txtcheck = decimal.TryParse(grow.Cells[3].Text, out mScore);
@@ -617,7 +617,7 @@ public partial class uc_EvaluationForm_PTO : System.Web.UI.UserControl
                                 new[]
                                         {
                                             dg.Cells[0].Text,
-                                            hf_UniqueNo.Value,
+                                            dgv_Evaluatioin_Question.DataKeys[dg.RowIndex]["UniqueNo"].ToString(),
                                             dr.Cells[0].Text,
                                             dr.Cells[1].Text,
                                             dr.Cells[2].Text,
@@ -675,11 +675,11 @@ public partial class uc_EvaluationForm_PTO : System.Web.UI.UserControl
             {
                 sub_SendValue("Edit");
             }
+
+            btn_Save.Enabled = false;
+
+            Session["Saved"] = "Yes";
         }
-
-        btn_Save.Enabled = false;
-
-        Session["Saved"] = "Yes";
     }
 
     protected void sub_ResetEvaluationForm()
