@@ -174,7 +174,7 @@ public partial class SampleSetup : System.Web.UI.Page
             PhoenixUtils.sub_GridView(dgv_BuddyGroup,
                 "sam6_BuddyGroup",
                 new string[] { "SampleNo", "Option", "LoginID" },
-                new string[] { hf_SampleNo.Value, "11", hf_LoginID.Value }
+                new string[] { hf_SampleNo.Value, "11", CurrentLoginID() }
                 );
 
             // The member grid is cleared so members from a group of an earlier sample don't stay
@@ -188,6 +188,15 @@ public partial class SampleSetup : System.Web.UI.Page
             this.pnl_BuddyGroup.Visible = false;
             // A rebind fires OnDataBound, which reapplies the group-dependent row visibility.
             this.ddv_SampleDetail.DataBind();
+        }
+    }
+
+    private static string CurrentLoginID()
+    {
+        using (WindowsIdentity user = WindowsIdentity.GetCurrent())
+        {
+            int _letter = user.Name.IndexOf(@"\") + 1;
+            return user.Name.Substring(_letter);
         }
     }
 
@@ -215,6 +224,7 @@ public partial class SampleSetup : System.Web.UI.Page
         // searched for among the controls of the mode just set. New records start with status
         // checked.
         ddv_SampleDetail.ChangeMode(DetailsViewMode.Insert);
+        ddv_SampleDetail.DataBind();
         ((CheckBox)ddv_SampleDetail.FindControl("cb_Status")).Checked = true;
     }
 
