@@ -34,7 +34,7 @@ public partial class bia_ReviewPage_Popup : System.Web.UI.Page
             hf_BONo.Value = Request.QueryString["BONo"].ToString();
             hf_BOTeamName.Value = Request.QueryString["BOTeamName"].ToString();
             hf_ResponseNo.Value = Request.QueryString["ResponseNo"].ToString();
-            lbl_UniqueAuditTestScenarioNo.Text = hf_UniqueTestScenarioNo.Value;
+            lbl_UniqueAuditTestScenarioNo.Text = HttpUtility.HtmlEncode(hf_UniqueTestScenarioNo.Value);
 
             string[] param, values;
 
@@ -145,7 +145,10 @@ public partial class bia_ReviewPage_Popup : System.Web.UI.Page
             values4 = new string[] { "GetResponse", hf_UniqueActivityNo.Value, hf_UniqueAuditTestScenarioNo.Value, hf_RoleType.Value };
 
             string resp = PhoenixUtils.sub_StoredProcedure_Scalar("bia_Get_ReviewRecord", param4, values4);
-            rbt_Response.SelectedValue = resp;
+            if (rbt_Response.Items.FindByValue(resp) != null)
+            {
+                rbt_Response.SelectedValue = resp;
+            }
 
 
 
@@ -154,8 +157,8 @@ public partial class bia_ReviewPage_Popup : System.Web.UI.Page
             int secondLastRowIndex = dgv_Primary.Rows.Count - 2;
             if (rbt_Response.SelectedValue == "4") //uphold
             {
-                if (dgv_Primary.DataKeys[lastRowIndex]["Response"].ToString() == "Added" || 
-                    dgv_Primary.DataKeys[secondLastRowIndex]["Response"].ToString() == "Added") //last record added
+                if ((lastRowIndex >= 0 && dgv_Primary.DataKeys[lastRowIndex]["Response"].ToString() == "Added") || 
+                    (secondLastRowIndex >= 0 && dgv_Primary.DataKeys[secondLastRowIndex]["Response"].ToString() == "Added")) //last record added
                 {
                     ddl_BO.Visible = true;
                     cv_BO.Enabled = true;
@@ -212,8 +215,8 @@ public partial class bia_ReviewPage_Popup : System.Web.UI.Page
         int secondLastRowIndex = dgv_Primary.Rows.Count - 2;
         if (rbt_Response.SelectedValue == "4") //uphold
         {
-            if (dgv_Primary.DataKeys[lastRowIndex]["Response"].ToString() == "Added" ||
-                dgv_Primary.DataKeys[secondLastRowIndex]["Response"].ToString() == "Added") //last record added
+            if ((lastRowIndex >= 0 && dgv_Primary.DataKeys[lastRowIndex]["Response"].ToString() == "Added") ||
+                (secondLastRowIndex >= 0 && dgv_Primary.DataKeys[secondLastRowIndex]["Response"].ToString() == "Added")) //last record added
             {
                 ddl_BO.Visible = true;
                 cv_BO.Enabled = true;
@@ -236,7 +239,7 @@ public partial class bia_ReviewPage_Popup : System.Web.UI.Page
         GridView gv = dgv_Primary;
         if (gv.Rows.Count > 0)
         {
-            lbl_ScenarioNumber.Text = hf_UniqueTestScenarioNo.Value;
+            lbl_ScenarioNumber.Text = HttpUtility.HtmlEncode(hf_UniqueTestScenarioNo.Value);
 
             lbl_ScenarioSampleSelection.Text = gv.DataKeys[0].Values["ScenarioSampleSelection"].ToString();
             lbl_CPTCodes.Text = gv.DataKeys[0].Values["CPTCodes"].ToString();
