@@ -14,6 +14,18 @@ namespace Phoenix.Tests
         }
 
         [Fact]
+        public void TheSampleTypeNarrowsTheSampleList()
+        {
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("RTSampleSetup.aspx", "RT Sample Setup");
+            Assert.Contains("Medical Claims", b.Text("dgv_Sample"));
+            b.PostBack("ddl_SampleType", "", new Dictionary<string, string> { ["ddl_SampleType"] = "7032" });
+            Assert.Contains("Dublin Office Calls", b.Text("dgv_Sample"));
+            Assert.DoesNotContain("Medical Claims", b.Text("dgv_Sample"));
+        }
+
+        [Fact]
         public void AddScheduleAutoScheduleAndRemoveAnAdvocate()
         {
             Db.Scalar("replace into sam_Sample (SampleNo, SampleName, SampleTypeNo) values (7501, 'Omicron RT Sample', 7032)");

@@ -52,7 +52,7 @@ public partial class RTSampleSetup : System.Web.UI.Page
         // shown as open.
         pnl_SampleAdvocates.Visible = false;
         string[] parameters;
-        string[] values = { "1", "0" };
+        string[] values = { "1", string.IsNullOrEmpty(ddl_SampleType.SelectedValue) ? "0" : ddl_SampleType.SelectedValue };
 	string[] name = { "Option", "SampleTypeNo" };
         parameters = name;
         PhoenixUtils.sub_GridView(dgv_Sample, "sam7_RTSampleSetup", parameters, values); 

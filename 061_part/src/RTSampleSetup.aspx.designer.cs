@@ -3,6 +3,7 @@ public partial class RTSampleSetup
     protected global::System.Web.UI.WebControls.Label lbl_MenuTitle;
     protected global::System.Web.UI.WebControls.HiddenField hf_LoginID;
     protected global::System.Web.UI.WebControls.HiddenField hf_AdvocateSearch;
+    protected global::System.Web.UI.WebControls.DropDownList ddl_SampleType;
     protected global::System.Web.UI.WebControls.GridView dgv_Sample;
     protected global::System.Web.UI.WebControls.Panel pnl_SampleAdvocates;
     protected global::System.Web.UI.WebControls.GridView dgv_SampleAdvocates;
