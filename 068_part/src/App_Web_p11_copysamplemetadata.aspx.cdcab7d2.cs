@@ -234,6 +234,7 @@ public class p11_CopySampleMetadata : Page, System.Web.SessionState.IRequiresSes
             strParameters = new string[] { "Option" };
             strValues = new string[] { "GetNewSamples" };
             PhoenixUtils.sub_DropDown(ddl_ToDropDownList, "p11_CopySampleMetadata", strParameters, strValues);
+            hf_ToSampleNo.Value = "0";
         }
     }
     protected void cv_DropDownList_ServerValidate(object source, System.Web.UI.WebControls.ServerValidateEventArgs args)
