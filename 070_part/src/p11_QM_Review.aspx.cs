@@ -502,6 +502,10 @@ public partial class p11_QM_Review : System.Web.UI.Page
         {
             ddl_ReOpen.Enabled = false;
         }
+        else
+        {
+            ddl_ReOpen.Enabled = true;
+        }
 
         ddl_PriorityAudit.SelectedValue = PriorityNo;
         uc_IntakeformEdit.Refresh(hf_UniqueInstanceNo.Value, hf_SamUserNo.Value,"No");
@@ -672,7 +676,7 @@ public partial class p11_QM_Review : System.Web.UI.Page
         if (ddl_QRTeamMember.SelectedIndex > 0 && ddl_QRTeam.SelectedIndex > 0)
         {
             string[] sp1 = { "AuditorNo", "QRTeamNo", "UniqueInstanceNo", "UserNo" };
-            string[] spv1 = { ddl_QRTeamMember.SelectedValue, ddl_QRTeam.SelectedValue, hf_UniqueInstanceNo.Value, hf_SamUserNo.Value };
+            string[] spv1 = { ddl_QRTeamMember.SelectedValue, ddl_QRTeam.SelectedValue, Session["UniqueInstanceNo"].ToString(), Session["UserNo"].ToString() };
             PhoenixUtils.sub_StoredProcedure_NonQuery("p11_Update_Auditor", sp1, spv1);
             ddl_QRTeam.SelectedIndex = -1;
             ddl_QRTeamMember.Visible = false;
