@@ -72,14 +72,14 @@ public partial class PGEnterpriseReport : System.Web.UI.Page
             if (gr.Cells[12].Text.Length > 0)
             {
                 row3 = Convert.ToDouble(gr.Cells[12].Text.Replace("%", ""));
+                row4 = 0;
                 if (gr.Cells[13].Text.Length > 0)
                 {
                     row4 = Convert.ToDouble(gr.Cells[13].Text.Replace("%", ""));
                 }
 
-                // A score or goal of zero (or a blank goal, leaving row4 at zero or at the
-                // previous row's value) skips highlighting; only a positive score below a positive
-                // goal turns red.
+                // A score or goal of zero (or a blank goal, leaving row4 at zero) skips
+                // highlighting; only a positive score below a positive goal turns red.
                 if (row3 > 0 && row4 > 0)
                 {
                     if (row3 < row4)
@@ -94,6 +94,10 @@ public partial class PGEnterpriseReport : System.Web.UI.Page
         int i = 0;
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
+            if (e.Row.Cells[10].Text == "0")
+            {
+                e.Row.Cells[18].Enabled = false;
+            }
             foreach (DataControlFieldCell cell in e.Row.Cells)
             {
                 
