@@ -751,7 +751,7 @@ public partial class p11_Setup_Sample : System.Web.UI.Page
         gv.SelectedIndex = index;
         string TeamNo = gv.SelectedDataKey["TeamNo"].ToString();
         string[] paraName = { "Option", "SampleRoutingNo", "TeamNo", "SamUserNo" };
-        string[] paraValue = { "RemoveTeam", hf_SampleRoutingNo.Value, TeamNo, hf_SamUserNo.Value };
+        string[] paraValue = { "RemoveTeam", hf_SampleRoutingNo.Value, TeamNo, Session["UserNo"] != null ? Session["UserNo"].ToString() : "1" };
         PhoenixUtils.sub_StoredProcedure_NonQuery("p11_List_Team", paraName, paraValue);
         dgv_ActiveBuddyGroups.DataBind();
         dgv_InactiveBuddyGroups.DataBind();
@@ -764,7 +764,7 @@ public partial class p11_Setup_Sample : System.Web.UI.Page
         gv.SelectedIndex = index;
         string TeamNo = gv.SelectedDataKey["TeamNo"].ToString();
         string[] paraName = { "Option", "SampleRoutingNo", "TeamNo", "SamUserNo" };
-        string[] paraValue = { "AddTeam", hf_SampleRoutingNo.Value, TeamNo, hf_SamUserNo.Value };
+        string[] paraValue = { "AddTeam", hf_SampleRoutingNo.Value, TeamNo, Session["UserNo"] != null ? Session["UserNo"].ToString() : "1" };
         PhoenixUtils.sub_StoredProcedure_NonQuery("p11_List_Team", paraName, paraValue);
         dgv_ActiveBuddyGroups.DataBind();
         dgv_InactiveBuddyGroups.DataBind();
