@@ -72,6 +72,8 @@ public partial class EvaluationQuestionSetup : System.Web.UI.Page
     // Both lists need a choice past their first entry, so index 0 counts as nothing chosen. A
     // non-yes/no group forces NAType to "0", which passes only if "0" is not the first item.
     if (clcbl_SampleGroup.SelectedIndex > 0 && clcbl_NAType.SelectedIndex > 0){
+      if (dgv_QuestionList.SelectedDataKey == null)
+        return;
       string strQuestionNo = dgv_QuestionList.SelectedDataKey["QuestionNo"].ToString();
 
       string[] strCol = { "Transaction", "OptionNo", "UniqueNo", "Title", "SampleGroupNo", "NATypeNo" };
@@ -85,6 +87,8 @@ public partial class EvaluationQuestionSetup : System.Web.UI.Page
   }
 
   protected void btn_Remove_Click(object sender, EventArgs e){
+    if (dgv_QuestionList.SelectedDataKey == null)
+      return;
     string strQuestionNo = dgv_QuestionList.SelectedDataKey["QuestionNo"].ToString();
        
     string[] strCol = { "Transaction", "OptionNo", "UniqueNo" };
