@@ -55,8 +55,8 @@ public partial class bia_Edit_TestScenario_Popup: System.Web.UI.Page
             
             rbt_SetStatus.SelectedValue = hf_Status.Value;
 
-            lbl_ScenarioNumber.Text = hf_UniqueAuditTestScenarioNo.Value;
-            lbl_ScenarioSampleSelection.Text = hf_SampleSelection.Value;
+            lbl_ScenarioNumber.Text = Server.HtmlEncode(hf_UniqueAuditTestScenarioNo.Value);
+            lbl_ScenarioSampleSelection.Text = Server.HtmlEncode(hf_SampleSelection.Value);
 
             if (hf_Mode.Value == "QR" || hf_Mode.Value == "QM" || hf_Mode.Value == "CSE_Assigned")
             {
