@@ -101,6 +101,7 @@ public partial class p11_Report_Rebuttal : System.Web.UI.Page, System.Web.Sessio
         // are hidden until a row is picked again.
         dgv_WithComments.Visible = false;
         pnl_Excel_WithComments.Visible = false;        
+        hf_UniqueAuditFieldNo.Value = string.Empty;
         // Clearing the selection after a new search keeps a stale row from showing as selected in
         // the fresh results.
         dgv_Primary.SelectedIndex = -1;
@@ -151,12 +152,16 @@ public partial class p11_Report_Rebuttal : System.Web.UI.Page, System.Web.Sessio
         }
 
         // This runs for every row command, not only Select; for any other command the
-        // correspondence grid rebinds using the audit field number kept from the last selection.
-        sql_WithComments.SelectParameters["Option"].DefaultValue = "WithComments";
-        sql_WithComments.SelectParameters["AuditFieldNo"].DefaultValue = hf_UniqueAuditFieldNo.Value;
+        // correspondence grid rebinds using the audit field number kept from the last selection
+        // in the current search, if any.
+        if (!string.IsNullOrEmpty(hf_UniqueAuditFieldNo.Value))
+        {
+            sql_WithComments.SelectParameters["Option"].DefaultValue = "WithComments";
+            sql_WithComments.SelectParameters["AuditFieldNo"].DefaultValue = hf_UniqueAuditFieldNo.Value;
 
-        dgv_WithComments.DataBind();
-        dgv_WithComments.Visible = true;
+            dgv_WithComments.DataBind();
+            dgv_WithComments.Visible = true;
+        }
     }
     protected void dgv_WithComments_DataBound(object sender, EventArgs e)
     {
