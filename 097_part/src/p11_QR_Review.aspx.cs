@@ -222,7 +222,7 @@ public partial class p11_QR_Review : System.Web.UI.Page {
         }
 
         lbl_PrimaryLevel.Text = dr_PrimaryChecklistLabel.Length > 0 && dr_PrimaryChecklistLabel[0] != null ? HttpUtility.HtmlEncode(dr_PrimaryChecklistLabel[0]["ChecklistLabel"].ToString()) : "Primary Checklist";
-        lbl_SecondaryLevel.Text = dr_SecondaryChecklistLabel.Length > 0 && dr_SecondaryChecklistLabel[0] != null && HttpUtility.HtmlEncode(dr_SecondaryChecklistLabel[0]["ChecklistLabel"].ToString()) != "" ? dr_SecondaryChecklistLabel[0]["ChecklistLabel"].ToString() : "Additional Checklist";
+        lbl_SecondaryLevel.Text = dr_SecondaryChecklistLabel.Length > 0 && dr_SecondaryChecklistLabel[0] != null && HttpUtility.HtmlEncode(dr_SecondaryChecklistLabel[0]["ChecklistLabel"].ToString()) != "" ? HttpUtility.HtmlEncode(dr_SecondaryChecklistLabel[0]["ChecklistLabel"].ToString()) : "Additional Checklist";
        
         //Document Type
         string[] parameterNames5 = { "Option", "Category", "SampleNo" };
@@ -868,7 +868,7 @@ public partial class p11_QR_Review : System.Web.UI.Page {
 
     protected void btn_RefreshQRReview_Click(object sender, EventArgs e) {
         uc_IntakeFormRecord_All2.Visible = true;
-        uc_IntakeFormRecord_All2.RefreshChecklist(hf_SamUserNo.Value, "1", "0", "0", "0", false);
+        uc_IntakeFormRecord_All2.RefreshChecklist(hf_SamUserNo.Value, "2", "0", "0", "0", false);
         uc_Checklist.Visible = false;
         uc_CaseHeader2.Visible = false;
         MenuMain.Items[4].Enabled = false;
