@@ -18,7 +18,7 @@ public partial class UpdateAudits : System.Web.UI.Page
             //to be used in +menu style
             if (Request.QueryString["MenuTitle"] != null)
             {
-                lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
+                lbl_MenuTitle.Text = Server.HtmlEncode(Request.QueryString["MenuTitle"]);
             }
             else
             {
@@ -31,14 +31,15 @@ public partial class UpdateAudits : System.Web.UI.Page
                     ? Request.QueryString["UserNo"]
                     : FakeUserNo;
 
-            // SQL or Impersonation
+            // SQL user only
             if (Session["UserNo"] != null && Session["FakeUserNo"] == null)
             {
                 hf_SamUserNo.Value = Session["UserNo"].ToString();
             }
             else
             {
-                Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = FakeUserNo;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
             string[] sNames = { "Option", "UserNo" };
@@ -391,7 +392,7 @@ public partial class UpdateAudits : System.Web.UI.Page
 
     protected bool IsTextType(string dataType)
     {
-        if (dataType == "smalldatetime" || dataType == "datetime" || dataType == "int" || dataType == "tinyint" ||
+        if (dataType == "smalldatetime" || dataType == "datetime" || dataType == "int" || dataType == "bigint" || dataType == "tinyint" ||
             dataType == "smallint" || dataType == "float" || dataType == "varchar")
         { return true; }
         else
