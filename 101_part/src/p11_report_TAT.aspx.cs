@@ -225,9 +225,11 @@ public class p11_Report_TAT : System.Web.UI.Page
 
     protected void ddl_BOTeam_SelectedIndexChanged(object sender, EventArgs e)
     {
-        // Going back to the placeholder only disables the member list and does not reload it.
+        // Going back to the placeholder disables the member list and leaves only its placeholder.
         if (ddl_BOTeam.SelectedIndex == 0)
         {
+            ddl_BOTeamMember.Items.Clear();
+            ddl_BOTeamMember.Items.Insert(0, new ListItem("-- Select Team Member --", "0"));
             ddl_BOTeamMember.Enabled = false;
             return;
         }
@@ -245,6 +247,8 @@ public class p11_Report_TAT : System.Web.UI.Page
         // The QR lists follow the same placeholder rule as the BO lists above.
         if (ddl_QRTeam.SelectedIndex == 0)
         {
+            ddl_QRTeamMember.Items.Clear();
+            ddl_QRTeamMember.Items.Insert(0, new ListItem("-- Select Team Member --", "0"));
             ddl_QRTeamMember.Enabled = false;
             return;
         }
