@@ -118,7 +118,7 @@ using System.Web.UI.HtmlControls;
 				for (int x = 0; x < List.Length; x++)
 				{
 					TableCell cell = (TableCell)tbl_Routing.FindControl("cell_" + x);
-					TableCell cell1 = (TableCell)tbl_Routing.FindControl("cell_" + x + 1);
+					TableCell cell1 = (TableCell)tbl_Routing.FindControl("cell1_" + x);
 					Label lbl = (Label)tbl_Routing.FindControl("lbl_" + x);
 					CheckBoxList cbx = (CheckBoxList)tbl_Routing.FindControl("cbx_" + x);
 
@@ -191,7 +191,7 @@ using System.Web.UI.HtmlControls;
 				cbx.ID = "cbx_" + x;
 				row.ID = "row_" + x;
 				cell.ID = "cell_" + x;
-				cell1.ID = "cell_" + x + 1;
+				cell1.ID = "cell1_" + x;
 				ViewState["lbl_" + x] = "true";
 				ViewState["cbx_" + x] = "true";
 				ViewState["row_" + x] = "true";
