@@ -96,6 +96,10 @@ public partial class EvaluationCategorySetup : System.Web.UI.Page
     {
         // The picker is only shown after a category is selected, so the grid's SelectedDataKey
         // still names that category here unless a reload has cleared the selection in between.
+        if (dgv_CategoryList.SelectedDataKey == null)
+        {
+            return;
+        }
         string sFormNo = ddl_Form.SelectedValue.ToString();
         string sGroupNo = dgv_CategoryList.SelectedDataKey["GroupNo"].ToString();
 
@@ -106,6 +110,10 @@ public partial class EvaluationCategorySetup : System.Web.UI.Page
     }
     protected void btn_Save_Click(object sender, EventArgs e)
     {
+        if (dgv_CategoryList.SelectedDataKey == null)
+        {
+            return;
+        }
         string sGroupNo = dgv_CategoryList.SelectedDataKey["GroupNo"].ToString();
         string[] cList, cValue;
         cList = new string[4] { "Transaction", "OptionNo", "UniqueNo", "Title" };
@@ -117,6 +125,10 @@ public partial class EvaluationCategorySetup : System.Web.UI.Page
     }
     protected void btn_Remove_Click(object sender, EventArgs e)
     {
+        if (dgv_CategoryList.SelectedDataKey == null)
+        {
+            return;
+        }
 
         string sGroupNo = dgv_CategoryList.SelectedDataKey["GroupNo"].ToString();
         string[] cList, cValue;
