@@ -81,6 +81,9 @@ namespace Phoenix.Tests
             b.Click("btn_Go", P11Reports.January.With("txt_StartDate", "2025-01-01"));
             Assert.Equal(System.DateTime.Today.AddDays(-7).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture), b.Value("txt_StartDate"));
             Assert.Equal(b.Value("txt_StartDate"), b.Value("hf_StartDate"));
+            // A month or day of one digit is a month/day/year date too.
+            b.Click("btn_Go", P11Reports.January.With("txt_StartDate", "1/4/2025"));
+            Assert.Equal("1/4/2025", b.Value("hf_StartDate"));
         }
     }
 

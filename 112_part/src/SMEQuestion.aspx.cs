@@ -87,16 +87,16 @@ public partial class p11_Report_SMEQuestion : System.Web.UI.Page
             DateTime dtStartDate, dtEndDate;
 
             // Set IFormatProvider properly, to parse what you expect to parse
-            bool bCorrectDateStart = DateTime.TryParseExact(txt_StartDate.Text, "MM/dd/yyyy",
+            bool bCorrectDateStart = DateTime.TryParseExact(txt_StartDate.Text, "M/d/yyyy",
                 new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out dtStartDate);
 
-            bool bCorrectDateEnd = DateTime.TryParseExact(txt_EndDate.Text, "MM/dd/yyyy",
+            bool bCorrectDateEnd = DateTime.TryParseExact(txt_EndDate.Text, "M/d/yyyy",
                 new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.None, out dtEndDate);
 
             // If not parsable, then set to default
             if (!bCorrectDateStart || !bCorrectDateEnd)
             {
-                // If either date fails to parse as MM/dd/yyyy, both are reset to the default
+                // If either date fails to parse as M/d/yyyy, both are reset to the default
                 // range, not just the bad one.
                 txt_StartDate.Text = System.DateTime.Today.AddDays(-7).ToShortDateString();
                 txt_EndDate.Text = System.DateTime.Today.ToShortDateString();
