@@ -69,7 +69,7 @@ public class p11_GridView
                     }
 
                     // Non-numeric text, including an empty cell, is skipped rather than counted.
-                    if (isNumeric( xx,NumberStyles.Float))
+                    if (isNumeric( xx,NumberStyles.Float | NumberStyles.AllowThousands))
                     {
                         gv.FooterRow.Cells[i].Text = Convert.ToString(Convert.ToDecimal(gv.FooterRow.Cells[i].Text) + Convert.ToDecimal(xx));
                     }
@@ -211,8 +211,8 @@ public class p11_GridView
                     //contains the currently selected item
                     //
                     control.Controls.Remove(childControl);
-                    // A drop-down list with no selected item throws here.
-                    control.Controls.AddAt(i, new LiteralControl((childControl as DropDownList).SelectedItem.Text));
+                    // A drop-down list with no selected item gives empty text here.
+                    control.Controls.AddAt(i, new LiteralControl((childControl as DropDownList).SelectedItem == null ? "" : (childControl as DropDownList).SelectedItem.Text));
                 }
                 else if (childControl is Image)
                 {
@@ -307,7 +307,7 @@ public class UtilsForGridview
 
                     // Non-numeric text, including an empty cell, is skipped rather than counted.
                     // Example: "5", "abc" and "2.5" in a column give 7.5.
-                    if (isNumeric(cellText, NumberStyles.Float))
+                    if (isNumeric(cellText, NumberStyles.Float | NumberStyles.AllowThousands))
                     {
                         TableCell footerCell = gv.FooterRow.Cells[col];
                         footerCell.Text = Convert.ToString(Convert.ToDecimal(footerCell.Text) + Convert.ToDecimal(cellText));
@@ -412,8 +412,8 @@ public class UtilsForGridview
                 }
                 else if (child is DropDownList)
                 {
-                    // A drop-down list with no selected item throws here.
-                    literalText = (child as DropDownList).SelectedItem.Text;
+                    // A drop-down list with no selected item gives empty text here.
+                    literalText = (child as DropDownList).SelectedItem == null ? "" : (child as DropDownList).SelectedItem.Text;
                 }
                 else if (child is Image)
                 {
