@@ -55,6 +55,7 @@ public class UtilsForPages
         for (int i = 0; i < control.Controls.Count; i++)
         {
             Control current = control.Controls[i];
+            int countBefore = control.Controls.Count;
             if (current.Visible)
             {
                 if (current is UpdateProgress)
@@ -83,12 +84,12 @@ public class UtilsForPages
                 else if (current is DropDownList)
                 {
                     control.Controls.Remove(current);
-                    control.Controls.AddAt(i, new LiteralControl(HttpUtility.HtmlEncode(((DropDownList)current).SelectedItem.Text)));
+                    control.Controls.AddAt(i, new LiteralControl(HttpUtility.HtmlEncode(((DropDownList)current).SelectedItem == null ? string.Empty : ((DropDownList)current).SelectedItem.Text)));
                 }
                 else if (current is RadioButtonList)
                 {
                     control.Controls.Remove(current);
-                    control.Controls.AddAt(i, new LiteralControl(HttpUtility.HtmlEncode(((RadioButtonList)current).SelectedItem.Text)));
+                    control.Controls.AddAt(i, new LiteralControl(HttpUtility.HtmlEncode(((RadioButtonList)current).SelectedItem == null ? string.Empty : ((RadioButtonList)current).SelectedItem.Text)));
                 }
                 else if (current is Image)
                 {
@@ -142,6 +143,8 @@ public class UtilsForPages
                 }
 
             }
+            if (control.Controls.Count < countBefore)
+                i--;
             if (current.HasControls())
             {
                 PrepareControlForExport(current);
