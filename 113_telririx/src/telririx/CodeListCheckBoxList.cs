@@ -85,9 +85,9 @@ namespace telririx
                 // pasted into the SQL, so ExtraCondition must begin with a connective such as "and
                 // ...".
                 SQL += string.Format("SELECT {0}, {1} FROM smart.sam_System_CodeList  Where LookUpCategory = @CategoryValue and Status = 1 {2} ", DataTextField, DataValueField, samExtraCondition);
-                // This always uses the shared application connection string; the ConnectionString
-                // property is not read here.
-                DataSource = GetDataSet(SQL, PhoenixUtils.MyConnectionString, samCategoryValue);
+                // The ConnectionString property is used when set; otherwise the shared application
+                // connection string is used.
+                DataSource = GetDataSet(SQL, string.IsNullOrEmpty(samConnectionString) ? PhoenixUtils.MyConnectionString : samConnectionString, samCategoryValue);
                 base.DataBind();
             }
             catch (Exception exc)
