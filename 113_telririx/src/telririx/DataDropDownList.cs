@@ -141,7 +141,8 @@ namespace telririx
             try
             {
                 Check();
-                samConnectionString = PhoenixUtils.MyConnectionString;
+                if (string.IsNullOrEmpty(samConnectionString))
+                    samConnectionString = PhoenixUtils.MyConnectionString;
 
                 //Returns Header Text if not null, then "-- All --" unless ShowAllText exist.
                 if (samHeaderText != "" && samHeaderText != null)
@@ -166,7 +167,7 @@ namespace telririx
 
                 if (this.DataTextField == this.DataValueField)
                 {
-                    sSQL += string.Format("SELECT distinct {0} FROM {1}", DataTextField, samDataTable);
+                    sSQL += string.Format("SELECT distinct {0}, {0} FROM {1}", DataTextField, samDataTable);
                 }
                 else
                 {
