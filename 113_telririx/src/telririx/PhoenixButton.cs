@@ -26,9 +26,9 @@ namespace telririx
             this.OnClientClick = "this.disabled = true;";
             if (this.ConfirmMessage != null && this.ConfirmMessage != "")
             {
-                // The message is inserted between single quotes in script, so a quote in
-                // ConfirmMessage ends the string early.
-                this.OnClientClick = "if(confirm('" + this.ConfirmMessage + "')){" + this.OnClientClick + "}else{return false}";
+                // The message is inserted between single quotes in script, so it is encoded
+                // as a script string first.
+                this.OnClientClick = "if(confirm('" + HttpUtility.JavaScriptStringEncode(this.ConfirmMessage) + "')){" + this.OnClientClick + "}else{return false}";
             }
             if (this.ConfirmValidation == true && this.ValidationGroup != "")
             {
