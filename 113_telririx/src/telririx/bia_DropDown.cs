@@ -111,7 +111,7 @@ namespace telririx
                     SQLString = String.Format(@"SELECT @ShowAllText As {0}, '0' As {1} UNION ", this.DataTextField, this.DataValueField);
 
                 }
-                SQLString = SQLString + String.Format(@"SELECT {0}, {1} as LookupNo FROM {2} Where LookUpCategory =@CategoryValue {3}", this.DataTextField, this.DataValueField, samDataTable, samExtraCondition);
+                SQLString = SQLString + String.Format(@"SELECT {0}, {1} FROM {2} Where LookUpCategory =@CategoryValue {3}", this.DataTextField, this.DataValueField, samDataTable, samExtraCondition);
 
                 this.DataSource = this.GetDataSet(SQLString, MyConnectionString,
                     new SqlParameter("@CategoryValue", (object)samCategoryValue ?? ""),
