@@ -71,7 +71,7 @@ namespace telririx
 
             try
             {
-                SQLString = String.Format(@"SELECT {0}, {1} as LookupNo FROM {2} Where LookUpCategory =@CategoryValue and CurrentStatus = 1 {3}", this.DataTextField, this.DataValueField, "[smart].[p10_CodeList]", samExtraCondition);
+                SQLString = String.Format(@"SELECT {0}, {1} FROM {2} Where LookUpCategory =@CategoryValue and CurrentStatus = 1 {3}", this.DataTextField, this.DataValueField, "[smart].[p10_CodeList]", samExtraCondition);
 
                 this.DataSource = this.GetDataSet(SQLString, MyConnectionString, new SqlParameter("@CategoryValue", (object)samCategoryValue ?? ""));
                 base.DataBind();
