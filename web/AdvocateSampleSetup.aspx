@@ -10,7 +10,7 @@
             <asp:TableCell>Sample Type</asp:TableCell>
             <asp:TableCell>
                 <asp:CodeListDropDown ID="ddl_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupTitle" DataValueField="LookUpNo"
-                    HeaderText="LookupTitle" ExtraCondition="UNION SELECT '-- All --', 0 ORDER BY 2" AutoPostBack="true"
+                    ExtraCondition="UNION SELECT '-- All --', 0 ORDER BY 2" AutoPostBack="true"
                     OnSelectedIndexChanged="ddl_SampleType_SelectedIndexChanged" />
             </asp:TableCell>
             <asp:TableCell>

@@ -17,7 +17,7 @@
             Driver <asp:DropDownList ID="ddl_Driver" runat="server" AutoPostBack="true" Enabled="false" DataSourceID="sql_ddlDriver"
                 DataTextField="AttributeName" DataValueField="UniqueAttributeNo" />
             Type <asp:CodeListDropDown ID="cldd_AttributeType" runat="server" AutoPostBack="true" Enabled="false" AppendDataBoundItems="true"
-                CategoryValue="AttributeType" HeaderText="LookupTitle" DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="and Deleted = 0">
+                CategoryValue="AttributeType" DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="and Deleted = 0">
                 <asp:ListItem Value="-1" Text="-- All Types --" />
                 <asp:ListItem Value="5" Text="Category" />
                 <asp:ListItem Value="4" Text="Driver" />
@@ -45,7 +45,7 @@
                     <ItemTemplate><asp:Label ID="lbl_Type" runat="server" Text='<%# Eval("AttributeType") %>' /></ItemTemplate>
                     <EditItemTemplate>
                         <asp:CodeListDropDown ID="cldd_Attributes" runat="server" AutoPostBack="true" AppendDataBoundItems="true" OnSelectedIndexChanged="cldd_Attributes_SelectedIndexChanged"
-                            CategoryValue="AttributeType" HeaderText="LookupTitle" DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="and Deleted = 0"
+                            CategoryValue="AttributeType" DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="and Deleted = 0"
                             SelectedValue='<%# Bind("AttributeTypeNo") %>'>
                             <asp:ListItem Value="5" Text="Category" />
                             <asp:ListItem Value="4" Text="Driver" />
@@ -53,7 +53,7 @@
                     </EditItemTemplate>
                     <InsertItemTemplate>
                         <asp:CodeListDropDown ID="cldd_Attributes" runat="server" AutoPostBack="true" AppendDataBoundItems="true" OnSelectedIndexChanged="cldd_Attributes_SelectedIndexChanged"
-                            CategoryValue="AttributeType" HeaderText="LookupTitle" DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="and Deleted = 0">
+                            CategoryValue="AttributeType" DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="and Deleted = 0">
                             <asp:ListItem Value="5" Text="Category" />
                             <asp:ListItem Value="4" Text="Driver" />
                         </asp:CodeListDropDown>

@@ -17,7 +17,7 @@
         <asp:Label ID="lbl_ErrorMessage" runat="server" ForeColor="Red" />
         <div>
             Sample group
-            <asp:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryValue="SampleGroup" HeaderText="LookupTitle"
+            <asp:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryValue="SampleGroup"
                 DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="ORDER BY SortOrder, LookUpNo" />
             Report month
             <asp:DropDownList ID="dd_Month" runat="server" DataSourceID="sql_ddMonth" DataTextField="LookupTitle" DataValueField="LookupNo" />
@@ -112,7 +112,7 @@
                         <asp:TemplateField HeaderText="Claim type">
                             <ItemTemplate><%# Eval("ClaimType") %></ItemTemplate>
                             <EditItemTemplate>
-                                <asp:CodeListDropDown ID="cldd_ClaimType" runat="server" CategoryValue="ClaimType" HeaderText="LookupTitle"
+                                <asp:CodeListDropDown ID="cldd_ClaimType" runat="server" CategoryValue="ClaimType"
                                     DataTextField="LookupTitle" DataValueField="LookUpNo" OnInit="clrbl_ClaimType_OnInit"
                                     ExtraCondition="" />
                             </EditItemTemplate>

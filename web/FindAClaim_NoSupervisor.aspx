@@ -15,7 +15,7 @@
         </asp:Panel>
         <asp:Panel ID="pn_SearchBox" runat="server">
             Sample group
-            <asp:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryValue="SampleGroup" HeaderText="LookupTitle"
+            <asp:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryValue="SampleGroup"
                 DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="ORDER BY SortOrder, LookUpNo"
                 AutoPostBack="true" OnSelectedIndexChanged="gvSearched_Reset" />
             Report month

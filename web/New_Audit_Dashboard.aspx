@@ -41,11 +41,11 @@
                     <asp:Parameter Name="LookupCategory" DefaultValue="SampleGroup" />
                 </SelectParameters>
             </asp:PhoenixSqlDataSource>
-            <asp:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="SampleType" HeaderText="LookupTitle" DataTextField="LookupTitle"
+            <asp:CodeListDropDown ID="cldd_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupTitle"
                 DataValueField="LookUpNo" ExtraCondition="ORDER BY SortOrder, LookUpNo" Visible="false" />
-            <asp:CodeListDropDown ID="cldd_Product" runat="server" CategoryValue="Product" HeaderText="LookupTitle" DataTextField="LookupTitle"
+            <asp:CodeListDropDown ID="cldd_Product" runat="server" CategoryValue="Product" DataTextField="LookupTitle"
                 DataValueField="LookUpNo" ExtraCondition="ORDER BY SortOrder, LookUpNo" Visible="false" />
-            <asp:CodeListDropDown ID="cldd_LOB" runat="server" CategoryValue="LOB" HeaderText="LookupTitle" DataTextField="LookupTitle"
+            <asp:CodeListDropDown ID="cldd_LOB" runat="server" CategoryValue="LOB" DataTextField="LookupTitle"
                 DataValueField="LookUpNo" ExtraCondition="ORDER BY SortOrder, LookUpNo" Visible="false" />
             <asp:RadioButtonList ID="rbt_ShowBuddy" runat="server" RepeatDirection="Horizontal" DataSourceID="sql_rbt_ShowBuddy" DataTextField="LookupTitle"
                 DataValueField="LookupValue" AutoPostBack="true" OnSelectedIndexChanged="rbt_ShowBuddy_SelectedIndexChanged" OnDataBound="rbt_ShowBuddy_DataBound" />

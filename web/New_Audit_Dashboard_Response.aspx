@@ -15,7 +15,7 @@
         </asp:RadioButtonList>
         <asp:Panel ID="pn_RemovalReason" runat="server" Visible="false">
             Removal reason
-            <asp:CodeListDropDown ID="cldd_RemovalReason" runat="server" CategoryValue="RemovalReason" HeaderText="LookupTitle"
+            <asp:CodeListDropDown ID="cldd_RemovalReason" runat="server" CategoryValue="RemovalReason"
                 DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="ORDER BY SortOrder, LookUpNo" />
         </asp:Panel>
         Comment <asp:TextBox ID="tb_Comment" runat="server" TextMode="MultiLine" />

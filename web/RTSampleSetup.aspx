@@ -9,7 +9,7 @@
     <asp:HiddenField ID="hf_AdvocateSearch" runat="server" />
     Sample Type
     <asp:CodeListDropDown ID="ddl_SampleType" runat="server" CategoryValue="SampleType" DataTextField="LookupTitle" DataValueField="LookUpNo"
-        HeaderText="LookupTitle" ExtraCondition="UNION SELECT '-- All --', 0 ORDER BY 2" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleType_SelectedIndexChanged" />
+        ExtraCondition="UNION SELECT '-- All --', 0 ORDER BY 2" AutoPostBack="true" OnSelectedIndexChanged="ddl_SampleType_SelectedIndexChanged" />
     <asp:Button ID="btn_AutoSchedule" runat="server" Text="Auto Schedule" OnClick="btn_AutoSchedule_OnClick" />
     <asp:GridView ID="dgv_Sample" runat="server" AutoGenerateColumns="False" DataKeyNames="SampleNo" OnRowCommand="dgv_Sample_RowCommand">
         <Columns>
@@ -72,9 +72,9 @@
                                     <asp:TemplateField HeaderText="Time">
                                         <ItemTemplate>
                                             <asp:CodeListDropDown ID="ddl_Time" runat="server" CategoryValue="RTTime" DataTextField="LookupTitle" DataValueField="LookUpNo"
-                                                HeaderText="LookupTitle" ExtraCondition="UNION SELECT '--', -1 ORDER BY 2" SelectedValue='<%# Eval("TimeNo") %>' />
+                                                ExtraCondition="UNION SELECT '--', -1 ORDER BY 2" SelectedValue='<%# Eval("TimeNo") %>' />
                                             <asp:CodeListDropDown ID="ddl_TimeBackUp" runat="server" CategoryValue="RTTime" DataTextField="LookupTitle" DataValueField="LookUpNo"
-                                                HeaderText="LookupTitle" ExtraCondition="UNION SELECT '--', -1 ORDER BY 2" SelectedValue='<%# Eval("TimeNo") %>' style="display:none" />
+                                                ExtraCondition="UNION SELECT '--', -1 ORDER BY 2" SelectedValue='<%# Eval("TimeNo") %>' style="display:none" />
                                         </ItemTemplate>
                                     </asp:TemplateField>
                                 </Columns>

@@ -99,7 +99,7 @@
                         <Fields>
                             <asp:TemplateField HeaderText="Sample group">
                                 <InsertItemTemplate>
-                                    <asp:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryValue="SampleGroup" HeaderText="LookupTitle"
+                                    <asp:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryValue="SampleGroup"
                                         DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="ORDER BY SortOrder" AutoPostBack="True" />
                                 </InsertItemTemplate>
                             </asp:TemplateField>
@@ -117,7 +117,7 @@
                             </asp:TemplateField>
                             <asp:TemplateField HeaderText="Schedule time">
                                 <InsertItemTemplate>
-                                    <asp:CodeListDropDown ID="cldd_ScheduleTime" runat="server" CategoryValue="ScheduleTime" HeaderText="LookupTitle"
+                                    <asp:CodeListDropDown ID="cldd_ScheduleTime" runat="server" CategoryValue="ScheduleTime"
                                         DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="ORDER BY SortOrder" />
                                 </InsertItemTemplate>
                             </asp:TemplateField>
@@ -141,7 +141,7 @@
                         <Fields>
                             <asp:TemplateField HeaderText="Sample group">
                                 <InsertItemTemplate>
-                                    <asp:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryValue="SampleGroup" HeaderText="LookupTitle"
+                                    <asp:CodeListDropDown ID="cldd_SampleGroup" runat="server" CategoryValue="SampleGroup"
                                         DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="ORDER BY SortOrder" AutoPostBack="True"
                                         OnSelectedIndexChanged="cldd_SampleGroup_OnSelectedIndexChanged" />
                                 </InsertItemTemplate>
@@ -161,7 +161,7 @@
                             </asp:TemplateField>
                             <asp:TemplateField HeaderText="Schedule time">
                                 <InsertItemTemplate>
-                                    <asp:CodeListDropDown ID="cldd_ScheduleTime" runat="server" CategoryValue="ScheduleTime" HeaderText="LookupTitle"
+                                    <asp:CodeListDropDown ID="cldd_ScheduleTime" runat="server" CategoryValue="ScheduleTime"
                                         DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="ORDER BY SortOrder" />
                                 </InsertItemTemplate>
                             </asp:TemplateField>

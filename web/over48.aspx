@@ -65,7 +65,7 @@
           <label id="lbl_AuditStage" class="col-lg-2 control-label">Audit Stage</label>
             <div id="toAudStg" class="col-sm-4">
                 <asp:CodeListDropDown ID="cldd_AuditStage" runat="server" CategoryValue="SampleStage" AutoPostBack="True" DataTextField="LookupTitle"
-                    DataValueField="LookUpNo" HeaderText="LookupTitle" ExtraCondition="UNION SELECT '--ALL--', 0 ORDER BY 2" />
+                    DataValueField="LookUpNo" ExtraCondition="UNION SELECT '--ALL--', 0 ORDER BY 2" />
                 </div>
             </div>
             <div class="row">

@@ -41,17 +41,17 @@
                     DataValueField="LookupValue" RepeatDirection="Horizontal" Enabled="false" OnDataBound="clcblUserRole_OnDataBound" /></ItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Location">
-                <ItemTemplate><asp:CodeListDropDown ID="clcbl_Location" runat="server" CategoryValue="Location" HeaderText="LookupTitle" DataTextField="LookupTitle" DataValueField="LookUpNo"
+                <ItemTemplate><asp:CodeListDropDown ID="clcbl_Location" runat="server" CategoryValue="Location" DataTextField="LookupTitle" DataValueField="LookUpNo"
                     ExtraCondition="and 1 = 0 union select LookupTitle, LookupValue from [smart].[sam_System_CodeList] where LookUpCategory = 'Location' and Status = 1"
                     Enabled="false" SelectedValue='<%# Eval("LocationNo") %>' /></ItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Vendor">
-                <ItemTemplate><asp:CodeListDropDown ID="clcbl_Vendor" runat="server" CategoryValue="Vendor" HeaderText="LookupTitle" ExtraCondition="and Deleted = 0"
+                <ItemTemplate><asp:CodeListDropDown ID="clcbl_Vendor" runat="server" CategoryValue="Vendor" ExtraCondition="and Deleted = 0"
                     DataTextField="LookupTitle" DataValueField="LookUpNo" AppendDataBoundItems="true" Enabled="false" SelectedValue='<%# Eval("VendorNo") %>'>
                     <asp:ListItem Value="-1" Text="-- Select --" /></asp:CodeListDropDown></ItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Vendor Site">
-                <ItemTemplate><asp:CodeListDropDown ID="clcbl_VendorSite" runat="server" CategoryValue="VendorSite" HeaderText="LookupTitle" ExtraCondition="and Deleted = 0"
+                <ItemTemplate><asp:CodeListDropDown ID="clcbl_VendorSite" runat="server" CategoryValue="VendorSite" ExtraCondition="and Deleted = 0"
                     DataTextField="LookupTitle" DataValueField="LookUpNo" AppendDataBoundItems="true" Enabled="false" SelectedValue='<%# Eval("VendorSiteNo") %>'>
                     <asp:ListItem Value="-1" Text="-- Select --" /></asp:CodeListDropDown></ItemTemplate>
             </asp:TemplateField>

@@ -40,7 +40,7 @@
                 <asp:TableCell>Report Period</asp:TableCell>
                 <asp:TableCell>
                     <asp:CodeListDropDown ID="ddl_ReportPeriod" runat="server" AutoPostBack="true" CategoryValue="ReportPeriod"
-                        DataTextField="LookupTitle" DataValueField="LookUpNo" HeaderText="LookupTitle" ExtraCondition="ORDER BY 2" SelectedValue="14111" />
+                        DataTextField="LookupTitle" DataValueField="LookUpNo" ExtraCondition="ORDER BY 2" SelectedValue="14111" />
                 </asp:TableCell>
                 <asp:TableCell>
                     <asp:ImageButton ID="ibt_Excel" runat="server" ImageUrl="~/images/excel.gif" AlternateText="Excel" OnClick="ibt_Excel_Click" />

@@ -262,40 +262,40 @@
                 </InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Location">
-                <ItemTemplate><asp:CodeListDropDown ID="clcbl_Location" runat="server" CategoryValue="Location" HeaderText="LookupTitle" DataTextField="LookupTitle" DataValueField="LookUpNo"
+                <ItemTemplate><asp:CodeListDropDown ID="clcbl_Location" runat="server" CategoryValue="Location" DataTextField="LookupTitle" DataValueField="LookUpNo"
                         ExtraCondition="and 1 = 0 union select LookupTitle, LookupValue from [smart].[sam_System_CodeList] where LookUpCategory = 'Location' and Status = 1" Enabled="false" SelectedValue='<%# Eval("LocationNo") %>' /></ItemTemplate>
-                <EditItemTemplate><asp:CodeListDropDown ID="clcbl_Location" runat="server" CategoryValue="Location" HeaderText="LookupTitle" DataTextField="LookupTitle" DataValueField="LookUpNo"
+                <EditItemTemplate><asp:CodeListDropDown ID="clcbl_Location" runat="server" CategoryValue="Location" DataTextField="LookupTitle" DataValueField="LookUpNo"
                         ExtraCondition="and 1 = 0 union select LookupTitle, LookupValue from [smart].[sam_System_CodeList] where LookUpCategory = 'Location' and Status = 1" AutoPostBack="true" CausesValidation="false"
                         OnSelectedIndexChanged="clcbl_Location_SelectedIndexChanged" SelectedValue='<%# Bind("LocationNo") %>' /></EditItemTemplate>
-                <InsertItemTemplate><asp:CodeListDropDown ID="clcbl_Location" runat="server" CategoryValue="Location" HeaderText="LookupTitle" DataTextField="LookupTitle" DataValueField="LookUpNo"
+                <InsertItemTemplate><asp:CodeListDropDown ID="clcbl_Location" runat="server" CategoryValue="Location" DataTextField="LookupTitle" DataValueField="LookUpNo"
                         ExtraCondition="and 1 = 0 union select LookupTitle, LookupValue from [smart].[sam_System_CodeList] where LookUpCategory = 'Location' and Status = 1" AutoPostBack="true" CausesValidation="false"
                         OnSelectedIndexChanged="clcbl_Location_SelectedIndexChanged" SelectedValue='<%# Bind("LocationNo") %>' /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Vendor">
-                <ItemTemplate><asp:CodeListDropDown ID="clcbl_Vendor" runat="server" CategoryValue="Vendor" HeaderText="LookupTitle" ExtraCondition="and Deleted = 0"
+                <ItemTemplate><asp:CodeListDropDown ID="clcbl_Vendor" runat="server" CategoryValue="Vendor" ExtraCondition="and Deleted = 0"
                         DataTextField="LookupTitle" DataValueField="LookUpNo" AppendDataBoundItems="true" Enabled="false" SelectedValue='<%# Eval("VendorNo") %>'>
                         <asp:ListItem Value="-1" Text="-- Select --" /></asp:CodeListDropDown></ItemTemplate>
-                <EditItemTemplate><asp:CodeListDropDown ID="clcbl_Vendor" runat="server" CategoryValue="Vendor" HeaderText="LookupTitle" ExtraCondition="and Deleted = 0"
+                <EditItemTemplate><asp:CodeListDropDown ID="clcbl_Vendor" runat="server" CategoryValue="Vendor" ExtraCondition="and Deleted = 0"
                         DataTextField="LookupTitle" DataValueField="LookUpNo" AppendDataBoundItems="true" SelectedValue='<%# Bind("VendorNo") %>'>
                         <asp:ListItem Value="-1" Text="-- Select --" /></asp:CodeListDropDown>
                     <asp:CompareValidator ID="cv_Vendor" runat="server" ControlToValidate="clcbl_Vendor" Operator="NotEqual" ValueToCompare="-1"
                         ErrorMessage="Choose the vendor." /></EditItemTemplate>
-                <InsertItemTemplate><asp:CodeListDropDown ID="clcbl_Vendor" runat="server" CategoryValue="Vendor" HeaderText="LookupTitle" ExtraCondition="and Deleted = 0"
+                <InsertItemTemplate><asp:CodeListDropDown ID="clcbl_Vendor" runat="server" CategoryValue="Vendor" ExtraCondition="and Deleted = 0"
                         DataTextField="LookupTitle" DataValueField="LookUpNo" AppendDataBoundItems="true" SelectedValue='<%# Bind("VendorNo") %>'>
                         <asp:ListItem Value="-1" Text="-- Select --" /></asp:CodeListDropDown>
                     <asp:CompareValidator ID="cv_Vendor" runat="server" ControlToValidate="clcbl_Vendor" Operator="NotEqual" ValueToCompare="-1"
                         ErrorMessage="Choose the vendor." /></InsertItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Vendor Site">
-                <ItemTemplate><asp:CodeListDropDown ID="clcbl_VendorSite" runat="server" CategoryValue="VendorSite" HeaderText="LookupTitle" ExtraCondition="and Deleted = 0"
+                <ItemTemplate><asp:CodeListDropDown ID="clcbl_VendorSite" runat="server" CategoryValue="VendorSite" ExtraCondition="and Deleted = 0"
                         DataTextField="LookupTitle" DataValueField="LookUpNo" AppendDataBoundItems="true" Enabled="false" SelectedValue='<%# Eval("VendorSiteNo") %>'>
                         <asp:ListItem Value="-1" Text="-- Select --" /></asp:CodeListDropDown></ItemTemplate>
-                <EditItemTemplate><asp:CodeListDropDown ID="clcbl_VendorSite" runat="server" CategoryValue="VendorSite" HeaderText="LookupTitle" ExtraCondition="and Deleted = 0"
+                <EditItemTemplate><asp:CodeListDropDown ID="clcbl_VendorSite" runat="server" CategoryValue="VendorSite" ExtraCondition="and Deleted = 0"
                         DataTextField="LookupTitle" DataValueField="LookUpNo" AppendDataBoundItems="true" SelectedValue='<%# Bind("VendorSiteNo") %>'>
                         <asp:ListItem Value="-1" Text="-- Select --" /></asp:CodeListDropDown>
                     <asp:CompareValidator ID="cv_VendorSite" runat="server" ControlToValidate="clcbl_VendorSite" Operator="NotEqual" ValueToCompare="-1"
                         ErrorMessage="Choose the vendor site." /></EditItemTemplate>
-                <InsertItemTemplate><asp:CodeListDropDown ID="clcbl_VendorSite" runat="server" CategoryValue="VendorSite" HeaderText="LookupTitle" ExtraCondition="and Deleted = 0"
+                <InsertItemTemplate><asp:CodeListDropDown ID="clcbl_VendorSite" runat="server" CategoryValue="VendorSite" ExtraCondition="and Deleted = 0"
                         DataTextField="LookupTitle" DataValueField="LookUpNo" AppendDataBoundItems="true" SelectedValue='<%# Bind("VendorSiteNo") %>'>
                         <asp:ListItem Value="-1" Text="-- Select --" /></asp:CodeListDropDown>
                     <asp:CompareValidator ID="cv_VendorSite" runat="server" ControlToValidate="clcbl_VendorSite" Operator="NotEqual" ValueToCompare="-1"

@@ -326,7 +326,8 @@ namespace telririx
             try
             {
                 Check();
-                samConnectionString = PhoenixUtils.MyConnectionString;
+                if (string.IsNullOrEmpty(samConnectionString))
+                    samConnectionString = PhoenixUtils.MyConnectionString;
 
                 sSQL += string.Format(
                    "SELECT {0}, {1} FROM smart.sam_System_CodeList  Where LookUpCategory ='{2}' and Status = 1",
@@ -557,7 +558,7 @@ namespace telririx
                 Check();
 
 
-                if (samHeaderText.Length > 0)
+                if (!string.IsNullOrEmpty(samHeaderText))
                 {
                     sSQL = string.Format("SELECT '{0}' As {1}, '-1' As {2} UNION ", HeaderText.Replace("'", "''"), DataTextField, DataValueField);
                 }
@@ -579,8 +580,8 @@ namespace telririx
 
                 if (samExtraCondition.Length > 0)
                 {
-                    sSQL = String.Format("SELECT {0} as {1}, {2} as LookUpNo FROM [smart].[sam_System_CodeList] Where LookUpCategory ='{3}' and Status = 1 {4} ",
-                        HeaderText, DataTextField, DataValueField, CategoryValue.Replace("'", "''"), ExtraCondition);
+                    sSQL += String.Format("SELECT {0} as {1}, {2} as LookUpNo FROM [smart].[sam_System_CodeList] Where LookUpCategory ='{3}' and Status = 1 {4} ",
+                        DataTextField, DataTextField, DataValueField, CategoryValue.Replace("'", "''"), ExtraCondition);
                 }
 
                 this.DataSource = GetDataSet(sSQL, MyConnectionString);
