@@ -43,12 +43,6 @@ public class SampleRuleHeader : System.Web.UI.Page
 
 	protected void ddv_UpdateRule_DataBound(object sender, EventArgs e)
 	{
-		if (ddv_UpdateRule.CurrentMode == DetailsViewMode.Insert)
-		{
-			// Runs on every bind while in Insert mode, so the procedure is called with whatever
-			// rule number the hidden field holds, which may be empty if no row was picked.
-			PhoenixUtils.sub_StoredProcedure_DataTable("sam6_AddRuleHeader", new string[] { "RuleHeaderNo" }, new string[] { hf_RuleHeaderNo.Value });
-		}
 	}
 	protected void dgv_Primary_SelectedIndexChanged(object sender, System.EventArgs e)
 	{
@@ -101,6 +95,11 @@ public class SampleRuleHeader : System.Web.UI.Page
 
 	protected void sql_UpdateRule_Inserted(object sender, SqlDataSourceStatusEventArgs e)
 	{
+		// Runs once per submitted insert, after the details view has saved its record.
+		if (e.Exception == null)
+		{
+			PhoenixUtils.sub_StoredProcedure_DataTable("sam6_AddRuleHeader", new string[] { "RuleHeaderNo" }, new string[] { hf_RuleHeaderNo.Value });
+		}
 		dgv_Primary.DataBind();
 	}
 	protected void sql_Primary_Deleted(object sender, SqlDataSourceStatusEventArgs e)
