@@ -52,7 +52,7 @@ public class p11_Report_BO_OpenIntake_BO : System.Web.UI.Page, IRequiresSessionS
         if (!IsPostBack)
         {
             if (Request.QueryString["MenuTitle"] != null)
-                Label1.Text = Request.QueryString["MenuTitle"];
+                Label1.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]);
             else
                 Label1.Text = "Open Intake Report BO";
 
