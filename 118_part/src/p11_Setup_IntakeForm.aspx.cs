@@ -268,6 +268,7 @@ public partial class p11_Setup_IntakeForm : System.Web.UI.Page
                             // Recomputes the Hidden lock for every row now that options and
                             // defaults are loaded.
                             ddl_Default_SelectedIndexChanged(null, null);
+                            sub_FieldControls(row);
                         }
 
                         if (this_cv_Options != null)
@@ -403,6 +404,7 @@ public partial class p11_Setup_IntakeForm : System.Web.UI.Page
     {
         if (this.Page.IsValid)
         {
+            bool AnySelected = false;
             foreach (TableRow row in tbl_DynamicIntakeFields.Rows)
             {
                 if (!(row is TableHeaderRow) && !(row is TableFooterRow))
@@ -412,6 +414,7 @@ public partial class p11_Setup_IntakeForm : System.Web.UI.Page
                     string IntakeFieldNo = this_cbx_Selected.Attributes["FieldValue"];
                     if (this_cbx_Selected.Checked)
                     {
+                        AnySelected = true;
                         string Alias = (this_txt_Alias != null) ? this_txt_Alias.Text.ToString() : null;
                         // A row without a control sends "0" for pre-select, pre-populated and
                         // default, but null for alias, minimum value and hidden.
@@ -448,12 +451,16 @@ public partial class p11_Setup_IntakeForm : System.Web.UI.Page
                         string[] Params1 = { "Option", "DynamicIntakeFormNo", "IntakeFieldNo" };
                         string[] Values2 = { "Delete", DynamicIntakeFormNo, IntakeFieldNo };;
                         PhoenixUtils.sub_StoredProcedure_Scalar("p11_Save_DynamicIntakeFields", Params1, Values2);
-                        // Shown for every unselected row, not only when no field at all is
-                        // selected.
+                        // Shown for an unselected row, then hidden again below when any field
+                        // is selected.
                         lbl_Warning.Visible = true;
                         lbl_Warning.Text = "* Select at least (1) Field";
                     }
                 }
+            }
+            if (AnySelected)
+            {
+                lbl_Warning.Visible = false;
             }
         }
         else
