@@ -22,7 +22,7 @@ public partial class New_Audit_Dashboard : System.Web.UI.Page
     {
         if (!IsPostBack)
         {
-            lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
+            lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]);
 
             hf_UserNo.Value = Session["UserNo"].ToString();
             hf_UserName.Value = Session["UserName"].ToString();
@@ -490,7 +490,7 @@ public partial class New_Audit_Dashboard : System.Web.UI.Page
                 bt_Submit.Enabled = false;
                 bt_OnHold.Enabled = false;
                 string[] strProcedureName4 = { "UserNo", "UniqueCallno", "Option", "StageNo", "OnHold" };
-                string[] strValue4 = { hf_UserNo.Value, hf_UniqueCallNo.Value, "6", hf_StageNo.Value, "0" };
+                string[] strValue4 = { Session["UserNo"].ToString(), hf_UniqueCallNo.Value, "6", hf_StageNo.Value, "0" };
                 PhoenixUtils.sub_StoredProcedure_NonQuery("sam6_AuditDashboard", strProcedureName4, strValue4);
                
                 mv_Inventory.ActiveViewIndex = 0;
@@ -507,7 +507,7 @@ public partial class New_Audit_Dashboard : System.Web.UI.Page
 
             case "Hold":
                 string[] strProcedureName5 = { "UserNo", "UniqueCallno", "Option", "StageNo", "OnHold" };
-                string[] strValue5 = { hf_UserNo.Value, hf_UniqueCallNo.Value, "6", hf_StageNo.Value, "1" };
+                string[] strValue5 = { Session["UserNo"].ToString(), hf_UniqueCallNo.Value, "6", hf_StageNo.Value, "1" };
                 PhoenixUtils.sub_StoredProcedure_NonQuery("sam6_AuditDashboard", strProcedureName5, strValue5);
                 mv_Inventory.ActiveViewIndex = 0;
                 sub_Load_Session();
