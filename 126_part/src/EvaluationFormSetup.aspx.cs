@@ -105,7 +105,7 @@ public class EvaluationFormSetup : System.Web.UI.Page, System.Web.SessionState.I
         vParam = new string[] { hf_Deleted.Value, "0" };
         PhoenixUtils.sub_GridView(dgv_FormList, "sam2_EvaluationFormList", vHeader, vParam);
         hf_FormNo.Value = "0";
-        dgv_FormList.FooterRow.Visible = false;
+        if (dgv_FormList.FooterRow != null) { dgv_FormList.FooterRow.Visible = false; }
         btn_Copy.Enabled = false;
         btn_AddNewItem.Visible = false;
         pnl_AddNewQuestion.Visible = false;
