@@ -1520,7 +1520,6 @@ public partial class p11_ReviewPage_PopUp : System.Web.UI.Page
         if (rbt_SMEReview.SelectedIndex == 0)
         {
             pnl_SME_Driver.Visible = true;
-            sub_Driver();
         }
         else
         {
