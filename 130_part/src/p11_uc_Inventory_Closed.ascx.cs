@@ -125,10 +125,16 @@ public partial class p11_uc_Inventory_Closed : System.Web.UI.UserControl
 
     protected void cv_DateRange_ServerValidate(object source, ServerValidateEventArgs args)
     {
-        // ParseExact throws on any text that is not in MM/dd/yyyy form, so the date boxes must
+        // Any text that is not in MM/dd/yyyy form marks the input invalid, so the date boxes must
         // hold exactly this format.
-        DateTime StartDate = DateTime.ParseExact(txt_StartDate.Text, "MM/dd/yyyy", CultureInfo.InvariantCulture);
-        DateTime EndDate = DateTime.ParseExact(txt_EndDate.Text, "MM/dd/yyyy", CultureInfo.InvariantCulture);
+        DateTime StartDate;
+        DateTime EndDate;
+        if (!DateTime.TryParseExact(txt_StartDate.Text, "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out StartDate)
+            || !DateTime.TryParseExact(txt_EndDate.Text, "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out EndDate))
+        {
+            args.IsValid = false;
+            return;
+        }
         TimeSpan tsDateDifference = EndDate - StartDate;
         double ddays = tsDateDifference.TotalDays;
 
