@@ -59,7 +59,8 @@ public partial class uc_EvaluationSession : System.Web.UI.UserControl
     {
         // CommandArgument holds Container.DataItemIndex, so the row index is relative to the whole
         // data source rather than the page of rows shown.
-        int mSelectedIndex = System.Convert.ToInt32(e.CommandArgument.ToString());
+        int mSelectedIndex = System.Convert.ToInt32(e.CommandArgument.ToString())
+            - dgv_Evaluation_Session.PageIndex * dgv_Evaluation_Session.PageSize;
         dgv_Evaluation_Session.SelectedIndex = mSelectedIndex;
         // Only the session number is kept for the rest of the visit and handed to the hosting
         // page.
