@@ -44,6 +44,7 @@ public partial class Login : System.Web.UI.Page
         jobTypeNo = reader["ReturnUserJobTypeNo"].ToString();
         userName = reader["ReturnUserName"].ToString();
         email = reader["ReturnEmail"].ToString();
+        reader.Close();
 
         // The comparison is exact and case-sensitive; any other text is shown to the visitor as
         // the reason for refusal.
