@@ -310,10 +310,11 @@ namespace ASP
                 foreach (GridViewRow row in dgv_Primary.Rows)
                 {
                     // Column 16 is hidden per cell, not per column, so only the exported markup
-                    // loses it; the footer's cell 12 is hidden the same way.
+                    // loses it; the header's and footer's cell 16 are hidden the same way.
                     row.Cells[16].Visible = false;
                 }
-                dgv_Primary.FooterRow.Cells[12].Visible = false;
+                dgv_Primary.HeaderRow.Cells[16].Visible = false;
+                dgv_Primary.FooterRow.Cells[16].Visible = false;
                 UtilsForGridview.ExportToExcel(dgv_Primary, ddl_SampleGroup.SelectedItem + "_OverallScore_" + ddl_ReportMonth.SelectedValue);
             }
             catch (Exception) 
