@@ -64,6 +64,10 @@ public class p11_UserProfile_GroupManagement : System.Web.UI.Page, System.Web.Se
     protected void dv_UserDetail_OnDataBound(object sender, EventArgs e)
     {
         CodeListDropDown cb = (CodeListDropDown)dv_UserDetail.FindControl("clcbl_Location");
+        if (cb == null)
+        {
+            return;
+        }
 
         // Location "1" hides the two location-specific rows, any other value shows them again.
         if (cb.SelectedValue == "1")
