@@ -201,7 +201,10 @@ public partial class p11_uc_IntakeFormEdit : System.Web.UI.UserControl
         //Jira#390 - to avoid changes in page after release
         if (hf_Released.Value == "Yes")
         {
-            btn_Edit.Visible = false;
+            if (btn_Edit != null)
+            {
+                btn_Edit.Visible = false;
+            }
 
             if (btn_Delete != null)
             {
@@ -212,9 +215,12 @@ public partial class p11_uc_IntakeFormEdit : System.Web.UI.UserControl
         //Jira#740- to give edit option with no changes allowed.
         if (hf_Released.Value == "EditOnly")
         {
-            btn_Edit.Visible = true;
+            if (btn_Edit != null)
+            {
+                btn_Edit.Visible = true;
+            }
 
-            if (CurrentMode == "Edit")
+            if (btn_Edit != null && CurrentMode == "Edit")
             {
                 btn_Edit.Visible = false;
             }
