@@ -26,6 +26,18 @@ namespace Phoenix.Tests
         }
 
         [Fact]
+        public void AnUpdateKeepsTheManagerWhenTheTeamHasABackupManager()
+        {
+            Db.Scalar("update sam_SupervisorGroup set ManagerNo = 6042, BackupManagerNo = 6002 where SupervisorGroupNo = 6005");
+            var b = Open();
+            b.Click("dv_TeamDetail$bt_ChangeDetail");
+            Assert.Equal("6042", b.Value("dv_TeamDetail$lb_ManagerList"));
+            b.Click("dv_TeamDetail$bt_Update");
+            Assert.Equal("6042", Db.Scalar("select ManagerNo from sam_SupervisorGroup where SupervisorGroupNo = 6005"));
+            Db.Scalar("update sam_SupervisorGroup set BackupManagerNo = null where SupervisorGroupNo = 6005");
+        }
+
+        [Fact]
         public void AddAndRemoveAdvocatesNowAndInTheFuture()
         {
             var b = Open();

@@ -11,8 +11,7 @@ public partial class AdvocateTeam_ForSup : System.Web.UI.Page
        if (!IsPostBack)
        {   
             // Requires Session["UserNo"] to be set; if it is missing, ToString throws on the first
-            // load. The value is kept in a hidden field so postbacks do not read the session
-            // again.
+            // load. The value is also kept in a hidden field for use on the page.
             hf_UserNo.Value = Session["UserNo"].ToString(); 
 
             string[] sParam1 = {"Option", "AdminNo"};
@@ -73,7 +72,7 @@ public partial class AdvocateTeam_ForSup : System.Web.UI.Page
             TextBox tb_OriginBackupManagerNo = (TextBox)dv_TeamDetail.FindControl("tb_OriginBackupManagerNo"); 
             if (tb_OriginBackupManagerNo.Text.Trim().Length > 0)
             {
-                    ddl.SelectedValue= tb_OriginBackupManagerNo.Text; 
+                    if (ddl.SelectedIndex < 0) ddl.SelectedValue= tb_OriginBackupManagerNo.Text; 
                     tb_OriginBackupManagerNo.Text=""; 
             }
         }
@@ -100,7 +99,7 @@ public partial class AdvocateTeam_ForSup : System.Web.UI.Page
             TextBox tb_OriginBackupDirectorNo = (TextBox)dv_TeamDetail.FindControl("tb_OriginBackupDirectorNo"); 
             if (tb_OriginBackupDirectorNo.Text.Trim().Length > 0)
             {
-                    ddl.SelectedValue= tb_OriginBackupDirectorNo.Text; 
+                    if (ddl.SelectedIndex < 0) ddl.SelectedValue= tb_OriginBackupDirectorNo.Text; 
                     tb_OriginBackupDirectorNo.Text=""; 
             }
         }
@@ -113,7 +112,7 @@ public partial class AdvocateTeam_ForSup : System.Web.UI.Page
     protected void sqldvTeamDetail_OnUpdating(Object sender, SqlDataSourceCommandEventArgs e)
     {
         // The supervisor is always the logged-in user, whatever the form shows.
-        e.Command.Parameters["@SupervisorNo"].Value = hf_UserNo.Value;
+        e.Command.Parameters["@SupervisorNo"].Value = Session["UserNo"].ToString();
         e.Command.Parameters["@ManagerNo"].Value = ((ListBox)dv_TeamDetail.FindControl("lb_ManagerList")).SelectedValue;
         e.Command.Parameters["@DirectorNo"].Value = ((ListBox)dv_TeamDetail.FindControl("lb_DirectorList")).SelectedValue;
     }
