@@ -15,9 +15,10 @@ public partial class Audit_Dashboard : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        hf_UserNo.Value = Session["UserNo"].ToString();
         if (!IsPostBack)
         {
-            lbl_MenuTitle.Text = Request.QueryString["MenuTitle"];
+            lbl_MenuTitle.Text = HttpUtility.HtmlEncode(Request.QueryString["MenuTitle"]);
             hf_UserRole.Value = Request.QueryString["UserRole"].ToString();
             hf_UserNo.Value = Session["UserNo"].ToString();
             hf_UserName.Value = Session["UserName"].ToString();
@@ -26,7 +27,7 @@ public partial class Audit_Dashboard : System.Web.UI.Page
 
             ddl_SampleGroup.DataBind();
             sub_Load_Session();
-            lbl_UserName.Text = hf_UserRole.Value + ": " + hf_UserName.Value;
+            lbl_UserName.Text = HttpUtility.HtmlEncode(hf_UserRole.Value + ": " + hf_UserName.Value);
 
             dgv_Inventory.Columns[1].Visible = false;
             dgv_Inventory.Columns[2].Visible = false;
@@ -561,6 +562,10 @@ public partial class Audit_Dashboard : System.Web.UI.Page
 
 
         pn_RemovalReason.Visible = false;
+        if (ddv_ErrorDetail.DataItemCount == 0)
+        {
+            return;
+        }
 
         string Response;
         if (ddv_ErrorDetail.DataKey["Response"].ToString() == "")
@@ -1191,7 +1196,7 @@ public partial class Audit_Dashboard : System.Web.UI.Page
                                                             hf_UniqueCallNo.Value,                                          //@UniqueCallNO
                                                             rw.Cells[0].Text,                                               //@ErrorCode
                                                             rw.Cells[2].Text,                                               //@BusinessOwnerNo
-                                                            rw.Cells[1].Text,                                               //@Comments
+                                                            rw.Cells[1].Text == "&nbsp;" ? string.Empty : HttpUtility.HtmlDecode(rw.Cells[1].Text),   //@Comments
                                                             row.Cells[3].Text,                                              //@DeductPoint
                                                             row.Cells[6].Text,                                              //@GroupNo
                                                             row.Cells[7].Text,                                              //@QuestionNo
@@ -1201,7 +1206,7 @@ public partial class Audit_Dashboard : System.Web.UI.Page
                                                             rowTransaction,                                                 //@Transaction
                                                             hf_UserNo.Value,                                                //UserNo
                                                             rw.Cells[4].Text,                                               //@SOPNo
-                                                            rw.Cells[5].Text                                                //@SOPStep
+                                                            rw.Cells[5].Text == "&nbsp;" ? string.Empty : HttpUtility.HtmlDecode(rw.Cells[5].Text)    //@SOPStep
                                                            };
 
                             PhoenixUtils.sub_StoredProcedure_NonQuery("sam6_SessionError", StoredProcedureParam, StoredProcedureValue);
@@ -1691,7 +1696,8 @@ public partial class Audit_Dashboard : System.Web.UI.Page
     {
         if (((TextBox)fv_SC_SingleClaim.FindControl("htb_CallDateTime")).Text.Length > 0)
         {
-            if (Convert.ToDateTime(((TextBox)fv_SC_SingleClaim.FindControl("htb_CallDateTime")).Text) < DateTime.Now.AddMinutes(5))
+            DateTime dtCall;
+            if (DateTime.TryParse(((TextBox)fv_SC_SingleClaim.FindControl("htb_CallDateTime")).Text, out dtCall) && dtCall < DateTime.Now.AddMinutes(5))
             {
                 e.IsValid = true;
             }
@@ -1707,7 +1713,8 @@ public partial class Audit_Dashboard : System.Web.UI.Page
     {
         if (((TextBox)ddv_CallRecord.FindControl("txt_CallDateTime")).Text.Length > 0)
         {
-            if (Convert.ToDateTime(((TextBox)ddv_CallRecord.FindControl("txt_CallDateTime")).Text) < DateTime.Now.AddMinutes(5))
+            DateTime dtCall;
+            if (DateTime.TryParse(((TextBox)ddv_CallRecord.FindControl("txt_CallDateTime")).Text, out dtCall) && dtCall < DateTime.Now.AddMinutes(5))
             {
                 e.IsValid = true;
             }
