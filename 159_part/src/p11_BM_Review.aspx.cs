@@ -462,8 +462,8 @@ public partial class p11_BM_Review : System.Web.UI.Page
 
         //reload the priority list for this sample
         String[] key1 = { "Option", "SampleNo" };
-        String[] value1 = { "Priority", hf_SampleNoInventory.Value };
-        if (hf_SampleNoInventory.Value == "0")
+        String[] value1 = { "Priority", hf_SampleNoMain.Value };
+        if (hf_SampleNoMain.Value == "0")
         {
             key1 = new String[] { "Option", "UserNo", "Role" };
             value1 = new String[] { "AllPriority", hf_SamUserNo.Value, "BM" };
