@@ -19,7 +19,7 @@ public partial class p11_QuickTipEdit : System.Web.UI.Page
             hf_ChecklistGroupNo.Value = Request.QueryString["ChecklistGroupNo"].ToString();
             hf_SourceDocumentNo.Value = Request.QueryString["SourceDocumentNo"].ToString();
 
-            lbl_FieldNo.Text = hf_FieldNo.Value;
+            lbl_FieldNo.Text = HttpUtility.HtmlEncode(hf_FieldNo.Value);
 
             if (Request.QueryString["ReadOnly"].ToString() == "Yes")
             {
