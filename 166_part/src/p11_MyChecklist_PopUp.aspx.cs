@@ -93,6 +93,7 @@ public partial class p11_MyChecklist_PopUp : System.Web.UI.Page
             String[] arrParameterValue6 = { "BOResponseNo", hf_UniqueInstanceNo.Value, hf_FieldNo.Value, hf_UniqueAuditChecklistNo.Value };
 
             BOResponseNo = PhoenixUtils.sub_StoredProcedure_Scalar("p11_Get_SystemValue", arrParameterKey6, arrParameterValue6);
+            ViewState["BOResponseNo"] = BOResponseNo;
             if (BOResponseNo != "0")
             {
                 btn_Save.Enabled = false;
@@ -158,6 +159,10 @@ public partial class p11_MyChecklist_PopUp : System.Web.UI.Page
                 }
             }
             #endregion
+        }
+        else
+        {
+            BOResponseNo = (String)ViewState["BOResponseNo"];
         }
         Master.bodyClass = "popup";
     }
