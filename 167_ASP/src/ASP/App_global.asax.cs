@@ -26,7 +26,6 @@ namespace ASP
 
 		private void Session_Start(Object Sender, EventArgs e)
         {
-            Response.Redirect("sam.aspx");
             Session["Score"] = "100";
             Session["SampleNo"] = "0";
             Session["UserRole"] = "";
@@ -41,6 +40,8 @@ namespace ASP
             Session["FromWhere"] = "0";
             Session["UserComment"] = "blank";
             Session["PriorityNo"] = "0";
+            Response.Redirect("sam.aspx", false);
+            CompleteRequest();
         }
 		
 		protected System.Web.Profile.DefaultProfile Profile
