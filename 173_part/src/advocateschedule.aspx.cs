@@ -124,6 +124,10 @@ public partial class AdvocateSchedule : System.Web.UI.Page
         {
             hf_FoundCalls.Value = myDataTable.Rows[0]["MyMessage"].ToString();
         }
+        else
+        {
+            hf_FoundCalls.Value = "";
+        }
         if (hf_FoundCalls.Value != "Go")
         {
             lbl_Message.Text = hf_FoundCalls.Value;
