@@ -98,7 +98,7 @@ public class p11_Setup_Checklist_Template_Popup : System.Web.UI.Page
         string[] prmValues;
 
         prmNames = new string[] { "Option", "SelectedSections", "ChecklistTemplateNo", "UserNo" };
-        prmValues = new string[] { "SaveSection", SectionList, hf_ChecklistTemplateNo.Value, hf_SamUserNo.Value };
+        prmValues = new string[] { "SaveSection", SectionList, hf_ChecklistTemplateNo.Value, Session["SAMUserNo"] != null ? Session["SAMUserNo"].ToString() : "1" };
         PhoenixUtils.sub_StoredProcedure_NonQuery("p11_Load_Checklist_Template", prmNames, prmValues);
 
         Response.Write("<script> parent.document.querySelector('[id$=btn_ClosePopUp]').click(); </script>");
