@@ -39,10 +39,8 @@ public partial class p11_Report_BenefitResultBO : System.Web.UI.Page
 			}
 			else
 			{
-				string _strUserNo;
-				Session["UserNo"] = _strUserNo = _strSampleNo;
-				Session["FakeUserNo"] = _strUserNo;
-				hf_SamUserNo.Value = _strUserNo;
+				System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+				return;
 			}
 			Master.setUserName(hf_SamUserNo.Value);
 

@@ -42,7 +42,10 @@ public partial class p11_SME_QA_Journal : System.Web.UI.Page
             if (Session["UserNo"] != null && Session["FakeUserNo"] == null)
                 hf_SamUserNo.Value = Session["UserNo"].ToString();
             else
-                hf_SamUserNo.Value = (string)(Session["UserNo"] = Session["FakeUserNo"] = UserNo);
+            {
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
+            }
 
             Master.setUserName(hf_SamUserNo.Value);
 

@@ -185,7 +185,8 @@ public class p11_CopySampleMetadata : Page, System.Web.SessionState.IRequiresSes
             }
             else
             {
-                Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = UserNo;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
             Master.setUserName(hf_SamUserNo.Value);

@@ -64,8 +64,8 @@ public partial class p11_QM_Review : System.Web.UI.Page
             }
             else
             {
-
-                Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = defaultNo;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
             Master.setUserName(hf_SamUserNo.Value);

@@ -29,7 +29,8 @@ public partial class p11_SME_Review : System.Web.UI.Page
             }
             else
             {
-                Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = _UserNo;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
             if (Request.QueryString["MenuTitle"] != null)

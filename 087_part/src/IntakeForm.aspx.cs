@@ -37,7 +37,8 @@ public partial class p11_IntakeForm : System.Web.UI.Page
             }
             else
             {
-                Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = str_UserNo;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
             Master.setUserName(hf_SamUserNo.Value);            

@@ -47,7 +47,8 @@ public partial class p11_QR_Review : System.Web.UI.Page {
                 hf_SamUserNo.Value = Session["UserNo"].ToString();
             }
             else {
-                this.Session["UserNo"] = this.Session["FakeUserNo"] = hf_SamUserNo.Value = testUserNo;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
             Master.setUserName(hf_SamUserNo.Value);

@@ -59,8 +59,8 @@ using System.Web.UI.HtmlControls;
 				}
 				else
 				{ 
-					//no session or impersonating or UserNo querystring is passed
-					Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = UserNo;
+					System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+					return;
 				}
 				//displays the username in the menu title
 				Master.setUserName(hf_SamUserNo.Value);

@@ -43,8 +43,8 @@ public partial class bia_IntakeForm : System.Web.UI.Page, System.Web.SessionStat
             }
             else
             {
-                Session["UserNo"] = Session["FakeUserNo"] = str_UserNo;
-                hf_SamUserNo.Value = str_UserNo;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
             Master.setUserName(hf_SamUserNo.Value);
         }

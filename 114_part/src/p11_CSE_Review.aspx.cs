@@ -51,7 +51,8 @@ public partial class p11_CSE_Review : System.Web.UI.Page
             }
             else
             {
-                Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = loginSet;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
             Master.setUserName(hf_SamUserNo.Value);

@@ -75,9 +75,8 @@ public class p11_Report_BO_OpenIntake_BO : System.Web.UI.Page, IRequiresSessionS
             }
             else
             {
-                hf_SamUserNo.Value = seekuserno;
-                Session["FakeUserNo"] = seekuserno;
-                Session["UserNo"] = seekuserno;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
 

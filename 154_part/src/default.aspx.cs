@@ -29,9 +29,8 @@ public partial class p11_Setup_RiskLevelBypass : System.Web.UI.Page
             }
             else
             {
-                hf_SamUserNo.Value = userNo;
-                Session["FakeUserNo"] = userNo;
-                Session["UserNo"] = userNo;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
 
             Master.setUserName(hf_SamUserNo.Value);

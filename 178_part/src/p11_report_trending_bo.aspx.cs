@@ -29,7 +29,8 @@ public partial class p11_Report_Trending_BO : System.Web.UI.Page
             }
             else
             {
-                Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = param;
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
             ViewState["SamUserNo"] = hf_SamUserNo.Value;
 

@@ -47,8 +47,8 @@ public partial class p11_BO_Review : System.Web.UI.Page
             }
             else
             {
-                Session["UserNo"] = Session["FakeUserNo"] = hf_SamUserNo.Value = TestNo;
-
+                System.Web.Security.FormsAuthentication.RedirectToLoginPage();
+                return;
             }
             Master.setUserName(hf_SamUserNo.Value);
 
