@@ -198,7 +198,7 @@ public partial class p11_uc_IntakeFormEdit : System.Web.UI.UserControl
             }
         }
 
-        //Jira#390 - to avoid changes in page after release
+        // to avoid changes in page after release
         if (hf_Released.Value == "Yes")
         {
             if (btn_Edit != null)
@@ -212,7 +212,7 @@ public partial class p11_uc_IntakeFormEdit : System.Web.UI.UserControl
             }
         }
 
-        //Jira#740- to give edit option with no changes allowed.
+        // to give edit option with no changes allowed.
         if (hf_Released.Value == "EditOnly")
         {
             if (btn_Edit != null)

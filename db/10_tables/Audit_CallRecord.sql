@@ -4,8 +4,8 @@ USE smart;
 -- auditor's review of it (audit date, report month, score). Deleted 1 keeps a deleted audit on
 -- record, with SkipReasonNo (code list SkipReason) and DeletedComments. ErrorAttributes 1 marks a
 -- call scored with error attributes per question, 0 one scored with error codes.
--- The call-audit dashboards (issue 13) keep their stage in AuditStageNo (0 new, 1-11 the answer
--- stages, 20 closed, 99 final) and DateClosed; issue 15's reports read StageNo (1 New .. 8 Closed,
+-- The call-audit dashboards keep their stage in AuditStageNo (0 new, 1-11 the answer
+-- stages, 20 closed, 99 final) and DateClosed; the call reports read StageNo (1 New .. 8 Closed,
 -- 10 Skipped), ClosedDate, errors, supervisor and QA team, and the flags and fields the inventory,
 -- PG and GSP reports filter on.
 CREATE TABLE Audit_CallRecord (

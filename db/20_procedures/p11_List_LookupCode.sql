@@ -299,7 +299,7 @@ BEGIN
               WHERE t.SampleNo = s.SampleNo AND t.Deleted = 0 AND m.UserNo = vUser
                 AND m.CurrentStatus = 1 AND m.Deleted = 0 AND (r.LookupTitle = `Role` OR r.LookupValue = `Role`)))
     ) x ORDER BY x.Seq, x.LookupTitle;
-  -- Issue 20 (BM / BO / QM review): AllPriority: the priorities with a "-- Select --" row; Priority (SampleNo):
+  -- BM / BO / QM review: AllPriority: the priorities with a "-- Select --" row; Priority (SampleNo):
   -- the same (priorities are not kept per sample); PriorityByInstanceNo (UniqueNo): the same, for a case.
   -- MyQRTeamList (SampleRoutingNo) / MyBOTeamList (UniqueInstanceNo): the QR teams of the routing and the BO
   -- teams of the case's sample, after a select row.

@@ -6,9 +6,9 @@ DELIMITER //
 -- in the order they answer an E2E case: the order they were charged in. Any other
 -- Option (IntakeForm, Account, Contact, Indicator): the case's row with the titles of its numbers.
 -- Select (Released Yes/No): the intake forms released to QA, or those still in progress.
--- Issue 20 (QM review): ErrorPoint (errors charged), ReOpenAllowed (1 when closed), StageNo, SequenceNo,
+-- QM review: ErrorPoint (errors charged), ReOpenAllowed (1 when closed), StageNo, SequenceNo,
 -- PriorityNo, IsReOpened / IsAutoMoved (not kept: 0), SampleRoutingNo: that value of the case.
--- Issue 20 (BM / BO review): RebuttalBusinessDay: the business days a rebuttal may be opened in.
+-- BM / BO review: RebuttalBusinessDay: the business days a rebuttal may be opened in.
 -- RebuttalOpenedBM (RebuttalStageNo) / RebuttalReview (RebuttalStageNo, SampleNo): the cases in that
 -- rebuttal stage (1 opened = stage 11, 2 SME review = 12, 3 final = 20, 10 disapproved = closed
 -- again by the BM's disapproval); Rebuttal (SampleNo): the closed cases whose rebuttal the QM allowed
