@@ -1,4 +1,4 @@
--- Issue 14: call-audit reports (ATA, removal, daily review, trending, error rate, rebuttal, root
+-- Call-audit reports (ATA, removal, daily review, trending, error rate, rebuttal, root
 -- cause); ids 14000-14999, audits in the months of 2014.
 USE smart;
 

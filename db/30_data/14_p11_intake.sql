@@ -1,4 +1,4 @@
--- Issue 18: p11 intake forms, case search, sample routing.
+-- P11 intake forms, case search, sample routing.
 USE smart;
 
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
@@ -109,6 +109,6 @@ INSERT INTO CEM_IntakeForm (UniqueID, AccountNo, TransactionID, AccountName, Acc
   ('U18003', '185003', 'TX185003', 'Northwind Clinics', '05/01/2026', '77003', 'National', 'North', '06/01/2026');
 USE smart;
 
--- The administrator creates intake forms for the issue's samples (the picker lists a gate keeper's samples).
+-- The administrator creates intake forms for these samples (the picker lists a gate keeper's samples).
 INSERT INTO p11_GateKeeper (UserNo, SampleGroupNo, SampleList) VALUES (1, 0, '18001,18002')
   ON DUPLICATE KEY UPDATE SampleList = CONCAT_WS(',', NULLIF(SampleList, ''), '18001,18002');

@@ -1,4 +1,4 @@
--- Issue 11: evaluation sessions (PTO) and evaluation form setup: menus, code lists, a form, error codes, SOPs,
+-- Evaluation sessions (PTO) and evaluation form setup: menus, code lists, a form, error codes, SOPs,
 -- and two sessions of the administrator (one open, one purged for a retrospective evaluation).
 USE smart;
 

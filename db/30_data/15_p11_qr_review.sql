@@ -1,4 +1,4 @@
--- Issue 19: p11 QR review workflow (inventory, review page, checklists and their popups).
+-- P11 QR review workflow (inventory, review page, checklists and their popups).
 USE smart;
 
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES

@@ -1,4 +1,4 @@
--- Issue 7: sample setup and sample assignment. Code lists, menus and a few samples, users and
+-- Sample setup and sample assignment. Code lists, menus and a few samples, users and
 -- buddy groups (ids 7000-7999). SampleSetup names sample group "3" (its office group) by number:
 -- that row's LookupValue.
 USE smart;

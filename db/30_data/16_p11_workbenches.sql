@@ -1,4 +1,4 @@
--- Issue 20: the p11 review workbenches (QM, BO, BM, CSE, IM, SME) and the inventory views.
+-- The p11 review workbenches (QM, BO, BM, CSE, IM, SME) and the inventory views.
 USE smart;
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES

@@ -1,4 +1,4 @@
--- Issue 21: p11 report menus, the code-list rows their filters list, and a few cases to report on.
+-- P11 report menus, the code-list rows their filters list, and a few cases to report on.
 USE smart;
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES

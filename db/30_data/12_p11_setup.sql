@@ -1,4 +1,4 @@
--- Issue 16: p11 code-list rows, samples and menus of the p11 setup pages.
+-- P11 code-list rows, samples and menus of the p11 setup pages.
 USE smart;
 
 -- Sample group 4 ("E2E") is named by number in the review code, and by title in Sample Setup's Goal row.
@@ -114,7 +114,7 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
   (16010, 'Sample User Management', 'p11_UserManagement.aspx', 2, 1, 16010);
 
 -- p11_Setup_IntakeForm: the intake fields its table lists (FieldValue = LookupNo) and the options
--- of the Count and Bank Enrollment fields (issue 17 seeds Business/Document/Work Type). Count
+-- of the Count and Bank Enrollment fields (13_checklists.sql seeds Business/Document/Work Type). Count
 -- option 15 is named by number in the code.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
   (16001, 'Intake Field', 'Business Owner', 1), (16002, 'Intake Field', 'Business Type', 2),

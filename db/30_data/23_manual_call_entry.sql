@@ -1,6 +1,6 @@
 USE smart;
 
--- Manual call entry on the call-audit dashboards (issue 13): a sample, an advocate in a team.
+-- Manual call entry on the call-audit dashboards: a sample, an advocate in a team.
 INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, TeamNo, OfficeNo, CurrentStatus) VALUES
   (32001, 'Manual Advocate 32', 'madv32', 'E32001', 'madv32@example.com', 1, 0, 0, 1),
   (32002, 'Manual Supervisor 32', 'msup32', 'E32002', 'msup32@example.com', 1, 0, 0, 1);

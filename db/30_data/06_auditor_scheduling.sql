@@ -1,4 +1,4 @@
--- Issue 10: auditor scheduling and time off - menus, range types, two advocates, a sample to schedule and
+-- Auditor scheduling and time off - menus, range types, two advocates, a sample to schedule and
 -- working hours (ids 10000-10999).
 USE smart;
 

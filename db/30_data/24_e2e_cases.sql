@@ -1,4 +1,4 @@
--- Issue 33 (gaps of issue 19): the benefit-option levels a sample's checklist form can keep
+-- The benefit-option levels a sample's checklist form can keep
 -- ("New Benefit Options Add" field; its options are the levels p11_QR_Review and the review popup show).
 USE smart;
 
@@ -10,7 +10,7 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALU
   (33014, 'New Benefit Options Add', 'Doc No', 4),
   (33015, 'New Benefit Options Add', 'Psuedo SSN', 5);
 
--- Issue 33 (E2E cases): the networks an E2E error names, and an E2E sample (group 4) with a QR team,
+-- E2E cases: the networks an E2E error names, and an E2E sample (group 4) with a QR team,
 -- two BO teams and a routing, whose intake forms admin creates and audits.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES
   (33511, 'Network', 'Commercial', 1), (33512, 'Network', 'Medicare', 2), (33513, 'Network', 'Medicaid', 3);

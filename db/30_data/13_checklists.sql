@@ -1,4 +1,4 @@
--- Issue 17: checklist setup, checklist forms, templates, source documents and quick tips.
+-- Checklist setup, checklist forms, templates, source documents and quick tips.
 USE smart;
 
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, SortOrder) VALUES

@@ -1,4 +1,4 @@
--- Issue 15: PG, SOBI, inventory and call-audit reports - code lists, a few users, samples and
+-- PG, SOBI, inventory and call-audit reports - code lists, a few users, samples and
 -- audited calls to report on, and the menus.
 USE smart;
 

@@ -1,4 +1,4 @@
--- Issue 29: the call-audit dashboards (ids 29000-29999): a sample group with two error-code samples,
+-- The call-audit dashboards (ids 29000-29999): a sample group with two error-code samples,
 -- 29001 with an earlier closed call on form 13041 (the form its hand-entered calls take), 29002 without
 -- calls; two auditors, 29011 in the admin's QA team (buddy group) and 29012 not.
 USE smart;

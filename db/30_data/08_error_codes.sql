@@ -1,4 +1,4 @@
--- Issue 12: error codes and their attributes, driver/root-cause setup, the SOP list.
+-- Error codes and their attributes, driver/root-cause setup, the SOP list.
 USE smart;
 
 INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrder, Option1, Option5) VALUES

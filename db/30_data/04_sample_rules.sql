@@ -1,4 +1,4 @@
--- Issue 8: the sample rule pages' menus and a little sample data (ids 8000-8999).
+-- The sample rule pages' menus and a little sample data (ids 8000-8999).
 USE smart;
 
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES

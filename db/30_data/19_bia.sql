@@ -1,6 +1,6 @@
 USE smart;
 
--- Issue 23: BIA intake and review.
+-- BIA intake and review.
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (23001, 'BIA Intake Form', 'bia_IntakeForm.aspx', 3, 1, 23001);
 

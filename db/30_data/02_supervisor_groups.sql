@@ -1,4 +1,4 @@
--- Issue 6: supervisor groups, advocates, buddy groups (QA teams) and their menus (ids 6000-6999).
+-- Supervisor groups, advocates, buddy groups (QA teams) and their menus (ids 6000-6999).
 USE smart;
 
 INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES

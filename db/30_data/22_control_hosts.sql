@@ -1,6 +1,6 @@
 USE smart;
 
--- Issue 31: host pages for four user controls (sample profile, case activity, BIA inventory, BIA review).
+-- Host pages for four user controls (sample profile, case activity, BIA inventory, BIA review).
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (31001, 'Sample Profile', 'ProfileSample.aspx', 2, 1, 31001),
   (31002, 'Case Activity', 'CaseActivity.aspx', 3, 1, 31002),

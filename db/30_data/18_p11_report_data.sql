@@ -1,6 +1,6 @@
 USE smart;
 
--- issue 22: the p11 reports (TAT, deleted cases, SME questions, open intake BO, daily
+-- The p11 reports (TAT, deleted cases, SME questions, open intake BO, daily
 -- production, error removal, E2E accuracy, benefit trending and its BO view).
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (22001, 'TAT Report', 'p11_Report_TAT.aspx', 4, 1, 22001),
@@ -13,7 +13,7 @@ INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, S
   (22008, 'Benefit Trending Report', 'p11_Report_Trending.aspx', 4, 1, 22008),
   (22009, 'Benefit Trending Report BO', 'p11_Report_Trending_BO.aspx', 4, 1, 22009);
 
--- Code lists the report filters show (sorted after other issues' rows, whose tests pick items by
+-- Code lists the report filters show (sorted after other files' rows, whose tests pick items by
 -- position). A LocationSite row's Option1 is a team's LocationNo.
 INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, Option1, SortOrder) VALUES
   (22011, 'Platform', 'Facets22', NULL, NULL, 21),

@@ -1,4 +1,4 @@
--- Issue 5: user and menu administration. Code lists (offices, job types, applications, locations,
+-- User and menu administration. Code lists (offices, job types, applications, locations,
 -- vendors), a few teams, users, supervisor groups and call records, and the menus of the pages.
 USE smart;
 

@@ -1,4 +1,4 @@
--- Issue 13: call-audit records, claims and their maintenance pages (ids 13000-13999).
+-- Call-audit records, claims and their maintenance pages (ids 13000-13999).
 USE smart;
 
 INSERT INTO sam_User (UserNo, UserName, NTID, EmployeeID, Email, UserTypeNo, CurrentStatus) VALUES

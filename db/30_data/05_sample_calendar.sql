@@ -1,4 +1,4 @@
--- Issue 9: sample calendar, holidays, projections and reallocation: code lists, a few samples,
+-- Sample calendar, holidays, projections and reallocation: code lists, a few samples,
 -- weeks, a holiday, this month's calendar and projections, banked records, and the menus.
 USE smart;
 
