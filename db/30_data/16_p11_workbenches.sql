@@ -19,7 +19,7 @@ INSERT INTO p11_Codelist (LookupNo, LookupCategory, LookupTitle, LookupValue, So
   (4, 'ReOpen', 'BO 1st Level Review', '4', 2);
 
 -- A sample with cases in the review stages (InventoryNo = StageNo), released over the last days.
-INSERT INTO p11_Sample (SampleNo, SampleTitle) VALUES (20000, 'Issue20 Review Sample');
+INSERT INTO p11_Sample (SampleNo, SampleTitle) VALUES (20000, 'Workbench Review Sample');
 INSERT INTO p11_IntakeForm (UniqueInstanceNo, SampleNo, StageNo, InventoryNo, Released, ReleasedDate, ClosedYN,
   RebuttalAllowed, AccountNo, AccountName, CreatedDate, UpdatedDate) VALUES
   (20001, 20000, 8, 8, 1, NOW() - INTERVAL 2 DAY, 0, 0, 'A20001', 'Review Account One', NOW() - INTERVAL 3 DAY, NOW()),
