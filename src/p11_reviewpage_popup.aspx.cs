@@ -272,12 +272,12 @@ public partial class p11_ReviewPage_PopUp : System.Web.UI.Page
             rbt_Response.Items.RemoveAt(2);
         }
 
-        string[] xb, yb, zb;
-        System.Data.DataTable ybTable;
+        string[] driverNames, driverValues, cseDriverValues;
+        System.Data.DataTable driverTable;
 
-        string[] na, oa;
-        System.Data.DataTable pa;
-        int ta;
+        string[] recordNames, recordValues;
+        System.Data.DataTable record;
+        int item;
 
         if (hf_StageNo.Value == "8" || hf_StageNo.Value == "9")
         {
@@ -288,24 +288,24 @@ public partial class p11_ReviewPage_PopUp : System.Web.UI.Page
             cell_RootCause2_Text.Visible = false;
             cell_RootCause3_Text.Visible = false;
 
-            xb = new string[] { "Option", "UniqueAuditFieldNo", "StageNo", "SampleNo", "RoleType" };
-            yb = new string[] { "GetDriver", hf_UniqueAuditFieldNo.Value, hf_StageNo.Value, hf_SampleNo.Value, "IM" };
+            driverNames = new string[] { "Option", "UniqueAuditFieldNo", "StageNo", "SampleNo", "RoleType" };
+            driverValues = new string[] { "GetDriver", hf_UniqueAuditFieldNo.Value, hf_StageNo.Value, hf_SampleNo.Value, "IM" };
 
             if (hf_RoleType.Value == "IM")
             {
                 lbl_Response1.Text = "CSE Response";
                 lbl_Response2.Text = "IM Response";
-                zb = new string[] { "GetDriver", hf_UniqueAuditFieldNo.Value, hf_StageNo.Value, hf_SampleNo.Value, "CSE" };
-                yb = zb;
+                cseDriverValues = new string[] { "GetDriver", hf_UniqueAuditFieldNo.Value, hf_StageNo.Value, hf_SampleNo.Value, "CSE" };
+                driverValues = cseDriverValues;
             }
 
-            ybTable = PhoenixUtils.sub_StoredProcedure_DataTable("p11_Get_ReviewRecord", xb, yb);
-            ddl_BO_IMCSE.Items.Insert(0, new ListItem(ybTable.Rows[0]["BusinessOwner"].ToString() != "" ? ybTable.Rows[0]["BusinessOwner"].ToString() : "-- Select Business Owner --", "0"));
-            ddl_Driver_IMCSE.Items.Insert(0, new ListItem(ybTable.Rows[0]["Driver"].ToString() != "" ? ybTable.Rows[0]["Driver"].ToString() : "-- Select Driver --", "0"));
-            ddl_RootCause1_IMCSE.Items.Insert(0, new ListItem(ybTable.Rows[0]["RootCause1"].ToString() != "" ? ybTable.Rows[0]["RootCause1"].ToString() : "-- Select Root Cause --", "0"));
-            ddl_RootCause2_IMCSE.Items.Insert(0, new ListItem(ybTable.Rows[0]["RootCause2"].ToString() != "" ? ybTable.Rows[0]["RootCause2"].ToString() : "-- Select Root Cause --", "0"));
-            ddl_RootCause3_IMCSE.Items.Insert(0, new ListItem(ybTable.Rows[0]["RootCause3"].ToString() != "" ? ybTable.Rows[0]["RootCause3"].ToString() : "-- Select Root Cause --", "0"));
-            ddl_BO_IMCSE.SelectedValue = ybTable.Rows[0]["BONo"].ToString();
+            driverTable = PhoenixUtils.sub_StoredProcedure_DataTable("p11_Get_ReviewRecord", driverNames, driverValues);
+            ddl_BO_IMCSE.Items.Insert(0, new ListItem(driverTable.Rows[0]["BusinessOwner"].ToString() != "" ? driverTable.Rows[0]["BusinessOwner"].ToString() : "-- Select Business Owner --", "0"));
+            ddl_Driver_IMCSE.Items.Insert(0, new ListItem(driverTable.Rows[0]["Driver"].ToString() != "" ? driverTable.Rows[0]["Driver"].ToString() : "-- Select Driver --", "0"));
+            ddl_RootCause1_IMCSE.Items.Insert(0, new ListItem(driverTable.Rows[0]["RootCause1"].ToString() != "" ? driverTable.Rows[0]["RootCause1"].ToString() : "-- Select Root Cause --", "0"));
+            ddl_RootCause2_IMCSE.Items.Insert(0, new ListItem(driverTable.Rows[0]["RootCause2"].ToString() != "" ? driverTable.Rows[0]["RootCause2"].ToString() : "-- Select Root Cause --", "0"));
+            ddl_RootCause3_IMCSE.Items.Insert(0, new ListItem(driverTable.Rows[0]["RootCause3"].ToString() != "" ? driverTable.Rows[0]["RootCause3"].ToString() : "-- Select Root Cause --", "0"));
+            ddl_BO_IMCSE.SelectedValue = driverTable.Rows[0]["BONo"].ToString();
         }
         else
         {
@@ -337,88 +337,88 @@ public partial class p11_ReviewPage_PopUp : System.Web.UI.Page
         }
 
 
-        na = new string[] { "Option", "UniqueAuditFieldNo", "StageNo", "SampleNo", "RoleType" };
-        oa = new string[] { "GetDriver", hf_UniqueAuditFieldNo.Value, hf_StageNo.Value, hf_SampleNo.Value, hf_RoleType.Value };
-        pa = PhoenixUtils.sub_StoredProcedure_DataTable("p11_Get_ReviewRecord", na, oa);
+        recordNames = new string[] { "Option", "UniqueAuditFieldNo", "StageNo", "SampleNo", "RoleType" };
+        recordValues = new string[] { "GetDriver", hf_UniqueAuditFieldNo.Value, hf_StageNo.Value, hf_SampleNo.Value, hf_RoleType.Value };
+        record = PhoenixUtils.sub_StoredProcedure_DataTable("p11_Get_ReviewRecord", recordNames, recordValues);
 
-        if (pa.Rows.Count > 0)
+        if (record.Rows.Count > 0)
         {
-            hf_RootCauseNo2.Value = pa.Rows[0]["RootCauseNo2"].ToString();
-            hf_RootCauseNo3.Value = pa.Rows[0]["RootCauseNo3"].ToString();
+            hf_RootCauseNo2.Value = record.Rows[0]["RootCauseNo2"].ToString();
+            hf_RootCauseNo3.Value = record.Rows[0]["RootCauseNo3"].ToString();
 
-            txt_BO.Text = pa.Rows[0]["BusinessOwner"].ToString();
-            txt_Driver.Text = pa.Rows[0]["Driver"].ToString();
-            txt_RootCause1.Text = pa.Rows[0]["RootCause1"].ToString();
-            txt_RootCause2.Text = pa.Rows[0]["RootCause2"].ToString();
-            txt_RootCause3.Text = pa.Rows[0]["RootCause3"].ToString();
+            txt_BO.Text = record.Rows[0]["BusinessOwner"].ToString();
+            txt_Driver.Text = record.Rows[0]["Driver"].ToString();
+            txt_RootCause1.Text = record.Rows[0]["RootCause1"].ToString();
+            txt_RootCause2.Text = record.Rows[0]["RootCause2"].ToString();
+            txt_RootCause3.Text = record.Rows[0]["RootCause3"].ToString();
 
-            ddl_BO.SelectedValue = pa.Rows[0]["BONo"].ToString();
-            if (ddl_Driver.Items.FindByValue(pa.Rows[0]["DriverNo"].ToString()) != null) { ddl_Driver.SelectedValue = pa.Rows[0]["DriverNo"].ToString(); }
+            ddl_BO.SelectedValue = record.Rows[0]["BONo"].ToString();
+            if (ddl_Driver.Items.FindByValue(record.Rows[0]["DriverNo"].ToString()) != null) { ddl_Driver.SelectedValue = record.Rows[0]["DriverNo"].ToString(); }
             else { ddl_Driver.SelectedValue = "0"; }
-            if (ddl_RootCause1.Items.FindByValue(pa.Rows[0]["RootCauseNo1"].ToString()) != null) { ddl_RootCause1.SelectedValue = pa.Rows[0]["RootCauseNo1"].ToString(); }
+            if (ddl_RootCause1.Items.FindByValue(record.Rows[0]["RootCauseNo1"].ToString()) != null) { ddl_RootCause1.SelectedValue = record.Rows[0]["RootCauseNo1"].ToString(); }
             else { ddl_RootCause1.SelectedValue = "0"; }
 
 
             //FILL DRIVER, 1ST, 2ND & 3RD BY QM
-            txt_Driver2.Text = pa.Rows[0]["Driver"].ToString();
-            txt_RootCause2_1.Text = pa.Rows[0]["RootCause1"].ToString();
-            txt_RootCause2_2.Text = pa.Rows[0]["RootCause2"].ToString();
-            txt_RootCause2_3.Text = pa.Rows[0]["RootCause3"].ToString();
+            txt_Driver2.Text = record.Rows[0]["Driver"].ToString();
+            txt_RootCause2_1.Text = record.Rows[0]["RootCause1"].ToString();
+            txt_RootCause2_2.Text = record.Rows[0]["RootCause2"].ToString();
+            txt_RootCause2_3.Text = record.Rows[0]["RootCause3"].ToString();
 
-            if (ddl_Driver.Items.FindByValue(pa.Rows[0]["DriverNo"].ToString()) != null) { ddl_Driver2.SelectedValue = pa.Rows[0]["DriverNo"].ToString(); }
+            if (ddl_Driver.Items.FindByValue(record.Rows[0]["DriverNo"].ToString()) != null) { ddl_Driver2.SelectedValue = record.Rows[0]["DriverNo"].ToString(); }
             else { ddl_Driver.SelectedValue = "0"; }
-            if (ddl_RootCause1.Items.FindByValue(pa.Rows[0]["RootCauseNo1"].ToString()) != null) { ddl_RootCause2_1.SelectedValue = pa.Rows[0]["RootCauseNo1"].ToString(); }
+            if (ddl_RootCause1.Items.FindByValue(record.Rows[0]["RootCauseNo1"].ToString()) != null) { ddl_RootCause2_1.SelectedValue = record.Rows[0]["RootCauseNo1"].ToString(); }
             else { ddl_RootCause2_1.SelectedValue = "0"; }
 
 
-            if (pa.Rows[0]["RebuttalStageNo"].ToString() != "3")
+            if (record.Rows[0]["RebuttalStageNo"].ToString() != "3")
             {
-                ddl_RemoveReason.SelectedValue = pa.Rows[0]["RemoveReasonNo"].ToString();
+                ddl_RemoveReason.SelectedValue = record.Rows[0]["RemoveReasonNo"].ToString();
             }
             else
             {
-                ddl_RemovalReason2.SelectedValue = pa.Rows[0]["RemoveReasonNo"].ToString(); //SME REMOVAL REASON
+                ddl_RemovalReason2.SelectedValue = record.Rows[0]["RemoveReasonNo"].ToString(); //SME REMOVAL REASON
             }
 
 
             if (hf_StageNo.Value == "3")
             {
-                rbt_Response.SelectedValue = pa.Rows[0]["AuditorResponseNo"].ToString();
-                if(pa.Rows[0]["AuditorResponseNo"].ToString() == "4")
+                rbt_Response.SelectedValue = record.Rows[0]["AuditorResponseNo"].ToString();
+                if(record.Rows[0]["AuditorResponseNo"].ToString() == "4")
                 {
                     btn_Save.CausesValidation = false;
                 }
-                ddl_HoldReason_QR.SelectedValue = pa.Rows[0]["HoldReasonNo"].ToString();
+                ddl_HoldReason_QR.SelectedValue = record.Rows[0]["HoldReasonNo"].ToString();
             }
             if (hf_StageNo.Value == "4")
             {
-                rbt_Response.SelectedValue = pa.Rows[0]["BOResponseNo"].ToString();
-                ddl_HoldReason_BO.SelectedValue = pa.Rows[0]["HoldReasonNo"].ToString();
+                rbt_Response.SelectedValue = record.Rows[0]["BOResponseNo"].ToString();
+                ddl_HoldReason_BO.SelectedValue = record.Rows[0]["HoldReasonNo"].ToString();
             }
 
             if (hf_StageNo.Value == "8" || hf_StageNo.Value == "9")
             {
                 if (hf_RoleType.Value == "IM" || hf_RoleType.Value == "CSE")
                 {
-                    rbt_Response.SelectedValue = hf_RoleType.Value == "IM" ? pa.Rows[0]["IMResponseNo"].ToString() : pa.Rows[0]["CSEResponseNo"].ToString();
-                    ddl_HoldReason_BO.SelectedValue = pa.Rows[0]["HoldReasonNo"].ToString();
+                    rbt_Response.SelectedValue = hf_RoleType.Value == "IM" ? record.Rows[0]["IMResponseNo"].ToString() : record.Rows[0]["CSEResponseNo"].ToString();
+                    ddl_HoldReason_BO.SelectedValue = record.Rows[0]["HoldReasonNo"].ToString();
                 }
             }
 
             if (hf_StageNo.Value == "30") //SME STAGE
             {
-                rbt_Response.SelectedValue = pa.Rows[0]["QMResponseNo"].ToString();
-                ddl_HoldReason_BO.SelectedValue = pa.Rows[0]["HoldReasonNo"].ToString();
+                rbt_Response.SelectedValue = record.Rows[0]["QMResponseNo"].ToString();
+                ddl_HoldReason_BO.SelectedValue = record.Rows[0]["HoldReasonNo"].ToString();
             }
 
 
-            if ((pa.Rows[0]["RootCauseNo1"].ToString() != null) && (pa.Rows[0]["RootCauseNo1"].ToString() != "0"))
+            if ((record.Rows[0]["RootCauseNo1"].ToString() != null) && (record.Rows[0]["RootCauseNo1"].ToString() != "0"))
             {
                 sub_RootCauseNo2();
                 sub_RootCauseNo2_2(); //duplicate of 2nd dropdown populated in the rebuttal session
             }
 
-            if ((pa.Rows[0]["RootCauseNo2"].ToString() != null) && (pa.Rows[0]["RootCauseNo2"].ToString() != "0"))
+            if ((record.Rows[0]["RootCauseNo2"].ToString() != null) && (record.Rows[0]["RootCauseNo2"].ToString() != "0"))
             {
                 sub_RootCauseNo3();
                 sub_RootCauseNo2_3(); //duplicate of 3rd dropdown populated in the rebuttal session
@@ -462,9 +462,9 @@ public partial class p11_ReviewPage_PopUp : System.Web.UI.Page
 
         if ((Request.QueryString["ButtonText"].ToString() == "View") && (hf_RoleType.Value == "QM" && hf_RebuttalStageNo.Value == "3" && hf_BMRebuttalApprovalNo.Value != "2") || (hf_SampleGroupNo.Value == "4") && (hf_RoleType.Value == "QM") && (hf_StageNo.Value == "10") && (hf_QMResponseNo.Value != "0"))
         {
-            for (ta = rbt_Response.Items.Count - 1; ta >= 2; ta--)
+            for (item = rbt_Response.Items.Count - 1; item >= 2; item--)
             {
-                rbt_Response.Items.RemoveAt(ta);
+                rbt_Response.Items.RemoveAt(item);
             }
 
             if ((gb == "1") && (gv_CopyChecklist.Rows.Count != 0))
