@@ -51,11 +51,9 @@ public partial class RTSampleSetup : System.Web.UI.Page
         // The advocates panel is hidden because the sample grid is being rebound, so no sample is
         // shown as open.
         pnl_SampleAdvocates.Visible = false;
-        string[] parameters;
         string[] values = { "1", string.IsNullOrEmpty(ddl_SampleType.SelectedValue) ? "0" : ddl_SampleType.SelectedValue };
 	string[] name = { "Option", "SampleTypeNo" };
-        parameters = name;
-        PhoenixUtils.sub_GridView(dgv_Sample, "sam7_RTSampleSetup", parameters, values); 
+        PhoenixUtils.sub_GridView(dgv_Sample, "sam7_RTSampleSetup", name, values); 
     }
     protected void dgv_Sample_RowCommand(object sender, GridViewCommandEventArgs e)
     {

@@ -251,7 +251,6 @@ public partial class AdvocateSupervisorGroup : System.Web.UI.Page
     }
     protected void dgv_Primary_RowDataBound(object sender, GridViewRowEventArgs e)
     {
-        GridView dgv_Primary = this.dgv_Primary;
         // The select cell (column 3) is enabled only while search text exists; a group shown with
         // an empty search box cannot be picked from.
         if (txt_Search.Text.Length == 0)

@@ -80,8 +80,6 @@ public partial class p13_AdjustProjection :System.Web.UI.Page
     }
     protected void dgv_Projection_RowDataBound(object sender, GridViewRowEventArgs e)
     {
-        GridView dgv = dgv_Projection;
-
         // Each data row gets its state on its own row event, so every row, the last included,
         // is processed as it binds.
         if (e.Row.RowType == DataControlRowType.DataRow)

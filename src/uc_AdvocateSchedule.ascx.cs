@@ -302,7 +302,7 @@ public partial class uc_AdvocateSchedule : System.Web.UI.UserControl
     {
         if (ddl_SampleReady.SelectedIndex > 0)
         {
-            GridView ss_gv = (GridView)dgv_StagingTable;
+            GridView ss_gv = dgv_StagingTable;
             foreach (GridViewRow items in ss_gv.Rows)
             {
                 if (items.Cells[3].Text == "False")
