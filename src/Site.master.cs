@@ -54,7 +54,7 @@ public class Site : System.Web.UI.MasterPage
         }
         set
         {
-            lbl_MenuTitle.Text = value;
+            lbl_MenuTitle.Text = HttpUtility.HtmlEncode(value);
         }
     }
 
