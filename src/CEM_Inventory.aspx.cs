@@ -26,10 +26,7 @@ public partial class CEM_Inventory : System.Web.UI.Page
 
     protected void ddl_ReportMonth_SelectedIndexChanged(object sender, EventArgs e)
     {
-        string[] eQueryString = {"Option", "ReportMonth", "SampleGroupNo", "ManualEntry"};
-        string[] eQueryStringValue = { cbx_GSPOffice.Checked ? "GSP" : "All", ddl_ReportMonth.SelectedItem.ToString(), ddl_SampleGroup.SelectedValue, cbx_ManualEntry.Checked ? "1" : "0"};
-
-        PhoenixUtils.sub_GridView(dgv_Inventory, "sam20_PG_Inventory", eQueryString, eQueryStringValue);
+        sub_Refresh();
 
         // The export button is only ever shown here, never hidden, so it stays visible after a
         // later query returns no rows.
