@@ -147,7 +147,7 @@ public class p11_SME_Confirmation_PopUp : System.Web.UI.Page
     protected void btn_Submit_Click(object sender, EventArgs e)
     {
         string _UniqueAuditChecklistNo = Request.QueryString["UniqueAuditChecklistNo"].ToString();
-        string _SamUserNo = Request.QueryString["SamUserNo"].ToString();
+        string _SamUserNo = Session["UserNo"].ToString();
         string _FieldNo = Request.QueryString["FieldNo"].ToString();
         Page.Validate();
 

@@ -24,7 +24,7 @@ public partial class bia_ReviewPage_Popup : System.Web.UI.Page
             hf_UniqueTestScenarioNo.Value = Request.QueryString["UniqueTestScenarioNo"].ToString();
             hf_UniqueAuditTestScenarioNo.Value = Request.QueryString["UniqueAuditTestScenarioNo"].ToString();
             hf_SequenceNo.Value = Request.QueryString["SequenceNo"].ToString();
-            hf_SamUserNo.Value = Request.QueryString["UserNo"].ToString();
+            hf_SamUserNo.Value = Session["UserNo"].ToString();
             hf_RoleType.Value = Request.QueryString["RoleType"].ToString();
             hf_CSEResponseNo.Value = Request.QueryString["CSEResponse"].ToString();
             hf_BOResponseNo.Value = Request.QueryString["BOResponse"].ToString();

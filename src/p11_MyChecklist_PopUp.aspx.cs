@@ -46,7 +46,7 @@ public partial class p11_MyChecklist_PopUp : System.Web.UI.Page
             #endregion
 
             hf_UniqueInstanceNo.Value = Request.QueryString["UniqueInstanceNo"].ToString();
-            hf_SamUserNo.Value = Request.QueryString["UserNo"].ToString();
+            hf_SamUserNo.Value = Session["UserNo"].ToString();
             sql_Primary.SelectParameters["Option"].DefaultValue = "PlanName";
             sql_Primary.SelectParameters["UniquePlanSelectionNo"].DefaultValue = Request.QueryString["UniquePlanSelectionNo"].ToString();
             hf_UniquePlanSelectionNo.Value = Request.QueryString["UniquePlanSelectionNo"].ToString();

@@ -17,7 +17,7 @@ public partial class MyIntakeForm : System.Web.UI.Page
     {
         if (!IsPostBack)
         {
-            hf_SamUserNo.Value = SamUserNo;
+            hf_SamUserNo.Value = Session["UserNo"].ToString();
 
             string[] st_ParametersName = { "Option", "LookupCategory", "CurrentStatus" };
             string[] st_ParametersValue = { "LookupWithSelect", "Inspection Type", "1" };
@@ -105,7 +105,7 @@ public partial class MyIntakeForm : System.Web.UI.Page
             // either is missing the form stays open and shows its warning.
             if ((intProductCtr > 0) && (intPlatformCtr > 0))
             {
-                string strSamUserNo = SamUserNo;
+                string strSamUserNo = Session["UserNo"].ToString();
                 // The session values come from the account search pop-up. They stay "0" until an
                 // account is picked, because the search and type change reset them, so "0" can be
                 // saved as the account.

@@ -51,7 +51,7 @@ using System.Web.UI.HtmlControls;
 				string UserNo = "15837"; //Default user for testing
 				//override the default with the querystring if it exists
 				UserNo = Request.QueryString["UserNo"] != null ? Request.QueryString["UserNo"] : UserNo;
-				//if session exists, set the session constituent number and restore the session (primary) userno if a fake userno exists
+				//if session exists, set the session constituent number; without a session user, sign in again
 				if (Session["UserNo"] != null && Session["FakeUserNo"] == null)
 				{ 
 					//coming from boot

@@ -45,7 +45,7 @@ public partial class p11_User_Notes_PopUp : System.Web.UI.Page
         /* HERE WE GET QUERY STRING STATEMENTS FROM PARENT FORM */
         String UniqueInstanceNo = Request.QueryString["UniqueInstanceNo"].ToString();
         String ModuleName = Request.QueryString["ModuleName"].ToString();
-        String UserNo = Request.QueryString["UserNo"].ToString();
+        String UserNo = Session["UserNo"].ToString();
         String NewValue = Request.QueryString["NewValue"].ToString();
 
         /* HERE WE SET UPDATE STATEMENTS */

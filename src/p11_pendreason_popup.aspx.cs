@@ -21,7 +21,7 @@ public partial class p11_PendReason_PopUp : System.Web.UI.Page
         {
             hf_UniqueInstanceNo.Value = Request.QueryString["UniqueInstanceNo"].ToString();
             hf_SampleNo.Value = Request.QueryString["SampleNo"].ToString();
-            hf_UserNo.Value = Request.QueryString["UserNo"].ToString();
+            hf_UserNo.Value = Session["UserNo"].ToString();
             hf_HoldStatus.Value = Request.QueryString["HoldStatus"].ToString();
 
             sql_PendReason.DataBind();
@@ -86,7 +86,7 @@ public partial class p11_PendReason_PopUp : System.Web.UI.Page
                                     sPendReasons,
                                     txt_PendReasonNotes.Text,
                                     sFromPage,
-                                    hf_UserNo.Value
+                                    Session["UserNo"].ToString()
                                 };
 
             PhoenixUtils.sub_StoredProcedure_NonQuery("p11_Save_PendReasonList", StrParm1, strValue1);
@@ -182,7 +182,7 @@ public partial class p11_PendReason_PopUp : System.Web.UI.Page
         string[] strValue1 = {  "Unpend",
                                     hf_UniqueInstanceNo.Value,
                                     txt_PendReasonNotes.Text,
-                                    hf_UserNo.Value
+                                    Session["UserNo"].ToString()
                                 };
 
         PhoenixUtils.sub_StoredProcedure_NonQuery("p11_Save_PendReasonList", StrParm1, strValue1);

@@ -17,7 +17,7 @@ public partial class p11_ReviewPage_PopUp : System.Web.UI.Page
             hf_UniqueInstanceNo.Value = Request.QueryString["UniqueInstanceNo"].ToString();
             hf_UniqueAuditFieldNo.Value = Request.QueryString["UniqueAuditFieldNo"].ToString();
             hf_SequenceNo.Value = Request.QueryString["SequenceNo"].ToString();
-            hf_SamUserNo.Value = Request.QueryString["UserNo"].ToString();
+            hf_SamUserNo.Value = Session["UserNo"].ToString();
             hf_StageNo.Value = Request.QueryString["StageNo"].ToString();
             hf_InventoryNo.Value = Request.QueryString["InventoryNo"].ToString();
             hf_RoleType.Value = Request.QueryString["RoleType"].ToString();

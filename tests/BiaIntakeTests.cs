@@ -311,7 +311,7 @@ namespace Phoenix.Tests
             var b = new Browser("admin");
             b.SignIn();
             b.Url = new Uri(Browser.Site, "bia_IntakeForm.aspx");
-            b.Get("bia_Reviewpage_PopUp.aspx?UniqueTestScenarioNo=23001&UniqueInstanceNo=23601&UserNo=1&RoleType=" + role + "&BOResponse=" + boResponse +
+            b.Get("bia_Reviewpage_PopUp.aspx?UniqueTestScenarioNo=23001&UniqueInstanceNo=23601&UserNo=5004&RoleType=" + role + "&BOResponse=" + boResponse +
                 "&CSEResponse=&BOTeamName=BO%20Team%20Benefits&ButtonText=Respond&UniqueAuditTestScenarioNo=23601&AuditStageNo=5&UniqueActivityNo=" + activityNo +
                 "&SequenceNo=1&BOTeamNo=23171&BONo=0&UniqueErrorNo=23601&ResponseNo=0");
             return b;
@@ -328,7 +328,7 @@ namespace Phoenix.Tests
             Assert.Contains("Copay wrong", b.Html);
             b.Click(Bia.M + "btn_Save", new Dictionary<string, string> { [Bia.M + "rbt_Response"] = "2", [Bia.M + "txt_Comments"] = "copay is right" });
             Assert.StartsWith("<script> parent.document.querySelector('[id$=btn_CloseErrorPopup]').click();", b.Html);
-            var activity = Db.Scalar("SELECT UniqueActivityNo FROM bia_ReviewActivity WHERE UniqueErrorNo = 23601 AND RoleType = 'BO' AND ResponseNo = 2");
+            var activity = Db.Scalar("SELECT UniqueActivityNo FROM bia_ReviewActivity WHERE UniqueErrorNo = 23601 AND RoleType = 'BO' AND ResponseNo = 2 AND UserNo = 1"); // by the signed-in user
             Assert.NotNull(activity);
 
             b = Open("CSE", "Disagree", activity);

@@ -42,10 +42,12 @@ namespace Phoenix.Tests
             b.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "reopen" });
             Assert.Equal("0", Db.Scalar("SELECT ClosedYN FROM p11_IntakeForm WHERE UniqueInstanceNo = 18202"));
             Assert.Contains("btn_ClosePopUp", b.Html);
-            b.Get("p11_User_Notes_PopUp.aspx?UniqueInstanceNo=18202&ModuleName=Rebuttal%20Allowed&NewValue=0&UserNo=1");
+            b.Get("p11_User_Notes_PopUp.aspx?UniqueInstanceNo=18202&ModuleName=Rebuttal%20Allowed&NewValue=0&UserNo=5004");
             b.Click(P + "btn_Save", new Dictionary<string, string> { [P + "txt_Comments"] = "may rebut" });
             Assert.Equal("1", Db.Scalar("SELECT RebuttalAllowed FROM p11_IntakeForm WHERE UniqueInstanceNo = 18202"));
             Assert.Equal("Priority,ReOpen,Rebuttal Allowed", Db.Scalar("SELECT GROUP_CONCAT(ActivityType ORDER BY ActivityNo) FROM p11_CaseActivity WHERE UniqueInstanceNo = 18202"));
+            // Each change is recorded under the signed-in user, whatever user number the address carries.
+            Assert.Equal("1", Db.Scalar("SELECT GROUP_CONCAT(DISTINCT UserNo) FROM p11_CaseActivity WHERE UniqueInstanceNo = 18202"));
         }
     }
 }

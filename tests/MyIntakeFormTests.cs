@@ -33,6 +33,7 @@ namespace Phoenix.Tests
             b.Click(D + "btn_Save", new Dictionary<string, string> { [D + "txt_Comments"] = "my intake", [D + "cbx_Product$1"] = "2", [D + "cbx_Platform$0"] = "18031" });
             var id = Db.Scalar("SELECT UniqueInstanceNo FROM p11_IntakeForm WHERE TransactionNo = 'TX185002' AND InspectionTypeNo = 18071");
             Assert.Equal("185002|5|18062|0|Medical,|Web,|my intake|U18002", Db.Scalar("SELECT CONCAT_WS('|', AccountNo, BusinessTypeNo, FundingTypeNo, DeferredAccount, ProductList, PlatformList, Comments, UniqueID) FROM p11_IntakeForm WHERE UniqueInstanceNo = " + id));
+            Assert.Equal("1", Db.Scalar("SELECT CreatedBy FROM p11_IntakeForm WHERE UniqueInstanceNo = " + id)); // saved under the signed-in user
             Assert.Equal("Platform:18031,Product:2", Db.Scalar("SELECT GROUP_CONCAT(CONCAT(ListType, ':', ListNo) ORDER BY ListType) FROM p11_IntakeFormList WHERE UniqueInstanceNo = " + id));
             Assert.DoesNotContain(D + "btn_Save", b.Html); // the form closes after the save
         }

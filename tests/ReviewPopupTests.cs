@@ -34,7 +34,7 @@ namespace Phoenix.Tests
         {
             Case(19101, 3);
             var b = SignedIn();
-            b.Get("p11_PendReason_PopUp.aspx?FromPage=Q&UniqueInstanceNo=19101&SampleNo=19001&UserNo=1&HoldStatus=false");
+            b.Get("p11_PendReason_PopUp.aspx?FromPage=Q&UniqueInstanceNo=19101&SampleNo=19001&UserNo=5004&HoldStatus=false");
             b.Click(P + "btn_Update", F("txt_PendReasonNotes", "no reason"));
             Assert.Contains("Select at least one pend reason.", b.Html);
             Assert.Equal("3", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 19101"));
@@ -43,7 +43,7 @@ namespace Phoenix.Tests
             b.Click(P + "btn_Update", new Dictionary<string, string> { [reason] = "19002", [P + "txt_PendReasonNotes"] = "waiting on BO" });
             Assert.Contains("btn_RefreshChecklist]').click()", b.Html);
             Assert.Equal("2", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 19101"));
-            Assert.Equal("-19002-,", Db.Scalar("SELECT PendReasonList FROM p11_PendReason WHERE UniqueInstanceNo = 19101"));
+            Assert.Equal("-19002-, 1", Db.Scalar("SELECT CONCAT_WS(' ', PendReasonList, UpdatedBy) FROM p11_PendReason WHERE UniqueInstanceNo = 19101")); // by the signed-in user
 
             b.Get("p11_PendReason_PopUp.aspx?FromPage=Checklist&UniqueInstanceNo=19101&SampleNo=19001&UserNo=1&HoldStatus=true");
             Assert.Contains("checked=\"checked\" value=\"19002\"", b.Html.Replace("value=\"19002\" checked=\"checked\"", "checked=\"checked\" value=\"19002\""));
@@ -106,7 +106,7 @@ namespace Phoenix.Tests
             Case(19104, 3);
             Db.Scalar("INSERT INTO p11_Team (TeamNo, TeamName, SampleNo, TeamClassificationNo) VALUES (19104, 'SME Claims 19', 19001, 4)");
             Db.Scalar("INSERT INTO p11_SMEQuestion (UniqueQANo, UniqueAuditChecklistNo, FieldNo, SAMUserNo, SMETeamNo, Question, Answer, AnsweredDate) VALUES (19104, 19104, 5, 1, 19104, 'Is X right?', 'Yes it is', NOW()), (19105, 19104, 6, 1, 19104, 'Is Y right?', NULL, NULL)");
-            var url = "p11_SME_Confirmation_PopUp.aspx?UniqueAuditChecklistNo=19104&SamUserNo=1&FieldNo=5&UniqueInstanceNo=19104&UniqueQANo=";
+            var url = "p11_SME_Confirmation_PopUp.aspx?UniqueAuditChecklistNo=19104&SamUserNo=5004&FieldNo=5&UniqueInstanceNo=19104&UniqueQANo=";
             var b = SignedIn();
             b.Get(url + "19105");
             Assert.Contains("The SME has not answered yet.", b.Html);
@@ -120,7 +120,7 @@ namespace Phoenix.Tests
             Assert.Contains("Enter the question.", b.Html);
             b.PostBack(P + "btn_Submit", "", F("txt_Question", "And Z?"));
             Assert.Contains("btn_CloseFeedBackPopUp]').click()", b.Html);
-            Assert.Equal("19104", Db.Scalar("SELECT SMETeamNo FROM p11_SMEQuestion WHERE Question = 'And Z?' AND UniqueAuditChecklistNo = 19104 AND FieldNo = 5"));
+            Assert.Equal("19104 1", Db.Scalar("SELECT CONCAT_WS(' ', SMETeamNo, SAMUserNo) FROM p11_SMEQuestion WHERE Question = 'And Z?' AND UniqueAuditChecklistNo = 19104 AND FieldNo = 5"));
 
             b.Get(url + "19104");
             b.PostBack(P + "btn_Confirm");
@@ -170,7 +170,7 @@ namespace Phoenix.Tests
             Db.Scalar("INSERT INTO p11_PlanSelection (UniquePlanSelectionNo, UniqueInstanceNo, ChecklistNo, PlanName) VALUES (19106, 19106, 19116, 'Medical'), (19107, 19106, 19116, 'Dental')");
             Db.Scalar("INSERT INTO p11_PlanName (UniquePlanNameNo, UniquePlanSelectionNo, PlanName) VALUES (19106, 19106, 'Plan A'), (19107, 19106, 'Plan B')");
             Db.Scalar("INSERT INTO p11_AuditChecklist (UniqueAuditChecklistNo, UniqueInstanceNo, UniquePlanSelectionNo, SectionNo) VALUES (19106, 19106, 19106, 19116), (19107, 19106, 19107, 19116)");
-            var url = "p11_MyChecklist_PopUp.aspx?UniqueInstanceNo=19106&UniqueAuditChecklistNo=19106&UniquePlanSelectionNo=19106&FieldName=Member ID&FieldNo=19116&ChecklistNo=19116&UserNo=1";
+            var url = "p11_MyChecklist_PopUp.aspx?UniqueInstanceNo=19106&UniqueAuditChecklistNo=19106&UniquePlanSelectionNo=19106&FieldName=Member ID&FieldNo=19116&ChecklistNo=19116&UserNo=5004";
             const string planB = P + "dgv_Primary$ctl03$cbx_PlanName";
             var b = SignedIn();
             b.Get(url);
@@ -199,7 +199,7 @@ namespace Phoenix.Tests
             b.Click(P + "btn_Submit", F("txt_Question", "Which ID counts?"));
             Assert.Contains("Select an SME team.", b.Html);
             b.Click(P + "btn_Submit", F("txt_Question", "Which ID counts?", "ddl_Team", "19107"));
-            Assert.Equal("19107", Db.Scalar("SELECT SMETeamNo FROM p11_SMEQuestion WHERE UniqueAuditChecklistNo = 19106 AND Question = 'Which ID counts?'"));
+            Assert.Equal("19107 1", Db.Scalar("SELECT CONCAT_WS(' ', SMETeamNo, SAMUserNo) FROM p11_SMEQuestion WHERE UniqueAuditChecklistNo = 19106 AND Question = 'Which ID counts?'")); // asked by the signed-in user
         }
             // The rebuttal tab of a closed case's field error: the BO opens it, the BM sends it to SME
         // review, the SME upholds the error; each step shows the earlier ones' comments.
@@ -209,7 +209,7 @@ namespace Phoenix.Tests
             Case(33001, 10);
             Db.Scalar("UPDATE p11_IntakeForm SET ClosedYN = 1, RebuttalAllowed = 1, SequenceNo = 2 WHERE UniqueInstanceNo = 33001");
             AuditedField(33001);
-            string Url(string role, int stage) => $"p11_ReviewPage_PopUp.aspx?UniqueAuditFieldNo=33001&StageNo={stage}&UniqueInstanceNo=33001&SequenceNo=2&ButtonText=View&UserNo=1&RoleType="
+            string Url(string role, int stage) => $"p11_ReviewPage_PopUp.aspx?UniqueAuditFieldNo=33001&StageNo={stage}&UniqueInstanceNo=33001&SequenceNo=2&ButtonText=View&UserNo=5004&RoleType="
                 + role + $"&InventoryNo={stage}&AuditorResponseNo=1&BOResponseNo=0&IMResponseNo=0&CSEResponseNo=0&QMResponseNo=0&BOTeamNo=0&BOTeamName=&IsAutoMoved=0";
             string Stage() => Db.Scalar("SELECT CONCAT(COUNT(*), ' ', IFNULL(GROUP_CONCAT(CONCAT(RoleType, ResponseNo) ORDER BY UniqueReviewNo), '')) FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = 33001 AND StageNo = 10");
             var b = SignedIn();
@@ -236,6 +236,7 @@ namespace Phoenix.Tests
             Assert.Equal("please check", b.Text("ctl00_MainContent_txt_RebuttalApproval"));
             b.Click(P + "btn_RebuttalSave", F("rbt_SMEReview", "4", "txt_SMEReview", "error stands"));
             Assert.Equal("3 BO5,BM1,SME4", Stage());
+            Assert.Equal("1", Db.Scalar("SELECT GROUP_CONCAT(DISTINCT UserNo) FROM p11_ReviewRecord WHERE UniqueAuditFieldNo = 33001")); // each step by the signed-in user
             Assert.Equal("20", Db.Scalar("SELECT StageNo FROM p11_IntakeForm WHERE UniqueInstanceNo = 33001"));
 
             b.Get(Url("SME", 20));
