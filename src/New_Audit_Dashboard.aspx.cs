@@ -27,6 +27,11 @@ public partial class New_Audit_Dashboard : System.Web.UI.Page
             hf_UserNo.Value = Session["UserNo"].ToString();
             hf_UserName.Value = Session["UserName"].ToString();
             hf_UserRole.Value = Request.QueryString["UserRole"].ToString();
+            // The role is granted by a menu of this page that is assigned to the signed-in user.
+            if (!PhoenixUtils.sub_StoredProcedure_DataTable("sam7_User_Transaction", new string[] { "UserNo", "Option", "MenuGroupNo", "ApplicationNo" },
+                new string[] { Session["UserNo"].ToString(), "3", "0", "0" }).Rows.Cast<DataRow>()
+                .Any(r => r["PageName"].ToString().StartsWith("New_Audit_Dashboard.aspx?") && HttpUtility.ParseQueryString(r["PageName"].ToString().Substring(r["PageName"].ToString().IndexOf('?') + 1))["UserRole"] == hf_UserRole.Value))
+            { Response.StatusCode = 403; Response.End(); }
             hf_JobTypeNo.Value = Request.QueryString["JTN"].ToString();
             ddl_SampleGroup.DataBind();
             if (hf_JobTypeNo.Value == "1")

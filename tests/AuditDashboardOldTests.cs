@@ -8,6 +8,16 @@ namespace Phoenix.Tests
     public class AuditDashboardOldTests
     {
         [Fact]
+        public void ADashboardRoleComesOnlyFromTheUsersMenus()
+        {
+            Db.Scalar("delete from sam_UserMenu where UserNo = 1 and MenuNo in (13013, 13016)"); // the administrator without the Appeal Panel menus
+            var b = new Browser("admin");
+            b.SignIn();
+            foreach (var page in new[] { "Audit_Dashboard.aspx", "New_Audit_Dashboard.aspx" })
+                Assert.StartsWith("403", Assert.Throws<System.Net.Http.HttpRequestException>(() => b.Get(page + "?UserRole=Appeal+Panel&JTN=1&MenuTitle=x")).Message);
+        }
+
+        [Fact]
         public void AdvocateAnswersAnErrorCodeAndTheCallMovesOn()
         {
             Db.Scalar("insert into Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleGroupNo, ReportMonth, AdvocateNo, AuditorNo, AuditStageNo, EvaluationFormNo) values (13401, 'AD13-0401', 13001, 13003, '2026-04-01', 1, 13011, 3, 13041)");

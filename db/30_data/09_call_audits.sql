@@ -110,4 +110,10 @@ INSERT INTO Audit_CallRecord (UniqueCallNo, CallTransactionID, SampleNo, SampleG
   (13010, 'CT13-0010', 13001, 13001, '2026-09-01', 1, 0, 13041);
 INSERT INTO sam_Menu (MenuNo, MenuTitle, PageName, MenuGroupNo, ApplicationNo, SortOrder) VALUES
   (13009, 'Audit Dashboard (Advocate)', 'Audit_Dashboard.aspx?UserRole=Advocate&JTN=1&MenuTitle=Audit+Dashboard+(Advocate)&', 3, 1, 139),
-  (13010, 'Audit Dashboard (Auditor)', 'Audit_Dashboard.aspx?UserRole=Auditor&JTN=1&MenuTitle=Audit+Dashboard+(Auditor)&', 3, 1, 140);
+  (13010, 'Audit Dashboard (Auditor)', 'Audit_Dashboard.aspx?UserRole=Auditor&JTN=1&MenuTitle=Audit+Dashboard+(Auditor)&', 3, 1, 140),
+  (13011, 'Call Audit Dashboard (QA Supervisor)', 'New_Audit_Dashboard.aspx?UserRole=QA+Supervisor&JTN=1&MenuTitle=Call+Audit+Dashboard+(QA+Supervisor)&', 3, 1, 141),
+  (13012, 'Call Audit Dashboard (Product Supervisor)', 'New_Audit_Dashboard.aspx?UserRole=Product+Supervisor&JTN=1&MenuTitle=Call+Audit+Dashboard+(Product+Supervisor)&', 3, 1, 142),
+  (13013, 'Call Audit Dashboard (Appeal Panel)', 'New_Audit_Dashboard.aspx?UserRole=Appeal+Panel&JTN=1&MenuTitle=Call+Audit+Dashboard+(Appeal+Panel)&', 3, 1, 143),
+  (13014, 'Audit Dashboard (QA Supervisor)', 'Audit_Dashboard.aspx?UserRole=QA+Supervisor&JTN=1&MenuTitle=Audit+Dashboard+(QA+Supervisor)&', 3, 1, 144),
+  (13015, 'Audit Dashboard (Product Supervisor)', 'Audit_Dashboard.aspx?UserRole=Product+Supervisor&JTN=1&MenuTitle=Audit+Dashboard+(Product+Supervisor)&', 3, 1, 145),
+  (13016, 'Audit Dashboard (Appeal Panel)', 'Audit_Dashboard.aspx?UserRole=Appeal+Panel&JTN=1&MenuTitle=Audit+Dashboard+(Appeal+Panel)&', 3, 1, 146);
