@@ -74,7 +74,7 @@ public partial class QASupervisorTeamSetup : System.Web.UI.Page
         // The team number is kept in this hidden field across postbacks. Add, remove and reload of
         // members all read it, so it is set before either command branch runs.
         hf_BuddyGroupNo.Value = dgv_Team.SelectedDataKey["LookUpNo"].ToString();
-        lbl_SampleTitle.Text = hf_BuddyGroupNo.Value + ". " + dgv_Team.SelectedDataKey["LookUpTitle"].ToString();
+        lbl_SampleTitle.Text = HttpUtility.HtmlEncode(hf_BuddyGroupNo.Value + ". " + dgv_Team.SelectedDataKey["LookUpTitle"].ToString());
 
         if (e.CommandName == "Member")
         {
@@ -190,7 +190,6 @@ public partial class QASupervisorTeamSetup : System.Web.UI.Page
         dgv_BuddyGroupMember.SelectedIndex = iIndex;
         if (e.CommandName == "Remove")
         {
-            Response.Write("<script> confirm('Do you really want to remove this user?'); </script>");
             string sUserNo = dgv_BuddyGroupMember.SelectedDataKey["UserNo"].ToString();
             string[] sKeyArr ={ "TeamNo", "UserNo", "Option", "AdminNo" };
             // Session["UserNo"] must be present here, or ToString throws before the procedure

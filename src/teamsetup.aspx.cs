@@ -180,8 +180,8 @@ public class TeamSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         int rowIndex = Convert.ToInt32(e.CommandArgument.ToString());
         dgv_Team.SelectedIndex = rowIndex;
         hf_BuddyGroupNo.Value = dgv_Team.SelectedDataKey["LookUpNo"].ToString();
-        lbl_SampleTitle.Text = hf_BuddyGroupNo.Value + ". " + dgv_Team.SelectedDataKey["LookUpTitle"].ToString();
-        lbl_SampleTitle2.Text = hf_BuddyGroupNo.Value + ". " + dgv_Team.SelectedDataKey["LookUpTitle"].ToString();
+        lbl_SampleTitle.Text = HttpUtility.HtmlEncode(hf_BuddyGroupNo.Value + ". " + dgv_Team.SelectedDataKey["LookUpTitle"].ToString());
+        lbl_SampleTitle2.Text = HttpUtility.HtmlEncode(hf_BuddyGroupNo.Value + ". " + dgv_Team.SelectedDataKey["LookUpTitle"].ToString());
 
         if (e.CommandName == "Member")
         {
@@ -305,7 +305,6 @@ public class TeamSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
 
         if (e.CommandName == "Remove")
         {
-            Response.Write("<script> confirm('Do you really want to remove this user?'); </script>");
             string strUserNo = dgv_BuddyGroupMember.SelectedDataKey["UserNo"].ToString();
             PhoenixUtils.sub_StoredProcedure_NonQuery("sam6_BuddyGroup",
                 new string[] { "TeamNo", "UserNo", "Option", "LoginID" },
@@ -376,7 +375,6 @@ public class TeamSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
 
         if (e.CommandName == "Remove")
         {
-            Response.Write("<script> confirm('Do you really want to remove this sample?'); </script>");
             string strGroupNo = dgv_BuddyGroupSample.SelectedDataKey["LookUpNo"].ToString();
 
             PhoenixUtils.sub_StoredProcedure_NonQuery("sam6_BuddyGroup",

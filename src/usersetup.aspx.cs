@@ -262,9 +262,6 @@ public class UserSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         if ((e.CommandName == "Remove")) {
             this.dgv_UserMenu.SelectedIndex = RowIndex;
             
-            // Warning Message
-            Response.Write("<script> confirm('Do you really want to remove this user?'); </script>");
-            
             // Remove From dgv_UserMenu2
             string UserNo = this.dgv_UserList.SelectedValue.ToString();
             string[] parameterName = new string[] {"UserNo", "MenuNo", "Option", "AdminNo"};

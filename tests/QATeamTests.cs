@@ -40,7 +40,9 @@ namespace Phoenix.Tests
             b.PostBack("dgv_Auditor", "Add$0");
             Assert.Contains("2 Auditors", b.Html);
             Assert.Equal("1", Db.Scalar("select count(*) from sam_BuddyGroupMember where TeamNo = 6001 and UserNo = 6022 and AdminNo = 1"));
-            b.PostBack("dgv_BuddyGroupMember", "Remove$" + TeamGrid.Row(b.Html, "dgv_BuddyGroupMember", "Bob Auditor"));
+            Assert.Matches("onclick=\"return confirm\\(('|&#39;)Do you really want to remove this user\\?", b.Html);   // asked before the postback
+            b.PostBack(Regex.Match(b.Html.Substring(b.Html.IndexOf("Bob Auditor</td>")), "__doPostBack\\(&#39;([^&]*lbt_Remove)&#39;").Groups[1].Value);
+            Assert.DoesNotContain("<script> confirm(", b.Html);
             Assert.Contains("1 Auditor", b.Html);
             Assert.Equal("0", Db.Scalar("select count(*) from sam_BuddyGroupMember where TeamNo = 6001 and UserNo = 6022"));
         }

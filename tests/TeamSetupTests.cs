@@ -32,7 +32,9 @@ namespace Phoenix.Tests
             Assert.Equal("0", Db.Scalar("select CurrentStatus from sam_BuddyGroupMember where TeamNo = 6004 and UserNo = 6025"));
             Assert.Equal(-1, TeamGrid.Row(b.Html, "dgv_BuddyGroupMember", "Eva Auditor"));   // the active list
             b.PostBack("rbt_SelectStatus$1", "", new Dictionary<string, string> { ["rbt_SelectStatus"] = "0" });
-            b.PostBack("dgv_BuddyGroupMember", "Remove$" + Row(b, "dgv_BuddyGroupMember", "Eva Auditor"));
+            Assert.Matches("onclick=\"return confirm\\(('|&#39;)Do you really want to remove this user\\?", b.Html);   // asked before the postback
+            b.PostBack($"dgv_BuddyGroupMember$ctl{TeamGrid.Row(b.Html, "dgv_BuddyGroupMember", "Eva Auditor") + 2:00}$lbt_Remove");
+            Assert.DoesNotContain("<script> confirm(", b.Html);
             Assert.Equal("0", Db.Scalar("select count(*) from sam_BuddyGroupMember where TeamNo = 6004 and UserNo = 6025"));
         }
 
@@ -52,7 +54,9 @@ namespace Phoenix.Tests
             Assert.Contains("Buddy Team Delta", b.Html);   // still the chosen sample group's teams
             b.PostBack("dgv_Team", "Sample$" + Row(b, "dgv_Team", "Buddy Team Delta"));
             b.PostBack("rbt_SelectStatus2$1", "", new Dictionary<string, string> { ["rbt_SelectStatus2"] = "0" });
-            b.PostBack("dgv_BuddyGroupSample", "Remove$" + Row(b, "dgv_BuddyGroupSample", "Buddy Sample Two"));
+            Assert.Matches("onclick=\"return confirm\\(('|&#39;)Do you really want to remove this sample\\?", b.Html);   // asked before the postback
+            b.PostBack($"dgv_BuddyGroupSample$ctl{TeamGrid.Row(b.Html, "dgv_BuddyGroupSample", "Buddy Sample Two") + 2:00}$lbt_Remove");
+            Assert.DoesNotContain("<script> confirm(", b.Html);
             Assert.Equal("0", Db.Scalar("select count(*) from sam_BuddyGroupSample where TeamNo = 6004 and SampleNo = 6002"));
         }
 
@@ -62,12 +66,15 @@ namespace Phoenix.Tests
             var b = OpenAuditSampleGroup();
             b.PostBack("lbt_Add");
             Assert.Contains("checked", b.Html.Substring(b.Html.IndexOf("ddv_TeamDetail$cb_Status") - 80, 200));   // a new team starts active
-            b.PostBack("ddv_TeamDetail$ctl03", "", new Dictionary<string, string> { ["ddv_TeamDetail$ctl01"] = "Buddy Team Six", ["ddv_TeamDetail$ctl02"] = "added" });
-            Assert.Equal("3|6103|1", Db.Scalar("select concat(TeamTypeNo, '|', SampleGroupNo, '|', Status) from sam_BuddyGroup where TeamTitle = 'Buddy Team Six'"));
+            b.PostBack("ddv_TeamDetail$ctl03", "", new Dictionary<string, string> { ["ddv_TeamDetail$ctl01"] = "Buddy Team <i>Six</i>", ["ddv_TeamDetail$ctl02"] = "added" });
+            Assert.Equal("3|6103|1", Db.Scalar("select concat(TeamTypeNo, '|', SampleGroupNo, '|', Status) from sam_BuddyGroup where TeamTitle = 'Buddy Team <i>Six</i>'"));
             b.PostBack("dgv_Team", "Profile$" + Row(b, "dgv_Team", "Buddy Team Delta"));
             b.PostBack("ddv_TeamDetail", "Edit$0");
             b.PostBack("ddv_TeamDetail$ctl03", "", new Dictionary<string, string> { ["ddv_TeamDetail$ctl02"] = "Audits calls" });
             Assert.Equal("Audits calls", Db.Scalar("select Description from sam_BuddyGroup where TeamNo = 6004"));
+            b.PostBack("ddl_Office", "", new Dictionary<string, string> { ["ddl_Office"] = Db.Scalar("select OfficeNo from sam_BuddyGroup where TeamTitle = 'Buddy Team <i>Six</i>'") });
+            b.PostBack("dgv_Team", "Member$" + Row(b, "dgv_Team", "Buddy Team &lt;i&gt;Six&lt;/i&gt;"));
+            Assert.Contains(". Buddy Team &lt;i&gt;Six&lt;/i&gt;</span>", b.Html);   // the title is shown as text
         }
     }
 }

@@ -36,7 +36,9 @@ namespace Phoenix.Tests
             b.PostBack("dgv_UserMenu2", "Add$" + RowOf(b.Html, "dgv_UserMenu2", "Add", "codelist.aspx"));
             Assert.Equal("1", Db.Scalar("select AdminNo from sam_UserMenu where UserNo = 5101 and MenuNo = 5002"));
             Assert.DoesNotContain("No menu assigned.", b.Html);
-            b.PostBack("dgv_UserMenu", "Remove$0");
+            Assert.Matches("onclick=\"return confirm\\(('|&#39;)Do you really want to remove this menu\\?", b.Html);   // asked before the postback
+            b.PostBack("dgv_UserMenu$ctl02$lbt_Remove");
+            Assert.DoesNotContain("<script> confirm(", b.Html);
             Assert.Equal("0", Db.Scalar("select count(*) from sam_UserMenu where UserNo = 5101"));
             // The menu groups follow the application: CIM (2) has no menus of the seeded groups.
             b.PostBack("ddl_Application_Assigned", "", new Dictionary<string, string> { ["ddl_Application_Assigned"] = "2" });

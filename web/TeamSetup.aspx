@@ -103,7 +103,7 @@
                                         </ItemTemplate>
                                     </asp:TemplateField>
                                     <asp:ButtonField CommandName="Save" Text="Save" />
-                                    <asp:ButtonField CommandName="Remove" Text="Remove" />
+                                    <asp:TemplateField><ItemTemplate><asp:LinkButton ID="lbt_Remove" runat="server" Text="Remove" CommandName="Remove" CommandArgument='<%# Container.DataItemIndex %>' OnClientClick="return confirm('Do you really want to remove this user?');" /></ItemTemplate></asp:TemplateField>
                                 </Columns>
                             </asp:GridView>
                         </asp:TableCell></asp:TableRow>
@@ -156,7 +156,7 @@
                                 </ItemTemplate>
                             </asp:TemplateField>
                             <asp:ButtonField CommandName="Save" Text="Save" />
-                            <asp:ButtonField CommandName="Remove" Text="Remove" />
+                            <asp:TemplateField><ItemTemplate><asp:LinkButton ID="lbt_Remove" runat="server" Text="Remove" CommandName="Remove" CommandArgument='<%# Container.DataItemIndex %>' OnClientClick="return confirm('Do you really want to remove this sample?');" /></ItemTemplate></asp:TemplateField>
                         </Columns>
                     </asp:GridView>
                     <asp:Panel ID="pnl_Search2" runat="server">

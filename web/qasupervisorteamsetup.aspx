@@ -64,7 +64,7 @@
                 <Columns>
                     <asp:BoundField DataField="UserName" HeaderText="Auditor" />
                     <asp:BoundField DataField="NTID" HeaderText="NTID" />
-                    <asp:ButtonField CommandName="Remove" Text="Remove" />
+                    <asp:TemplateField><ItemTemplate><asp:LinkButton ID="lbt_Remove" runat="server" Text="Remove" CommandName="Remove" CommandArgument='<%# Container.DataItemIndex %>' OnClientClick="return confirm('Do you really want to remove this user?');" /></ItemTemplate></asp:TemplateField>
                 </Columns>
             </asp:GridView>
             <asp:Panel ID="pnl_Search" runat="server">

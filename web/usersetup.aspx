@@ -344,7 +344,7 @@
                 <asp:GridView ID="dgv_UserMenu" runat="server" AutoGenerateColumns="false" DataKeyNames="MenuNo"
                     OnRowCommand="dgv_UserMenu_OnRowCommand" EmptyDataText="No menu assigned.">
                     <Columns>
-                        <asp:ButtonField CommandName="Remove" Text="Remove" />
+                        <asp:TemplateField><ItemTemplate><asp:LinkButton ID="lbt_Remove" runat="server" Text="Remove" CommandName="Remove" CommandArgument='<%# Container.DataItemIndex %>' OnClientClick="return confirm('Do you really want to remove this menu?');" /></ItemTemplate></asp:TemplateField>
                         <asp:BoundField DataField="MenuTitle" HeaderText="Menu" />
                         <asp:BoundField DataField="MenuGroup" HeaderText="Group" />
                         <asp:BoundField DataField="PageName" HeaderText="Page" />
