@@ -199,10 +199,9 @@ public partial class FindAClaim : System.Web.UI.Page
 
     private void Control_ChangeButton()
     {
-        string Status = ((Label)dv_Reopen.FindControl("lbl_AuditStageNo")).Text;
-
         try
         {
+            string Status = ((Label)dv_Reopen.FindControl("lbl_AuditStageNo")).Text;
             // Only stages "20" and "99" offer a reopen; every other stage hides the button.
             if (Status == "20" || Status == "99")
             {

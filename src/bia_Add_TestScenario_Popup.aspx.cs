@@ -132,25 +132,25 @@ public partial class bia_Add_TestScenario_Popup : System.Web.UI.Page
                 btn_AddAll.Visible = true;
             }
 
-
-            // In CSE mode, rows whose SampleSelection key is "1" keep their row button disabled.
-            if (this.hf_Mode.Value == "CSE")
-            {
-                GridView gv = this.gv_SearchExisting;
-                var sampleSelectionRows = from row in gv.Rows.Cast<GridViewRow>()
-                                          where gv.DataKeys[row.RowIndex]["SampleSelection"].ToString() == "1"
-                                          select row;
-
-                foreach (GridViewRow row in sampleSelectionRows)
-                {
-                    (row.FindControl("btn_Edit") as Button).Enabled = false;
-                }
-            }
         }
         else
         {
             btn_RemoveAll.Visible = false;
             btn_AddAll.Visible = false;
+        }
+
+        // In CSE mode, rows whose SampleSelection key is "1" keep their row button disabled.
+        if (this.hf_Mode.Value == "CSE")
+        {
+            GridView gv = this.gv_SearchExisting;
+            var sampleSelectionRows = from row in gv.Rows.Cast<GridViewRow>()
+                                      where gv.DataKeys[row.RowIndex]["SampleSelection"].ToString() == "1"
+                                      select row;
+
+            foreach (GridViewRow row in sampleSelectionRows)
+            {
+                (row.FindControl("btn_Edit") as Button).Enabled = false;
+            }
         }
     }
     #endregion

@@ -93,23 +93,26 @@ public class bia_Search_Account : System.Web.UI.Page, System.Web.SessionState.IR
             vistaTable.Load(vistaReader);
             vistaReader.Close();
             // Columns are read by position, so the stored procedure's column order must stay as it
-            // is; only the first returned row is used.
-            Session["MarketSegment"] = vistaTable.Rows[0][5].ToString();
-            Session["SalesMarket"] = vistaTable.Rows[0][6].ToString();
-            Session["FSO_CD"] = vistaTable.Rows[0][7].ToString();
-            Session["RVP"] = vistaTable.Rows[0][8].ToString();
-            Session["CGMSales"] = vistaTable.Rows[0][9].ToString();
-            Session["ServiceRelationshipDirector"] = vistaTable.Rows[0][10].ToString();
-            Session["CSE_CSP"] = vistaTable.Rows[0][11].ToString();
-            Session["ServiceCoordinator"] = vistaTable.Rows[0][12].ToString();
-            Session["ImplementationDirector"] = vistaTable.Rows[0][13].ToString();
-            Session["ImplementationManager"] = vistaTable.Rows[0][14].ToString();
-            Session["PharmacyInstallationManager"] = vistaTable.Rows[0][15].ToString();
-            Session["IS_IA_Manager"] = vistaTable.Rows[0][16].ToString();
-            Session["ExchangeName"] = vistaTable.Rows[0][17].ToString();
-            Session["BuyerGroup"] = vistaTable.Rows[0][18].ToString();
-            Session["UniqueID"] = vistaTable.Rows[0][20].ToString();
-            Session["GSO_Name"] = vistaTable.Rows[0][21].ToString();
+            // is; only the first returned row is used, and without one these values are left as they were.
+            if (vistaTable.Rows.Count > 0)
+            {
+                Session["MarketSegment"] = vistaTable.Rows[0][5].ToString();
+                Session["SalesMarket"] = vistaTable.Rows[0][6].ToString();
+                Session["FSO_CD"] = vistaTable.Rows[0][7].ToString();
+                Session["RVP"] = vistaTable.Rows[0][8].ToString();
+                Session["CGMSales"] = vistaTable.Rows[0][9].ToString();
+                Session["ServiceRelationshipDirector"] = vistaTable.Rows[0][10].ToString();
+                Session["CSE_CSP"] = vistaTable.Rows[0][11].ToString();
+                Session["ServiceCoordinator"] = vistaTable.Rows[0][12].ToString();
+                Session["ImplementationDirector"] = vistaTable.Rows[0][13].ToString();
+                Session["ImplementationManager"] = vistaTable.Rows[0][14].ToString();
+                Session["PharmacyInstallationManager"] = vistaTable.Rows[0][15].ToString();
+                Session["IS_IA_Manager"] = vistaTable.Rows[0][16].ToString();
+                Session["ExchangeName"] = vistaTable.Rows[0][17].ToString();
+                Session["BuyerGroup"] = vistaTable.Rows[0][18].ToString();
+                Session["UniqueID"] = vistaTable.Rows[0][20].ToString();
+                Session["GSO_Name"] = vistaTable.Rows[0][21].ToString();
+            }
         }
 
         // The parent page must contain an element whose id ends in btn_SavePopUp; clicking it is

@@ -1069,7 +1069,7 @@ public partial class p11_uc_Checklist : System.Web.UI.UserControl
             toggleFields(false);
 
             string[] paramName2 = { "Option", "UniqueAuditChecklistNo", "SectionNo" };
-            string[] paramValue2 = { "DeleteSectionErrors", hf_UniqueAuditChecklistNo.Value, dgv_Secondary.DataKeys[r.RowIndex]["SectionNo"].ToString() };
+            string[] paramValue2 = { "DeleteSectionErrors", dgv_Secondary.DataKeys[r.RowIndex]["UniqueAuditChecklistNo"].ToString(), dgv_Secondary.DataKeys[r.RowIndex]["SectionNo"].ToString() };
             PhoenixUtils.sub_StoredProcedure_NonQuery("p11_Save_Confirmation", paramName2, paramValue2);
         }
         else

@@ -62,10 +62,10 @@ public partial class uc_EvaluationSession : System.Web.UI.UserControl
         int mSelectedIndex = System.Convert.ToInt32(e.CommandArgument.ToString())
             - dgv_Evaluation_Session.PageIndex * dgv_Evaluation_Session.PageSize;
         dgv_Evaluation_Session.SelectedIndex = mSelectedIndex;
-        // Only the session number is kept for the rest of the visit and handed to the hosting
-        // page.
+        // The session number and its status are kept for the rest of the visit; the number is
+        // handed to the hosting page.
         Session["SessionNo"] = dgv_Evaluation_Session.SelectedDataKey["SessionNo"].ToString();
-        Session["SessionStatusNo"] = dgv_Evaluation_Session.SelectedDataKey["SessionNo"].ToString();
+        Session["SessionStatusNo"] = dgv_Evaluation_Session.SelectedDataKey["SessionStatusNo"].ToString();
         sub_SendValue(Session["SessionNo"].ToString());
 
     }

@@ -125,6 +125,19 @@ namespace Phoenix.Tests
             b.Click(Bia.M + "uc_IntakeFormNew$btn_Save");
             Assert.Equal("2|QR|1", Db.Scalar("SELECT CONCAT_WS('|', i.AuditStageNo, r.RoleType, r.UserNo) FROM bia_IntakeForm i JOIN bia_ReviewRecord r ON r.UniqueInstanceNo = i.UniqueInstanceNo WHERE i.Comments = 'new intake 23'"));
         }
+
+        [Fact]
+        public void AnAccountGoneFromTheExternalSystemIsStillHandedToTheForm()
+        {
+            Db.Scalar("INSERT INTO vista.CEM_IntakeForm (UniqueID, AccountNo, TransactionID, AccountName) VALUES ('23002', '230020', 'T23002', 'Quay Sails Ltd')");
+            var b = Bia.Open();
+            b.Click(Bia.M + "btn_NewIntake");
+            b.Get(Bia.Frame(b));
+            b.Click(Bia.M + "btn_Search", new Dictionary<string, string> { [Bia.M + "txt_AccountName"] = "Quay Sails" });
+            Db.Scalar("DELETE FROM vista.CEM_IntakeForm WHERE UniqueID = '23002'"); // removed there after the search
+            b.PostBack(Bia.M + "dgv_Primary", "Select$0");
+            Assert.Contains("btn_SavePopUp]').click()", b.Html);
+        }
     }
 
     public class IntakeEditTests
@@ -222,6 +235,20 @@ namespace Phoenix.Tests
             Assert.Equal("923|1|Outpatient,|23302|A,", Db.Scalar("SELECT CONCAT_WS('|', s.ScenarioNumber, s.ScenarioTypeNo, s.LocationList, a.UniqueInstanceNo, a.BenefitOptions) " +
                 "FROM bia_TestScenario s JOIN bia_AuditTestScenario a ON a.UniqueTestScenarioNo = s.UniqueTestScenarioNo WHERE s.ScenarioDescription = 'Ad hoc 23302'"));
             Assert.Contains("Ad hoc 23302", b.Html); // back on the existing scenarios
+        }
+
+        [Fact]
+        public void CseModeDisablesTheSampleScenarioOfAOneRowList()
+        {
+            Bia.Intake(23304);
+            Db.Scalar("INSERT INTO bia_TestScenario (UniqueTestScenarioNo, ScenarioNumber, ScenarioDescription, ScenarioTypeNo, PlatformNo) VALUES (23004, '301', 'Only scenario', 1, 23004)");
+            Db.Scalar("INSERT INTO bia_AuditTestScenario (UniqueInstanceNo, UniqueTestScenarioNo, BenefitOptions, SampleSelection, StatusNo) VALUES (23304, 23004, 'A,', '1', 1)");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Url = new Uri(Browser.Site, "bia_IntakeForm.aspx");
+            b.Get("bia_Add_TestScenario_Popup.aspx?&Mode=CSE&PN=23004&UIN=23304&SS=1&Status=1&BenefitLevelList= ");
+            Assert.Equal("Remove", Buttons(b));
+            Assert.Contains("disabled", Regex.Match(b.Html, "<input[^>]*gv_SearchExisting\\$ctl02\\$btn_Edit[^>]*>").Value);
         }
 
         [Fact]

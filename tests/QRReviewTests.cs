@@ -57,6 +57,23 @@ namespace Phoenix.Tests
         }
 
         [Fact]
+        public void ASectionMarkedNotAuditedLosesItsOwnErrorsOnly()
+        {
+            AuditCase(19704, 2);
+            Db.Scalar("INSERT INTO p11_AuditField (UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN, Comments) VALUES (19704, 19704, 19704, 1, 1, 'wrong id'), (19754, 19704, 19754, 1, 1, 'wrong amount')");
+            var b = new Browser("admin");
+            b.SignIn();
+            b.Open("p11_QR_Review.aspx", "QR Review");
+            b.PostBack(P + "MenuMain", "1");
+            var select = Regex.Match(Regex.Split(b.Html, "<tr").First(r => r.Contains("ACC19704")), "__doPostBack\\(&#39;([^&]*)&#39;,&#39;(Select\\$\\d+)&#39;\\)");
+            b.PostBack(select.Groups[1].Value, select.Groups[2].Value);
+            b.Click(NameIn(b, "uc_Checklist$dgv_Primary", "Audit Checklist 19704", "btn_Select"));
+            b.Click(P + "uc_Checklist$dgv_Secondary$ctl02$btn_Select"); // Eligibility opened, then Billing marked not audited
+            b.PostBack(P + "uc_Checklist$dgv_Secondary$ctl03$rbt_Audited$1", "", new Dictionary<string, string> { [P + "uc_Checklist$dgv_Secondary$ctl03$rbt_Audited"] = "0" });
+            Assert.Equal("1 0", Db.Scalar("SELECT GROUP_CONCAT(ErrorYN ORDER BY UniqueAuditChecklistNo SEPARATOR ' ') FROM p11_AuditField WHERE UniqueInstanceNo = 19704"));
+        }
+
+        [Fact]
         public void NewCaseGetsItsChecklistAndPlansAndMovesToTheAudit()
         {
             AuditCase(19702, 1);
