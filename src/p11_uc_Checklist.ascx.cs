@@ -644,9 +644,9 @@ public partial class p11_uc_Checklist : System.Web.UI.UserControl
 
                 pnl_iframeView.Attributes.Add("class", "visible");
                 pnl_iframeView.Visible = true;
-                // Any "&" in the field name is replaced with "~" so it does not split the query
-                // string. The popup page has to reverse that.
-                ifm_Child.Attributes.Add("src", "p11_MyChecklist_PopUp.aspx?" + "UniqueInstanceNo=" + hf_UniqueInstanceNo.Value + "&UniqueAuditChecklistNo=" + hf_UniqueAuditChecklistNo.Value + "&UniquePlanSelectionNo=" + hf_UniquePlanSelectionNo.Value + "&FieldName=" + strField_Description.Replace("&","~") + "&FieldNo=" + hf_FieldNo.Value + "&ChecklistNo=" + hf_CheckListNo.Value + "&UserNo=" + hf_SamUserNo.Value);
+                // Any "&" in the field name is replaced with "~", and the name is URL-encoded, so it
+                // does not split the query string. The popup page has to reverse the "~".
+                ifm_Child.Attributes.Add("src", "p11_MyChecklist_PopUp.aspx?" + "UniqueInstanceNo=" + hf_UniqueInstanceNo.Value + "&UniqueAuditChecklistNo=" + hf_UniqueAuditChecklistNo.Value + "&UniquePlanSelectionNo=" + hf_UniquePlanSelectionNo.Value + "&FieldName=" + HttpUtility.UrlEncode(strField_Description.Replace("&","~")) + "&FieldNo=" + hf_FieldNo.Value + "&ChecklistNo=" + hf_CheckListNo.Value + "&UserNo=" + hf_SamUserNo.Value);
                 mpe_iFramePage.Show();
             }
 

@@ -163,7 +163,7 @@ public class TeamSetup : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         PhoenixUtils.sub_GridView(dgv_Team,
             "Sam6_BuddyGroup",
             new string[] { "TeamTypeNo", "OfficeNo","SampleGroupNo", "Option" },
-            new string[] { "3", "-1", hf_SampleGroupNo.Value, "1"}
+            new string[] { hf_TeamTypeNo.Value, ddl_Office.SelectedValue, hf_SampleGroupNo.Value, "1"}
             );
         dgv_Auditor.DataSource = null;
         dgv_Auditor.DataBind();

@@ -30,6 +30,7 @@ namespace Phoenix.Tests
         public void PendedCaseIsAuditedInItsChecklistAndSubmittedToTheBusinessOwner()
         {
             AuditCase(19701, 2);
+            Db.Scalar("UPDATE p11_ChecklistField SET Title = 'Member ID #1 + 2' WHERE FieldNo = 19701");
             var b = new Browser("admin");
             b.SignIn();
             b.Open("p11_QR_Review.aspx", "QR Review");
@@ -45,6 +46,9 @@ namespace Phoenix.Tests
             Assert.Contains("Member ID", b.Text("ctl00_MainContent_uc_Checklist_dgv_Tertiary"));
             b.Click(P + "uc_Checklist$dgv_Tertiary$ctl02$btn_Select");
             Assert.Contains("p11_MyChecklist_PopUp.aspx?UniqueInstanceNo=19701&amp;UniqueAuditChecklistNo=19701", b.Html);
+            var popup = b.Window();
+            popup.Get(System.Net.WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(p11_MyChecklist_PopUp[^\"]*)\"").Groups[1].Value));
+            Assert.Equal("Member ID #1 + 2", popup.Text("ctl00_MainContent_lbl_FieldName"));   // the whole name, and the address after it
             Db.Scalar("INSERT INTO p11_AuditField (UniqueAuditChecklistNo, UniqueInstanceNo, FieldNo, Audited, ErrorYN, Comments) VALUES (19701, 19701, 19701, 1, 1, 'wrong id')");
             b.Click(P + "btn_CloseFeedBackPopUp");
             Assert.Contains("disabled", Button(b, P + "uc_Checklist$btn_Submit"));

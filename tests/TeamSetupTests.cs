@@ -10,7 +10,7 @@ namespace Phoenix.Tests
             var b = new Browser("admin");
             b.SignIn();
             b.Open("TeamSetup.aspx", "Team Setup");
-            b.PostBack("ddl_SampleGroup", "", new Dictionary<string, string> { ["ddl_SampleGroup"] = "6103" });
+            b.PostBack("ddl_SampleGroup", "", new Dictionary<string, string> { ["ddl_SampleGroup"] = "6103", ["ddl_Office"] = "6201" });
             Assert.Contains("Buddy Team Delta", b.Html);
             return b;
         }
@@ -75,6 +75,18 @@ namespace Phoenix.Tests
             b.PostBack("ddl_Office", "", new Dictionary<string, string> { ["ddl_Office"] = Db.Scalar("select OfficeNo from sam_BuddyGroup where TeamTitle = 'Buddy Team <i>Six</i>'") });
             b.PostBack("dgv_Team", "Member$" + Row(b, "dgv_Team", "Buddy Team &lt;i&gt;Six&lt;/i&gt;"));
             Assert.Contains(". Buddy Team &lt;i&gt;Six&lt;/i&gt;</span>", b.Html);   // the title is shown as text
+        }
+
+        [Fact]
+        public void TheOfficeAndTheTeamTypeFilterTheTeamList()
+        {
+            var b = OpenAuditSampleGroup();
+            b.PostBack("ddl_Office", "", new Dictionary<string, string> { ["ddl_Office"] = "6202" });
+            Assert.DoesNotContain("Buddy Team Delta", b.Html);
+            b.PostBack("ddl_TeamType", "", new Dictionary<string, string> { ["ddl_Office"] = "6201", ["ddl_TeamType"] = "4" });
+            Assert.DoesNotContain("Buddy Team Delta", b.Html);
+            b.PostBack("ddl_TeamType", "", new Dictionary<string, string> { ["ddl_TeamType"] = "3" });
+            Assert.Contains("Buddy Team Delta", b.Html);
         }
     }
 }

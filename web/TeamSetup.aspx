@@ -13,7 +13,7 @@
         <asp:Label ID="lbl_Message" runat="server" />
         <asp:HiddenField ID="hf_SampleNo" runat="server" />
         <asp:HiddenField ID="hf_SampleGroupNo" runat="server" />
-        <asp:HiddenField ID="hf_TeamTypeNo" runat="server" />
+        <asp:HiddenField ID="hf_TeamTypeNo" runat="server" Value="3" />
         <asp:HiddenField ID="hf_BuddyGroupNo" runat="server" />
         <asp:HiddenField ID="hf_LoginID" runat="server" />
         <asp:Table ID="tbl_Search" runat="server">
@@ -65,7 +65,7 @@
                 </UpdateParameters>
                 <InsertParameters>
                     <asp:Parameter Name="Option" DefaultValue="5" />
-                    <asp:Parameter Name="TeamTypeNo" DefaultValue="3" />
+                    <asp:ControlParameter Name="TeamTypeNo" ControlID="hf_TeamTypeNo" PropertyName="Value" />
                     <asp:ControlParameter Name="OfficeNo" ControlID="ddl_Office" PropertyName="SelectedValue" />
                     <asp:ControlParameter Name="SampleGroupNo" ControlID="hf_SampleGroupNo" PropertyName="Value" />
                 </InsertParameters>

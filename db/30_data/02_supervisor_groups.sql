@@ -91,8 +91,11 @@ INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, SortOrde
   (6102, 'SampleGroup', 'Calls Sample Group', 62),
   (6103, 'SampleGroup', 'Audit Sample Group', 63),
   (6201, 'Office', 'Dallas Office', 61),
-  (6202, 'Office', 'Boston Office', 62),
-  (6301, 'TeamType', 'Buddy Group', 61);
+  (6202, 'Office', 'Boston Office', 62);
+-- A team type's value is the TeamTypeNo of its teams.
+INSERT INTO sam_System_CodeList (LookUpNo, LookUpCategory, LookupTitle, LookupValue, SortOrder) VALUES
+  (6301, 'TeamType', 'Buddy Group', '3', 61),
+  (6302, 'TeamType', 'Calibration Group', '4', 62);
 
 INSERT INTO sam_BuddyGroup (TeamNo, TeamTitle, TeamTypeNo, OfficeNo, SampleGroupNo, Description) VALUES
   (6004, 'Buddy Team Delta', 3, 6201, 6103, 'Audits claims');
